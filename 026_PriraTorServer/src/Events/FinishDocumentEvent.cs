@@ -1,0 +1,9 @@
+namespace PriraTor.Server.Events;
+
+public class FinishDocumentEvent : IRoutingEvent
+{
+    /// <summary>
+    /// Running total of documents routed, reported when a document finishes.
+    /// </summary>
+    public long RoutedDocumentCount { get; set; }
+}

@@ -1,0 +1,9 @@
+namespace PriraTor.Server.Events;
+
+public class RuleTextChangedEvent : IRoutingEvent
+{
+    /// <summary>
+    /// Text the rule matched.
+    /// </summary>
+    public required string MatchedText { get; init; }
+}

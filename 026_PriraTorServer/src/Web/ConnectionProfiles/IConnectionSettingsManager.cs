@@ -1,0 +1,25 @@
+using PriraTor.Configuration.Models;
+using PriraTor.Integrations.Authentication.OAuth2;
+
+namespace PriraTor.Server.Web.ConnectionProfiles
+{
+    /// <summary>
+    /// Reads, checks and saves the settings of a connection profile, and builds its OAuth2 options.
+    /// </summary>
+    public interface IConnectionSettingsManager
+    {
+        string GetTargetDisplayName(string target_id);
+
+        /// <summary>
+        /// When apply_values is given, those values are applied to the settings that are returned.
+        /// </summary>
+        IList<ConnectionSetting> GetConnectionSettings(ConnectionProfileConfiguration connection_profile, IList<ConnectionSetting>? apply_values = null);
+
+        OAuth2AuthenticationOptions GetAuthenticationOptions(ConnectionProfileConfiguration connection_profile, IList<ConnectionSetting> connection_settings);
+
+        /// <summary>
+        /// Returns a bool that reports whether saving worked.
+        /// </summary>
+        bool SaveConnectionSettings(ConnectionProfileConfiguration connection_profile, IList<ConnectionSetting> connection_settings);
+    }
+}

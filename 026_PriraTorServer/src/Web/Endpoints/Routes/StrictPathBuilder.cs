@@ -1,0 +1,45 @@
+using System.IO;
+
+namespace PriraTor.Server.Web.Endpoints.Routes;
+
+/// <summary>
+/// Joins relative segments onto a base path, refusing any segment that is empty, "." or "..".
+/// </summary>
+internal class StrictPathBuilder
+{
+    public StrictPathBuilder(string base_path)
+    {
+        FullPath = base_path.TrimEnd(Path.DirectorySeparatorChar);
+    }
+
+    public string FullPath { get; private set; }
+
+    public bool Append(string relative_path)
+    {
+        // Only the platform separator splits segments, so "a/b" on Windows stays one segment.
+        relative_path = relative_path.Trim(Path.DirectorySeparatorChar);
+        string[] segments = relative_path.Split(Path.DirectorySeparatorChar);
+
+        if (segments.All(IsSegmentValid))
+        {
+            // Rejected input leaves FullPath untouched; success appends, e.g. "C:\err" plus
+            // "a\b.pdf" gives "C:\err\a\b.pdf".
+            FullPath = $"{FullPath}{Path.DirectorySeparatorChar}{string.Join(Path.DirectorySeparatorChar, segments)}";
+            return true;
+        }
+
+        return false;
+    }
+
+    private static bool IsSegmentValid(string segment)
+    {
+        return !INVALID_PATH_SEGMENTS.Contains(segment);
+    }
+
+    private static readonly string[] INVALID_PATH_SEGMENTS = new string[]
+    {
+        "",
+        ".",
+        ".."
+    };
+}

@@ -1,0 +1,9 @@
+namespace ImageGear.Formats.PDF
+{
+  public enum ImGearJbig2CompressionLevel
+  {
+    LosslessGeneric,
+    LosslessText,
+    LossyText
+  }
+}

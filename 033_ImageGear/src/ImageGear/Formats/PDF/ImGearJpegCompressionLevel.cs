@@ -1,0 +1,11 @@
+namespace ImageGear.Formats.PDF
+{
+  public enum ImGearJpegCompressionLevel
+  {
+    None,
+    LossyLow,
+    LossyMedium,
+    LossyHigh,
+    LossyMaximum
+  }
+}

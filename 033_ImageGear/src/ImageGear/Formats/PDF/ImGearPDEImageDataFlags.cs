@@ -1,0 +1,8 @@
+namespace ImageGear.Formats.PDF
+{
+  public enum ImGearPDEImageDataFlags
+  {
+    DECODED,
+    ENCODED
+  }
+}

@@ -1,0 +1,7 @@
+namespace ImageGear.Formats.PDF
+{
+  public enum ImGearPDEPSAttrFlags
+  {
+    INLINE
+  }
+}

@@ -1,0 +1,38 @@
+namespace ImageGear.Formats.PDF
+{
+  public enum ImGearPDEType
+  {
+    CONTENT,
+    TEXT,
+    PATH,
+    IMAGE,
+    FORM,
+    POSTSCRIPT,
+    XOBJECT,
+    CLIP,
+    FONT,
+    COLORSPACE,
+    GSTATE,
+    PLACE,
+    CONTAINER,
+    SYSFONT,
+    PATTERN,
+    DEVICENCOLORS,
+    SHADING,
+    GROUP,
+    UNKNOWN,
+    BEGIN_CONTAINER,
+    END_CONTAINER,
+    BEGIN_GROUP,
+    END_GROUP,
+    XGROUP,
+    SOFTMASK,
+    SYSENCODING,
+    DOC,
+    PAGE,
+    READER,
+    WRITER,
+    TEXTITEM,
+    LASTTYPE
+  }
+}

@@ -1,0 +1,7 @@
+namespace ImageGear.Formats.PDF
+{
+  public enum ImGearPDEXGroupCreateFlags
+  {
+    TRANSPARENCY = 1
+  }
+}

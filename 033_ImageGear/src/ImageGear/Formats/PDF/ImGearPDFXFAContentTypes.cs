@@ -1,0 +1,9 @@
+namespace ImageGear.Formats.PDF
+{
+  public enum ImGearPDFXFAContentTypes
+  {
+    NONE,
+    STATIC,
+    DYNAMIC
+  }
+}

@@ -1,0 +1,7 @@
+namespace ImageGear.Formats.PDF.Internal
+{
+  internal enum DefaultKind
+  {
+    Default
+  }
+}

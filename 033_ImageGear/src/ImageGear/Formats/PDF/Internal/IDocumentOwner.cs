@@ -1,0 +1,9 @@
+using ImageGear.Formats.PDF;
+
+namespace ImageGear.Formats.PDF.Internal
+{
+  internal interface IDocumentOwner
+  {
+    ImGearPDFDocument Document { get; }
+  }
+}

@@ -1,0 +1,9 @@
+using ImageGear.Formats.PDF;
+
+namespace ImageGear.Formats.PDF.Internal
+{
+		internal interface IPageOwner
+    {
+      ImGearPDFPage Page { get; }
+    }
+}

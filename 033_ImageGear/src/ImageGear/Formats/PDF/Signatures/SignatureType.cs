@@ -1,0 +1,9 @@
+namespace ImageGear.Formats.PDF.Signatures
+{
+  public enum SignatureType
+  {
+    CERTIFICATION,
+    APPROVAL,
+    USAGE_RIGHTS
+  }
+}

@@ -1,0 +1,34 @@
+namespace PriraTor.Connectors.AustralianBusinessRegister.AbrXmlSearch {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.2.0-preview1.23462.5")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlType(Namespace="http://abr.business.gov.au/ABRXMLSearch/")]
+    public class ExternalRequestABNUpdateEventFilter : ExternalRequestABNFilter {
+        
+        private string stateField;
+        
+        private System.DateTime updateDateField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string state {
+            get {
+                return this.stateField;
+            }
+            set {
+                this.stateField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public System.DateTime updateDate {
+            get {
+                return this.updateDateField;
+            }
+            set {
+                this.updateDateField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace PriraTor.Connectors.Sdk.UI
+{
+    /// <summary>
+    /// How a specific window should display.
+    /// </summary>
+    public enum WindowState
+    {
+        /// <summary>
+        /// The window should display normally.
+        /// </summary>
+        Normal,
+
+        /// <summary>
+        /// The window should be minimized.
+        /// </summary>
+        Minimized,
+
+        /// <summary>
+        /// The window should be maximized.
+        /// </summary>
+        Maximized
+    }
+}

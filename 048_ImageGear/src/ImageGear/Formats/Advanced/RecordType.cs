@@ -1,0 +1,24 @@
+namespace ImageGear.Formats.Advanced
+{
+	/// <summary>
+	/// Values not listed get consecutive numbers, so Code71 is 113 and Code92 is 146.
+	/// </summary>
+	internal enum RecordType
+	{
+		Code70 = 112,
+		Code71,
+		Code91 = 145,
+		Code92,
+		Code93,
+		Code94,
+		Code95,
+		Code96,
+		Code97,
+		Code98,
+		Code9B = 155,
+		Code9C,
+		Code9D,
+		Code9F = 159,
+		CodeFE = 254
+	}
+}

@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using System.IO;
+
+namespace PriraTor.Connectors.Shared.Core.Csv.Delimiters
+{
+    /// <summary>
+    /// Characters read through ReadAhead are queued, and Read and Peek return them before reading
+    /// the underlying reader.
+    /// </summary>
+    internal class ReadAheadTextReader : TextReader
+    {
+        private TextReader _textReader;
+        private Queue<int> _readAheadBuffer;
+
+
+        public ReadAheadTextReader(TextReader textReader)
+        {
+            _textReader = textReader;
+            _readAheadBuffer = new Queue<int>();
+        }
+
+        public void CommitReadAheads()
+        {
+            _readAheadBuffer.Clear();
+        }
+
+        public int PeekAhead()
+        {
+            // Always peeks the underlying reader and skips the queue, so it only sees characters
+            // that have not been buffered.
+            return _textReader.Peek();
+        }
+
+        public int ReadAhead()
+        {
+            int code = _textReader.Read();
+            _readAheadBuffer.Enqueue(code);
+            return code;
+        }
+
+        public override int Read()
+        {
+            if (_readAheadBuffer.Count > 0)
+            {
+                return _readAheadBuffer.Dequeue();
+            }
+
+            return _textReader.Read();
+        }
+
+        public override int Peek()
+        {
+            if (_readAheadBuffer.Count > 0)
+            {
+                return _readAheadBuffer.Peek();
+            }
+
+            return _textReader.Peek();
+        }
+
+        public override void Close()
+        {
+            _readAheadBuffer.Clear();
+            _textReader.Close();
+        }
+    }
+}

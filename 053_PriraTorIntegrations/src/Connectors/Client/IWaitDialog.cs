@@ -1,0 +1,9 @@
+namespace PriraTor.Integrations.Connectors.Client;
+
+/// <summary>
+/// Closes the dialog through the implementation's SafeClose.
+/// </summary>
+public interface IWaitDialog
+{
+    void SafeClose();
+}

@@ -1,0 +1,12 @@
+using System.Reflection;
+
+namespace PriraTor.Connectors.RaisersEdgeNxt.Library.Managers {
+    [Obfuscation(Exclude = true)]
+    internal enum ConstituentCodeFields
+    {
+        Id,
+        Description,
+        Start,
+        End
+    }
+}

@@ -1,0 +1,8 @@
+namespace PriraTor.Connectors.RaisersEdgeNxt.Library.Managers {
+    internal enum NameFormatFields
+    {
+        ConfigurationId,
+        CustomFormat,
+        FormattedName
+    }
+}

@@ -1,0 +1,95 @@
+using PriraTor.Connectors.Sdk.Client.Actions.Upload;
+using System.Collections.Generic;
+using System.Diagnostics;
+
+namespace PriraTor.Connectors.RaisersEdge.Client
+{
+    /// <summary>
+    /// Holds the named field mappings for one upload object. Each mapping ties a display field to a
+    /// TDataField.
+    /// </summary>
+    [DebuggerDisplay("{Name}")]
+    internal class ObjectFieldsBuilder<TDataField>
+    {
+        public ObjectFieldsBuilder(string name)
+        {
+            Name = name;
+            // Field names are unique ignoring case, under the current culture.
+            _fields = new Dictionary<string, ObjectFieldMapping>(System.StringComparer.CurrentCultureIgnoreCase);
+        }
+
+        public string Name { get; }
+
+        private readonly Dictionary<string, ObjectFieldMapping> _fields;
+
+        public IReadOnlyDictionary<string, ObjectFieldMapping> Fields { get { return _fields; } }
+
+        /// <summary>
+        /// Throws ArgumentException when a field with the same name, ignoring case, is already
+        /// present.
+        /// </summary>
+        public void AddField(string name
+                    , TDataField data_field
+                    , string default_value
+                    , bool default_to_static_value
+                    , IEnumerable<string> field_types
+                    , string selected_type
+                    , int system_max_length
+                    , int user_max_length_default
+                    , ValueRequiredTypes value_required_default
+                    , bool is_custom_lookup
+                        )
+        {
+            _fields.Add(name, new ObjectFieldMapping(name, data_field, default_value, default_to_static_value, field_types, selected_type, system_max_length, user_max_length_default, value_required_default, is_custom_lookup));
+        }
+        
+        [DebuggerDisplay("{Name} [{Field}]")]
+        public class ObjectFieldMapping
+        {
+            public ObjectFieldMapping(string name
+                                    , TDataField field
+                                    , string default_value
+                                    , bool default_to_static_value
+                                    , IEnumerable<string> field_types
+                                    , string selected_type
+                                    , int system_max_length
+                                    , int user_max_length_default
+                                    , ValueRequiredTypes value_required_default
+                                    , bool is_custom_lookup
+                )
+            {
+                Name = name;
+                Field = field;
+                DefaultValue = default_value;
+                DefaultToStaticValue = default_to_static_value;
+                SelectedType = selected_type;
+                FieldTypes = field_types;
+                SystemMaxLength = system_max_length;
+                UserMaxLengthDefault = user_max_length_default;
+                ValueRequiredDefault = value_required_default;
+                IsCustomLookup = is_custom_lookup;
+            }
+
+            public string Name { get; }
+
+            public TDataField Field { get; }
+
+            public string DefaultValue { get; }
+
+            public bool DefaultToStaticValue { get; }
+
+            public string SelectedType { get; }
+
+            public IEnumerable<string> FieldTypes { get; }
+
+            public int SystemMaxLength { get; }
+
+            public int UserMaxLengthDefault { get; }
+
+            public ValueRequiredTypes ValueRequiredDefault { get; }
+
+            public bool IsCustomLookup { get; }
+        }
+
+    }
+}

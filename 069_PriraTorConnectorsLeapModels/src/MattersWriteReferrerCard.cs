@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace PriraTor.Connectors.Leap.Models
+{
+    /// <summary>
+    /// Referrer link on a create request.
+    /// </summary>
+    [DataContract]
+    public class MattersWriteReferrerCard
+    {
+        #region Nullable Properties
+
+        [DataMember(Name = "cardId", EmitDefaultValue = false)]
+        public Nullable<Guid> CardId { get; set; }
+        [DataMember(Name = "personId", EmitDefaultValue = false)]
+        public Nullable<Guid> PersonId { get; set; }
+
+        #endregion
+    }
+}

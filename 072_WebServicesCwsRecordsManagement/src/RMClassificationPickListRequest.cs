@@ -1,0 +1,24 @@
+namespace WebServices.Cws.RecordsManagement {
+    using System.Xml.Serialization;
+    using System.ServiceModel;
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.2")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "RMClassificationPickList", WrapperNamespace = "urn:RecMan.service.livelink.alravia.com", IsWrapped = true)]
+    internal class RMClassificationPickListRequest {
+        
+        [System.ServiceModel.MessageHeaderAttribute(Namespace = "urn:api.ecm.alravia.com")]
+        public OTAuthentication OTAuthentication;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "urn:RecMan.service.livelink.alravia.com", Order = 0)]
+        public int PickListType;
+        
+        public RMClassificationPickListRequest() {
+        }
+        
+        public RMClassificationPickListRequest(OTAuthentication OTAuthentication, int PickListType) {
+            this.OTAuthentication = OTAuthentication;
+            this.PickListType = PickListType;
+        }
+    }
+}

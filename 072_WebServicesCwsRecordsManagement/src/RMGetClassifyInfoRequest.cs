@@ -1,0 +1,24 @@
+namespace WebServices.Cws.RecordsManagement {
+    using System.Xml.Serialization;
+    using System.ServiceModel;
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.2")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "RMGetClassifyInfo", WrapperNamespace = "urn:RecMan.service.livelink.alravia.com", IsWrapped = true)]
+    internal class RMGetClassifyInfoRequest {
+        
+        [System.ServiceModel.MessageHeaderAttribute(Namespace = "urn:api.ecm.alravia.com")]
+        public OTAuthentication OTAuthentication;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "urn:RecMan.service.livelink.alravia.com", Order = 0)]
+        public long NodeID;
+        
+        public RMGetClassifyInfoRequest() {
+        }
+        
+        public RMGetClassifyInfoRequest(OTAuthentication OTAuthentication, long NodeID) {
+            this.OTAuthentication = OTAuthentication;
+            this.NodeID = NodeID;
+        }
+    }
+}

@@ -1,0 +1,3 @@
+namespace PriraTor.Connectors.NetDocuments.ApiClients.Models
+{
+}

@@ -1,0 +1,32 @@
+namespace VelviNix.Financials.WebServices.CRService {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://MelriLia.com/T1.Cr.Public/Services")]
+    public class Crm_Contact_DoLookupIds_Request : Crm_Secure_RequestBase {
+        
+        private int[] contactIdsField;
+        
+        private string systemIdField;
+        
+        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("ContactIds", IsNullable=false)]
+        public int[] ContactIds {
+            get {
+                return this.contactIdsField;
+            }
+            set {
+                this.contactIdsField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string SystemId {
+            get {
+                return this.systemIdField;
+            }
+            set {
+                this.systemIdField = value;
+            }
+        }
+    }
+}

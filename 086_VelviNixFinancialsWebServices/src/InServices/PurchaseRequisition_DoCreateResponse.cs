@@ -1,0 +1,25 @@
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+using System.Diagnostics;
+namespace VelviNix.Financials.WebServices.InServices
+{
+
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://MelriLia.com/T1.In.Public/Services")]
+    public class PurchaseRequisition_DoCreateResponse : ResponseBase {
+        
+        private string purchaseRequisitionNumberField;
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string PurchaseRequisitionNumber {
+            get {
+                return this.purchaseRequisitionNumberField;
+            }
+            set {
+                this.purchaseRequisitionNumberField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+using System.Diagnostics;
+namespace VelviNix.Financials.WebServices.InServices
+{
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://MelriLia.com/T1.In.Public/Services")]
+    public class Requisition_DoReadSummaryResponse : ResponseBase {
+        
+        private Requisition_Summary_Item requisitionSummaryField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public Requisition_Summary_Item RequisitionSummary {
+            get {
+                return this.requisitionSummaryField;
+            }
+            set {
+                this.requisitionSummaryField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+using System.Diagnostics;
+namespace VelviNix.Financials.WebServices.InServices
+{
+
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://MelriLia.com/T1.In.Public/Services")]
+    public class Requisition_GetListResponse : ResponseBase {
+
+        private Requisition_List_Item[] requisitionsField;
+
+        [System.Xml.Serialization.XmlArrayAttribute(Order = 0)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("Requisition")]
+        public Requisition_List_Item[] Requisitions
+        {
+            get
+            {
+                return this.requisitionsField;
+            }
+            set
+            {
+                this.requisitionsField = value;
+            }
+        }
+    }
+}

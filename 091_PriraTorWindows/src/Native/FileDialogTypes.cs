@@ -1,0 +1,8 @@
+namespace PriraTor.Windows.Native;
+
+public enum FileDialogTypes
+{
+    FileOpen,
+    FileSave,
+    FolderBrowse,
+}

@@ -1,0 +1,53 @@
+using PriraTor.Connectors.FinancialEdgeNxt.Shared;
+using PriraTor.Connectors.FinancialEdgeNxt.SkyApi;
+using PriraTor.Connectors.FinancialEdgeNxt.SkyApi.AccountsPayable;
+using PriraTor.Connectors.Sdk.Service;
+using PriraTor.Connectors.Sdk.Service.Actions;
+using PriraTor.Connectors.Sdk.Service.Authorisation;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace PriraTor.Connectors.FinancialEdgeNxt.Service.Actions
+{
+	/// <summary>
+	/// Vendor lookup. By default it shows the vendor name and customer number and outputs the
+	/// vendor id.
+	/// </summary>
+	[ActionDescriptor("Vendor", "Lookup Vendors", Description = "Lookup vendors.")]
+	internal class VendorLookupProvider : LookupProviderBase<VendorSummary>
+	{
+		protected override string DefaultDisplayValueFormat => $"{{VendorName}} - {{CustomerNumber}}";
+		protected override string DefaultOutputValueFormat => $"{{VendorId}}";
+
+		public VendorLookupProvider(Connector connector) : base(connector)
+		{
+		}
+
+		protected override async Task<IEnumerable<VendorSummary>> LookupItemsAsync(IContext context, ISettings connection_settings, ClientAuthorisation client_authorisation, ISettings lookup_settings, int max_results)
+		{
+			// The client is disposed in the finally block only after every page has been awaited.
+			var client = Connector.CreateClientApi<AccountsPayableApi>(context, connection_settings, client_authorisation);
+
+			try
+			{
+				// Requests pages by offset and limit until the service runs out or max_results
+				// items are collected.
+				var task = CollectionUtil.GetAllAsync(
+					async (offset, limit) =>
+					{
+						var list = await client.VendorListAsync(offset, limit).ConfigureAwait(false);
+						// The page's reported total goes into the PageResult alongside its items,
+						// so paging can stop once everything has been read.
+						return new PageResult<VendorSummary>(list.Count, list.Value);
+					},
+					maxItems: max_results);
+
+				return await task.ConfigureAwait(false);
+			}
+			finally
+			{
+				client?.Dispose();
+			}
+		}
+	}
+}

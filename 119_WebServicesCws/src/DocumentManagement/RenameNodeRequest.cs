@@ -1,0 +1,29 @@
+namespace WebServices.Cws.DocumentManagement {
+    using System.Xml.Serialization;
+    using System.ServiceModel;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="RenameNode", WrapperNamespace="urn:DocMan.service.livelink.alravia.com", IsWrapped=true)]
+    internal class RenameNodeRequest {
+        
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:api.ecm.alravia.com")]
+        public OTAuthentication OTAuthentication;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:DocMan.service.livelink.alravia.com", Order=0)]
+        public long ID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:DocMan.service.livelink.alravia.com", Order=1)]
+        public string newName;
+        
+        public RenameNodeRequest() {
+        }
+        
+        public RenameNodeRequest(OTAuthentication OTAuthentication, long ID, string newName) {
+            this.OTAuthentication = OTAuthentication;
+            this.ID = ID;
+            this.newName = newName;
+        }
+    }
+}

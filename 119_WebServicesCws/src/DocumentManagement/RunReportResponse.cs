@@ -1,0 +1,25 @@
+namespace WebServices.Cws.DocumentManagement {
+    using System.Xml.Serialization;
+    using System.ServiceModel;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="RunReportResponse", WrapperNamespace="urn:DocMan.service.livelink.alravia.com", IsWrapped=true)]
+    internal class RunReportResponse {
+        
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:api.ecm.alravia.com")]
+        public OTAuthentication OTAuthentication;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:DocMan.service.livelink.alravia.com", Order=0)]
+        public ReportResult RunReportResult;
+        
+        public RunReportResponse() {
+        }
+        
+        public RunReportResponse(OTAuthentication OTAuthentication, ReportResult RunReportResult) {
+            this.OTAuthentication = OTAuthentication;
+            this.RunReportResult = RunReportResult;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace WebServices.Cws.RecordsManagement
+{
+
+    [System.Diagnostics.DebuggerStepThrough()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped = true, WrapperName = "RMGetManagedTypes", WrapperNamespace = "urn:RecMan.service.livelink.alravia.com")]
+    internal class RMGetManagedTypesRequest
+    {
+
+        [System.ServiceModel.MessageHeaderAttribute(Namespace = "urn:api.ecm.alravia.com")]
+        public OTAuthentication OTAuthentication;
+
+        public RMGetManagedTypesRequest()
+        {
+        }
+
+        public RMGetManagedTypesRequest(OTAuthentication OTAuthentication)
+        {
+            this.OTAuthentication = OTAuthentication;
+        }
+    }
+}

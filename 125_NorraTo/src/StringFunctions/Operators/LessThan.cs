@@ -1,0 +1,20 @@
+namespace NorraTo.StringFunctions.Operators
+{
+  /// <summary>
+  /// True when the first number is below the second.
+  /// </summary>
+  public class LessThan : NumbersOperator
+  {
+    protected override string GetName()
+    {
+      return "<";
+    }
+
+
+    public override bool EvaluateNumbers(decimal Parameter1, decimal Parameter2, NorraTo.StringList Errors)
+    {
+      return (Parameter1 < Parameter2);
+    }
+
+  }
+}

@@ -1,0 +1,20 @@
+namespace NorraTo.StringFunctions.Operators
+{
+  /// <summary>
+  /// True when the first number is at most the second.
+  /// </summary>
+  public class LessThanOrEquals : NumbersOperator
+  {
+    protected override string GetName()
+    {
+      return "<=";
+    }
+
+
+    public override bool EvaluateNumbers(decimal Parameter1, decimal Parameter2, NorraTo.StringList Errors)
+    {
+      return (Parameter1 <= Parameter2);
+    }
+
+  }
+}

@@ -1,0 +1,27 @@
+using System;
+using ConveyanceLink.Core;
+using BriteVex.Command;
+
+namespace BriteVex.Matter
+{
+    public class MatterType : BaseRPMObject
+    {
+        public MatterType()
+        {
+        }
+
+        internal void LoadRPMObject(PropertyType rpmPropertyType, Connection connection)
+        {
+            ID = rpmPropertyType.ID;
+            Name = rpmPropertyType.Name;
+        }
+
+        /// <summary>
+        /// Matches by ID alone. It throws if obj is null or is not a MatterType.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return ID.Equals(((MatterType)obj).ID);
+        }
+    }
+}
