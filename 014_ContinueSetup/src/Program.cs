@@ -22,8 +22,9 @@ namespace ContinueSetup {
             // Qualify UNC path with double-slash for Windows API.
             if (string.IsNullOrEmpty(Path.GetPathRoot(directory))) {
                 // A network share loses its leading slashes when the file: prefix is stripped, so
-                // it has no path root; the two backslashes restore the UNC form.
-                directory = "\\\\" + directory;
+                // it has no path root; the two backslashes restore the UNC form. A Unix path loses
+                // its one leading slash the same way, and gets it back.
+                directory = (Path.DirectorySeparatorChar == '\\' ? "\\\\" : "/") + directory;
             }
 
             string msiPath = Path.Combine(directory, "PriraTor.msi");
