@@ -7,7 +7,6 @@ using System.Text;
 using System.Security.Authentication;
 using System.Security.Cryptography.X509Certificates;
 using System.Globalization;
-using SynCodeDev.Encryption;
 
 
 namespace Bribevik.xfnlnet
@@ -1121,7 +1120,7 @@ namespace Bribevik.xfnlnet
             {
                 FieldInfo fi = fields[i];
                 reply.m_offset++;
-                if (!reply.isNext2('S', 'T'))
+                if (!reply.isNext2((byte)'S', (byte)'T'))
                 {
                     reply.skipDelim('%');
                 }
@@ -1906,7 +1905,7 @@ namespace Bribevik.xfnlnet
         private static void skipfieldstuff(SynMessage reply)
         {
             reply.m_offset++;
-            if (!reply.isNext2('S', 'T'))
+            if (!reply.isNext2((byte)'S', (byte)'T'))
             {
                 reply.skipDelim('%');
             }

@@ -12,7 +12,7 @@ namespace Omnipage16 {
     [Guid("4ACB6909-2B21-4155-B1C5-AAA9F846F8E1")]
     [ComSourceInterfaces("Omnipage16._DOPProgress\0\0")]
     [ClassInterface(ClassInterfaceType.None)]
-    public class ProcObjClass : IProcessWF, ProcObj, _DOPProgress_Event, IProcess {
+    public partial class ProcObjClass : IProcessWF, ProcObj, _DOPProgress_Event, IProcess {
 
         /// <summary>
         /// The DispId values must match the type library; changing one sends the call to a
