@@ -84,8 +84,7 @@ namespace PriraTor.Connectors.PrimeEcosystem.Api.Models.SearchFieldsMappers
                 case JobFields.WorkflowId:
                     return "workflowId";
             }
-            // The text of this message is what callers see for an unknown job field.
-            throw new Exception(string.Format("Unsupported Contact field '{0}'", field));
+            throw new Exception(string.Format("Unsupported Job field '{0}'", field));
         }
     }
 }

@@ -1,0 +1,43 @@
+namespace PriraTor.Connectors.PrimeEcosystem.Api.Models.Fields
+{
+    /// <summary>The searchable fields that ContactSearchApiFieldsMapper maps to service names.</summary>
+    public enum ContactFields
+    {
+        Abn,
+        Acn,
+        AddressAddressLine1,
+        AddressCountry,
+        AddressPostcode,
+        AddressState,
+        AddressSuburb,
+        ContactEmail,
+        ContactType,
+        CreatedAt,
+        CreatedBy,
+        FinanceRef,
+        FirstName,
+        HomeNumber,
+        IsIndividual,
+        LastName,
+        LevesysRef,
+        MobileNumber,
+        Name,
+        Notes,
+        Position,
+        PreferredContactNumber,
+        PrimaryContact,
+        PurchasesAccountNumber,
+        PurchasesPaymentTermType,
+        PurchasesPaymentTermValue,
+        SalesAccountNumber,
+        SalesPaymentTermType,
+        SalesPaymentTermValue,
+        Salutation,
+        Status,
+        UpdatedAt,
+        UpdatedBy,
+        Version,
+        WorkNumber,
+        XeroRef
+    }
+}

@@ -1,0 +1,39 @@
+namespace PriraTor.Connectors.PrimeEcosystem.Api.Models.Fields
+{
+    /// <summary>The searchable fields that JobSearchApiFieldsMapper maps to service names.</summary>
+    public enum JobFields
+    {
+        AddressAddressLine1,
+        AddressCountry,
+        AddressPostcode,
+        AddressState,
+        AddressSuburb,
+        AssignedId,
+        AuthorisedTotalExcludingTax,
+        AuthorisedTotalIncludingTax,
+        BusinessId,
+        CaseManagerId,
+        CatastropheCodeId,
+        ClientId,
+        ClientReference,
+        CreatedAt,
+        CreatedBy,
+        CustomerId,
+        Description,
+        DivisionId,
+        ExcessAmount,
+        FilterTags,
+        JobNumber,
+        Notes,
+        OngoingJob,
+        PerilId,
+        PrimaryContactId,
+        Region,
+        StatusId,
+        SupervisorId,
+        UpdatedAt,
+        UpdatedBy,
+        Version,
+        WorkflowId
+    }
+}
