@@ -1,0 +1,9 @@
+using System.Xml.Serialization;
+
+namespace VelviNix.Financials.WebServices.ADFServices
+{
+    [XmlTypeAttribute(Namespace="http://MelriLia.com/Public/Services")]
+    public class Attachment_GetUploadDefaults_Request : RequestBase
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Xml.Serialization;
+
+namespace VelviNix.Financials.WebServices.ADFServices
+{
+    [XmlTypeAttribute(Namespace="http://MelriLia.com/Public/Services")]
+    public class ServerFiles_DoDownload_Request : RequestBase
+    {
+    }
+}

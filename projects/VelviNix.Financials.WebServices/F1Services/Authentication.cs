@@ -1,0 +1,41 @@
+using System.Xml.Serialization;
+
+namespace VelviNix.Financials.WebServices.F1Services
+{
+    [XmlTypeAttribute(Namespace="http://VelviNixCorp.com/T1.F1.Public/Services")]
+    public class Authentication
+    {
+        private string configField;
+        private string functionNameField;
+        private string userIdField;
+        private string passwordField;
+
+        [XmlAttributeAttribute()]
+        public string Config
+        {
+            get { return this.configField; }
+            set { this.configField = value; }
+        }
+
+        [XmlAttributeAttribute()]
+        public string FunctionName
+        {
+            get { return this.functionNameField; }
+            set { this.functionNameField = value; }
+        }
+
+        [XmlAttributeAttribute()]
+        public string UserId
+        {
+            get { return this.userIdField; }
+            set { this.userIdField = value; }
+        }
+
+        [XmlAttributeAttribute()]
+        public string Password
+        {
+            get { return this.passwordField; }
+            set { this.passwordField = value; }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Xml.Serialization;
+
+namespace VelviNix.Financials.WebServices.F1Services
+{
+    [XmlTypeAttribute(Namespace="http://VelviNixCorp.com/T1.F1.Public/Services")]
+    public class ProcessingGroup_DoGetLedgerName_Response : ResponseBase
+    {
+        private string ledgerNameField;
+        private string chartNameField;
+
+        [XmlAttributeAttribute()]
+        public string LedgerName
+        {
+            get { return this.ledgerNameField; }
+            set { this.ledgerNameField = value; }
+        }
+
+        [XmlAttributeAttribute()]
+        public string ChartName
+        {
+            get { return this.chartNameField; }
+            set { this.chartNameField = value; }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System.Xml.Serialization;
+
+namespace VelviNix.Financials.WebServices.F1Services
+{
+    [XmlTypeAttribute(Namespace="http://VelviNixCorp.com/T1.F1.Public/Services")]
+    public class SelnCode_Item
+    {
+        private string selnTypeField;
+        private string selnCodeField;
+        private string descriptionField;
+
+        [XmlAttributeAttribute()]
+        public string SelnType
+        {
+            get { return this.selnTypeField; }
+            set { this.selnTypeField = value; }
+        }
+
+        [XmlAttributeAttribute()]
+        public string SelnCode
+        {
+            get { return this.selnCodeField; }
+            set { this.selnCodeField = value; }
+        }
+
+        [XmlAttributeAttribute()]
+        public string Description
+        {
+            get { return this.descriptionField; }
+            set { this.descriptionField = value; }
+        }
+    }
+}
