@@ -531,9 +531,9 @@ public partial class IniSerialiser
         {
             // This field and the SQL field below use different marker strings for their line
             // breaks, and each is swapped for the platform newline.
-            discovery_profile.TargetWordContentContains = _config.GetSetting(section_name, source_setting_name_formatter("TargetWordContentContains"), string.Empty)?.Replace("\\0x13", Environment.NewLine);
+            discovery_profile.TargetWordContentContains = _config.GetSetting(section_name, source_setting_name_formatter("TargetWordContentContains"), string.Empty)?.Replace("\\0x13", System.Environment.NewLine);
             discovery_profile.PopulateDiscoverySearchStringsUsingODBC = _config.GetSetting(section_name, source_setting_name_formatter("PopulateDiscoverySearchStringsUsingODBC"), false);
-            discovery_profile.DiscoveryOdbcSQLStatement = _config.GetSetting(section_name, source_setting_name_formatter("DiscoveryOdbcSQLStatement"), string.Empty)?.Replace("\\013", Environment.NewLine);
+            discovery_profile.DiscoveryOdbcSQLStatement = _config.GetSetting(section_name, source_setting_name_formatter("DiscoveryOdbcSQLStatement"), string.Empty)?.Replace("\\013", System.Environment.NewLine);
             discovery_profile.RebuildDiscoveryOdbcLookupList = (OdbcLookupTypes)_config.GetSetting(section_name, source_setting_name_formatter("RebuildDiscoveryOdbcLookupList"), 0);
             discovery_profile.DiscoverySubstituteOdbcMatchWithColumn = _config.GetSetting(section_name, source_setting_name_formatter("DiscoverySubstituteOdbcMatchWithColumn"), string.Empty);
             discovery_profile.UseDiscoveryOdbcSearchStringsAsRegex = _config.GetSetting(section_name, source_setting_name_formatter("UseDiscoveryOdbcSearchStringsAsRegex"), false);
@@ -559,7 +559,7 @@ public partial class IniSerialiser
         try
         {
             discovery_profile.TargetWordUseFindRegex = _config.GetSetting(section_name, "TargetWordUseFindRegex" + parent_suffix, false);
-            discovery_profile.TargetWordFindRegex = _config.GetSetting(section_name, "TargetWordFindRegex" + parent_suffix, string.Empty)?.Replace("\\0x13", Environment.NewLine);
+            discovery_profile.TargetWordFindRegex = _config.GetSetting(section_name, "TargetWordFindRegex" + parent_suffix, string.Empty)?.Replace("\\0x13", System.Environment.NewLine);
             discovery_profile.UseInputReplaceRegex = _config.GetSetting(section_name, "TargetWordUseInputReplaceRegex" + parent_suffix, false);
             // The list cast picks the overload that returns a list. A missing key gives an empty
             // list.

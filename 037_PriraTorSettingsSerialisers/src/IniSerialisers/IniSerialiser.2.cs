@@ -216,7 +216,7 @@ public partial class IniSerialiser
                 // "\013" placeholder is turned into the environment newline here, and a missing or
                 // null value becomes an empty string. The list always ends up with exactly
                 // STAMP_COUNT entries.
-                annotation_tools.StampToolRecentText.Add(_config.GetSetting(section_name2, $"StampTool_Text{i + 1}", String.Empty)?.Replace(@"\013", Environment.NewLine) ?? String.Empty);
+                annotation_tools.StampToolRecentText.Add(_config.GetSetting(section_name2, $"StampTool_Text{i + 1}", String.Empty)?.Replace(@"\013", System.Environment.NewLine) ?? String.Empty);
             }
             annotation_tools.StampToolTextColour    = _config.GetSetting(section_name2, "StampTool_TextColour", _defaultAnnotationTools.StampToolTextColour);
 
@@ -351,7 +351,7 @@ public partial class IniSerialiser
             // 1) Convert newline (\013) placeholders within stamp tool text to environment newlines.  There was no way of doing this within ini_migration.  Moved here.
             // 2) Convert the Backstyle, FillStyle, and LineStyle values from NotateXpress constants into values of their respective enum types.
 
-            annotation_tools.StampToolRecentText    = annotation_tools.StampToolRecentText?.Select(text => text?.Replace(@"\013", Environment.NewLine) ?? String.Empty).ToList() ?? [];
+            annotation_tools.StampToolRecentText    = annotation_tools.StampToolRecentText?.Select(text => text?.Replace(@"\013", System.Environment.NewLine) ?? String.Empty).ToList() ?? [];
 
             // The back style is read again as a raw integer rather than taken from the already
             // cast enum, because before build 3300 the stored number is a NotateXpress constant

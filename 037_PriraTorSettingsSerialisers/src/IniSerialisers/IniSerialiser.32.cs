@@ -10,19 +10,8 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
     /// Writes scan profiles into an INI-style settings file. Several profiles can share one
     /// section, so every key gets the profile's index as a suffix to keep their values apart.
     /// </summary>
-    public class IniSerialiser
+    public partial class IniSerialiser
     {
-        /// <summary>
-        /// The settings file that every setting is written into. Each call only writes to this
-        /// file; the file is opened and saved elsewhere.
-        /// </summary>
-        private readonly IConfigFile _config;
-
-        /// <summary>
-        /// It is important never to actually modify the values in the default profile. Therefore it should never be written out.
-        /// </summary>
-        private static ScanProfileConfiguration? _defaultScanProfile = new ScanProfileConfiguration();
-
         #region Save in New format
 
         /// <summary>

@@ -86,13 +86,13 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
                 profile.Brightness = _config.GetSetting(section_name, "Brightness", 128);
                 profile.CloseTwainAfterScan = _config.GetSetting(section_name, "CloseTwainAfterScan", true);
                 profile.Contrast = _config.GetSetting(section_name, "Contrast", 128);
-                profile.CustomHeight = _config.GetSetting(section_name, "CustomHeight", 11D);
-                profile.CustomWidth = _config.GetSetting(section_name, "CustomWidth", 8.5D);
+                profile.CustomHeight = (int)_config.GetSetting(section_name, "CustomHeight", 11D);
+                profile.CustomWidth = (int)_config.GetSetting(section_name, "CustomWidth", 8.5D);
                 profile.Density = _config.GetSetting(section_name, "Density", 300);
                 profile.DisplayImagesForHighSpeedQA = _config.GetSetting(section_name, "DisplayImagesForHighSpeedQA", true);
                 profile.DisplayScanCount = _config.GetSetting(section_name, "DisplayScanCount", false);
                 profile.DisplayScanFormIfUsingJobButtons = _config.GetSetting(section_name, "DisplayScanFormIfUsingJobButtons", false);
-                profile.Dropout = _config.GetSetting(section_name, "Dropout", "(None)");
+                profile.Dropout = _config.GetSetting(section_name, "Dropout", 0);
                 profile.DuplexFlipRearPage = _config.GetSetting(section_name, "DuplexFlipRearPage", false);
                 // The key read here is named differently from the profile property it fills.
                 profile.EnableJpegTransferScanMode = _config.GetSetting(section_name, "EnableJpegTransferModeInScannerDriver", true);
@@ -262,7 +262,7 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
         {
             RemoveObjectResult result = new RemoveObjectResult();
 
-            string section_name = this.JobSectionName(job_name);
+            string section_name = JobSectionName(job_name);
             this.RemoveRenderProfileSection(section_name);
             this.RemoveAllScanProfiles(job_name);
             _config.DeleteSection(section_name);

@@ -47,7 +47,7 @@ namespace PriraTor.Windows.WinForms
                 var desktop_working_area = Screen.FromRectangle(actual_window_bounds).WorkingArea;
                 if (!desktop_working_area.IntersectsWith(window_bounds))
                 {
-                    window_bounds.CenterWithin(desktop_working_area);
+                    window_bounds = window_bounds.CenterWithin(desktop_working_area);
                 }
                 window_bounds = window_bounds.ClampWithin(desktop_working_area);
             }

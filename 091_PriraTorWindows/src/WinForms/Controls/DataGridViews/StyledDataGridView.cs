@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System;
 using System.ComponentModel;
-using PriraTor.Windows.WinForms.Drawing;
 
 namespace PriraTor.Windows.WinForms.Controls.DataGridViews;
 

@@ -1,0 +1,10 @@
+namespace PriraTor.Configuration.Models;
+
+public enum AnnotationLineStyles
+{
+    Dash,
+    Dashdot,
+    Dashdotdot,
+    Dot,
+    Solid
+}

@@ -1,0 +1,11 @@
+namespace PriraTor.Configuration.Models;
+
+public enum DeskewTypes
+{
+    None,
+    Fast,
+    Fax,
+    Normal,
+    Off,
+    Thorough
+}

@@ -1,0 +1,6 @@
+namespace PriraTor.Configuration.Models;
+
+[Flags]
+public enum DisableFeatures_Enum
+{
+}

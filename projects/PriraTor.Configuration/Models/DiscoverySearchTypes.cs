@@ -1,0 +1,10 @@
+namespace PriraTor.Configuration.Models;
+
+public enum DiscoverySearchTypes
+{
+    ContentSearch,
+    InvoiceItemSearch,
+    PositionSearch,
+    SimpleSearch,
+    TermSearch
+}

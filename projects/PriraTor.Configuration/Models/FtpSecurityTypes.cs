@@ -1,0 +1,10 @@
+namespace PriraTor.Configuration.Models;
+
+public enum FtpSecurityTypes
+{
+    None,
+    Explicit,
+    Implicit,
+    SslTlsExplicit,
+    SslTlsImplicit
+}

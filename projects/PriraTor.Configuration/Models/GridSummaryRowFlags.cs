@@ -1,0 +1,7 @@
+namespace PriraTor.Configuration.Models;
+
+[Flags]
+public enum GridSummaryRowFlags
+{
+    Totals = 1
+}

@@ -1,0 +1,7 @@
+namespace PriraTor.Configuration.Models;
+
+public enum IndexFileTypes
+{
+    Csv,
+    Prirator
+}

@@ -1,0 +1,7 @@
+namespace PriraTor.Configuration.Models;
+
+public enum JobEvents
+{
+    Off,
+    BatchStart
+}

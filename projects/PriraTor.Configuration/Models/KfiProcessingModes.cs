@@ -1,0 +1,7 @@
+namespace PriraTor.Configuration.Models;
+
+public enum KfiProcessingModes
+{
+    Interactive,
+    ListLayout
+}

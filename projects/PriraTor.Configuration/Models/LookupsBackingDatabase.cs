@@ -1,0 +1,6 @@
+namespace PriraTor.Configuration.Models;
+
+public enum LookupsBackingDatabase
+{
+    Sqlite
+}

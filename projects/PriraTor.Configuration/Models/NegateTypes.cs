@@ -1,0 +1,8 @@
+namespace PriraTor.Configuration.Models;
+
+public enum NegateTypes
+{
+    None,
+    Negate,
+    ReplaceBackgroundColour
+}

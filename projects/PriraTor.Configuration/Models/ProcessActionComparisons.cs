@@ -1,0 +1,9 @@
+namespace PriraTor.Configuration.Models;
+
+public enum ProcessActionComparisons
+{
+    IsBlank,
+    IsEmpty,
+    IsNotBlank,
+    IsNotEmpty
+}

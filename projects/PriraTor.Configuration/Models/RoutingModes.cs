@@ -1,0 +1,9 @@
+namespace PriraTor.Configuration.Models;
+
+public enum RoutingModes
+{
+    None,
+    Barcode,
+    ExtractionRule,
+    Kfi
+}

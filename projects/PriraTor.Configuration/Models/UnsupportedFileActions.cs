@@ -1,0 +1,5 @@
+namespace PriraTor.Configuration.Models;
+
+public enum UnsupportedFileActions
+{
+}

@@ -1,0 +1,10 @@
+namespace PriraTor.Configuration.Models;
+
+public enum UploadFieldSources
+{
+    None,
+    Csv,
+    Field,
+    Static,
+    Xml
+}
