@@ -1,0 +1,21 @@
+using System.Runtime.CompilerServices;
+
+// Every type here is internal, as in the copies each connector once compiled: these are the assemblies that use them.
+[assembly: InternalsVisibleTo("RenlaRen")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.AlraVia.eDocs.Legacy")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.VelviNix.Ecm")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.Aconex")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.iManageWork")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.Microsoft.Office365.Outlook")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.VelviNix.Financials")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.ObjectiveWebTalkPlus")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.RaisersEdgeNxt")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.PriraTorServer")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.QuabeVex.ContentManager")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.RaisersEdge")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.MFiles")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.ObjectiveWebTalk")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.MelriDex")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.SharePoint2013")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.WorkSite")]
+[assembly: InternalsVisibleTo("PriraTor.Tests")]
