@@ -20,8 +20,8 @@ namespace PriraTor.Interfaces
             [MarshalAs(UnmanagedType.BStr)] string display_name_new,
             ParameterType type_new,
             [MarshalAs(UnmanagedType.BStr)] string default_value,
-            [MarshalAs(UnmanagedType.BStr)] string tool_tip,
-            [MarshalAs(UnmanagedType.VariantBool)] bool new_change_requires_connection
+            [MarshalAs(UnmanagedType.BStr)] string tool_tip = "",
+            [MarshalAs(UnmanagedType.VariantBool)] bool new_change_requires_connection = false
         )
         {
             // An empty array is used instead of null, so LookupValues always marshals as an array.
@@ -39,7 +39,7 @@ namespace PriraTor.Interfaces
             [MarshalAs(UnmanagedType.BStr)] string default_value,
             [MarshalAs(UnmanagedType.BStr)] string tool_tip,
             ref string[] lookup_values,
-            [MarshalAs(UnmanagedType.VariantBool)] bool new_change_requires_connection
+            [MarshalAs(UnmanagedType.VariantBool)] bool new_change_requires_connection = false
         )
         {
             UserConfigurableParameter new_parameter;

@@ -109,6 +109,17 @@ namespace PriraTor.Interfaces
         InfoNormal = 8,     //We haven't done anything wrong, but the administrator will want to see this
         InfoDetail = 16,    //We haven't done anything wrong and the administrator will only want to see this message if they are debugging 
     //specific plugin issues
+
+        // The names the plugins log with (010, 023, 107, 109), as second names of the levels above.
+        Debug = TodoItem, Todo = TodoItem,
+        Severe = ErrorSevere, Fatal = ErrorSevere,
+        Critical = WarnSevere,
+        Verbose = WarnNormal, Warning = WarnNormal, WarningNormal = WarnNormal,
+        Normal = InfoNormal, InformationNormal = InfoNormal, FinalSubprocess = InfoNormal,
+        Detail = InfoDetail, InformationDetail = InfoDetail,
+        // 023 and 109 switch on Error beside Critical and Severe, and 023 on Alert beside Debug: own values.
+        Error = 32,
+        Alert = 64,
     }
 
     /// <summary>
@@ -130,7 +141,21 @@ namespace PriraTor.Interfaces
         FilePath = 6,       //Needs to be a valid path to a file which may or may not exist
         FolderPath = 7,     //needs to be a valid path to a file which may or may not exist
         Custom = 8,         //the plugin will provide an editor
-        CustomLocked = 9    //the plugin will provide an editor, but a value has been locked so that new one cannot be added
+        CustomLocked = 9,   //the plugin will provide an editor, but a value has been locked so that new one cannot be added
+
+        // The names the plugins use (007, 011, 015, 021, 027, 042, 108, 117, 118, 131), as second names of the types above.
+        STRING = String, Text = String, Text_Box = String, FreeText = String, alphanumeric_text = String, ptSingleLineText = String,
+        LOOKUP_LIST = Lookup, LookupList = Lookup, lookup_list = Lookup, List = Lookup, LIST_FIXED = Lookup, List_of_Values = Lookup,
+        ptSingleListBox = Lookup, ComboList = Lookup, EnumChoice = Lookup, LookupRadio = Lookup, KEY_VALUE_LIST = Lookup,
+        text_autocomplete = OptionalLookup,
+        INTEGER = PositiveInteger, Number = PositiveInteger, NumericString = PositiveInteger,
+        FILE = FilePath, SelectFile = FilePath,
+        FOLDER = FolderPath, Folder = FolderPath,
+        CustomParam = Custom, ConfigureSelect = Custom, LookupField = Custom, File_Folder = Custom,
+        // Types with no declared equivalent.
+        FLOATING_POINT = 10,
+        MultiLineString = 11,
+        Infobar = 12,
 
 
     }

@@ -26,5 +26,10 @@ namespace PriraTor.Interfaces
         int FieldReturnsHiddenData(ref UserConfigurableParameter[] field_parameters);
 
         int EditCustomParameter(string parameter_id, ref UserConfigurableParameter[] field_parameters, ref string value_out);
+
+        /// <summary>
+        /// BrowseField results with a meaning of their own: Connect asks the host to connect and browse again.
+        /// </summary>
+        enum BrowseResults { Connect = 2 }
     }
 }

@@ -27,5 +27,9 @@ namespace PriraTor.Interfaces
 
         int EditCustomParameter(string parameter_id, ref UserConfigurableParameter[] output_parameters, ref string value_out);
 
+        /// <summary>
+        /// IConnection.RecentDocumentProperty ids: the data location asks for the name of the returned value.
+        /// </summary>
+        enum DynamicProperties { IOutput_DP_DATA_LOCATION = 2 }
     }
 }

@@ -1,0 +1,48 @@
+using System.Windows.Forms;
+using PriraTor.PluginUtils.Forms;
+
+namespace PriraTor.PluginUtils.Common
+{
+    /// <summary>
+    /// A message box with buttons of the caller's choosing.
+    /// </summary>
+    public class CustomMessageBox : BaseForm
+    {
+        private readonly Label _messageLabel = new Label { Dock = DockStyle.Fill, Padding = new Padding(8) };
+        private readonly FlowLayoutPanel _buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
+        private int _pressed = -1;
+
+        public CustomMessageBox(PluginSettings settings, PluginLogger logger) : base(settings, logger)
+        {
+            Name = "CustomMessageBox";
+            StartPosition = FormStartPosition.CenterParent;
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MinimizeBox = MaximizeBox = false;
+            ClientSize = new System.Drawing.Size(360, 120);
+            Controls.Add(_messageLabel);
+            Controls.Add(_buttons);
+        }
+
+        /// <summary>
+        /// Shows the box with one button a text ("&amp;" marks the access key) and returns the index of the
+        /// button pressed, or -1 when the box is closed without one.
+        /// </summary>
+        public int Show(string title, string message, string[] button_texts)
+        {
+            Text = title;
+            _messageLabel.Text = message;
+            _buttons.Controls.Clear();
+            for (var i = button_texts.Length - 1; i >= 0; i--)
+            {
+                var index = i;
+                var button = new Button { Text = button_texts[i], AutoSize = true };
+                button.Click += (s, e) => { _pressed = index; DialogResult = DialogResult.OK; };
+                _buttons.Controls.Add(button);
+            }
+
+            _pressed = -1;
+            ShowDialog();
+            return _pressed;
+        }
+    }
+}
