@@ -1,5 +1,6 @@
 using Microsoft.Win32;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 
 namespace PriraTor.Connectors.Sdk.Common
 {
@@ -32,8 +33,10 @@ namespace PriraTor.Connectors.Sdk.Common
                 return _commonTypes[mime_type.ToLower()];
             }
 
-            // Reads the Extension value under the MIME database in HKEY_CLASSES_ROOT, which works
-            // only on Windows.
+            // Reads the Extension value under the MIME database in HKEY_CLASSES_ROOT on Windows;
+            // elsewhere the system's mime.types.
+            if (!RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
+                return UnixMimeTypes.GetExtension(mime_type);
             string key_path = string.Format("MIME\\Database\\Content Type\\{0}", mime_type);
             using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(key_path, false))
             {
@@ -55,6 +58,8 @@ namespace PriraTor.Connectors.Sdk.Common
             if (!string.IsNullOrEmpty(extension))
             {
                 extension = "." + extension.TrimStart('.');
+                if (!RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
+                    return UnixMimeTypes.GetMimeType(extension);
                 RegistryKey key = Registry.ClassesRoot.OpenSubKey(extension);
                 if (key != null)
                 {
