@@ -18,7 +18,7 @@ namespace PriraTor.UI.Wpf.Framework
 
         public void RaiseError(string property_name, string error)
         {
-            ArgumentNullException.ThrowIfNull(error);
+            if (error is null) throw new ArgumentNullException(nameof(error));
 
             // Error holds only the most recent message across all properties.
             Error = error;

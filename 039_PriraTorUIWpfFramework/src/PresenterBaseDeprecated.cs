@@ -5,12 +5,6 @@ using System.Windows;
 
 namespace PriraTor.UI.Wpf.Framework
 {
-    // Used by presenters to interact with their children.
-    public interface IParentPresenter
-    {
-        void AttachView(FrameworkElement view);
-    }
-
     /// <summary>
     /// DataContext is the presenter itself, not the view model, so bindings go through presenter
     /// members.

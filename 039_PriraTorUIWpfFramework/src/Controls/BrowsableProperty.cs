@@ -124,12 +124,12 @@ namespace PriraTor.UI.Wpf.Framework.Controls
                 if (editor != null)
                 {
                     editor.PreviewTextInput -= OnTextboxPreviewTextInput;
-                    editor.SetBinding(TextBox.TextProperty, null);
+                    editor.SetBinding(TextBox.TextProperty, (BindingBase)null);
 
                     Button button = element.FindChild<Button>();
                     if (button != null)
                     {
-                        button.SetBinding(Button.CommandProperty, null);
+                        button.SetBinding(Button.CommandProperty, (BindingBase)null);
                     }
                 }
             }

@@ -18,4 +18,5 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PriraTor.Connectors.MelriDex")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.SharePoint2013")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.WorkSite")]
+[assembly: InternalsVisibleTo("PriraTor.Connectors.Leap")]
 [assembly: InternalsVisibleTo("PriraTor.Tests")]

@@ -1,0 +1,10 @@
+namespace PriraTor.Connectors.Leap.ApiClients
+{
+    public enum StatusCodes
+    {
+        Success,
+        Error,
+        Unauthorised,
+        Cancelled
+    }
+}
