@@ -279,13 +279,12 @@ namespace CsvCreatorPlugin
                         using (var fs = new FileStream(output_path,
                             FileMode.Open, FileAccess.ReadWrite, FileShare.None))
                         {
+                            // Moves to the end so the new lines follow the existing content
+                            // instead of overwriting it, and the writer made there writes no byte order mark.
+                            fs.Seek(0, SeekOrigin.End);
                             // The writer is given Encoding.Default, not the encoding found above.
                             using (var sw = new StreamWriter(fs, Encoding.Default))
                             {
-                                // Moves to the end so the new lines follow the existing content
-                                // instead of overwriting it.
-                                fs.Seek(0, SeekOrigin.End);
-                                
                                 foreach (var data_row in data_rows.OrderBy(i => i.LineNo))
                                 {
                                     _connection.Logger.LogInfoNormal(String.Format("Writing data line #{0}", data_row.LineNo));
