@@ -38,7 +38,7 @@ namespace ThereforePlugin
 
             try
             {
-                if (Connection.Server.IsConnected)
+                if (_connection.IsConnected)
                 {
                     int temporaryDocId = 0;
                     if (!string.IsNullOrEmpty(previous_document_reference))
