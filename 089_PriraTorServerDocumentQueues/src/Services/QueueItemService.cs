@@ -228,7 +228,7 @@ namespace PriraTor.Server.DocumentQueues.Services
 					// Each matched item is treated as having one claim, and only its first claim
 					// is released.
 					var claim = queue_item.Claims.First();
-					var timeElapsed = DateTimeOffset.Now - claim.ModifiedTime.Value;
+					var timeElapsed = DateTimeOffset.Now - claim.ModifiedTime;
 					_logger.LogInformation($"Releasing expired claim: Id='{claim.Id}' TimeElapsed='{timeElapsed}'");
 					queue_item.Release(claim.Id);
 				}
@@ -306,8 +306,8 @@ namespace PriraTor.Server.DocumentQueues.Services
 			{
 				Id = item.Id,
 				QueueId = item.QueueId,
-				CreatedTime = item.CreatedTime.Value,
-				ModifiedTime = item.ModifiedTime.Value,
+				CreatedTime = item.CreatedTime,
+				ModifiedTime = item.ModifiedTime,
 				Subject = item.Subject,
 				Files = item.Files.Select(MapQueueItemFile).ToList(),
 				ItemCount = item.Files.Count,
@@ -320,8 +320,8 @@ namespace PriraTor.Server.DocumentQueues.Services
 			{
 				Id = file.Id,
 				QueueItemId = file.QueueItemId,
-				CreatedTime = file.CreatedTime.Value,
-				ModifiedTime = file.ModifiedTime.Value,
+				CreatedTime = file.CreatedTime,
+				ModifiedTime = file.ModifiedTime,
 				Name = file.FileName,
 				Size = file.Size,
 			};

@@ -1,0 +1,9 @@
+namespace PriraTor.Server.Api.Contracts.Models;
+
+public enum ConnectionTypes
+{
+    Source,
+    Destination,
+    ExceptionDestination,
+    Infrastructure
+}

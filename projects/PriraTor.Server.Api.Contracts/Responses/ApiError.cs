@@ -1,0 +1,6 @@
+namespace PriraTor.Server.Api.Contracts.Responses;
+
+/// <summary>
+/// The body of every error answer.
+/// </summary>
+public record ApiError(string Message);
