@@ -81,8 +81,7 @@ namespace T1FinancialsPlugin
             // A fresh proxy is built on every Connect, which drops any credentials from an earlier
             // connection. Logger must already be set by Initialise, or the proxy constructor
             // throws ArgumentNullException.
-            FinancialsProxy = new Financials_Class(Logger);
-            FinancialsProxy.Initialise(server_app_url, config, user_id, password);
+            FinancialsProxy = new Financials_Class(Logger, server_app_url, config, user_id, password);
 
             // This always reports success: no request is sent here, so a bad URL or bad
             // credentials only surface on the first service call.

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using T1FinancialsPlugin.F1Services;
+using VelviNix.Financials.WebServices.F1Services;
 
 namespace T1FinancialsPlugin
 {
