@@ -90,9 +90,9 @@ namespace IXVEVO.GARROLOR.ServiceModel
 		/// BaseObjectTypes.WorkflowTemplate, so changing this value retargets every property lookup
 		/// in the class.
 		/// </summary>
-		protected override global::IXVEVO.GARROLOR.SDK.BaseObjectTypes getTrimType()
+		protected override global::IXVEVO.GARROLOR.ServiceModel.BaseObjectTypes getTrimType()
 		{
-			return global::IXVEVO.GARROLOR.SDK.BaseObjectTypes.WorkflowTemplate;
+			return global::IXVEVO.GARROLOR.ServiceModel.BaseObjectTypes.WorkflowTemplate;
 		}
 
 		/// <summary>
@@ -499,9 +499,9 @@ namespace IXVEVO.GARROLOR.ServiceModel
 		/// Ties this reference type to BaseObjectTypes.ActionDef. Its property keys all come from
 		/// the ActionDef entries in PropertyIds, and they only agree with this type.
 		/// </summary>
-		protected override global::IXVEVO.GARROLOR.SDK.BaseObjectTypes getTrimType()
+		protected override global::IXVEVO.GARROLOR.ServiceModel.BaseObjectTypes getTrimType()
 		{
-			return global::IXVEVO.GARROLOR.SDK.BaseObjectTypes.ActionDef;
+			return global::IXVEVO.GARROLOR.ServiceModel.BaseObjectTypes.ActionDef;
 		}
 
 		/// <summary>

@@ -153,315 +153,315 @@ namespace IXVEVO.GARROLOR.ServiceModel
         /// Gets or sets the ClassificationRef of the MeetingType instance.
         /// Wrapper around the TRIM object's '.AgendaClassification' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeAgendaClassification)]
-        [ApiMember(Name=PropertyIds.MeetingTypeAgendaClassification, DataType="object", IsRequired=false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeAgendaClassification)]
+        [ApiMember(Name=DataPropertyIds.MeetingTypeAgendaClassification, DataType="object", IsRequired=false)]
         public ClassificationRef AgendaClassification { get { _agendaClassification = this.setPropertyValue<ClassificationRef>(_agendaClassification, PropertyIds.MeetingTypeAgendaClassification); return _agendaClassification; } set { _agendaClassification = value; } }
 
         /// <summary>
         /// Gets or sets the RecordRef of the MeetingType instance.
         /// Wrapper around the TRIM object's '.AgendaContainer' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeAgendaContainer)]
-        [ApiMember(Name = PropertyIds.MeetingTypeAgendaContainer, DataType = "object", IsRequired = false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeAgendaContainer)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeAgendaContainer, DataType = "object", IsRequired = false)]
         public RecordRef AgendaContainer { get { _agendaContainer = this.setPropertyValue<RecordRef>(_agendaContainer, PropertyIds.MeetingTypeAgendaContainer); return _agendaContainer; } set { _agendaContainer = value; } }
 
         /// <summary>
         /// Gets or sets the Int32 of the MeetingType instance.
         /// Wrapper around the TRIM object's '.AgendaIssue' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeAgendaIssue)]
-        [ApiMember(Name=PropertyIds.MeetingTypeAgendaIssue, DataType="integer", IsRequired=false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeAgendaIssue)]
+        [ApiMember(Name=DataPropertyIds.MeetingTypeAgendaIssue, DataType="integer", IsRequired=false)]
         public TrimProperty<int> AgendaIssue { get { _agendaIssue = this.setPropertyValue<TrimProperty<int>>(_agendaIssue, PropertyIds.MeetingTypeAgendaIssue); return _agendaIssue; } set { _agendaIssue = value; } }
 
         /// <summary>
         /// Gets or sets the TrimStringProperty of the MeetingType instance.
         /// Wrapper around the TRIM object's '.AgendaIssueDesc' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeAgendaIssueDesc)]
-        [ApiMember(Name = PropertyIds.MeetingTypeAgendaIssueDesc, DataType = "string", IsRequired = false, Verb="GET")]
+        [DataMember(Name = DataPropertyIds.MeetingTypeAgendaIssueDesc)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeAgendaIssueDesc, DataType = "string", IsRequired = false, Verb="GET")]
         public TrimStringProperty AgendaIssueDesc { get { _agendaIssueDesc = this.setPropertyValue<TrimStringProperty>(_agendaIssueDesc, PropertyIds.MeetingTypeAgendaIssueDesc); return _agendaIssueDesc; } set { _agendaIssueDesc = value; } }
 
         /// <summary>
         /// Gets or sets the TimeInterval of the MeetingType instance.
         /// Wrapper around the TRIM object's '.AgendaIssueInterval' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeAgendaIssueInterval)]
-        [ApiAllowableValues(PropertyIds.MeetingTypeAgendaIssueInterval, typeof(TimeInterval))]
-        [ApiMember(Name=PropertyIds.MeetingTypeAgendaIssueInterval, DataType="string", IsRequired=false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeAgendaIssueInterval)]
+        [ApiAllowableValues(DataPropertyIds.MeetingTypeAgendaIssueInterval, typeof(TimeInterval))]
+        [ApiMember(Name=DataPropertyIds.MeetingTypeAgendaIssueInterval, DataType="string", IsRequired=false)]
         public TrimProperty<TimeInterval> AgendaIssueInterval { get { _agendaIssueInterval = this.setPropertyValue<TrimProperty<TimeInterval>>(_agendaIssueInterval, PropertyIds.MeetingTypeAgendaIssueInterval); return _agendaIssueInterval; } set { _agendaIssueInterval = value; } }
 
         /// <summary>
         /// Gets or sets the RecordTypeRef of the MeetingType instance.
         /// Wrapper around the TRIM object's '.AgendaRecordType' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeAgendaRecordType)]
-        [ApiMember(Name = PropertyIds.MeetingTypeAgendaRecordType, DataType = "object", IsRequired = false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeAgendaRecordType)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeAgendaRecordType, DataType = "object", IsRequired = false)]
         public RecordTypeRef AgendaRecordType { get { _agendaRecordType = this.setPropertyValue<RecordTypeRef>(_agendaRecordType, PropertyIds.MeetingTypeAgendaRecordType); return _agendaRecordType; } set { _agendaRecordType = value; } }
 
         /// <summary>
         /// Gets the TrimDateTime of the MeetingType instance.
         /// Wrapper around the TRIM object's '.AtDocDateModified' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeAtDocDateModified)]
-        [ApiMember(Name = PropertyIds.MeetingTypeAtDocDateModified, DataType = "object", IsRequired = false, Verb="GET")]
+        [DataMember(Name = DataPropertyIds.MeetingTypeAtDocDateModified)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeAtDocDateModified, DataType = "object", IsRequired = false, Verb="GET")]
         public TrimDateTime AtDocDateModified { get { _atDocDateModified = this.setPropertyValue<TrimDateTime>(_atDocDateModified, PropertyIds.MeetingTypeAtDocDateModified); return _atDocDateModified; } set { _atDocDateModified = value; } }
 
         /// <summary>
         /// Gets the TrimStringProperty of the MeetingType instance.
         /// Wrapper around the TRIM object's '.AtDocExtension' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeAtDocExtension)]
-        [ApiMember(Name = PropertyIds.MeetingTypeAtDocExtension, DataType = "string", IsRequired = false, Verb="GET")]
+        [DataMember(Name = DataPropertyIds.MeetingTypeAtDocExtension)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeAtDocExtension, DataType = "string", IsRequired = false, Verb="GET")]
         public TrimStringProperty AtDocExtension { get { _atDocExtension = this.setPropertyValue<TrimStringProperty>(_atDocExtension, PropertyIds.MeetingTypeAtDocExtension); return _atDocExtension; } set { _atDocExtension = value; } }
 
         /// <summary>
         /// Gets the Int64 of the MeetingType instance.
         /// Wrapper around the TRIM object's '.AtDocSize' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeAtDocSize)]
-        [ApiMember(Name = PropertyIds.MeetingTypeAtDocSize, DataType = "integer", IsRequired = false, Verb="GET")]
+        [DataMember(Name = DataPropertyIds.MeetingTypeAtDocSize)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeAtDocSize, DataType = "integer", IsRequired = false, Verb="GET")]
         public TrimProperty<long> AtDocSize { get { _atDocSize = this.setPropertyValue<TrimProperty<long>>(_atDocSize, PropertyIds.MeetingTypeAtDocSize); return _atDocSize; } set { _atDocSize = value; } }
 
         /// <summary>
         /// Gets the ElectronicStoreRef of the MeetingType instance.
         /// Wrapper around the TRIM object's '.AtDocStore' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeAtDocStore)]
-        [ApiMember(Name = PropertyIds.MeetingTypeAtDocStore, DataType = "object", IsRequired = false, Verb="GET")]
+        [DataMember(Name = DataPropertyIds.MeetingTypeAtDocStore)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeAtDocStore, DataType = "object", IsRequired = false, Verb="GET")]
         public ElectronicStoreRef AtDocStore { get { _atDocStore = this.setPropertyValue<ElectronicStoreRef>(_atDocStore, PropertyIds.MeetingTypeAtDocStore); return _atDocStore; } set { _atDocStore = value; } }
 
         /// <summary>
         /// Gets the TrimStringProperty of the MeetingType instance.
         /// Wrapper around the TRIM object's '.AtDocStoreId' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeAtDocStoreId)]
-        [ApiMember(Name = PropertyIds.MeetingTypeAtDocStoreId, DataType = "string", IsRequired = false, Verb="GET")]
+        [DataMember(Name = DataPropertyIds.MeetingTypeAtDocStoreId)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeAtDocStoreId, DataType = "string", IsRequired = false, Verb="GET")]
         public TrimStringProperty AtDocStoreId { get { _atDocStoreId = this.setPropertyValue<TrimStringProperty>(_atDocStoreId, PropertyIds.MeetingTypeAtDocStoreId); return _atDocStoreId; } set { _atDocStoreId = value; } }
 
         /// <summary>
         /// Gets or sets the AgendaItemTypeRef of the MeetingType instance.
         /// Wrapper around the TRIM object's '.DefaultAgendaItemType' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeDefaultAgendaItemType)]
-        [ApiMember(Name = PropertyIds.MeetingTypeDefaultAgendaItemType, DataType = "object", IsRequired = false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeDefaultAgendaItemType)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeDefaultAgendaItemType, DataType = "object", IsRequired = false)]
         public AgendaItemTypeRef DefaultAgendaItemType { get { _defaultAgendaItemType = this.setPropertyValue<AgendaItemTypeRef>(_defaultAgendaItemType, PropertyIds.MeetingTypeDefaultAgendaItemType); return _defaultAgendaItemType; } set { _defaultAgendaItemType = value; } }
 
         /// <summary>
         /// Gets or sets the MinuteItemTypeRef of the MeetingType instance.
         /// Wrapper around the TRIM object's '.DefaultMinuteItemType' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeDefaultMinuteItemType)]
-        [ApiMember(Name = PropertyIds.MeetingTypeDefaultMinuteItemType, DataType = "object", IsRequired = false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeDefaultMinuteItemType)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeDefaultMinuteItemType, DataType = "object", IsRequired = false)]
         public MinuteItemTypeRef DefaultMinuteItemType { get { _defaultMinuteItemType = this.setPropertyValue<MinuteItemTypeRef>(_defaultMinuteItemType, PropertyIds.MeetingTypeDefaultMinuteItemType); return _defaultMinuteItemType; } set { _defaultMinuteItemType = value; } }
 
         /// <summary>
         /// Gets or sets the LocationRef of the MeetingType instance.
         /// Wrapper around the TRIM object's '.ItemsApprovedBy' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeItemsApprovedBy)]
-        [ApiMember(Name = PropertyIds.MeetingTypeItemsApprovedBy, DataType = "object", IsRequired = false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeItemsApprovedBy)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeItemsApprovedBy, DataType = "object", IsRequired = false)]
         public LocationRef ItemsApprovedBy { get { _itemsApprovedBy = this.setPropertyValue<LocationRef>(_itemsApprovedBy, PropertyIds.MeetingTypeItemsApprovedBy); return _itemsApprovedBy; } set { _itemsApprovedBy = value; } }
 
         /// <summary>
         /// Gets or sets the TrimDateTime of the MeetingType instance.
         /// Wrapper around the TRIM object's '.LatestMeeting' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeLatestMeeting)]
-        [ApiMember(Name = PropertyIds.MeetingTypeLatestMeeting, DataType = "object", IsRequired = false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeLatestMeeting)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeLatestMeeting, DataType = "object", IsRequired = false)]
         public TrimDateTime LatestMeeting { get { _latestMeeting = this.setPropertyValue<TrimDateTime>(_latestMeeting, PropertyIds.MeetingTypeLatestMeeting); return _latestMeeting; } set { _latestMeeting = value; } }
 
         /// <summary>
         /// Gets the TrimStringProperty of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MeeetingFrequencyDesc' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMeeetingFrequencyDesc)]
-        [ApiMember(Name = PropertyIds.MeetingTypeMeeetingFrequencyDesc, DataType = "string", IsRequired = false, Verb="GET")]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMeeetingFrequencyDesc)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeMeeetingFrequencyDesc, DataType = "string", IsRequired = false, Verb="GET")]
         public TrimStringProperty MeeetingFrequencyDesc { get { _meeetingFrequencyDesc = this.setPropertyValue<TrimStringProperty>(_meeetingFrequencyDesc, PropertyIds.MeetingTypeMeeetingFrequencyDesc); return _meeetingFrequencyDesc; } set { _meeetingFrequencyDesc = value; } }
 
         /// <summary>
         /// Gets or sets the Int32 of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MeetingDuration' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMeetingDuration)]
-        [ApiMember(Name=PropertyIds.MeetingTypeMeetingDuration, DataType="integer", IsRequired=false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMeetingDuration)]
+        [ApiMember(Name=DataPropertyIds.MeetingTypeMeetingDuration, DataType="integer", IsRequired=false)]
         public TrimProperty<int> MeetingDuration { get { _meetingDuration = this.setPropertyValue<TrimProperty<int>>(_meetingDuration, PropertyIds.MeetingTypeMeetingDuration); return _meetingDuration; } set { _meetingDuration = value; } }
 
         /// <summary>
         /// Gets or sets the Int32 of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MeetingFrequency' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMeetingFrequency)]
-        [ApiMember(Name=PropertyIds.MeetingTypeMeetingFrequency, DataType="integer", IsRequired=false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMeetingFrequency)]
+        [ApiMember(Name=DataPropertyIds.MeetingTypeMeetingFrequency, DataType="integer", IsRequired=false)]
         public TrimProperty<int> MeetingFrequency { get { _meetingFrequency = this.setPropertyValue<TrimProperty<int>>(_meetingFrequency, PropertyIds.MeetingTypeMeetingFrequency); return _meetingFrequency; } set { _meetingFrequency = value; } }
 
         /// <summary>
         /// Gets or sets the TrimProperty&lt;DateInterval&gt; of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MeetingFrequencyType' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMeetingFrequencyType)]
-        [ApiAllowableValues(PropertyIds.MeetingTypeMeetingFrequencyType, typeof(DateInterval))]
-        [ApiMember(Name = PropertyIds.MeetingTypeMeetingFrequencyType, DataType = "string", IsRequired = false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMeetingFrequencyType)]
+        [ApiAllowableValues(DataPropertyIds.MeetingTypeMeetingFrequencyType, typeof(DateInterval))]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeMeetingFrequencyType, DataType = "string", IsRequired = false)]
         public TrimProperty<DateInterval> MeetingFrequencyType { get { _meetingFrequencyType = this.setPropertyValue<TrimProperty<DateInterval>>(_meetingFrequencyType, PropertyIds.MeetingTypeMeetingFrequencyType); return _meetingFrequencyType; } set { _meetingFrequencyType = value; } }
 
         /// <summary>
         /// Gets or sets the LocationRef of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MeetingPlace' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMeetingPlace)]
-        [ApiMember(Name = PropertyIds.MeetingTypeMeetingPlace, DataType = "object", IsRequired = true)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMeetingPlace)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeMeetingPlace, DataType = "object", IsRequired = true)]
         public LocationRef MeetingPlace { get { _meetingPlace = this.setPropertyValue<LocationRef>(_meetingPlace, PropertyIds.MeetingTypeMeetingPlace); return _meetingPlace; } set { _meetingPlace = value; } }
 
         /// <summary>
         /// Gets or sets the DayOfTheWeek of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MeetingSnapDay' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMeetingSnapDay)]
-        [ApiAllowableValues(PropertyIds.MeetingTypeMeetingSnapDay, typeof(DayOfTheWeek))]
-        [ApiMember(Name=PropertyIds.MeetingTypeMeetingSnapDay, DataType="string", IsRequired=false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMeetingSnapDay)]
+        [ApiAllowableValues(DataPropertyIds.MeetingTypeMeetingSnapDay, typeof(DayOfTheWeek))]
+        [ApiMember(Name=DataPropertyIds.MeetingTypeMeetingSnapDay, DataType="string", IsRequired=false)]
         public TrimProperty<DayOfTheWeek> MeetingSnapDay { get { _meetingSnapDay = this.setPropertyValue<TrimProperty<DayOfTheWeek>>(_meetingSnapDay, PropertyIds.MeetingTypeMeetingSnapDay); return _meetingSnapDay; } set { _meetingSnapDay = value; } }
 
         /// <summary>
         /// Gets or sets the Int32 of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MeetingSnapDayCount' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMeetingSnapDayCount)]
-        [ApiMember(Name=PropertyIds.MeetingTypeMeetingSnapDayCount, DataType="integer", IsRequired=false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMeetingSnapDayCount)]
+        [ApiMember(Name=DataPropertyIds.MeetingTypeMeetingSnapDayCount, DataType="integer", IsRequired=false)]
         public TrimProperty<int> MeetingSnapDayCount { get { _meetingSnapDayCount = this.setPropertyValue<TrimProperty<int>>(_meetingSnapDayCount, PropertyIds.MeetingTypeMeetingSnapDayCount); return _meetingSnapDayCount; } set { _meetingSnapDayCount = value; } }
 
         /// <summary>
         /// Gets or sets the Int32 of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MeetingTime' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMeetingTime)]
-        [ApiMember(Name=PropertyIds.MeetingTypeMeetingTime, DataType="integer", IsRequired=false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMeetingTime)]
+        [ApiMember(Name=DataPropertyIds.MeetingTypeMeetingTime, DataType="integer", IsRequired=false)]
         public TrimProperty<int> MeetingTime { get { _meetingTime = this.setPropertyValue<TrimProperty<int>>(_meetingTime, PropertyIds.MeetingTypeMeetingTime); return _meetingTime; } set { _meetingTime = value; } }
 
         /// <summary>
         /// Gets or sets the ClassificationRef of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MinuteClassification' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMinuteClassification)]
-        [ApiMember(Name = PropertyIds.MeetingTypeMinuteClassification, DataType = "object", IsRequired = false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMinuteClassification)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeMinuteClassification, DataType = "object", IsRequired = false)]
         public ClassificationRef MinuteClassification { get { _minuteClassification = this.setPropertyValue<ClassificationRef>(_minuteClassification, PropertyIds.MeetingTypeMinuteClassification); return _minuteClassification; } set { _minuteClassification = value; } }
 
         /// <summary>
         /// Gets or sets the RecordRef of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MinuteContainer' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMinuteContainer)]
-        [ApiMember(Name = PropertyIds.MeetingTypeMinuteContainer, DataType = "object", IsRequired = false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMinuteContainer)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeMinuteContainer, DataType = "object", IsRequired = false)]
         public RecordRef MinuteContainer { get { _minuteContainer = this.setPropertyValue<RecordRef>(_minuteContainer, PropertyIds.MeetingTypeMinuteContainer); return _minuteContainer; } set { _minuteContainer = value; } }
 
         /// <summary>
         /// Gets or sets the RecordTypeRef of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MinuteRecordType' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMinuteRecordType)]
-        [ApiMember(Name = PropertyIds.MeetingTypeMinuteRecordType, DataType = "object", IsRequired = false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMinuteRecordType)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeMinuteRecordType, DataType = "object", IsRequired = false)]
         public RecordTypeRef MinuteRecordType { get { _minuteRecordType = this.setPropertyValue<RecordTypeRef>(_minuteRecordType, PropertyIds.MeetingTypeMinuteRecordType); return _minuteRecordType; } set { _minuteRecordType = value; } }
 
         /// <summary>
         /// Gets the TrimDateTime of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MtDocDateModified' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMtDocDateModified)]
-        [ApiMember(Name = PropertyIds.MeetingTypeMtDocDateModified, DataType = "object", IsRequired = false, Verb="GET")]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMtDocDateModified)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeMtDocDateModified, DataType = "object", IsRequired = false, Verb="GET")]
         public TrimDateTime MtDocDateModified { get { _mtDocDateModified = this.setPropertyValue<TrimDateTime>(_mtDocDateModified, PropertyIds.MeetingTypeMtDocDateModified); return _mtDocDateModified; } set { _mtDocDateModified = value; } }
 
         /// <summary>
         /// Gets the TrimStringProperty of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MtDocExtension' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMtDocExtension)]
-        [ApiMember(Name = PropertyIds.MeetingTypeMtDocExtension, DataType = "string", IsRequired = false, Verb="GET")]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMtDocExtension)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeMtDocExtension, DataType = "string", IsRequired = false, Verb="GET")]
         public TrimStringProperty MtDocExtension { get { _mtDocExtension = this.setPropertyValue<TrimStringProperty>(_mtDocExtension, PropertyIds.MeetingTypeMtDocExtension); return _mtDocExtension; } set { _mtDocExtension = value; } }
 
         /// <summary>
         /// Gets the Int64 of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MtDocSize' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMtDocSize)]
-        [ApiMember(Name = PropertyIds.MeetingTypeMtDocSize, DataType = "integer", IsRequired = false, Verb="GET")]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMtDocSize)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeMtDocSize, DataType = "integer", IsRequired = false, Verb="GET")]
         public TrimProperty<long> MtDocSize { get { _mtDocSize = this.setPropertyValue<TrimProperty<long>>(_mtDocSize, PropertyIds.MeetingTypeMtDocSize); return _mtDocSize; } set { _mtDocSize = value; } }
 
         /// <summary>
         /// Gets the ElectronicStoreRef of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MtDocStore' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMtDocStore)]
-        [ApiMember(Name = PropertyIds.MeetingTypeMtDocStore, DataType = "object", IsRequired = false, Verb="GET")]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMtDocStore)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeMtDocStore, DataType = "object", IsRequired = false, Verb="GET")]
         public ElectronicStoreRef MtDocStore { get { _mtDocStore = this.setPropertyValue<ElectronicStoreRef>(_mtDocStore, PropertyIds.MeetingTypeMtDocStore); return _mtDocStore; } set { _mtDocStore = value; } }
 
         /// <summary>
         /// Gets the TrimStringProperty of the MeetingType instance.
         /// Wrapper around the TRIM object's '.MtDocStoreId' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeMtDocStoreId)]
-        [ApiMember(Name = PropertyIds.MeetingTypeMtDocStoreId, DataType = "string", IsRequired = false, Verb="GET")]
+        [DataMember(Name = DataPropertyIds.MeetingTypeMtDocStoreId)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeMtDocStoreId, DataType = "string", IsRequired = false, Verb="GET")]
         public TrimStringProperty MtDocStoreId { get { _mtDocStoreId = this.setPropertyValue<TrimStringProperty>(_mtDocStoreId, PropertyIds.MeetingTypeMtDocStoreId); return _mtDocStoreId; } set { _mtDocStoreId = value; } }
         /// <summary>
         /// Gets or sets the TrimStringProperty of the MeetingType instance.
         /// Wrapper around the TRIM object's 'MeetingType.Name' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeName)]
-        [ApiMember(Name=PropertyIds.MeetingTypeName, DataType="string", IsRequired=true)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeName)]
+        [ApiMember(Name=DataPropertyIds.MeetingTypeName, DataType="string", IsRequired=true)]
         public TrimStringProperty Name { get { _name = this.setPropertyValue<TrimStringProperty>(_name, PropertyIds.MeetingTypeName); return _name; } set { _name = value; } }
 
         /// <summary>
         /// Gets the TrimDateTime of the MeetingType instance.
         /// Wrapper around the TRIM object's '.NextMeeting' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeNextMeeting)]
-        [ApiMember(Name = PropertyIds.MeetingTypeNextMeeting, DataType = "object", IsRequired = false, Verb="GET")]
+        [DataMember(Name = DataPropertyIds.MeetingTypeNextMeeting)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeNextMeeting, DataType = "object", IsRequired = false, Verb="GET")]
         public TrimDateTime NextMeeting { get { _nextMeeting = this.setPropertyValue<TrimDateTime>(_nextMeeting, PropertyIds.MeetingTypeNextMeeting); return _nextMeeting; } set { _nextMeeting = value; } }
         /// <summary>
         /// Gets or sets the method of update for the NotesUpdateType,
         /// one of NotesUpdateType.Append, NotesUpdateType.Overwrite, or NotesUpdateType.Prepend
         /// </summary>
-        [DataMember(Name = PropertyIds.NotesUpdateType)]
-        [ApiAllowableValues(PropertyIds.NotesUpdateType, typeof(NotesUpdateType))]
-        [ApiMember(Name = PropertyIds.NotesUpdateType, DataType = "string", IsRequired = false)]
+        [DataMember(Name = DataPropertyIds.NotesUpdateType)]
+        [ApiAllowableValues(DataPropertyIds.NotesUpdateType, typeof(NotesUpdateType))]
+        [ApiMember(Name = DataPropertyIds.NotesUpdateType, DataType = "string", IsRequired = false)]
         public TrimProperty<NotesUpdateType> NotesUpdateType { get;set; }
         /// <summary>
         /// Gets or sets the string of notes belonging to general Trim objects.
         /// Wrapper around the TRIM object's 'MeetingType.Notes' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeNotes)]
-        [ApiMember(Name = PropertyIds.MeetingTypeNotes, DataType = "string", IsRequired = false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeNotes)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeNotes, DataType = "string", IsRequired = false)]
         public TrimStringProperty Notes { get { _notes = this.setPropertyValue<TrimStringProperty>(_notes, PropertyIds.MeetingTypeNotes); return _notes; } set { _notes = value; } }
 
         /// <summary>
         /// Gets or sets the OutlineNumberType of the MeetingType instance.
         /// Wrapper around the TRIM object's '.OutlineNumbering' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeOutlineNumbering)]
-        [ApiAllowableValues(PropertyIds.MeetingTypeOutlineNumbering, typeof(OutlineNumberType))]
-        [ApiMember(Name = PropertyIds.MeetingTypeOutlineNumbering, DataType = "string", IsRequired = false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeOutlineNumbering)]
+        [ApiAllowableValues(DataPropertyIds.MeetingTypeOutlineNumbering, typeof(OutlineNumberType))]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeOutlineNumbering, DataType = "string", IsRequired = false)]
         public TrimProperty<OutlineNumberType> OutlineNumbering { get { _outlineNumbering = this.setPropertyValue<TrimProperty<OutlineNumberType>>(_outlineNumbering, PropertyIds.MeetingTypeOutlineNumbering); return _outlineNumbering; } set { _outlineNumbering = value; } }
 
         /// <summary>
         /// Gets or sets the Int32 of the MeetingType instance.
         /// Wrapper around the TRIM object's '.SubmissionCutoff' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeSubmissionCutoff)]
-        [ApiMember(Name=PropertyIds.MeetingTypeSubmissionCutoff, DataType="integer", IsRequired=false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeSubmissionCutoff)]
+        [ApiMember(Name=DataPropertyIds.MeetingTypeSubmissionCutoff, DataType="integer", IsRequired=false)]
         public TrimProperty<int> SubmissionCutoff { get { _submissionCutoff = this.setPropertyValue<TrimProperty<int>>(_submissionCutoff, PropertyIds.MeetingTypeSubmissionCutoff); return _submissionCutoff; } set { _submissionCutoff = value; } }
 
         /// <summary>
         /// Gets or sets the TrimStringProperty of the MeetingType instance.
         /// Wrapper around the TRIM object's '.SubmissionCutoffDesc' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeSubmissionCutoffDesc)]
-        [ApiMember(Name = PropertyIds.MeetingTypeSubmissionCutoffDesc, DataType = "string", IsRequired = false, Verb="GET")]
+        [DataMember(Name = DataPropertyIds.MeetingTypeSubmissionCutoffDesc)]
+        [ApiMember(Name = DataPropertyIds.MeetingTypeSubmissionCutoffDesc, DataType = "string", IsRequired = false, Verb="GET")]
         public TrimStringProperty SubmissionCutoffDesc { get { _submissionCutoffDesc = this.setPropertyValue<TrimStringProperty>(_submissionCutoffDesc, PropertyIds.MeetingTypeSubmissionCutoffDesc); return _submissionCutoffDesc; } set { _submissionCutoffDesc = value; } }
 
         /// <summary>
         /// Gets or sets the TimeInterval of the MeetingType instance.
         /// Wrapper around the TRIM object's '.SubmissionCutoffInterval' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MeetingTypeSubmissionCutoffInterval)]
-        [ApiAllowableValues(PropertyIds.MeetingTypeSubmissionCutoffInterval, typeof(TimeInterval))]
-        [ApiMember(Name=PropertyIds.MeetingTypeSubmissionCutoffInterval, DataType="string", IsRequired=false)]
+        [DataMember(Name = DataPropertyIds.MeetingTypeSubmissionCutoffInterval)]
+        [ApiAllowableValues(DataPropertyIds.MeetingTypeSubmissionCutoffInterval, typeof(TimeInterval))]
+        [ApiMember(Name=DataPropertyIds.MeetingTypeSubmissionCutoffInterval, DataType="string", IsRequired=false)]
         public TrimProperty<TimeInterval> SubmissionCutoffInterval { get { _submissionCutoffInterval = this.setPropertyValue<TrimProperty<TimeInterval>>(_submissionCutoffInterval, PropertyIds.MeetingTypeSubmissionCutoffInterval); return _submissionCutoffInterval; } set { _submissionCutoffInterval = value; } }
     }
 }

@@ -50,49 +50,49 @@ namespace IXVEVO.GARROLOR.ServiceModel
         /// Gets or sets the TrimStringProperty of the MetadataRule instance.
         /// Wrapper around the TRIM object's 'MetadataRule.ConditionExpression' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MetadataRuleConditionExpression)]
-        [ApiMember(Name=PropertyIds.MetadataRuleConditionExpression, DataType="string", IsRequired=true)]
+        [DataMember(Name = DataPropertyIds.MetadataRuleConditionExpression)]
+        [ApiMember(Name=DataPropertyIds.MetadataRuleConditionExpression, DataType="string", IsRequired=true)]
         public TrimStringProperty ConditionExpression { get { _conditionExpression = this.setPropertyValue<TrimStringProperty>(_conditionExpression, PropertyIds.MetadataRuleConditionExpression); return _conditionExpression; } set { _conditionExpression = value; } }
 
         /// <summary>
         /// Gets or sets the Boolean of the MetadataRule instance.
         /// Wrapper around the TRIM object's 'MetadataRule.IsWarning' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MetadataRuleIsWarning)]
-        [ApiMember(Name=PropertyIds.MetadataRuleIsWarning, DataType="boolean", IsRequired=false)]
+        [DataMember(Name = DataPropertyIds.MetadataRuleIsWarning)]
+        [ApiMember(Name=DataPropertyIds.MetadataRuleIsWarning, DataType="boolean", IsRequired=false)]
         public TrimProperty<bool> IsWarning { get { _isWarning = this.setPropertyValue<TrimProperty<bool>>(_isWarning, PropertyIds.MetadataRuleIsWarning); return _isWarning; } set { _isWarning = value; } }
 
         /// <summary>
         /// Gets or sets the TrimStringProperty of the MetadataRule instance.
         /// Wrapper around the TRIM object's 'MetadataRule.Message' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MetadataRuleMessage)]
-        [ApiMember(Name=PropertyIds.MetadataRuleMessage, DataType="string", IsRequired=true)]
+        [DataMember(Name = DataPropertyIds.MetadataRuleMessage)]
+        [ApiMember(Name=DataPropertyIds.MetadataRuleMessage, DataType="string", IsRequired=true)]
         public TrimStringProperty Message { get { _message = this.setPropertyValue<TrimStringProperty>(_message, PropertyIds.MetadataRuleMessage); return _message; } set { _message = value; } }
 
         /// <summary>
         /// Gets or sets the BaseObjectTypes of the MetadataRule instance.
         /// Wrapper around the TRIM object's 'MetadataRule.ObjectType' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MetadataRuleObjectType)]
-        [ApiAllowableValues(PropertyIds.MetadataRuleObjectType, typeof(BaseObjectTypes))]
-        [ApiMember(Name = PropertyIds.MetadataRuleObjectType, DataType = "string", IsRequired = false)]
+        [DataMember(Name = DataPropertyIds.MetadataRuleObjectType)]
+        [ApiAllowableValues(DataPropertyIds.MetadataRuleObjectType, typeof(BaseObjectTypes))]
+        [ApiMember(Name = DataPropertyIds.MetadataRuleObjectType, DataType = "string", IsRequired = false)]
         public TrimProperty<BaseObjectTypes> ObjectType { get { _objectType = this.setPropertyValue<TrimProperty<BaseObjectTypes>>(_objectType, PropertyIds.MetadataRuleObjectType); return _objectType; } set { _objectType = value; } }
 
         /// <summary>
         /// Gets or sets the Boolean of the MetadataRule instance.
         /// Wrapper around the TRIM object's 'MetadataRule.OnlyForNew' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MetadataRuleOnlyForNew)]
-        [ApiMember(Name=PropertyIds.MetadataRuleOnlyForNew, DataType="boolean", IsRequired=false)]
+        [DataMember(Name = DataPropertyIds.MetadataRuleOnlyForNew)]
+        [ApiMember(Name=DataPropertyIds.MetadataRuleOnlyForNew, DataType="boolean", IsRequired=false)]
         public TrimProperty<bool> OnlyForNew { get { _onlyForNew = this.setPropertyValue<TrimProperty<bool>>(_onlyForNew, PropertyIds.MetadataRuleOnlyForNew); return _onlyForNew; } set { _onlyForNew = value; } }
 
         /// <summary>
         /// Gets or sets the TrimStringProperty of the MetadataRule instance.
         /// Wrapper around the TRIM object's 'MetadataRule.ValidationExpression' property.
         /// </summary>
-        [DataMember(Name = PropertyIds.MetadataRuleValidationExpression)]
-        [ApiMember(Name=PropertyIds.MetadataRuleValidationExpression, DataType="string", IsRequired=true)]
+        [DataMember(Name = DataPropertyIds.MetadataRuleValidationExpression)]
+        [ApiMember(Name=DataPropertyIds.MetadataRuleValidationExpression, DataType="string", IsRequired=true)]
         public TrimStringProperty ValidationExpression { get { _validationExpression = this.setPropertyValue<TrimStringProperty>(_validationExpression, PropertyIds.MetadataRuleValidationExpression); return _validationExpression; } set { _validationExpression = value; } }
     }
 }

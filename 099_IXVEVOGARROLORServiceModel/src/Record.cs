@@ -12,7 +12,7 @@ namespace IXVEVO.GARROLOR.ServiceModel
 	[Route("/Record", "POST")]
 	[Api("Update a Record object.", BodyParameter = 0)]
 	[DataContract]
-	public class Record : IXVEVO.GARROLOR.ServiceModel.TrimMainObject, IReturn<RecordsResponse>, ITrimNotes, ITrimAccessControl
+	public partial class Record : IXVEVO.GARROLOR.ServiceModel.TrimMainObject, IReturn<RecordsResponse>, ITrimNotes, ITrimAccessControl
 	{
 		#region Action Response Properties
 

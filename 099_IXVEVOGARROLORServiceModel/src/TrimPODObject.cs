@@ -171,7 +171,7 @@ namespace IXVEVO.GARROLOR.ServiceModel
         /// Lazy getter helper: it fills a null backing value from the injector by name and gives
         /// the injector to any child references it contains.
         /// </summary>
-        protected T setPropertyValue<T>(T propertyValue, string propertyName) where T : class
+        protected T setPropertyValue<T>(T propertyValue, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null) where T : class
         {
             if (_propertyInjector != null)
             {

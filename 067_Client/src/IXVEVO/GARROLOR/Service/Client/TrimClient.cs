@@ -93,9 +93,9 @@ namespace IXVEVO.GARROLOR.Service.Client
                 // dictionary; the name test is case-sensitive even though the parse ignores case.
                 if (types[0].IsEnum)
                 {
-                    if (Enum.GetNames(types[0]).Contains(keyString))
+                    if (System.Enum.GetNames(types[0]).Contains(keyString))
                     {
-                        key = Enum.Parse(types[0], keyString, true);
+                        key = System.Enum.Parse(types[0], keyString, true);
                     }
                 }
                 else

@@ -1,0 +1,7 @@
+namespace IXVEVO.GARROLOR.Service
+{
+    public static class ServiceVerbs
+    {
+        public const string GET = "GET";
+    }
+}

@@ -1,0 +1,6 @@
+namespace IXVEVO.GARROLOR.ServiceModel
+{
+    public enum ComparisonType
+    {
+    }
+}

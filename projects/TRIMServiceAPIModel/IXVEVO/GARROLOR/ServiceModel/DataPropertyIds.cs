@@ -1,0 +1,79 @@
+namespace IXVEVO.GARROLOR.ServiceModel
+{
+    /// <summary>Data member names, each the same text as its PropertyIds member, for use in attributes.</summary>
+    public static class DataPropertyIds
+    {
+        public const string ChildDetails = nameof(ChildDetails);
+        public const string CommunicationDated = nameof(CommunicationDated);
+        public const string CommunicationDescription = nameof(CommunicationDescription);
+        public const string CommunicationDetailAddressDescription = nameof(CommunicationDetailAddressDescription);
+        public const string CommunicationDetailAddressDescriptionISO = nameof(CommunicationDetailAddressDescriptionISO);
+        public const string CommunicationDetailAddressLines = nameof(CommunicationDetailAddressLines);
+        public const string CommunicationDetailAddressType = nameof(CommunicationDetailAddressType);
+        public const string CommunicationDetailCity = nameof(CommunicationDetailCity);
+        public const string CommunicationDetailCountry = nameof(CommunicationDetailCountry);
+        public const string CommunicationDetailCountryISO = nameof(CommunicationDetailCountryISO);
+        public const string CommunicationDetailDated = nameof(CommunicationDetailDated);
+        public const string CommunicationDetailDirection = nameof(CommunicationDetailDirection);
+        public const string CommunicationDetailEmailAddress = nameof(CommunicationDetailEmailAddress);
+        public const string CommunicationDetailFaxNumber = nameof(CommunicationDetailFaxNumber);
+        public const string CommunicationDetailLocation = nameof(CommunicationDetailLocation);
+        public const string CommunicationDetailLocationName = nameof(CommunicationDetailLocationName);
+        public const string CommunicationDetailPostcode = nameof(CommunicationDetailPostcode);
+        public const string CommunicationDetailRecordSent = nameof(CommunicationDetailRecordSent);
+        public const string CommunicationDetailReference = nameof(CommunicationDetailReference);
+        public const string CommunicationDetailRegion = nameof(CommunicationDetailRegion);
+        public const string CommunicationDetailState = nameof(CommunicationDetailState);
+        public const string CommunicationDirection = nameof(CommunicationDirection);
+        public const string CommunicationMedium = nameof(CommunicationMedium);
+        public const string CommunicationRecipients = nameof(CommunicationRecipients);
+        public const string CommunicationRecord = nameof(CommunicationRecord);
+        public const string CommunicationSender = nameof(CommunicationSender);
+        public const string CommunicationViewable = nameof(CommunicationViewable);
+        public const string MeetingTypeAgendaClassification = nameof(MeetingTypeAgendaClassification);
+        public const string MeetingTypeAgendaContainer = nameof(MeetingTypeAgendaContainer);
+        public const string MeetingTypeAgendaIssue = nameof(MeetingTypeAgendaIssue);
+        public const string MeetingTypeAgendaIssueDesc = nameof(MeetingTypeAgendaIssueDesc);
+        public const string MeetingTypeAgendaIssueInterval = nameof(MeetingTypeAgendaIssueInterval);
+        public const string MeetingTypeAgendaRecordType = nameof(MeetingTypeAgendaRecordType);
+        public const string MeetingTypeAtDocDateModified = nameof(MeetingTypeAtDocDateModified);
+        public const string MeetingTypeAtDocExtension = nameof(MeetingTypeAtDocExtension);
+        public const string MeetingTypeAtDocSize = nameof(MeetingTypeAtDocSize);
+        public const string MeetingTypeAtDocStore = nameof(MeetingTypeAtDocStore);
+        public const string MeetingTypeAtDocStoreId = nameof(MeetingTypeAtDocStoreId);
+        public const string MeetingTypeDefaultAgendaItemType = nameof(MeetingTypeDefaultAgendaItemType);
+        public const string MeetingTypeDefaultMinuteItemType = nameof(MeetingTypeDefaultMinuteItemType);
+        public const string MeetingTypeItemsApprovedBy = nameof(MeetingTypeItemsApprovedBy);
+        public const string MeetingTypeLatestMeeting = nameof(MeetingTypeLatestMeeting);
+        public const string MeetingTypeMeeetingFrequencyDesc = nameof(MeetingTypeMeeetingFrequencyDesc);
+        public const string MeetingTypeMeetingDuration = nameof(MeetingTypeMeetingDuration);
+        public const string MeetingTypeMeetingFrequency = nameof(MeetingTypeMeetingFrequency);
+        public const string MeetingTypeMeetingFrequencyType = nameof(MeetingTypeMeetingFrequencyType);
+        public const string MeetingTypeMeetingPlace = nameof(MeetingTypeMeetingPlace);
+        public const string MeetingTypeMeetingSnapDay = nameof(MeetingTypeMeetingSnapDay);
+        public const string MeetingTypeMeetingSnapDayCount = nameof(MeetingTypeMeetingSnapDayCount);
+        public const string MeetingTypeMeetingTime = nameof(MeetingTypeMeetingTime);
+        public const string MeetingTypeMinuteClassification = nameof(MeetingTypeMinuteClassification);
+        public const string MeetingTypeMinuteContainer = nameof(MeetingTypeMinuteContainer);
+        public const string MeetingTypeMinuteRecordType = nameof(MeetingTypeMinuteRecordType);
+        public const string MeetingTypeMtDocDateModified = nameof(MeetingTypeMtDocDateModified);
+        public const string MeetingTypeMtDocExtension = nameof(MeetingTypeMtDocExtension);
+        public const string MeetingTypeMtDocSize = nameof(MeetingTypeMtDocSize);
+        public const string MeetingTypeMtDocStore = nameof(MeetingTypeMtDocStore);
+        public const string MeetingTypeMtDocStoreId = nameof(MeetingTypeMtDocStoreId);
+        public const string MeetingTypeName = nameof(MeetingTypeName);
+        public const string MeetingTypeNextMeeting = nameof(MeetingTypeNextMeeting);
+        public const string MeetingTypeNotes = nameof(MeetingTypeNotes);
+        public const string MeetingTypeOutlineNumbering = nameof(MeetingTypeOutlineNumbering);
+        public const string MeetingTypeSubmissionCutoff = nameof(MeetingTypeSubmissionCutoff);
+        public const string MeetingTypeSubmissionCutoffDesc = nameof(MeetingTypeSubmissionCutoffDesc);
+        public const string MeetingTypeSubmissionCutoffInterval = nameof(MeetingTypeSubmissionCutoffInterval);
+        public const string MetadataRuleConditionExpression = nameof(MetadataRuleConditionExpression);
+        public const string MetadataRuleIsWarning = nameof(MetadataRuleIsWarning);
+        public const string MetadataRuleMessage = nameof(MetadataRuleMessage);
+        public const string MetadataRuleObjectType = nameof(MetadataRuleObjectType);
+        public const string MetadataRuleOnlyForNew = nameof(MetadataRuleOnlyForNew);
+        public const string MetadataRuleValidationExpression = nameof(MetadataRuleValidationExpression);
+        public const string NotesUpdateType = nameof(NotesUpdateType);
+    }
+}

@@ -1,0 +1,8 @@
+namespace IXVEVO.GARROLOR.ServiceModel
+{
+    public enum DownloadType
+    {
+        Document,
+        Native,
+    }
+}

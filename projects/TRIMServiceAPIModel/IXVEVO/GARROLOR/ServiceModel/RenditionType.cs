@@ -1,0 +1,9 @@
+namespace IXVEVO.GARROLOR.ServiceModel
+{
+    public enum RenditionType
+    {
+        OCR,
+        Original,
+        Redacted,
+    }
+}

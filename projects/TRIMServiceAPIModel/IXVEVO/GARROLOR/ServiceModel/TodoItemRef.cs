@@ -1,0 +1,10 @@
+namespace IXVEVO.GARROLOR.ServiceModel
+{
+    public class TodoItemRef : TrimMainObjectRef
+    {
+        protected override BaseObjectTypes getTrimType()
+        {
+            return BaseObjectTypes.TodoItem;
+        }
+    }
+}

@@ -1,0 +1,48 @@
+namespace PriraTor.Tests.Framework.ContentManager
+{
+    using System.IO;
+    using System.Net;
+    using System.Net.Sockets;
+    using System.Text;
+    using System.Threading.Tasks;
+    using IXVEVO.GARROLOR.Service.Client;
+    using IXVEVO.GARROLOR.ServiceModel;
+    using Xunit;
+    using Record = IXVEVO.GARROLOR.ServiceModel.Record;
+
+    /// <summary>067's TrimClient over the ServiceStack.Client stand-in, against a listener the test starts.</summary>
+    public sealed class TrimClientTests
+    {
+        [Fact]
+        public void Post_SendsTheRecordAsJsonToItsRoute_AndReadsTheTypedResponse()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+                listener.Start();
+                var served = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                    byte[] answer = Encoding.UTF8.GetBytes("{\"Results\":[{\"TrimType\":\"Record\",\"Uri\":9000000001,\"RecordNumber\":{\"Value\":\"REC-1\"}}],\"Count\":1}");
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
+                    return $"{context.Request.HttpMethod} {context.Request.Url.AbsolutePath} {context.Request.Headers["Authorization"]} {body}";
+                });
+
+                var client = new TrimClient($"http://127.0.0.1:{port}/CMServiceAPI") { AlwaysSendBasicAuthHeader = true, UserName = "scanner", Password = "scan" };
+                RecordsResponse response = client.Post(new Record { Title = "Invoice 7" });
+
+                Assert.StartsWith("POST /CMServiceAPI/Record Basic c2Nhbm5lcjpzY2Fu {", served.Result);
+                Assert.Contains("\"RecordTitle\":\"Invoice 7\"", served.Result);
+                Assert.Equal(9000000001, response.Results[0].Uri);
+                Assert.Equal("REC-1", response.Results[0].Number.Value);
+            }
+        }
+    }
+}
