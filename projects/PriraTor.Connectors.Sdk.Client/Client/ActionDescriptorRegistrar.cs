@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace PriraTor.Connectors.Sdk.Client;
+
+/// <summary>Records the actions a connector registers, in order, and creates them through their factories.</summary>
+public class ActionDescriptorRegistrar : IConnectorActions
+{
+    readonly List<IActionDescriptor> _items = new();
+
+    public IReadOnlyList<IActionDescriptor> Items => _items;
+
+    public void RegisterType<TAction, TProvider>(Func<TProvider> factory, ActionDescription description) where TProvider : TAction
+    {
+        if (factory == null)
+            throw new ArgumentNullException(nameof(factory));
+        _items.Add(new Descriptor(description?.Id ?? string.Empty, description?.DisplayName ?? string.Empty, description?.Description ?? string.Empty,
+            typeof(TAction), () => factory()));
+    }
+
+    public void RegsiterType<TAction, TProvider>(Func<TProvider> factory) where TProvider : TAction
+    {
+        var attribute = typeof(TProvider).GetCustomAttribute<ActionDescriptorAttribute>();
+        RegisterType<TAction, TProvider>(factory, new ActionDescription(attribute?.Id ?? string.Empty, attribute?.Name ?? string.Empty, attribute?.Description));
+    }
+
+    sealed class Descriptor : IActionDescriptor
+    {
+        readonly Func<object> _factory;
+
+        public Descriptor(string id, string name, string description, Type interface_type, Func<object> factory)
+        {
+            Id = id;
+            Name = name;
+            Description = description;
+            InterfaceType = interface_type;
+            _factory = factory;
+        }
+
+        public string Id { get; }
+
+        public string Name { get; }
+
+        public string Description { get; }
+
+        public Type InterfaceType { get; }
+
+        public T CreateInstance<T>() where T : IActionProvider => (T)_factory();
+    }
+}

@@ -1,0 +1,6 @@
+namespace PriraTor.Connectors.Sdk.Client.Actions.Extract.Indexing;
+
+/// <summary>Keeps the namespace, which connectors import, in the assembly.</summary>
+internal static class NamespaceDoc
+{
+}

@@ -1,0 +1,6 @@
+namespace PriraTor.Connectors.Sdk.Client.Actions;
+
+/// <summary>A table query action (the hosts know it by type only).</summary>
+public interface ITableQuery : IActionProvider
+{
+}

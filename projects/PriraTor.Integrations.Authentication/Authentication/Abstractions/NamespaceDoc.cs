@@ -1,0 +1,6 @@
+namespace PriraTor.Integrations.Authentication.Abstractions;
+
+/// <summary>Keeps the namespace, which the integrations import, in the assembly.</summary>
+internal static class NamespaceDoc
+{
+}

@@ -1,0 +1,6 @@
+namespace PriraTor.Integrations.TokenServices.Persistence;
+
+public interface ITokenRepositoryFactory
+{
+    ITokenRepository Create();
+}
