@@ -81,8 +81,10 @@ namespace PriraTor.Connectors.IxmeVex.UI.Forms
                     var searchpos = 0;
 
                     var curLvl0 = rtb.Text;
+                    rtb.TextChanged -= tbxFieldValue_TextChanged;
                     rtb.Text = "";
                     rtb.Text = curLvl0;
+                    rtb.TextChanged += tbxFieldValue_TextChanged;
                     // Example: in "a?b?" the matches are at 1 and 3, so searchpos goes 0, 2, 4 and
                     // the loop stops. With no match, LastIndexOf is -1 and the loop never runs.
                     while (searchpos < rtb.Text.LastIndexOf(textToMark) + 1)
