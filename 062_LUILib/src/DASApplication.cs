@@ -9,7 +9,7 @@ namespace LUILib
 	/// method.
 	/// </summary>
 	[ComImport, Guid("85EDD5A1-DFEE-41E3-90B4-10CC00482866"), TypeLibType(0x10C0)]
-	public interface IDASDataset : System.Collections.IEnumerable
+	public partial interface IDASDataset : System.Collections.IEnumerable
 	{
 		/// <summary>
 		/// DispId -4 is the COM DISPID_NEWENUM slot; the custom marshaler wraps the native

@@ -12,7 +12,7 @@ namespace LUILib
 	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("500BADA8-8F0D-4784-A346-6D1F381F61ED")]
-	public class DWClassesClass : IDWClasses, DWClasses, IDASDataset, IEnumerable
+	public partial class DWClassesClass : IDWClasses, DWClasses, IDASDataset, IEnumerable
 	{
 		/// <summary>
 		/// DispId -4 is the standard COM new-enum id, which lets late-bound callers enumerate the

@@ -9,7 +9,7 @@ namespace LUILib
 	[Guid("5E290379-D2F1-4B30-9EFC-545E598B45F7")]
 	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[ClassInterface(ClassInterfaceType.None)]
-	public class DWDocumentClass : IDWDocument, DWDocument, IDASRecord
+	public partial class DWDocumentClass : IDWDocument, DWDocument, IDASRecord
 	{
 		/// <summary>
 		/// Revision accessors share one DispId per property, so the get and set halves must keep

@@ -14,7 +14,7 @@ namespace LUILib
     /// </summary>
     [ComImport, Guid("F2D2A574-7D40-4613-A2E7-ED046491C7FC"), ClassInterface(ClassInterfaceType.None), 
         TypeLibType(TypeLibTypeFlags.FCanCreate)]
-    public class DWDocumentsClass : IDWDocuments, DWDocuments, IDASDataset, IEnumerable
+    public partial class DWDocumentsClass : IDWDocuments, DWDocuments, IDASDataset, IEnumerable
     {
         /// <summary>
         /// DispId -4 is the standard COM id for a new enumerator; the custom marshaler turns the

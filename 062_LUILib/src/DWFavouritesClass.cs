@@ -13,7 +13,7 @@ namespace LUILib
     /// </summary>
     [ComImport, Guid("049E8AE6-51BC-4131-B982-3A5200A1EECD"), ClassInterface(ClassInterfaceType.None), 
         TypeLibType(TypeLibTypeFlags.FCanCreate)]
-    public class DWFavouritesClass : IDWFavourites, DWFavourites, IDASDataset
+    public partial class DWFavouritesClass : IDWFavourites, DWFavourites, IDASDataset
     {
         /// <summary>
         /// DispId 2 binds this overload for late-bound callers; Sync -1 is VARIANT_TRUE.

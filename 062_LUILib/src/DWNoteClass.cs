@@ -13,7 +13,7 @@ namespace LUILib
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [Guid("C7AD71A7-5FE1-4FAE-AC54-65DA6D59AD00")]
     [ComImport]
-    public class DWNoteClass : IDWNote, DWNote, IDASRecord
+    public partial class DWNoteClass : IDWNote, DWNote, IDASRecord
     {
         // Summary:
         //     The class DWNoteClass is a 'CoClass' and so does not have any members directly

@@ -14,7 +14,7 @@ namespace LUILib
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [Guid("5E12F4D6-7773-4E67-9DD0-0CBD5A187BEC")]
     [ComImport]
-    public class DWNotesClass : IDWNotes, DWNotes, IDASDataset, System.Collections.IEnumerable
+    public partial class DWNotesClass : IDWNotes, DWNotes, IDASDataset, System.Collections.IEnumerable
     {
         //
         // Summary:

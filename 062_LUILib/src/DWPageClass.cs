@@ -13,7 +13,7 @@ namespace LUILib
   [ClassInterface(ClassInterfaceType.None)]
   [Guid("3E67B956-EB44-4655-92F0-4A4562AA5329")]
   [TypeLibType(TypeLibTypeFlags.FCanCreate)]
-  public class DWPageClass : IDWPage, DWPage, IDASRecord
+  public partial class DWPageClass : IDWPage, DWPage, IDASRecord
   {
     /// <summary>
     /// Getter and setter share DispId 6, so to late-bound callers they are one indexed property

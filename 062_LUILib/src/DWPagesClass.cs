@@ -13,7 +13,7 @@ namespace LUILib
   [Guid("A97C9BE6-B0A4-4638-B042-B2E47F8C69FD")]
   [TypeLibType(TypeLibTypeFlags.FCanCreate)]
   [ClassInterface(ClassInterfaceType.None)]
-  public class DWPagesClass : IDWPages, DWPages, IDASDataset, System.Collections.IEnumerable
+  public partial class DWPagesClass : IDWPages, DWPages, IDASDataset, System.Collections.IEnumerable
   {
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof (EnumeratorToEnumVariantMarshaler))]
     [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]

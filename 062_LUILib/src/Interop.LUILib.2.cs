@@ -14,7 +14,7 @@ namespace LUILib
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [Guid("891CDC83-994B-4EC3-9650-5D1E7DC05963")]
     [ComSourceInterfaces("LUILib._IDASSessionEvents\0\0")]
-    public class DASSessionClass : IDASSession, DASSession, _IDASSessionEvents_Event
+    public partial class DASSessionClass : IDASSession, DASSession, _IDASSessionEvents_Event
     {
         /// <summary>
         /// Calls are dispatched by vtable order on the wrapped interfaces, and the DispId values
@@ -201,7 +201,7 @@ namespace LUILib
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [Guid("96325479-06B5-46D9-ACDB-5D28E8FA2D0F")]
-    public class DWClassClass : IDWClass, DWClass, IDASRecord
+    public partial class DWClassClass : IDWClass, DWClass, IDASRecord
     {
         /// <summary>
         /// The custom marshaler wraps the COM enumerator so that foreach works. Its assembly name

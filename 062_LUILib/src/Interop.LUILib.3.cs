@@ -14,7 +14,7 @@ namespace LUILib
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport]
-    public class DWFilesClass : IDWFiles, DWFiles, IDASDataset, IEnumerable
+    public partial class DWFilesClass : IDWFiles, DWFiles, IDASDataset, IEnumerable
     {
         /// <summary>
         /// DispId -4 is the standard new-enum id. The custom marshaler wraps the native
@@ -143,7 +143,7 @@ namespace LUILib
     [Guid("E506DFCA-5A57-4767-A044-54B8C0C8555C")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport]
-    public class DWLevelClass : IDWLevel, DWLevel, IDASRecord
+    public partial class DWLevelClass : IDWLevel, DWLevel, IDASRecord
     {
         /// <summary>
         /// SpecialName together with the get_ prefix makes this a property accessor, read here as
@@ -250,7 +250,7 @@ namespace LUILib
     [Guid("32BC11DE-6519-48CB-BB35-D6C79237B7A0")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport]
-    public class DWLevelsClass : IDWLevels, DWLevels, IDASDataset, IEnumerable
+    public partial class DWLevelsClass : IDWLevels, DWLevels, IDASDataset, IEnumerable
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [DispId(-4)]

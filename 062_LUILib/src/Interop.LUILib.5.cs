@@ -12,7 +12,7 @@ namespace LUILib {
     [System.Runtime.InteropServices.GuidAttribute("B8BB7340-8ECE-4C1B-82A6-9998E444E294")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual)]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public class DWUsersClass : IDWUsers, DWUsers, IDASDataset, System.Collections.IEnumerable {
+    public partial class DWUsersClass : IDWUsers, DWUsers, IDASDataset, System.Collections.IEnumerable {
         
         /// <summary>
         /// DispId -4 is the standard COM new-enumerator id. foreach over this object depends on it,
@@ -171,7 +171,7 @@ namespace LUILib {
     [System.Runtime.InteropServices.GuidAttribute("7DA13B4A-24E2-4A87-B8E3-C97168C00B44")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual)]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public class DWViewClass : IDWView, DWView, IDASDataset, System.Collections.IEnumerable {
+    public partial class DWViewClass : IDWView, DWView, IDASDataset, System.Collections.IEnumerable {
         
         [System.Runtime.InteropServices.DispIdAttribute(-4)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Versio" +
@@ -518,6 +518,15 @@ namespace LUILib {
         /// enums.
         /// </summary>
         DownloadAsync = 268435456,
+        
+        // The names the DAS client (034) uses; this library has no page-file or redirect-tracking flag, so those two add none.
+        dasDownloadNone = DownloadDefault,
+        
+        dasDownloadOverwriteExisting = DownloadOverwrite,
+        
+        dasDownloadPageFile = DownloadDefault,
+        
+        dasDownloadTrackUrlRedirection = DownloadDefault,
     }
 
     /// <summary>

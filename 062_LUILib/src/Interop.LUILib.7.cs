@@ -243,6 +243,11 @@ namespace LUILib {
         /// values in step if either changes.
         /// </summary>
         QueryPrivilegedMode = 16777216,
+        
+        // The names the DAS client (034) uses; this library has no per-record query flag, so dasQueryEach adds none.
+        dasQueryGetDefn = QueryDefinitionOnly,
+        
+        dasQueryEach = QueryDefault,
     }
     
     [Guid("3690ECE9-AADF-4F8B-A5A4-53AB9E9BD9F7")]
@@ -266,7 +271,7 @@ namespace LUILib {
         /// By default, Update passes SaveNoSubLevels (32), not SaveDefault, and Sync -1.
         /// </summary>
         [DispId(6)]
-        void Update([In()] SaveFlags Flags = SaveFlags.SaveNoSubLevels, [In()] int Sync = -1, [In(), Optional(), MarshalAs(UnmanagedType.BStr)] [DefaultParameterValue("")] string PreQuery);
+        void Update([In()] SaveFlags Flags = SaveFlags.SaveNoSubLevels, [In()] int Sync = -1, [In(), MarshalAs(UnmanagedType.BStr)] string PreQuery = "");
         
         [DispId(9)]
         [return: MarshalAs(UnmanagedType.Interface)]
@@ -529,5 +534,10 @@ namespace LUILib {
         /// </summary>
         [TypeLibVar(((short)(TypeLibVarFlags.FHidden)))]
         XSaveTempSubsOnly = 268435456,
+        
+        // The names the DAS client (034) uses; this library has no audit flag, so dasAuditNone adds none.
+        dasSaveNone = SaveDefault,
+        
+        dasAuditNone = SaveDefault,
     }
 }

@@ -183,7 +183,7 @@ namespace LUILib
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComSourceInterfaces("LUILib._IDASConnectionEvents\0\0")]
     [ComImport]
-    public class DASConnectionClass : IDASConnection, DASConnection, _IDASConnectionEvents_Event
+    public partial class DASConnectionClass : IDASConnection, DASConnection, _IDASConnectionEvents_Event
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [SpecialName]
@@ -265,7 +265,7 @@ namespace LUILib
     [TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FAggregatable)]
     [Guid("3E2FFFB4-D07E-4363-98CC-48035C0C2ABD")]
     [ComImport]
-    public class DASDatasetClass : IDASDataset, DASDataset, IEnumerable
+    public partial class DASDatasetClass : IDASDataset, DASDataset, IEnumerable
     {
         /// <summary>
         /// DispId -4 is the COM DISPID_NEWENUM slot; the custom marshaler turns the native
@@ -425,7 +425,7 @@ namespace LUILib
     [Guid("DEE96A77-617B-47C5-8F65-2DF3C0FAEEA8")]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComImport]
-    public class DASFieldClass : IDASField, DASField
+    public partial class DASFieldClass : IDASField, DASField
     {
         /// <summary>
         /// Restricted reference-counting entry, paired with RemoveChildRef on the same field.
@@ -491,7 +491,10 @@ namespace LUILib
         /// <summary>FieldBlob = 8</summary>
         FieldBlob = 8,
         /// <summary>FieldDataset = 9</summary>
-        FieldDataset = 9
+        FieldDataset = 9,
+        // The names the DAS client (034) uses.
+        dftBinaryLargeObject = FieldBlob,
+        dftSubRecords = FieldDataset
     }
 }
 

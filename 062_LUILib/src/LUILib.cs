@@ -176,7 +176,9 @@ namespace LUILib
 		[TypeLibVar(TypeLibVarFlags.FHidden)]
 		AppLastLogin = 98,
 		[TypeLibVar(TypeLibVarFlags.FHidden)]
-		AppDebug = 99
+		AppDebug = 99,
+		// The name the DAS client (034) uses.
+		appVersion = AppVersionProduct
 	}
 
 	[Guid("3690ECE2-AADF-4F8B-A5A4-53AB9E9BD9F7")]
@@ -195,6 +197,11 @@ namespace LUILib
 		AppSessionGetURL = 0x100,
 		AppSessionNoMonitor = 0x200,
 		[TypeLibVar(TypeLibVarFlags.FHidden)]
-		AppSessionActionMask = 0xFF
+		AppSessionActionMask = 0xFF,
+		// The names the DAS client (034) uses, by meaning.
+		appToGet = AppSessionInfoOnly,
+		appToGetSet = AppSessionDefault,
+		appToConnectAndPut = AppSessionLogon,
+		appToDisconnectAndPut = AppSessionLogoff
 	}
 }

@@ -130,7 +130,7 @@ namespace LUILib
     [System.Runtime.InteropServices.GuidAttribute("FCE576B5-0943-43AB-A3F7-C20655F9F63E")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComImportAttribute()]
-    public class DWSettingsClass : IDWSettings, DWSettings, IDASDataset, System.Collections.IEnumerable
+    public partial class DWSettingsClass : IDWSettings, DWSettings, IDASDataset, System.Collections.IEnumerable
     {
         
         /// <summary>

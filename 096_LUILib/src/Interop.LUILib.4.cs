@@ -128,7 +128,7 @@ namespace LUILib
 	[ComImport]
 	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 	[Guid("612FA99F-6981-49E8-94D5-7102627181B3")]
-	public interface IDASRecordDef : System.Collections.IEnumerable
+	public partial interface IDASRecordDef : System.Collections.IEnumerable
 	{
 		[DispId(-4)]
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]

@@ -1,0 +1,14 @@
+using System.Runtime.CompilerServices;
+
+namespace LUILib
+{
+    /// <summary>
+    /// The members of IDASDataset that 062's half of DWNotesClass lacks.
+    /// </summary>
+    public partial class DWNotesClass
+    {
+        extern int IDASDataset.Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        extern DASRecord IDASDataset.this[int Index] { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+    }
+}
