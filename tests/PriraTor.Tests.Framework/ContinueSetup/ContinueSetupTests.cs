@@ -5,8 +5,11 @@ namespace PriraTor.Tests.Framework.ContinueSetup
     using System.Linq;
     using System.Threading;
     using System.Windows.Forms;
+    using PriraTor.Tests.Framework.PluginUtils;
     using Xunit;
 
+    // Shows a message box: runs with the other tests that show forms, never beside them.
+    [Collection(FormsCollection.Name)]
     public class ContinueSetupTests
     {
         private static readonly string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ContinueSetup.exe");
