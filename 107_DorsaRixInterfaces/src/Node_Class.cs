@@ -7,6 +7,7 @@ namespace DorsaRix.Interfaces
     {
         Document,
         Domain,
+        LibraryFolder = Domain,
         Folder
     };
 

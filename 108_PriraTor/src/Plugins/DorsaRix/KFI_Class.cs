@@ -2,7 +2,7 @@ using PriraTor.Interfaces;
 using PriraTor.Plugins.DorsaRix.Forms;
 using PriraTor.PluginUtils.Common;
 using FlowDefinition_Class = DorsaRix.Interfaces.FlowDefinition_Class;
-using Folder_Class = DorsaRix.Interfaces.Folder_Class;
+using Folder_Class = DorsaRix.Interfaces.Node_Class;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -225,7 +225,7 @@ namespace PriraTor.Plugins.DorsaRix
                         if (default_path.Contains("/"))
                         {
                             // It's a path, make sure it's valid and get the flows
-                            ok = _connection.IXConnector.GetFolderFlows(default_path, ref flows);
+                            ok = _connection.IXConnector.GetFolderFlows(default_path, ref flows, true);
                             if (!ok)
                             {
                                 _connection.PluginLogger.LogUserErrorMessage($"GetFolderFlow Error: {_connection.IXConnector.LastErrorMessage}");

@@ -88,7 +88,7 @@ namespace PriraTor.Plugins.DorsaRix
             OutputDocumentView window = new OutputDocumentView();
             window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             
-            string defaultPath = GetParameterValue(output_parameters, PARAM_ID_DEFAULT_PATH);
+            string defaultPath = output_parameters.GetParameterValue(PARAM_ID_DEFAULT_PATH);
             OutputDocumentViewModel viewModel = new OutputDocumentViewModel(_connection, document_path, defaultPath, window);
             viewModel.SaveMethod = OutputDocumentMethods.NewDocument;
             // The reuse choice and last folder only change after a confirmed dialog, so a

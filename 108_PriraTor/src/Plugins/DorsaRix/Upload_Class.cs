@@ -466,7 +466,7 @@ namespace PriraTor.Plugins.DorsaRix
 
 			// If no non-empty Publish field is present, the document is uploaded with no
 			// publishing mode.
-			uploadProperties.Publish = PublishingMode.PublishingModeNone;
+			uploadProperties.Publish = PublishingMode.Default;
 
 			foreach (var wField in upload_fields)
 			{
@@ -574,11 +574,11 @@ namespace PriraTor.Plugins.DorsaRix
 						// Publish means make the document checked in
 						if (System.Text.RegularExpressions.Regex.IsMatch(wField.Value, "^(T(rue)?|Y(es)?|1)", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
 						{
-							uploadProperties.Publish = PublishingMode.PublishingModePublishCurrentVersion;
+							uploadProperties.Publish = PublishingMode.Published;
 						}
 						else
 						{
-							uploadProperties.Publish = PublishingMode.PublishingModeCheckDocument;
+							uploadProperties.Publish = PublishingMode.Unpublished;
 						}
 						break;
 					case BUILTIN_UPLOAD_FIELD_PARENT_DOCUMENT:

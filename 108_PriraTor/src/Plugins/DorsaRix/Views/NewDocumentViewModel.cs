@@ -307,7 +307,7 @@ namespace PriraTor.Plugins.DorsaRix.Views
                 uploadDocumentProperties.Workflow = SubmitToWorkflow?.StartProperties;
 
                 _logger.LogInfoNormal($"Setting PublishDocument = {PublishDocument}");
-                uploadDocumentProperties.Publish = PublishDocument ? PublishingMode.Publish : PublishingMode.Unpublish;
+                uploadDocumentProperties.Publish = PublishDocument ? PublishingMode.Published : PublishingMode.Unpublished;
 
                 _logger.LogInfoNormal("Uploading file content to server");
 

@@ -358,7 +358,7 @@ namespace PriraTor.Plugins.DorsaRix.Views
                 var viewModel = new NewDocumentViewModel(
                     connection: _connection,
                     local_file_path: LocalFilePath,
-                    default_folder_path: FolderPath,
+                    remote_folder_path: FolderPath,
                     window: view);
 
                 _window.DialogResult = view.ShowDialog(viewModel);
