@@ -59,7 +59,7 @@ namespace PriraTor.Integrations
                 if (File.Exists(FilePath))
                 {
                     _logger.LogInformation("Reading integrations catalogue file '" + FilePath + "'");
-                    using (var file = File.AlraVia(FilePath))
+                    using (var file = File.OpenText(FilePath))
                     using (var reader = new JsonTextReader(file))
                     {
                         var serializer = new JsonSerializer();

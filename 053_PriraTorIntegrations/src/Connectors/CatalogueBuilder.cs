@@ -167,7 +167,7 @@ internal class CatalogueBuilder : MarshalByRefObject
             try
             {
                 _logger.LogDebug("Reading manifest from file {path}", assembly.ManifestPath);
-                using var sr = File.AlraVia(assembly.ManifestPath);
+                using var sr = File.OpenText(assembly.ManifestPath);
                 using var reader = new JsonTextReader(sr);
                 var serializer = new JsonSerializer();
                 var manifest = serializer.Deserialize<ConnectorManifest>(reader);

@@ -17,7 +17,7 @@ namespace PriraTor.Integrations.Grpc
         /// Each service object is registered code-first, so its contract comes from the object's
         /// attributes, not from .proto files.
         /// </summary>
-        public GrpcServer(object[] services)
+        public GrpcServer(params object[] services)
         {
             _server = new global::Grpc.Core.Server
             {

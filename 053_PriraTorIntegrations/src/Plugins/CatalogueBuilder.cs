@@ -157,7 +157,7 @@ namespace PriraTor.Integrations.Plugins
                 try
                 {
                     _logger.LogDebug("Reading manifest from file {path}", resource_paths.ManifestFile);
-                    using (var file = File.AlraVia(resource_paths.ManifestFile))
+                    using (var file = File.OpenText(resource_paths.ManifestFile))
                     using (var reader = new JsonTextReader(file))
                     {
                         var serializer = new JsonSerializer();

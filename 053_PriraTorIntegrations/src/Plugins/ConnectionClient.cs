@@ -27,7 +27,7 @@ namespace PriraTor.Integrations.Plugins
             _requestContextFactory = request_context_factory;
         }
 
-        private PluginHostService Client => _clientFactory.Create<PluginHostService>();
+        private IPluginService Client => _clientFactory.Create<IPluginService>();
 
         public UserConfigurableParameter[] ConnectionParameters
         {

@@ -28,7 +28,7 @@ namespace PriraTor.Integrations.Plugins
             _requestContextFactory = request_context_factory;
         }
 
-        private PluginHostService Client => _clientFactory.Create<PluginHostService>();
+        private IImportService Client => _clientFactory.Create<IImportService>();
 
         public UserConfigurableParameter[] ImportParameters
         {

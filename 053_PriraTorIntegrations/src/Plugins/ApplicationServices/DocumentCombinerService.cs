@@ -39,12 +39,12 @@ public sealed class DocumentCombinerService : IDocumentCombinerService
     /// Maps the shared contract enum to the SDK enum; an unknown value throws and comes back as a
     /// failed result.
     /// </summary>
-    private static Connectors.Sdk.MergeActions ConvertMergeAction(MergeDocumentsRequest request)
+    private static PriraTor.Connectors.Sdk.MergeActions ConvertMergeAction(MergeDocumentsRequest request)
     {
         var action = request.MergeAction switch
         {
-            MergeActions.BeforeTarget => Connectors.Sdk.MergeActions.BeforeTarget,
-            MergeActions.AfterTarget => Connectors.Sdk.MergeActions.AfterTarget,
+            MergeActions.BeforeTarget => PriraTor.Connectors.Sdk.MergeActions.BeforeTarget,
+            MergeActions.AfterTarget => PriraTor.Connectors.Sdk.MergeActions.AfterTarget,
             _ => throw new UnreachableException()
         };
         return action;

@@ -6,6 +6,7 @@ using PriraTor.ConnectorHost.Shared.ConnectorHostServices;
 using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
 using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Mappers;
 using PriraTor.Connectors.Sdk.Core;
+using ActionResult = PriraTor.Connectors.Sdk.Client.ActionResult;
 
 namespace PriraTor.Integrations.Connectors.Client.Grpc;
 

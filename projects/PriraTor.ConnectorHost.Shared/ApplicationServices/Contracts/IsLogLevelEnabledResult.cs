@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+namespace PriraTor.ConnectorHost.Shared.ApplicationServices.Contracts;
+
+[ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+public class IsLogLevelEnabledResult
+{
+    public bool IsEnabled { get; set; }
+}

@@ -1,0 +1,14 @@
+using ProtoBuf;
+
+namespace PriraTor.ConnectorHost.Shared.ApplicationServices.Contracts;
+
+/// <summary>Merges SourceFile into TargetFile (the result is written to TargetFile).</summary>
+[ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+public class MergeDocumentsRequest
+{
+    public string SourceFile { get; set; }
+
+    public string TargetFile { get; set; }
+
+    public MergeActions MergeAction { get; set; }
+}

@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
+
+[ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+public class BrowseStaticFieldValueRequest
+{
+    public RequestContext Context { get; set; }
+
+    public string ConnectorId { get; set; }
+
+    public string ActionId { get; set; }
+
+    public List<ConnectorSettingValue> ConnectionSettings { get; set; }
+
+    public List<ConnectorSettingValue> UploadSettings { get; set; }
+
+    public FieldSet RootFieldSet { get; set; }
+
+    public FieldSet CurrentFieldSet { get; set; }
+
+    public string FieldName { get; set; }
+
+    public string CurrentValue { get; set; }
+}

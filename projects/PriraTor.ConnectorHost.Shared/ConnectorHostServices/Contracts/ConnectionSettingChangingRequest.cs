@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
+
+[ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+public class ConnectionSettingChangingRequest
+{
+    public RequestContext Context { get; set; }
+
+    public string ConnectorId { get; set; }
+
+    public List<ConnectorSettingValue> ConnectionSettings { get; set; }
+
+    public string SettingId { get; set; }
+
+    public string OldValue { get; set; }
+
+    public string NewValue { get; set; }
+}

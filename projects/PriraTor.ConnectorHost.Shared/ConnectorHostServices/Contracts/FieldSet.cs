@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
+
+/// <summary>The mapped values of an upload field set, with its child field sets.</summary>
+[ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+public class FieldSet
+{
+    public string Name { get; set; }
+
+    public bool IsIgnored { get; set; }
+
+    public List<TargetField> Fields { get; set; }
+
+    public List<FieldSet> FieldSets { get; set; }
+}

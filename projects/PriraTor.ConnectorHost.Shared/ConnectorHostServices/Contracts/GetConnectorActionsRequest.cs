@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+namespace PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
+
+[ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+public class GetConnectorActionsRequest
+{
+    public RequestContext Context { get; set; }
+
+    public string ConnectorId { get; set; }
+}

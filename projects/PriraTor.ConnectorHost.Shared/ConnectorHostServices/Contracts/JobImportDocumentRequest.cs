@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
+
+[ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+public class JobImportDocumentRequest
+{
+    public RequestContext Context { get; set; }
+
+    public string ConnectorId { get; set; }
+
+    public string ActionId { get; set; }
+
+    public List<ConnectorSettingValue> ConnectionSettings { get; set; }
+
+    public List<ConnectorSettingValue> ImportSettings { get; set; }
+
+    public string[] FilesToImport { get; set; }
+
+    public string[] FilesToDelete { get; set; }
+
+    public string TargetFolder { get; set; }
+}

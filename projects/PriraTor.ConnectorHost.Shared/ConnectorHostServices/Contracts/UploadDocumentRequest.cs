@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
+
+[ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+public class UploadDocumentRequest
+{
+    public RequestContext Context { get; set; }
+
+    public string ConnectorId { get; set; }
+
+    public string ActionId { get; set; }
+
+    public List<ConnectorSettingValue> ConnectionSettings { get; set; }
+
+    public List<ConnectorSettingValue> UploadSettings { get; set; }
+
+    public FieldSet FieldSet { get; set; }
+
+    public string DocumentPath { get; set; }
+
+    public string IndexFilePath { get; set; }
+}

@@ -1,0 +1,13 @@
+using ProtoBuf;
+
+namespace PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
+
+[ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+public class UploadDocumentResult
+{
+    public ActionResult ActionResult { get; set; }
+
+    public DocumentReference[] DocumentReferences { get; set; }
+
+    public string[] UserErrorMessages { get; set; }
+}

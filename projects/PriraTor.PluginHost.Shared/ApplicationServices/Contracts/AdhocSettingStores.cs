@@ -1,0 +1,7 @@
+namespace PriraTor.PluginHost.Shared.ApplicationServices.Contracts;
+
+public enum AdhocSettingStores
+{
+    Global,
+    Local
+}

@@ -1,0 +1,19 @@
+using System;
+using LogLevel = PriraTor.PluginHost.Shared.ApplicationServices.Contracts.LogLevel;
+
+namespace PriraTor.PluginHost.Shared.ApplicationServices.Mappers;
+
+public static class LogLevelMapper
+{
+    public static Microsoft.Extensions.Logging.LogLevel Map(LogLevel log_level) => log_level switch
+    {
+        LogLevel.Trace => Microsoft.Extensions.Logging.LogLevel.Trace,
+        LogLevel.Debug => Microsoft.Extensions.Logging.LogLevel.Debug,
+        LogLevel.Information => Microsoft.Extensions.Logging.LogLevel.Information,
+        LogLevel.Warning => Microsoft.Extensions.Logging.LogLevel.Warning,
+        LogLevel.Error => Microsoft.Extensions.Logging.LogLevel.Error,
+        LogLevel.Critical => Microsoft.Extensions.Logging.LogLevel.Critical,
+        LogLevel.None => Microsoft.Extensions.Logging.LogLevel.None,
+        _ => throw new ArgumentOutOfRangeException(nameof(log_level), log_level, null)
+    };
+}

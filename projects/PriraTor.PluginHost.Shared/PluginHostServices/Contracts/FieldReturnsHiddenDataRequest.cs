@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+namespace PriraTor.PluginHost.Shared.PluginHostServices.Contracts;
+
+[ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+public class FieldReturnsHiddenDataRequest
+{
+    public RequestContext Context { get; set; }
+
+    public UserConfigurableParameter[] FieldParameters { get; set; }
+}

@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+namespace PriraTor.PluginHost.Shared.PluginHostServices.Contracts;
+
+[ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+public class GetUploadFieldTypesRequest
+{
+    public RequestContext Context { get; set; }
+}

@@ -1,0 +1,15 @@
+using ProtoBuf;
+
+namespace PriraTor.PluginHost.Shared.PluginHostServices.Contracts;
+
+[ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+public class ValidateFieldRequest
+{
+    public RequestContext Context { get; set; }
+
+    public UserConfigurableParameter[] FieldParameters { get; set; }
+
+    public string[] DisplayValues { get; set; }
+
+    public string[] HiddenValues { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace PriraTor.Plugins.Manifest.Logging;
+
+/// <summary>Keeps the namespace, which the integrations import, in the assembly.</summary>
+internal static class NamespaceDoc
+{
+}
