@@ -26,5 +26,11 @@ public enum WindowStartupLocation
     /// <summary>
     /// Following WPF naming convention to allow easy switch between WPF and WinForms.
     /// </summary>
-    StaggeredParent
+    StaggeredParent,
+
+    /// <summary>
+    /// The British spellings the window manager uses.
+    /// </summary>
+    CentreParent = CenterOwner,
+    CentreScreen = CenterScreen
 }

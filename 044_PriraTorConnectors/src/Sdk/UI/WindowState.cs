@@ -18,6 +18,12 @@ namespace PriraTor.Connectors.Sdk.UI
         /// <summary>
         /// The window should be maximized.
         /// </summary>
-        Maximized
+        Maximized,
+
+        /// <summary>
+        /// The British spellings the window adapters use.
+        /// </summary>
+        Minimised = Minimized,
+        Maximised = Maximized
     }
 }

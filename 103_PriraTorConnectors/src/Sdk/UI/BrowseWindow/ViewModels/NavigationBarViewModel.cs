@@ -47,7 +47,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.ViewModels
 	/// Name and Type are plain properties with no change event, so set them before the option is
 	/// bound.
 	/// </summary>
-	internal abstract class ViewerOptionBase<TObject> : ObservableObject
+	public abstract class ViewerOptionBase<TObject> : ObservableObject
 	{
 		public string Name { get; set; }
 
@@ -56,7 +56,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.ViewModels
 		public System.Windows.Input.ICommand SetOptionCommand { get; set; }
 	}
 
-	internal abstract class ViewerOptionSelected<TObject> : ViewerOptionBase<TObject>
+	public abstract class ViewerOptionSelected<TObject> : ViewerOptionBase<TObject>
 	{
 		private bool _active;
 		public bool Active
@@ -79,7 +79,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.ViewModels
 		}
 	}
 
-	internal class ViewerOptionSort : ViewerOptionSelected<SortTypes>
+	public class ViewerOptionSort : ViewerOptionSelected<SortTypes>
 	{
 		public ViewerOptionSort(SortTypes sort_type) : base(sort_type)
 		{
@@ -87,7 +87,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.ViewModels
 		}
 	}
 
-	internal class ViewerOptionDisplay : ViewerOptionSelected<DisplayTypes>
+	public class ViewerOptionDisplay : ViewerOptionSelected<DisplayTypes>
 	{
 		public ViewerOptionDisplay(DisplayTypes display_type) : base(display_type)
 		{
@@ -95,7 +95,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.ViewModels
 		}
 	}
 
-	internal class NavigationBarViewModel : ObservableObject
+	public class NavigationBarViewModel : ObservableObject
 	{
 	    public System.Windows.Input.ICommand BackCommand { get; set; }
 	    public System.Windows.Input.ICommand ForwardCommand { get; set; }

@@ -11,7 +11,7 @@ namespace PriraTor.Connectors.Sdk.UI.TextInputWindow.ViewModels
 	/// This view model only holds the title, hint and entered text. Its commands set the window's
 	/// DialogResult, so the window must be shown with ShowDialog.
 	/// </summary>
-	class TextInputWindowViewModel : ObservableObject
+	public class TextInputWindowViewModel : ObservableObject
 	{
 		private string _windowTitle;
 		private string _inputTerm;

@@ -8,6 +8,15 @@ namespace PriraTor.Connectors.Sdk.UI.Shared.Common
         None,
         Root,
         Folder,
-        SearchResults
+        SearchResults,
+
+        // The other spellings the connectors' viewer items use for their roots and their folders.
+        ROOT = Root,
+        Regular = Root,
+        NotAContainer = Root,
+        FOLDER = Folder,
+        Dynamic = Folder,
+        SubType1 = Folder,
+        Container = Folder
     }
 }
