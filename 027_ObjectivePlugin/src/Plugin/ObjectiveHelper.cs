@@ -262,7 +262,7 @@ namespace ObjectivePlugin.Plugin
                 // With no "-obj$ID" delimiter, the prefix regex decides whether the whole string
                 // is an ID or a name. The pattern is anchored only at the start, so any string
                 // that begins with a matching prefix counts as an ID.
-                if (parts.Length() == 1)
+                if (parts.Length == 1)
                 {
                     // Check if string is object ID or name
                     if (Regex.IsMatch(object_id_string, OBJECT_TYPE_PREFIX_REGEX, RegexOptions.IgnoreCase))
@@ -276,7 +276,7 @@ namespace ObjectivePlugin.Plugin
                         object_id = "";
                     }
                 }
-                else if (parts.Length() == 2)
+                else if (parts.Length == 2)
                 {
                     object_name = parts[0].Trim();
                     object_id = parts[1].Trim();
@@ -1602,7 +1602,7 @@ namespace ObjectivePlugin.Plugin
                     return false;
                 }
 
-                _pluginLogger.LogInfoNormal(string.Format("Search return {0} results", search_results.Length()));
+                _pluginLogger.LogInfoNormal(string.Format("Search return {0} results", search_results.Length));
             }
             // If there is a result, parse the return format string to get all field place holders, then fill in all place holders on the returned string.
             // Once we get these result strings place it in the list and return to source, which will set the field value for all conversions for this field

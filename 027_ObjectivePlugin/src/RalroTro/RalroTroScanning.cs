@@ -266,15 +266,13 @@ namespace ObjectivePlugin.RalroTro
                         }
 
                         stringBuilder = new StringBuilder(new string('\0', NAME_BUFFER_10000));
-                        // The type id lookup has to return above zero here, while other calls in
-                        // this class treat zero as success.
-                        if (ObjectiveAPI.ObjPBGetObjTypeIdByName(WORKGROUP_TYPE_NAME,stringBuilder,stringBuilder.Capacity)>0)
+                        if (ObjectiveAPI.ObjPBGetObjTypeIdByName(WORKGROUP_TYPE_NAME,stringBuilder,stringBuilder.Capacity)==0)
                         {
                             handle = ObjectiveAPI.ObjPBGetObjectHdl(businessUnitId);
                             if (handle != 0)
                             {
                                 stringBuilder = new StringBuilder(new string('\0', NAME_BUFFER_10000));
-                                if (ObjectiveAPI.ObjPBGetObjectAttr(handle, "id_type_definition", stringBuilder, stringBuilder.Capacity)>0)
+                                if (ObjectiveAPI.ObjPBGetObjectAttr(handle, "id_type_definition", stringBuilder, stringBuilder.Capacity)==0)
                                 {
                                     // The business unit is added as a workgroup too, but only when
                                     // its type definition equals its own id.
@@ -671,8 +669,6 @@ namespace ObjectivePlugin.RalroTro
             try
             {
                 var nameBuilder = new StringBuilder(new string('\0', NAME_BUFFER_1000));
-                // Zero from the type id lookup means success here, unlike the same call in
-                // GetWorkgroupNames.
                 if (ObjectiveAPI.ObjPBGetObjTypeIdByName(AGENCY_TYPE_NAME, nameBuilder, nameBuilder.Capacity) == 0)
                 {
                     var groupTypeId = nameBuilder.ToString();

@@ -6,7 +6,7 @@ namespace ObjectivePlugin.Objective {
     /// Type codes and identifier prefixes used by the records system; the StartsWith checks look
     /// only at the leading characters of an identifier and never validate the rest.
     /// </summary>
-    internal class ObjectiveConstants {
+    internal partial class ObjectiveConstants {
 
         internal const string CATALOGUESUPERTYPEID = "dotdA25";
         internal const string DOCUMENTSUPERTYPEID = "dotdA9";

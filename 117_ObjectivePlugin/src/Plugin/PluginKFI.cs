@@ -405,7 +405,8 @@ namespace ObjectivePlugin.Plugin
                         // The boolean result of the query lookup is mapped to OK or
                         // NonCriticalFail, so a query that finds nothing leaves the field
                         // unchanged.
-                        result = ObjectiveHelper.GetLookupQueryValue(lookup_query, return_format, _connection.ObjectiveHandler, out values_out_text) ? (int)StandardResult.OK : (int)StandardResult.NonCriticalFail;
+                        result = ObjectiveHelper.GetLookupQueryValue(lookup_query, return_format, _connection.ObjectiveHandler, out string[] lookup_values) ? (int)StandardResult.OK : (int)StandardResult.NonCriticalFail;
+                        values_out_text = string.Join(DEFAULT_MULTI_DELIMITER, lookup_values ?? new string[0]);
                         break;
 
                     // An unknown or RALROTRO mode configured while the customisations are off

@@ -1,0 +1,35 @@
+using System.Linq;
+using System.Windows.Forms;
+using ObjectivePlugin.Plugin;
+using PriraTor.PluginUtils.Common;
+
+namespace ObjectivePlugin.RalroTro.Forms
+{
+    /// <summary>
+    /// Lists the workgroups of a scanner batch's business unit (read through the RALROTRO cache) for the user to pick one.
+    /// </summary>
+    internal class RalroTroWorkgroupsBrowse_Form : ChooseFromList_Form
+    {
+        internal RalroTroWorkgroupsBrowse_Form(PluginSettings settings, PluginLogger logger) : base(settings, logger)
+        {
+            Name = "RalroTroWorkgroupsBrowse_Form";
+        }
+
+        /// <summary>value_out: the picked workgroup's name, empty when none is picked or none can be read.</summary>
+        internal void ShowRalroTroWorkgroupsBrowseForm(string scanner_batch_name, PluginConnection plugin_connection, out string value_out)
+        {
+            value_out = "";
+            if (!plugin_connection.RalroTro.GetCachedWorkgroups(scanner_batch_name, false))
+            {
+                return;
+            }
+
+            var names = plugin_connection.RalroTro.Workgroups.Select(t => t.Name).ToArray();
+            var picked = new int[0];
+            if (ShowDialog("Select a Workgroup", "Workgroup", ref names, false, "Scanner Batch: " + scanner_batch_name, ref picked, 0) == DialogResult.OK)
+            {
+                value_out = names[picked[0]];
+            }
+        }
+    }
+}

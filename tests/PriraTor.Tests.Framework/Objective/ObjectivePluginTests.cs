@@ -1,0 +1,348 @@
+namespace PriraTor.Tests.Framework.Objective
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
+    using System.Threading;
+    using System.Windows.Forms;
+    using ObjectivePlugin.Plugin;
+    using PriraTor.Interfaces;
+    using PriraTor.Tests.Framework.PluginUtils;
+    using Xunit;
+
+    /// <summary>
+    /// The Objective plugin's jobs as the host runs them, on the objpb stand-in (stubs/objpb, loaded through the plugin's
+    /// dllmap) over a copy of its sample repository; dialogs are answered as a user would.
+    /// </summary>
+    [Collection(FormsCollection.Name)]
+    public sealed class ObjectivePluginTests : IDisposable
+    {
+        private static readonly string Customisations = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ralrotro_customisations.txt");
+        private readonly string _store = TestPaths.NewFolder();
+        private readonly TestPluginHost _host = new TestPluginHost();
+        private readonly PluginConnection _connection = new PluginConnection();
+
+        public ObjectivePluginTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", PluginSettingsTests.AppData);
+            var sample = Path.Combine(TestPaths.Root, "stubs", "objpb", "sample");
+            foreach (var file in Directory.GetFiles(sample, "*", SearchOption.AllDirectories))
+            {
+                var copy = Path.Combine(_store, file.Substring(sample.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            Environment.SetEnvironmentVariable("OBJPB_STORE", _store);
+            // The RALROTRO browse modes are offered beside a ralrotro_customisations.txt; their caches start empty.
+            File.WriteAllText(Customisations, "");
+            var cache = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "FenbeVo", "PriraTor", "Cache", "RALROTRO");
+            if (Directory.Exists(cache))
+            {
+                Directory.Delete(cache, true);
+            }
+        }
+
+        public void Dispose()
+        {
+            _connection.Disconnect(true);
+            File.Delete(Customisations);
+        }
+
+        /// <summary>The connect job: initialise, then connect to the server and port as Alice.</summary>
+        private bool Connect(string server = "objective.local", string password = "secret") =>
+            _host.Start(_connection, "Server", server, "Port", "8080", "Login", "alice", "Password", password);
+
+        /// <summary>The stand-in's value of an attribute of an object, null when unset.</summary>
+        private string Attr(string id, string name) =>
+            File.ReadAllLines(Path.Combine(_store, "objects", id)).Where(l => l.StartsWith(name + "=")).Select(l => l.Substring(name.Length + 1)).FirstOrDefault();
+
+        private static string Pdf(string text)
+        {
+            var path = Path.Combine(TestPaths.NewFolder(), "scan.pdf");
+            File.WriteAllText(path, "%PDF-1.4 " + text);
+            return path;
+        }
+
+        private string LastDocumentId()
+        {
+            var id = "";
+            _connection.RecentDocumentProperty(1, ref id);
+            return id;
+        }
+
+        /// <summary>A KFI browse in the given mode with the other parameters given as id, value...; value as the field ends.</summary>
+        private int Browse(string mode, ref string value, params string[] id_values)
+        {
+            var parameters = TestPluginHost.Values(_connection.KFIHandler.FieldBrowseParameters, new[] { "Browse Mode", mode }.Concat(id_values).ToArray());
+            var values = new[] { value };
+            var hidden = new string[1];
+            var result = _connection.KFIHandler.BrowseField(ref parameters, ref values, ref hidden);
+            value = values[0];
+            return result;
+        }
+
+        #region Dialogs
+
+        /// <summary>Waits for the dialog of that class to be shown and ready, then does to it what a user would.</summary>
+        private static void WhenShown(string form_class, Func<Form, bool> ready, Action<Form> user)
+        {
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    Thread.Sleep(100);
+                    var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == form_class && f.IsHandleCreated && f.Visible);
+                    if (form != null && (bool)form.Invoke(new Func<bool>(() => ready(form))))
+                    {
+                        // A dialog the user can't answer is cancelled, so that the test fails rather than waits.
+                        form.Invoke(new Action(() =>
+                        {
+                            try
+                            {
+                                user(form);
+                            }
+                            catch (Exception)
+                            {
+                                form.Close();
+                            }
+                        }));
+                        return;
+                    }
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        private static IEnumerable<Control> Controls(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+
+        private static T Find<T>(Form form) where T : Control => Controls(form).OfType<T>().First();
+
+        private static void ClickOK(Form form) => ((Button)Controls(form).First(c => c is Button && c.Text == "OK")).PerformClick();
+
+        /// <summary>In a tree dialog: opens each node of the path, selects the last and clicks OK.</summary>
+        private static void ChooseInTree(string form_class, params string[] path) => WhenShown(form_class, f => Find<TreeView>(f).Nodes.Count > 0, form =>
+        {
+            var nodes = Find<TreeView>(form).Nodes;
+            TreeNode node = null;
+            foreach (var name in path)
+            {
+                node?.Expand();
+                node = (node?.Nodes ?? nodes).Cast<TreeNode>().Single(n => n.Text == name);
+            }
+            node.TreeView.SelectedNode = node;
+            ClickOK(form);
+        });
+
+        /// <summary>In a list dialog: selects the row of the given text and clicks OK, the rows offered kept in shown.</summary>
+        private static void ChooseInList(string form_class, string row, List<string> shown = null) => WhenShown(form_class, f => Find<ListView>(f).Items.Count > 0, form =>
+        {
+            var items = Find<ListView>(form).Items.Cast<ListViewItem>().ToList();
+            shown?.AddRange(items.Select(i => i.Text));
+            items.Single(i => i.Text == row).Selected = true;
+            ClickOK(form);
+        });
+
+        #endregion
+
+        [Fact]
+        public void Connect_SignsInWithServerPortLoginAndPassword()
+        {
+            Assert.True(Connect());
+            Assert.Empty(_host.UserMessages);
+        }
+
+        [Fact]
+        public void Connect_RefusesABlankServer_AndAWrongPasswordWithTheServersReason()
+        {
+            Assert.False(Connect(server: ""));
+            Assert.False(Connect(password: "wrong"));
+
+            Assert.Equal(new[] { "Server name is required to connect to Objective ECM", "Error -103: Invalid user name or password for 'alice'" }, _host.UserMessages);
+        }
+
+        [Fact]
+        public void Upload_FilesThePdfWithItsCatalogueValuesAndKeywords()
+        {
+            Connect();
+            var pdf = Pdf("invoice");
+
+            Assert.True(_host.Upload(_connection, pdf, "", TestPluginHost.Fields("Parent Folder", "Invoices 2024 -obj$ID fA3", "Name", "Invoice 1001",
+                "Document Type", "Report", "Invoice Details||Invoice Number", "INV-1001", "Amount", "250", "Keywords", "Finance/Invoices -obj$ID kA2")));
+
+            var id = LastDocumentId();
+            Assert.Equal(new[] { "Invoice 1001", "fA3", "dotdA100", "INV-1001", "250", "kA2" },
+                new[] { "name", "id_parent", "id_type_definition", "cat.cA1.Invoice Number", "cat.cA1.Amount", "keywords" }.Select(a => Attr(id, a)));
+            Assert.Equal("%PDF-1.4 invoice", File.ReadAllText(Path.Combine(_store, "content", id + "_1.pdf")));
+        }
+
+        [Fact]
+        public void Upload_ToAParentDocumentAddsAVersion()
+        {
+            Connect();
+
+            Assert.True(_host.Upload(_connection, Pdf("second"), "", TestPluginHost.Fields("Parent Document", "Existing Report -obj$ID A5")));
+
+            Assert.Equal("2", Attr("A5", "id_version_current"));
+            Assert.Equal("%PDF-1.4 second", File.ReadAllText(Path.Combine(_store, "content", "A5_2.pdf")));
+            Assert.Equal("A5", LastDocumentId());
+        }
+
+        [Fact]
+        public void Upload_LinksTheNewDocumentToTheLinkToDocument()
+        {
+            Connect();
+
+            Assert.True(_host.Upload(_connection, Pdf("letter"), "", TestPluginHost.Fields("Parent Folder", "fA3", "Name", "Letter", "Document Type", "Report",
+                "Link To", "Existing Report -obj$ID A5")));
+
+            Assert.Equal("A5:1", Attr(LastDocumentId(), "links"));
+        }
+
+        [Fact]
+        public void Upload_AFieldTheCatalogueLacksFailsTheUpload_AndTheNewDocumentIsDeleted()
+        {
+            Connect();
+            var before = Directory.GetFiles(Path.Combine(_store, "objects")).Length;
+
+            Assert.False(_host.Upload(_connection, Pdf("colour"), "", TestPluginHost.Fields("Parent Folder", "fA3", "Name", "Colour", "Document Type", "Report",
+                "Invoice Details||Colour", "Red")));
+
+            Assert.Contains("Update catalogue field 'Colour' failed - Error -302: Catalogue 'cA1' has no field 'Colour'", _host.UserMessages);
+            Assert.Equal(before, Directory.GetFiles(Path.Combine(_store, "objects")).Length);
+        }
+
+        [Fact]
+        public void GetCustomUploadFields_GivesTheFieldsOfTheDocumentTypesCatalogues()
+        {
+            Connect();
+            var fields = TestPluginHost.Fields("Document Type", "Report");
+            UserConfigurableParameter[] parameters = null;
+            UploadTargetField[] custom = null;
+
+            Assert.Equal(1, _connection.UploadHandler.GetCustomUploadFields(ref fields, ref parameters, ref custom));
+            Assert.Equal(new[] { "Invoice Details||Invoice Number String", "Invoice Details||Amount Number", "Invoice Details||Region String" },
+                custom.Select(f => f.FieldName + " " + f.SelectedType));
+        }
+
+        [Fact]
+        public void Kfi_FoldersAndFiles_ReturnsThePickedFolder()
+        {
+            Connect();
+            ChooseInTree("FolderBrowse_Form", "Objective", "Finance", "Invoices 2024");
+            var value = "";
+
+            Assert.Equal(1, Browse("Folders And Files", ref value, "Start At Parent ID", "fA0"));
+            Assert.Equal("Invoices 2024 -obj$ID fA3", value);
+        }
+
+        [Fact]
+        public void Kfi_DocumentTypes_ReturnsThePickedSubtype()
+        {
+            Connect();
+            ChooseInTree("DocTypeBrowse_Form", "Document", "Report");
+            var value = "";
+
+            Assert.Equal(1, Browse("Document Types", ref value, "Root Object Types", "Document"));
+            Assert.Equal("Report -obj$ID dotdA100", value);
+        }
+
+        [Fact]
+        public void Kfi_Keywords_ReturnsTheKeywordWithItsPath()
+        {
+            Connect();
+            ChooseInTree("KeywordBrowse_Form", "Finance", "Invoices");
+            var value = "";
+
+            Assert.Equal(1, Browse("Keywords", ref value, "Start At Parent ID", "Subjects -obj$ID dkwlA1"));
+            Assert.Equal("Finance/Invoices -obj$ID kA2", value);
+        }
+
+        [Fact]
+        public void Kfi_Users_StartAtTheTopGroupAndReturnThePickedUser()
+        {
+            Connect();
+            ChooseInTree("GroupUserBrowse_Form", "Organisation", "Finance Team", "Bob Jones");
+            var value = "";
+
+            Assert.Equal(1, Browse("Users", ref value));
+            Assert.Equal("Bob Jones -obj$ID uA2", value);
+        }
+
+        [Fact]
+        public void Kfi_Workflows_ReturnTheWorkflowWithTheCurrentUserAsSlipOwner()
+        {
+            Connect();
+            ChooseInList("WorkflowBrowse_Form", "Invoice Approval");
+            var value = "";
+
+            Assert.Equal(1, Browse("Workflows", ref value, "Workflow Object Types", "Report"));
+            Assert.Equal("wA1 || uA1 ||  || ", value);
+        }
+
+        [Fact]
+        public void Kfi_SearchObjects_FindsObjectsUnderTheStartParent()
+        {
+            Connect();
+            WhenShown("Search_Form", f => true, form =>
+            {
+                Controls(form).OfType<TextBox>().Last().Text = "Exist";
+                ((Button)Controls(form).First(c => c.Text == "Search")).PerformClick();
+                Find<ListView>(form).Items[0].Selected = true;
+                ClickOK(form);
+            });
+            var value = "";
+
+            Assert.Equal(1, Browse("Search Objects", ref value, "Search Object Types", "Report", "Start At Parent ID", "fA2"));
+            Assert.Equal("Existing Report -obj$ID A5", value);
+        }
+
+        [Fact]
+        public void Kfi_FieldLookup_OffersTheValidationPolicysValues()
+        {
+            Connect();
+            var shown = new List<string>();
+            ChooseInList("ChooseFromList_Form", "East", shown);
+            var value = "";
+
+            Assert.Equal(1, Browse("Field Lookup", ref value, "Lookup List Field", "Region -obj$ID tA3"));
+            Assert.Equal(new[] { "North", "South", "East", "West" }, shown);
+            Assert.Equal("East", value);
+        }
+
+        [Fact]
+        public void Kfi_LookupValue_SearchesAndFillsTheReturnFormat()
+        {
+            Connect();
+            var value = "";
+
+            Assert.Equal(1, Browse("Lookup Value", ref value, "Lookup Query", "Report/Invoice Number/INV-0005", "Return Format", "{TITLE} ({cA1:Amount})"));
+            Assert.Equal("Existing Report (120)", value);
+        }
+
+        [Fact]
+        public void Kfi_RalroTroDoctypes_OffersTheBatchsEnabledDocumentTypes()
+        {
+            Connect();
+            var shown = new List<string>();
+            ChooseInList("RalroTroDocTypeBrowse_Form", "Credit Note", shown);
+            var value = "";
+
+            Assert.Equal(1, Browse("RALROTRO Doctypes", ref value, "RALROTRO Scanner Batch", "Mailroom Batch"));
+            Assert.Equal(new[] { "Invoice", "Credit Note" }, shown);
+            Assert.Equal("Credit Note", value);
+        }
+
+        [Fact]
+        public void Kfi_RalroTroWorkgroups_OffersTheEnabledWorkgroupsOfTheBatchsAgency()
+        {
+            Connect();
+            var shown = new List<string>();
+            ChooseInList("RalroTroWorkgroupsBrowse_Form", "Accounts Payable", shown);
+            var value = "";
+
+            Assert.Equal(1, Browse("RALROTRO Workgroups", ref value, "RALROTRO Scanner Batch", "Mailroom Batch"));
+            Assert.Equal(new[] { "Accounts Payable" }, shown);
+            Assert.Equal("Accounts Payable", value);
+        }
+    }
+}
