@@ -662,6 +662,8 @@ namespace AlfrescoPlugin.Alfresco
         private static string GetMimeTypeFromExtension(string file_name)
         {
             var mime_type = "application/unknown";
+            // No registry outside Windows: the framework's own extension table there.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return System.Web.MimeMapping.GetMimeMapping(file_name);
             // Path.GetExtension returns "" for a file with no extension, which opens the root of
             // HKEY_CLASSES_ROOT; that key has no "Content Type" value, so the default is kept.
             var extension = Path.GetExtension(file_name).ToLower();

@@ -34,14 +34,19 @@ namespace AlfrescoPlugin.Forms
 
         internal NodeInfo SelectedItem
         {
-            get { return treeView1.SelectedNode == null ? null : treeView1.SelectedNode.Tag as NodeInfo; }
+            get { return ChosenNode == null ? null : ChosenNode.Tag as NodeInfo; }
         }
 
         internal NodeInfo ParentItem
         {
             // Null for top-level nodes, which have no parent tree node.
-            get { return ((treeView1.SelectedNode == null) || (treeView1.SelectedNode.Parent == null)) ? null : treeView1.SelectedNode.Parent.Tag as NodeInfo; }
+            get { return ((ChosenNode == null) || (ChosenNode.Parent == null)) ? null : ChosenNode.Parent.Tag as NodeInfo; }
         }
+
+        // Mono destroys a dialog's handles as it closes, and a TreeView without its handle has no SelectedNode:
+        // the node chosen with OK stands in for it then.
+        private TreeNode ChosenNode { get { return treeView1.SelectedNode ?? _chosenNode; } }
+        private TreeNode _chosenNode;
 
         /// <summary>
         /// The two flags decide which node kinds can enable OK. Site nodes never can.
@@ -173,6 +178,7 @@ namespace AlfrescoPlugin.Forms
 
         private void OK_Button_Click(object sender, EventArgs e)
         {
+            _chosenNode = treeView1.SelectedNode;
             this.DialogResult = DialogResult.OK;
 
             this.Close();

@@ -39,7 +39,7 @@ namespace AlfrescoPlugin.Plugin
             {
                 using (var form = new BrowseFolders_Form(_connection.Settings, _connection.Logger))
                 {
-                    var dialogResult = form.ShowForm(SettingStores.PluginJob, _connection.AlfrescoProxy);
+                    var dialogResult = form.ShowForm(SettingStores.PluginJob, _connection.AlfrescoProxy, false, true);
 
                     if (dialogResult == DialogResult.OK)
                     {

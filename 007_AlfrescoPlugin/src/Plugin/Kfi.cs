@@ -56,9 +56,9 @@ namespace AlfrescoPlugin.Plugin
                 {
                     using (var form = new BrowseFolders_Form(_connection.Settings, _connection.Logger))
                     {
-                        // The extra true argument separates this call from the import dialog,
+                        // Folders only (true, false) separates this call from the import dialog,
                         // which picks documents rather than folders.
-                        var dialogResult = form.ShowForm(SettingStores.PluginKfiField, _connection.AlfrescoProxy, true);
+                        var dialogResult = form.ShowForm(SettingStores.PluginKfiField, _connection.AlfrescoProxy, true, false);
 
                         if (dialogResult == DialogResult.OK)
                         {

@@ -1,0 +1,11 @@
+using System.Xml.Serialization;
+
+namespace AlfrescoPlugin.CMISWebServices10
+{
+    [XmlType(Namespace = "http://docs.oasis-open.org/ns/cmis/core/200908/")]
+    public class cmisPropertyBoolean : cmisProperty
+    {
+        [XmlElement("value")]
+        public bool[] value;
+    }
+}

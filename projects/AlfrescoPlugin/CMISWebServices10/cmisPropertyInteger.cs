@@ -1,0 +1,11 @@
+using System.Xml.Serialization;
+
+namespace AlfrescoPlugin.CMISWebServices10
+{
+    [XmlType(Namespace = "http://docs.oasis-open.org/ns/cmis/core/200908/")]
+    public class cmisPropertyInteger : cmisProperty
+    {
+        [XmlElement("value", DataType = "integer")]
+        public string[] value;
+    }
+}
