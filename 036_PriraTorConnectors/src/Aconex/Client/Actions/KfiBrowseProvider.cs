@@ -43,17 +43,17 @@ namespace PriraTor.Connectors.Aconex.Client.Actions
 
             kfi_field_settings.AddListSetting(
                 setting_id: BROWSE_MODE,
-                display: "Browse Mode",
-                help_text: "Select the browse mode to use when F3 is pressed on the KFI Field.",
+                display_name: "Browse Mode",
+                description: "Select the browse mode to use when F3 is pressed on the KFI Field.",
                 edit_mode: ConnectorEditModes.SelectAndInput,
                 default_value: FIELD_LOOKUP_BROWSE_MODE,
-                list_values: BROWSE_MODES,
+                options: BROWSE_MODES,
                 category: string.Empty,
                 associated_function: string.Empty);
             kfi_field_settings.AddBrowseSetting(
                 setting_id: PROJECT_ID,
-                display: "Project ID",
-                help_text: "Select the project to use when looking up field values.",
+                display_name: "Project ID",
+                description: "Select the project to use when looking up field values.",
                 buttons: ConnectorBrowseButtons.Field,
                 edit_mode: ConnectorEditModes.Input,
                 default_value: string.Empty,
@@ -61,8 +61,8 @@ namespace PriraTor.Connectors.Aconex.Client.Actions
                 associated_function: string.Empty);
             kfi_field_settings.AddBrowseSetting(
                 setting_id: FIELD_NAME,
-                display: "Field Name",
-                help_text: "Select the document field to retrieve a list of values for.",
+                display_name: "Field Name",
+                description: "Select the document field to retrieve a list of values for.",
                 buttons: ConnectorBrowseButtons.Field,
                 edit_mode: ConnectorEditModes.Input,
                 default_value: string.Empty,
@@ -71,26 +71,26 @@ namespace PriraTor.Connectors.Aconex.Client.Actions
                 );
             kfi_field_settings.AddCheckBoxSetting(
                 setting_id: ALLOW_MULTI_SELECT,
-                display: "Allow Multi select",
-                help_text: "Check this option to allow multiple values to be selected",
-                check_value: "true",
-                uncheck_value: "false",
-                default_checked: false,
+                display_name: "Allow Multi select",
+                description: "Check this option to allow multiple values to be selected",
+                checked_value: "true",
+                unchecked_value: "false",
+                default_value: false,
                 category: string.Empty,
                 associated_function: string.Empty);
             kfi_field_settings.AddCheckBoxSetting(
                 setting_id: DISPLAY_AS_LIST,
-                display: "Display As List",
-                help_text: "Check this option display values in a drop down list",
-                check_value: "true",
-                uncheck_value: "false",
-                default_checked: false,
+                display_name: "Display As List",
+                description: "Check this option display values in a drop down list",
+                checked_value: "true",
+                unchecked_value: "false",
+                default_value: false,
                 category: string.Empty,
                 associated_function: string.Empty);
             kfi_field_settings.AddTextSetting(
                 setting_id: FORM_POSITION,
-                display: "Form Position",
-                help_text: string.Empty,
+                display_name: "Form Position",
+                description: string.Empty,
                 validations: ConnectorTextBoxValidations.None,
                 default_value: string.Empty,
                 category: string.Empty,
@@ -474,7 +474,7 @@ namespace PriraTor.Connectors.Aconex.Client.Actions
             {
                 // The hidden form position setting is handed to the form together with the project
                 // to search.
-                if (form.ShowDialog(context, http_client, project_id, form_position, context.OwnerWindowHandle) == DialogResult.OK)
+                if (form.ShowDialog(context, http_client, project_id, form_position, context.OwnerWindow) == DialogResult.OK)
                 {
                     // This is deferred and is enumerated twice below. Both enumerations happen
                     // inside the using block, while the form and its SelectedDocuments are still
