@@ -15,11 +15,6 @@ namespace PriraTor.Connectors.IxlevanAuthority.ClientHost
 			notifyIcon.ContextMenu = new ContextMenu();
 			notifyIcon.ContextMenu.MenuItems.Add("Exit", OnExit);
 			notifyIcon.Visible = config.ShowInSystemTray;
-			// Start listening for process exit
-			var thread = new Thread(WaitForExit) { IsBackground = true };
-			// Runs as a background thread so it does not keep the process alive after the message
-			// loop ends.
-			thread.Start();
 		}
 
 		private void OnExit(object sender, EventArgs e)
@@ -31,6 +26,11 @@ namespace PriraTor.Connectors.IxlevanAuthority.ClientHost
 		{
 			Visible = false;
 			base.OnLoad(e);
+			// Start listening for process exit, now that Program has set ClientProcessId
+			var thread = new Thread(WaitForExit) { IsBackground = true };
+			// Runs as a background thread so it does not keep the process alive after the message
+			// loop ends.
+			thread.Start();
 		}
 
 		private void WaitForExit()
@@ -49,8 +49,9 @@ namespace PriraTor.Connectors.IxlevanAuthority.ClientHost
 			try
 			{
 				// GetProcessById throws when no process has that id, including id 0, so the catch
-				// is what reports the client as gone.
-				return System.Diagnostics.Process.GetProcessById(ClientProcessId) != null;
+				// is what reports the client as gone. Mono keeps finding an id it found once, so
+				// HasExited tells there.
+				return !System.Diagnostics.Process.GetProcessById(ClientProcessId).HasExited;
 			}
 			catch
 			{

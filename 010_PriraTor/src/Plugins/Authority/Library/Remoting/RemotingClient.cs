@@ -64,6 +64,20 @@ namespace PriraTor.Plugins.Authority.Library.Remoting
         {
             foreach (var p in Process.GetProcesses())
             {
+                // Mono names a managed program's process mono-sgen and has no WMI: there the command line is read from
+                // /proc ("" once the process has gone, as WMI then finds no row).
+                if (Directory.Exists("/proc"))
+                {
+                    string proc_command_line;
+                    try { proc_command_line = File.ReadAllText($"/proc/{p.Id}/cmdline").Replace('\0', ' ').TrimEnd(); }
+                    catch (IOException) { proc_command_line = ""; }
+                    if (proc_command_line.Contains(RemotingConstants.SERVER_PROCESS_NAME) && proc_command_line.EndsWith(GetServerCommandLineArguments(), StringComparison.InvariantCultureIgnoreCase))
+                    {
+                        logger.LogInfoNormal("Service is already running");
+                        return true;
+                    }
+                    continue;
+                }
                 // StartsWith is a cheap filter on name before the WMI query, which is only needed
                 // because Process gives no access to command lines.
                 if (p.ProcessName.StartsWith(RemotingConstants.SERVER_PROCESS_NAME))
