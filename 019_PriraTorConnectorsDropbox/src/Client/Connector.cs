@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Microsoft.Extensions.DependencyInjection;
 using PriraTor.Connectors.Dropbox.Client.Actions;
 using PriraTor.Connectors.Dropbox.Library;
 using PriraTor.Connectors.Sdk.Client;
@@ -39,7 +40,7 @@ namespace PriraTor.Connectors.Dropbox.Client
         /// <summary>Registers the actions for this connector</summary>
         /// <param name="context"></param>
         /// <param name="actions">Available connector actions</param>
-        public void RegisterActions(IContext context, IConnectorActions actions)
+        public void RegisterActions(IBasicContext context, IConnectorActions actions)
         {
             // Each factory passes this connector so that providers can call CreateClient and share
             // its session data.
@@ -79,7 +80,7 @@ namespace PriraTor.Connectors.Dropbox.Client
         /// <summary>Called when the action framework wants this connector
         /// to respond, in order to let it know that it's running.</summary>
         /// <param name="context"></param>
-        ActionResult IConnector.Heartbeat(IContext context)
+        ActionResult IConnector.Heartbeat(IBasicContext context)
         {
             return ActionResult.OK;
         }
@@ -92,7 +93,7 @@ namespace PriraTor.Connectors.Dropbox.Client
         /// </summary>
         /// <param name="context"></param>
         /// <returns>OK as we have nothing special to run at install time.</returns>
-        ActionResult IConnector.Load(IContext context)
+        ActionResult IConnector.Load(IBasicContext context, IServiceCollection service_collection)
         {
             return ActionResult.OK;
         }
@@ -104,7 +105,7 @@ namespace PriraTor.Connectors.Dropbox.Client
         /// </summary>
         /// <param name="context"></param>
         /// <returns></returns>
-        ActionResult IConnector.Unload(IContext context)
+        ActionResult IConnector.Unload(IBasicContext context)
         {
             return ActionResult.OK;
         }
@@ -453,7 +454,7 @@ namespace PriraTor.Connectors.Dropbox.Client
                 setting_definitions.AddBrowseSetting(AUTHORISATION_TOKEN,
                                                      "OAuth Sign-In",
                                                      "Sign-in and store authorisation token. User will be prompted to login again once authorisation expires (except for when running PriraTor Server).",
-                                                     Button, Editable);
+                                                     ConnectorBrowseButtons.Button, Editable);
                 setting_definitions.AddTextSetting(FORM_POSITION, "Authorisation Form Position", "Stores the Authorisation Form size and position", Any);
                 // The form position is stored as a setting but kept hidden from the user.
                 setting_definitions[FORM_POSITION].Visible = false;

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.Extensions.DependencyInjection;
 using Dropbox.Api.Files;
 using PriraTor.Connectors.Dropbox.Library;
 using PriraTor.Connectors.Sdk.Core;
@@ -17,7 +18,7 @@ namespace PriraTor.Connectors.Dropbox.Service
         public string Id { get; } = "Dropbox";
         public string DisplayName { get; } = "Dropbox";
         public string Description { get; } = "Dropbox Connector";
-        public void RegisterActions( IContext context, IConnectorActions actions )
+        public void RegisterActions( IBasicContext context, IConnectorActions actions )
         {
             // Registration uses factories, so a new provider instance is created from this
             // connector whenever the host asks for that action type.
@@ -144,17 +145,17 @@ namespace PriraTor.Connectors.Dropbox.Service
             return true;
         }
 
-        public bool Heartbeat( IContext context )
+        public bool Heartbeat( IBasicContext context )
         {
             return true;
         }
 
-        public bool Load( IContext context )
+        public bool Load( IBasicContext context, IServiceCollection service_collection )
         {
             return true;
         }
 
-        public bool Unload( IContext context )
+        public bool Unload( IBasicContext context )
         {
             return true;
         }

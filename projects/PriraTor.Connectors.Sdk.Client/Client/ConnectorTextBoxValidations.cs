@@ -17,6 +17,7 @@ public enum ConnectorTextBoxValidations
     String = None,
     TextFreeNullable = None,
     CONN_TEXTBOX_ALPHANUMERIC = None,
+    Any = None,
 
     /// <summary>Digits only.</summary>
     Numeric = 1,

@@ -267,7 +267,7 @@ namespace PriraTor.Connectors.Dropbox.Service.Actions
 
             public static bool SettingDefinitions( IContext context, ISettings browse_settings )
             {
-                browse_settings.AddCheckBoxSetting( BROWSE_DOCUMENTS, "Browse Documents", "Browse for Documents to select", checked_value: "true", unchecked_value: "false", is_checked: true );
+                browse_settings.AddCheckBoxSetting( BROWSE_DOCUMENTS, "Browse Documents", "Browse for Documents to select", checked_value: "true", unchecked_value: "false", checked_state: true );
                 // BrowseFolders defaults to unchecked and BrowseDocuments to checked, so by
                 // default only documents can be selected.
                 browse_settings.AddCheckBoxSetting( BROWSE_FOLDERS, "Browse Collections", "Browse for Folders to select", checked_value: "true", unchecked_value: "false" );
