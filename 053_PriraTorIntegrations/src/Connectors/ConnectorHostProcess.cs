@@ -30,32 +30,47 @@ internal sealed class ConnectorHostProcess
     public void Start()
     {
         var connectorHostExe = Path.Combine(AppContext.BaseDirectory, "ConnectorHost", "PriraTor.ConnectorHost.exe");
+        // Named events and maps are Windows-only: elsewhere the host writes its port to the file the map option names.
+        var onWindows = OperatingSystem.IsWindows();
         ConnectorHostOptions options = new()
         {
             AssemblyPath = _assemblyPath,
             ApplicationPort = _applicationPort,
             ParentProcessId = Process.GetCurrentProcess().Id,
             ReadyEventWaitHandleName = $@"Global\{Guid.NewGuid()}",
-            PortMemoryMapFileName = Guid.NewGuid().ToString()
+            PortMemoryMapFileName = onWindows ? Guid.NewGuid().ToString() : Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())
         };
-        using EventWaitHandle readyEvent = new(false, EventResetMode.ManualReset, options.ReadyEventWaitHandleName, out var createdNew);
-        using MemoryMappedFile memoryMapFile = MemoryMappedFile.CreateNew(options.PortMemoryMapFileName, sizeof(int), MemoryMappedFileAccess.ReadWrite, MemoryMappedFileOptions.None, HandleInheritability.Inheritable);
-        using MemoryMappedViewAccessor accessor = memoryMapFile.CreateViewAccessor(0, sizeof(int), MemoryMappedFileAccess.Read);
-        var processStartInfo = new ProcessStartInfo(connectorHostExe)
+        using EventWaitHandle? readyEvent = onWindows ? new(false, EventResetMode.ManualReset, options.ReadyEventWaitHandleName, out var createdNew) : null;
+        using MemoryMappedFile? memoryMapFile = onWindows ? MemoryMappedFile.CreateNew(options.PortMemoryMapFileName, sizeof(int), MemoryMappedFileAccess.ReadWrite, MemoryMappedFileOptions.None, HandleInheritability.Inheritable) : null;
+        using MemoryMappedViewAccessor? accessor = memoryMapFile?.CreateViewAccessor(0, sizeof(int), MemoryMappedFileAccess.Read);
+        // An .exe is started through Mono where it cannot be shell-executed.
+        var processStartInfo = new ProcessStartInfo(onWindows ? connectorHostExe : "mono")
         {
-            UseShellExecute = true,
-            Arguments = CommandLineArguments.FromOptions(options)
+            UseShellExecute = onWindows,
+            Arguments = (onWindows ? "" : $"\"{connectorHostExe}\" ") + CommandLineArguments.FromOptions(options)
         };
         _process = Process.Start(processStartInfo) ?? throw new Exception($"Couldn't start connector host. CommandLine=\"{connectorHostExe}\" {processStartInfo.Arguments}");
         // The wait result is not checked, so after 30 seconds the port is read regardless of
         // whether the host signalled.
-        readyEvent.WaitOne(TimeSpan.FromSeconds(30));
-        var grpcServerPort = accessor.ReadInt32(0);
+        readyEvent?.WaitOne(TimeSpan.FromSeconds(30));
+        var grpcServerPort = accessor?.ReadInt32(0) ?? ReadPortFile(options.PortMemoryMapFileName);
         var channel = new Channel($"localhost:{grpcServerPort}", ChannelCredentials.Insecure);
         // Blocks up to 30 seconds for the channel to leave the Connecting state.
         channel.WaitForStateChangedAsync(ChannelState.Connecting, DateTime.UtcNow.AddSeconds(30)).GetAwaiter().GetResult();
 
         _callInvoker = new NonBlockingCallInvoker(channel.CreateCallInvoker());
+    }
+
+    /// <summary>
+    /// Waits up to 30 seconds for the port file the host writes off Windows; 0 when it has not appeared.
+    /// </summary>
+    private static int ReadPortFile(string path)
+    {
+        for (var waited = 0; !File.Exists(path) && waited < 30000; waited += 50)
+            Thread.Sleep(50);
+        var port = File.Exists(path) ? int.Parse(File.ReadAllText(path)) : 0;
+        File.Delete(path);
+        return port;
     }
 
     /// <summary>

@@ -35,36 +35,51 @@ internal sealed class PluginHostProcess
     public void Start()
     {
         var command_line = Path.Combine(AppContext.BaseDirectory, "PluginHost", "PriraTor.PluginHost.exe");
+		// Named events and maps are Windows-only: elsewhere the host writes its port to the file the map option names.
+		var on_windows = OperatingSystem.IsWindows();
 		var options = new PluginHostOptions
 		{
 			AssemblyPath = _assemblyPath,
 			ApplicationPort = _applicationPort,
 			ParentProcessId = Process.GetCurrentProcess().Id,
 			ReadyEventWaitHandleName = $@"Global\{Guid.NewGuid()}",
-			PortMemoryMapFileName = Guid.NewGuid().ToString()
+			PortMemoryMapFileName = on_windows ? Guid.NewGuid().ToString() : Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())
 		};
 		// The event and the map must exist before the child starts so it can open them by name.
 		// The Global prefix puts the event in the session-wide namespace.
-		using var ready_event = new EventWaitHandle(false, EventResetMode.ManualReset, options.ReadyEventWaitHandleName, out var _);
-		using var memory_map = MemoryMappedFile.CreateNew(options.PortMemoryMapFileName, 4, MemoryMappedFileAccess.ReadWrite, MemoryMappedFileOptions.None, HandleInheritability.Inheritable);
-		using var port_accessor = memory_map.CreateViewAccessor(0, 4, MemoryMappedFileAccess.Read);
+		using var ready_event = on_windows ? new EventWaitHandle(false, EventResetMode.ManualReset, options.ReadyEventWaitHandleName, out var _) : null;
+		using var memory_map = on_windows ? MemoryMappedFile.CreateNew(options.PortMemoryMapFileName, 4, MemoryMappedFileAccess.ReadWrite, MemoryMappedFileOptions.None, HandleInheritability.Inheritable) : null;
+		using var port_accessor = memory_map?.CreateViewAccessor(0, 4, MemoryMappedFileAccess.Read);
 
-        var process_start_info = new ProcessStartInfo(command_line)
+		// An .exe is started through Mono where it cannot be shell-executed.
+        var process_start_info = new ProcessStartInfo(on_windows ? command_line : "mono")
 		{
-			UseShellExecute = true,
-			Arguments = CommandLineArguments.FromOptions(options)
+			UseShellExecute = on_windows,
+			Arguments = (on_windows ? "" : $"\"{command_line}\" ") + CommandLineArguments.FromOptions(options)
         };
 		_process = Process.Start(process_start_info) ?? throw new Exception($@"Couldn't start plugin host. CommandLine=""{command_line}"" {process_start_info.Arguments}");
 
 		// The result of the wait is ignored. If the host does not signal within 30 seconds, the
 		// port is still read, and it may be 0 if the host never wrote it.
-		ready_event.WaitOne(TimeSpan.FromSeconds(30));
-		var grpc_port = port_accessor.ReadInt32(0);
+		ready_event?.WaitOne(TimeSpan.FromSeconds(30));
+		var grpc_port = port_accessor?.ReadInt32(0) ?? ReadPortFile(options.PortMemoryMapFileName);
 		var channel = new Channel($"localhost:{grpc_port}", ChannelCredentials.Insecure);
 		// Waits up to 30 seconds for the channel to leave the Connecting state. A timeout is not
 		// checked here.
 		channel.WaitForStateChangedAsync(ChannelState.Connecting, DateTime.UtcNow.AddSeconds(30)).GetAwaiter().GetResult();
 		_callInvoker = new NonBlockingCallInvoker(channel.CreateCallInvoker());
+	}
+
+	/// <summary>
+	/// Waits up to 30 seconds for the port file the host writes off Windows; 0 when it has not appeared.
+	/// </summary>
+	private static int ReadPortFile(string path)
+	{
+		for (var waited = 0; !File.Exists(path) && waited < 30000; waited += 50)
+			Thread.Sleep(50);
+		var port = File.Exists(path) ? int.Parse(File.ReadAllText(path)) : 0;
+		File.Delete(path);
+		return port;
 	}
 
 	public TService CreateGrpcService<TService>() where TService : class

@@ -86,6 +86,12 @@ public class SettingCollection : ISettings
         return true;
     }
 
+    /// <summary>Raises SettingBrowsing alone (a host relaying the event another process raised).</summary>
+    public void OnSettingBrowsing(SettingBrowsingEventArgs args) => SettingBrowsing?.Invoke(this, args);
+
+    /// <summary>Raises SettingChanging alone (a host relaying the event another process raised).</summary>
+    public void OnSettingChanging(SettingChangingEventArgs args) => SettingChanging?.Invoke(this, args);
+
     /// <summary>Raises InitialisedForEdit.</summary>
     public void InitialiseForEdit(IContext context)
     {

@@ -16,4 +16,7 @@ public static class LogLevelMapper
         LogLevel.None => Microsoft.Extensions.Logging.LogLevel.None,
         _ => throw new ArgumentOutOfRangeException(nameof(log_level), log_level, null)
     };
+
+    /// <summary>The contract's level of the same value (the host side).</summary>
+    public static LogLevel Map(Microsoft.Extensions.Logging.LogLevel log_level) => (LogLevel)(int)log_level;
 }

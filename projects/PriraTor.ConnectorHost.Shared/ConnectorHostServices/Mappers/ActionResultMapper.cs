@@ -13,4 +13,7 @@ public static class ActionResultMapper
             throw new ArgumentOutOfRangeException(nameof(action_result), action_result, null);
         return (SdkActionResult)(int)action_result;
     }
+
+    /// <summary>The contract's result of the same value (the host side).</summary>
+    public static ContractActionResult Map(SdkActionResult action_result) => (ContractActionResult)(int)action_result;
 }

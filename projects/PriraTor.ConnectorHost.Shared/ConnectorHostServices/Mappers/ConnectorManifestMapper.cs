@@ -28,4 +28,21 @@ public sealed class ConnectorManifestMapper
             ServiceConnectors = service_connectors
         };
     }
+
+    /// <summary>The manifest a host sends.</summary>
+    public GrpcConnectorManifest ToGrpc(ConnectorManifest manifest)
+    {
+        return new GrpcConnectorManifest
+        {
+            CompanyName = manifest.CompanyName,
+            ProductName = manifest.ProductName,
+            LegalCopyright = manifest.LegalCopyright,
+            AssemblyVersion = manifest.AssemblyVersion,
+            FileVersion = manifest.FileVersion,
+            FileSize = manifest.FileSize,
+            TargetFramework = manifest.TargetFramework,
+            ClientConnectors = manifest.ClientConnectors,
+            ServiceConnectors = manifest.ServiceConnectors
+        };
+    }
 }

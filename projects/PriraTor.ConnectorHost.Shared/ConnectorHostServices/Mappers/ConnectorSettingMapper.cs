@@ -29,6 +29,30 @@ public sealed class ConnectorSettingMapper
         }
     }
 
+    /// <summary>The definition and state of each setting the host's settings collection defined (the host side of MapTo).</summary>
+    public List<ConnectorSetting> Map(ISettings settings)
+    {
+        return settings.OfType<DefinedSetting>().Select(setting => new ConnectorSetting
+        {
+            Id = setting.Id,
+            DisplayName = setting.DisplayName,
+            Description = setting.Description,
+            Kind = setting.Kind,
+            DefaultValue = setting.DefaultValue,
+            Validations = setting.Validations,
+            EditMode = setting.EditMode,
+            BrowseButtons = setting.BrowseButtons,
+            Options = setting.Options.ToArray(),
+            CheckedValue = setting.CheckedValue,
+            UncheckedValue = setting.UncheckedValue,
+            Category = setting.Category,
+            AssociatedFunction = setting.AssociatedFunction,
+            Value = setting.Value,
+            Visible = setting.Visible,
+            Enabled = setting.Enabled
+        }).ToList();
+    }
+
     /// <summary>The state of each setting; null for no settings.</summary>
     public List<ConnectorSettingValue> MapToValue(ISettings settings)
     {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
 using PriraTor.Connectors.Sdk.Client.Actions.Upload;
@@ -14,6 +15,14 @@ public static class CustomFieldsMapper
             Fields = custom_fields.Where(field => field is not IFieldSetDefinition).Select(field => new FieldDefinition { Name = field.Name }).ToList(),
             FieldSets = custom_fields.OfType<IFieldSetDefinition>().Select(Map).ToList()
         };
+    }
+
+    /// <summary>The custom fields as a connector adds to them (the host side): what it adds goes into the given fields.</summary>
+    public static ICustomFields Map(CustomFields custom_fields)
+    {
+        custom_fields.Fields ??= new List<FieldDefinition>();
+        custom_fields.FieldSets ??= new List<FieldSetDefinition>();
+        return (ICustomFields)FieldSetDefinitionMapper.Map(new FieldSetDefinition { Fields = custom_fields.Fields, FieldSets = custom_fields.FieldSets });
     }
 
     public static void AppendTo(FieldDefinition field, ICustomFields custom_fields)

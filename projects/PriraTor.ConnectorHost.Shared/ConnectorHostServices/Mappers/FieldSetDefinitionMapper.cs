@@ -1,3 +1,6 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
 using PriraTor.Connectors.Sdk.Client.Actions.Upload;
@@ -22,5 +25,90 @@ public static class FieldSetDefinitionMapper
         {
             MapTo(field_set, target.AddFieldSet(field_set.Name, field_set.AvailableFieldTypes, field_set.Repeating, field_set.ValueRequired));
         }
+    }
+
+    /// <summary>
+    /// The definition as a connector fills it (the host side): the fields and field sets it adds go into the given
+    /// definition. Templates do not travel, so there are none.
+    /// </summary>
+    public static IFieldSetDefinition Map(FieldSetDefinition definition) => new Definition(definition);
+
+    /// <summary>Also the custom fields of a GetCustomUploadFields call (ICustomFields offers the same members).</summary>
+    private sealed class Definition : IFieldSetDefinition, ICustomFields
+    {
+        private readonly FieldSetDefinition _definition;
+
+        public Definition(FieldSetDefinition definition)
+        {
+            _definition = definition;
+            definition.Fields ??= new List<FieldDefinition>();
+            definition.FieldSets ??= new List<FieldSetDefinition>();
+        }
+
+        public string Name => _definition.Name;
+
+        public IEnumerable<string> AvailableFieldTypes
+        {
+            get => _definition.AvailableFieldTypes;
+            set => _definition.AvailableFieldTypes = value?.ToArray();
+        }
+
+        public bool AllowArbitraryFieldNameEntry
+        {
+            get => _definition.AllowArbitraryFieldNameEntry;
+            set => _definition.AllowArbitraryFieldNameEntry = value;
+        }
+
+        public string TemplateName => null;
+
+        public IFieldTemplates Templates => null;
+
+        public IFieldDefinitionObject this[string name] => this.FirstOrDefault(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase));
+
+        public bool Contains(string name) => this[name] != null;
+
+        public void AddField(string fieldName, string defaultValue = "", bool ignored = false, IEnumerable<string> fieldTypes = null, string defaultType = null, int minLength = 0, int maxLength = 0, ValueRequiredTypes value_required = ValueRequiredTypes.None, bool browse_value = false)
+        {
+            _definition.Fields.Add(new FieldDefinition { Name = fieldName, DefaultValue = defaultValue, Ignored = ignored, FieldTypes = fieldTypes?.ToArray(), DefaultType = defaultType, MinLength = minLength, MaxLength = maxLength, ValueRequired = value_required, BrowseValue = browse_value });
+        }
+
+        public void AddField(string fieldName, string defaultValue, bool ignored, IEnumerable<string> fieldTypes, string defaultType, ValueSelectTypes value_select_type, ValueStaticListTypes static_list_type, ValueRequiredTypes value_required, bool browse_value)
+        {
+            AddField(fieldName, defaultValue, ignored, fieldTypes, defaultType, 0, 0, value_required, browse_value);
+        }
+
+        public IFieldSetDefinition AddFieldSet(string name, IEnumerable<string> field_types, bool repeating = false, ValueRequiredTypes value_required_type = ValueRequiredTypes.None)
+        {
+            return Add(new FieldSetDefinition { Name = name, AvailableFieldTypes = field_types?.ToArray(), Repeating = repeating, ValueRequired = value_required_type });
+        }
+
+        public IFieldSetDefinition AddFieldSet(string name, IFieldSetDefinition derivedFrom, ValueRequiredTypes value_required_type = ValueRequiredTypes.None)
+        {
+            var source = ((Definition)derivedFrom)._definition;
+            return Add(new FieldSetDefinition { Name = name, AvailableFieldTypes = source.AvailableFieldTypes, AllowArbitraryFieldNameEntry = source.AllowArbitraryFieldNameEntry, Repeating = source.Repeating, ValueRequired = value_required_type, Fields = source.Fields.ToList(), FieldSets = source.FieldSets.ToList() });
+        }
+
+        private Definition Add(FieldSetDefinition field_set)
+        {
+            _definition.FieldSets.Add(field_set);
+            return new Definition(field_set);
+        }
+
+        public IEnumerator<IFieldDefinitionObject> GetEnumerator()
+        {
+            return _definition.Fields.Select(field => (IFieldDefinitionObject)new Field(field.Name)).Concat(_definition.FieldSets.Select(field_set => new Definition(field_set))).GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    private sealed class Field : IFieldDefinitionObject
+    {
+        public Field(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; }
     }
 }

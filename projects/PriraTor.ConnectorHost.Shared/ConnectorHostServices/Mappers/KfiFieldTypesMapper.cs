@@ -13,4 +13,7 @@ public static class KfiFieldTypesMapper
             throw new ArgumentOutOfRangeException(nameof(field_type), field_type, null);
         return (KfiFieldTypes)(int)field_type;
     }
+
+    /// <summary>The contract's field type of the same value (the host side).</summary>
+    public static KfiFieldType Map(KfiFieldTypes field_type) => (KfiFieldType)(int)field_type;
 }

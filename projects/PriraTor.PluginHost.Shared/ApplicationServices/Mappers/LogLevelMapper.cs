@@ -1,4 +1,5 @@
 using System;
+using PriraTor.Interfaces;
 using LogLevel = PriraTor.PluginHost.Shared.ApplicationServices.Contracts.LogLevel;
 
 namespace PriraTor.PluginHost.Shared.ApplicationServices.Mappers;
@@ -15,5 +16,16 @@ public static class LogLevelMapper
         LogLevel.Critical => Microsoft.Extensions.Logging.LogLevel.Critical,
         LogLevel.None => Microsoft.Extensions.Logging.LogLevel.None,
         _ => throw new ArgumentOutOfRangeException(nameof(log_level), log_level, null)
+    };
+
+    /// <summary>The level a plugin's message is logged at (the host side).</summary>
+    public static LogLevel Map(PluginDebugLevel log_level) => log_level switch
+    {
+        PluginDebugLevel.TodoItem => LogLevel.Trace,
+        PluginDebugLevel.ErrorSevere or PluginDebugLevel.Error => LogLevel.Error,
+        PluginDebugLevel.WarnSevere or PluginDebugLevel.WarnNormal => LogLevel.Warning,
+        PluginDebugLevel.InfoDetail => LogLevel.Debug,
+        PluginDebugLevel.Alert => LogLevel.Critical,
+        _ => LogLevel.Information
     };
 }

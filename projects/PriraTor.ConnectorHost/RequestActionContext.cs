@@ -1,0 +1,35 @@
+using System;
+using Microsoft.Extensions.Logging;
+using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
+using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Mappers;
+using PriraTor.Connectors.Sdk.Client;
+
+namespace PriraTor.ConnectorHost;
+
+/// <summary>
+/// The context of one request from the runtime: its window, dialogs, previous document references and modes, the
+/// connector's services, and placeholders replaced by the application from the caller's context.
+/// </summary>
+internal sealed class RequestActionContext : ActionContext, IContext
+{
+    private readonly ApplicationCallbacks _application;
+    private readonly Guid _contextId;
+
+    public RequestActionContext(RequestContext request, ILogger logger, IServiceProvider services, ApplicationCallbacks application)
+        : base(logger, services)
+    {
+        _application = application;
+        _contextId = request.ContextId;
+        OwnerWindowHandle = new IntPtr(request.OwnerHwnd);
+        AcceptableDialogs = request.AcceptableDialogs;
+        PreviousDocumentReferences = DocumentReferenceMapper.Map(request.PreviousDocumentReferences);
+        RoutingMode = request.RoutingMode;
+        RunningAsService = request.RunningAsService;
+    }
+
+    /// <summary>The caller's text with its placeholders replaced (the application formats the values itself).</summary>
+    public new string ReplacePlaceholders(string text, ReplacePlaceholderOptions options = null, Func<string, string> format_value = null)
+    {
+        return string.IsNullOrEmpty(text) ? text : _application.ReplacePlaceholders(_contextId, text, options?.IncludeSecurePlaceholders == true);
+    }
+}
