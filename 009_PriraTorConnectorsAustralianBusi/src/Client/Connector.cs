@@ -3,6 +3,7 @@ using PriraTor.Connectors.AustralianBusinessRegister.Client.Actions;
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions;
 using PriraTor.Connectors.Sdk.Core;
+using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.ServiceModel;
 
@@ -24,7 +25,7 @@ namespace PriraTor.Connectors.AustralianBusinessRegister.Client
 		/// Each action gets a factory that passes in this connector, giving providers access to the
 		/// shared GUID and service client creation.
 		/// </summary>
-		public void RegisterActions( IContext context, IConnectorActions actions )
+		public void RegisterActions( IBasicContext context, IConnectorActions actions )
 		{
 			actions.RegsiterType<IKfiBrowse, AbnDetailsLookupProvider>( () => new AbnDetailsLookupProvider( this ) );
 			actions.RegsiterType<IKfiBrowse, AdvancedAbnLookupProvider>( () => new AdvancedAbnLookupProvider( this ) );
@@ -65,10 +66,10 @@ namespace PriraTor.Connectors.AustralianBusinessRegister.Client
 		/// <summary>
 		/// Heartbeat, load and unload hold no state, so they always succeed.
 		/// </summary>
-		public ActionResult Heartbeat( IContext context ) => ActionResult.Success;
+		public ActionResult Heartbeat( IBasicContext context ) => ActionResult.Success;
 
-		public ActionResult Load( IContext context ) => ActionResult.Success;
+		public ActionResult Load( IBasicContext context, IServiceCollection service_collection ) => ActionResult.Success;
 
-		public ActionResult Unload( IContext context ) => ActionResult.Success;
+		public ActionResult Unload( IBasicContext context ) => ActionResult.Success;
 	}
 }

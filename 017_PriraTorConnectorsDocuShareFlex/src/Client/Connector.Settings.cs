@@ -36,40 +36,28 @@ namespace PriraTor.Connectors.DocuShare.Flex.Client
                 // The setting names double as lookup keys in Load, so renaming a constant breaks
                 // reading previously saved settings.
                 setting_definitions.AddTextSetting(
-                    name: SERVICE_URL,
-                    label: "Service URL",
+                    setting_id: SERVICE_URL,
+                    display_name: "Service URL",
                     description: "Service URL for DocuShare Server",
-                    validations: ConnectorTextBoxValidations.None,
-                    placeholder: "",
-                    tooltip_title: "",
-                    tooltip_message: "");
+                    validations: ConnectorTextBoxValidations.None);
 
                 setting_definitions.AddTextSetting(
-                    name: USER_NAME,
-                    label: USER_NAME,
+                    setting_id: USER_NAME,
+                    display_name: USER_NAME,
                     description: "Username for DocuShare Server",
-                    validations: ConnectorTextBoxValidations.None,
-                    placeholder: "",
-                    tooltip_title: "",
-                    tooltip_message: "");
+                    validations: ConnectorTextBoxValidations.None);
 
                 setting_definitions.AddPasswordSetting(
-                    name: PASSWORD,
-                    label: PASSWORD,
-                    description: "Password for DocuShare Server",
-                    placeholder: "",
-                    tooltip_title: "",
-                    tooltip_message: "");
+                    setting_id: PASSWORD,
+                    display_name: PASSWORD,
+                    description: "Password for DocuShare Server");
 
                 // Used to store the position of the Authorisation form
                 setting_definitions.AddTextSetting(
-                   name: FORM_POSITION,
-                   label: "Authorisation Form Position",
+                   setting_id: FORM_POSITION,
+                   display_name: "Authorisation Form Position",
                    description: "Stores the Authorisation Form size and position",
-                   validations: ConnectorTextBoxValidations.None,
-                   placeholder: "",
-                   tooltip_title: "",
-                   tooltip_message: "");
+                   validations: ConnectorTextBoxValidations.None);
 
                 // Hidden so users never edit the stored form position by hand; it is still saved
                 // with the other settings.

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.Extensions.DependencyInjection;
 
 
 
@@ -21,7 +22,7 @@ namespace PriraTor.Connectors.DocuShare.Flex.Client
         public string Description { get; } = "DocuShare Flex Connector";
         public string DocumentationPath { get; }
 
-        public void RegisterActions(IContext context, IConnectorActions actions)
+        public void RegisterActions(IBasicContext context, IConnectorActions actions)
         {
             // Each registration uses a factory so a new provider is created per use, each holding
             // this connector to build clients.
@@ -52,17 +53,17 @@ namespace PriraTor.Connectors.DocuShare.Flex.Client
         /// <summary>
         /// No server call is made here; the connection is only checked when a client is created.
         /// </summary>
-        ActionResult IConnector.Heartbeat(IContext context)
+        ActionResult IConnector.Heartbeat(IBasicContext context)
         {
             return ActionResult.OK;
         }
 
-        ActionResult IConnector.Load(IContext context)
+        ActionResult IConnector.Load(IBasicContext context, IServiceCollection service_collection)
         {
             return ActionResult.OK;
         }
 
-        ActionResult IConnector.Unload(IContext context)
+        ActionResult IConnector.Unload(IBasicContext context)
         {
             return ActionResult.OK;
         }

@@ -35,7 +35,7 @@ namespace PriraTor.Connectors.DocuShare.Flex.Common
             return null;
         }
 
-        public static string PickUploadModeName(IContext context)
+        public static string PickUploadModeName(this IContext context)
         {
             var uploadMode = PickUploadMode(context);
             // Returns the display name rather than the enum value, or null when nothing was

@@ -7,6 +7,7 @@ using PriraTor.Connectors.Sdk.Service;
 using PriraTor.Connectors.Sdk.Service.Actions;
 using PriraTor.Connectors.Sdk.Service.Authorisation;
 using System;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace PriraTor.Connectors.DocuShare.Flex.Service
 {
@@ -20,7 +21,7 @@ namespace PriraTor.Connectors.DocuShare.Flex.Service
         public string DisplayName { get; } = "DocuShare Flex";
         public string Description { get; } = "DocuShare Flex Connector";
 
-        public void RegisterActions(IContext context, IConnectorActions actions)
+        public void RegisterActions(IBasicContext context, IConnectorActions actions)
         {
 
             actions.RegsiterType<IDownload,DocumentDownloadProvider>(() => new DocumentDownloadProvider(this));
@@ -129,17 +130,17 @@ namespace PriraTor.Connectors.DocuShare.Flex.Service
             return false;
         }
 
-        public bool Heartbeat(IContext context)
+        public bool Heartbeat(IBasicContext context)
         {
             return true;
         }
 
-        public bool Load(IContext context)
+        public bool Load(IBasicContext context, IServiceCollection service_collection)
         {
             return true;
         }
 
-        public bool Unload(IContext context)
+        public bool Unload(IBasicContext context)
         {
             return true;
         }

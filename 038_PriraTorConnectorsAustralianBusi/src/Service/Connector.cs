@@ -117,7 +117,7 @@ namespace PriraTor.Connectors.AustralianBusinessRegister.Service
                 if (response2 is ResponseBusinessEntity201408)
                 {
                     // We got a valid response, so we have correct authentication...
-                    return new ActionResult(StatusCodes.Success, null);
+                    return new ActionResult(StatusCodes.Success, (string)null);
                 }
 
                 // Any other payload type, such as a search result list, leaves the key neither

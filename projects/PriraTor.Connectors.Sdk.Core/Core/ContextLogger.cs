@@ -3,7 +3,7 @@ using System;
 namespace PriraTor.Connectors.Sdk.Core;
 
 /// <summary>An IContextBase seen as the older ILogger (for a context that is not one itself).</summary>
-sealed class ContextLogger : ILogger
+public sealed class ContextLogger : ILogger
 {
     readonly IContextBase _context;
 

@@ -2,6 +2,7 @@ using PriraTor.Connectors.AustralianBusinessRegister.AbrXmlSearch;
 using PriraTor.Connectors.AustralianBusinessRegister.Common;
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions;
+using PriraTor.Connectors.Sdk.Core;
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;

@@ -40,7 +40,7 @@ namespace PriraTor.Connectors.AustralianBusinessRegister.Client.Actions
 			setting_definitions.AddTextSetting( SEARCH_FOR_NUMBER, "Search For Number", "Enter the ABN or ACN number to search for." );
 			setting_definitions.AddCheckBoxSetting( RETURN_ALL_NAMES, "Return All Names", "Return all names, otherwise the main name.", "true", "false", false );
 			setting_definitions.AddCheckBoxSetting( REMOVE_DUPLICATES, "Remove Duplicates", "Remove duplicate names from results.", "true", "false", false );
-			setting_definitions.AddBrowseSetting( INDIVIDUAL_NAME_FORMAT, "Individual Name Format", "Format to use for Individual/Sole Trader name.", ConnectorBrowseButtons.None, format: "{familyName}, {givenName} {otherGivenName}" );
+			setting_definitions.AddBrowseSetting( INDIVIDUAL_NAME_FORMAT, "Individual Name Format", "Format to use for Individual/Sole Trader name.", ConnectorBrowseButtons.None, default_value: "{familyName}, {givenName} {otherGivenName}" );
 			setting_definitions.SettingBrowsing += OnSettingBrowsing;
 			return true;
 		}
@@ -58,7 +58,7 @@ namespace PriraTor.Connectors.AustralianBusinessRegister.Client.Actions
 				{
 					e.Context.LogDebugMessage( LogLevel.Details, "Getting all possible property names for Individual" );
 					var property_names = ObjectPropertyInspector.GetObjectPlaceholderNames( typeof( Individual ) );
-					if ( e.Context.FormTools.ShowChooseFromListForm( "Placeholder Names", "", property_names, null, true, out var selected_item_names, null, e.Context.OwnerWindow ) == ActionResult.Success )
+					if ( e.Context.FormTools.ShowChooseFromListForm( "Placeholder Names", "", property_names, null, true, out IEnumerable<string> selected_item_names, null, e.Context.OwnerWindow ) == ActionResult.Success )
 						e.NewValue += String.Join( " ", selected_item_names.Select( item => $"{{{item}}}" ) );
 				}
 			}

@@ -84,7 +84,7 @@ namespace PriraTor.Connectors.DocuShare.Flex.Client.Actions
                     // Only one result is requested and only the first is used. With no match,
                     // document is null, every placeholder resolves to null, and Success is still
                     // returned.
-                    var search_documents_result = client.SearchDocumentsAsync(search_filters, root_folder, max_results: 1).GetAwaiter().GetResult();
+                    var search_documents_result = client.SearchDocumentsAsync(search_filters, root_folder, max_items: 1).GetAwaiter().GetResult();
                     var document = search_documents_result.Value.FirstOrDefault();
                     // Each {...} placeholder is resolved on its own, so a template with
                     // {Owner.Email} and {Owner.FirstName} fetches the owner twice. An unsupported
@@ -99,7 +99,7 @@ namespace PriraTor.Connectors.DocuShare.Flex.Client.Actions
                     display_values.Add(formatted_document_value);
                     return ActionResult.Success;
                 case "folder":
-                    var search_folders_result = client.SearchFoldersAsync(search_filters, root_folder, max_results: 1).GetAwaiter().GetResult();
+                    var search_folders_result = client.SearchFoldersAsync(search_filters, root_folder, max_items: 1).GetAwaiter().GetResult();
                     var folder = search_folders_result.Value.FirstOrDefault();
                     var formatted_folder_value = Regex.Replace(settings.ReturnFormat, @"\{(?<name>[^\}]+)\}", match =>
                     {
@@ -113,7 +113,7 @@ namespace PriraTor.Connectors.DocuShare.Flex.Client.Actions
                 case "user":
                     // The user search takes no root folder, so the Start at folder setting has no
                     // effect on user lookups.
-                    var search_users_result = client.SearchUsersAsync(search_filters, max_results: 1).GetAwaiter().GetResult();
+                    var search_users_result = client.SearchUsersAsync(search_filters, max_items: 1).GetAwaiter().GetResult();
                     var user = search_users_result.Value.FirstOrDefault();
                     var formatted_user_value = Regex.Replace(settings.ReturnFormat, @"\{(?<name>[^\}]+)\}", match =>
                     {
@@ -233,7 +233,7 @@ namespace PriraTor.Connectors.DocuShare.Flex.Client.Actions
             // shifts every later part.
             var lookup_query_parts = new Queue<string>(lookup_query.NonNull().Split('/'));
 
-            if (lookup_query_parts.Count() == 0)
+            if (string.IsNullOrWhiteSpace(lookup_query))
             {
                 context.LogDebugMessage(LogLevel.Error, "Lookup query cannot be blank");
                 context.LogUserErrorMessage("Lookup query cannot be blank");
@@ -418,16 +418,16 @@ namespace PriraTor.Connectors.DocuShare.Flex.Client.Actions
 
             public static bool SettingDefinitions(IContext context, ISettings kfi_field_settings)
             {
-                kfi_field_settings.AddBrowseSetting(name: ROOT_FOLDER, display_name: "Start at folder",
+                kfi_field_settings.AddBrowseSetting(setting_id: ROOT_FOLDER, display_name: "Start at folder",
                     description: "Select the folder to start at when browsing for a document or folder",
-                    buttons: ConnectorBrowseButtons.Ok, mode: ConnectorEditModes.SingleSelect);
+                    buttons: ConnectorBrowseButtons.Ok, edit_mode: ConnectorEditModes.SingleSelect);
 
-                kfi_field_settings.AddTextSetting(name: LOOKUP_QUERY, display_name: "Lookup Query",
+                kfi_field_settings.AddTextSetting(setting_id: LOOKUP_QUERY, display_name: "Lookup Query",
                     description: "Specify the search query used to retrieve the desired metadata. Queries must be in the following " +
                     "format: ObjectType/SearchField/FilterOperator/SearchValue eg: Document/Name/Equals/1234 (Document Type must be one of Document, Folder, User, or Workspace)",
                     validations: ConnectorTextBoxValidations.None);
 
-                kfi_field_settings.AddTextSetting(name: RETURN_FORMAT, display_name: "Return Format",
+                kfi_field_settings.AddTextSetting(setting_id: RETURN_FORMAT, display_name: "Return Format",
                     description: "Specify the return text format, including placeholders to be used to retrieve the query lookup value. eg: {Description}",
                     validations: ConnectorTextBoxValidations.None);
 

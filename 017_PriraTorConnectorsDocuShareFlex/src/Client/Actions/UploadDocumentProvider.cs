@@ -240,7 +240,7 @@ namespace PriraTor.Connectors.DocuShare.Flex.Client.Actions
                         var friendlyClasses = doc_classes.Select(x => x.Replace("com.xerox.xcm.falcon.", "").FromCamelCase()).ToList();
 
                         if (context.FormTools.ShowChooseFromListForm("Choose Document Type", "", friendlyClasses,
-                            null, false, out var selected, null,
+                            null, false, out System.Collections.Generic.IEnumerable<int> selected, null,
                             context.OwnerWindow) == ActionResult.OK)
                         {
                             // Stores the full class name, not the friendly label, because

@@ -51,7 +51,7 @@ namespace PriraTor.Connectors.AustralianBusinessRegister.Service.Actions
                 // service to reject as an exception response.
                 var search_value = lookup_settings[SEARCH_FOR_NUMBER].Value;
 
-                var field_values_appender = new FieldValuesAppender(context.Logger,
+                var field_values_appender = new FieldValuesAppender(new Sdk.Core.ContextLogger(context),
                     lookup_settings[DISPLAY_VALUE_FORMAT].Value,
                     lookup_settings[HIDDEN_VALUE_FORMAT].Value);
 

@@ -77,7 +77,7 @@ namespace PriraTor.Connectors.AustralianBusinessRegister.Service.Actions
 
                     if (response is ResponseBusinessEntity201408 business_entity)
                     {
-                        var abn_placeholder_replacer = new ObjectPlaceholderReplacer(context.Logger);
+                        var abn_placeholder_replacer = new ObjectPlaceholderReplacer(new Sdk.Core.ContextLogger(context));
 
                         context.Logger.LogInformation($"Found business entity: ASICNumber={business_entity.ASICNumber}");
 

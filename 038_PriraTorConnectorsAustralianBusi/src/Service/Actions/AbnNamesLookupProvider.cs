@@ -116,7 +116,7 @@ namespace PriraTor.Connectors.AustralianBusinessRegister.Service.Actions
                                 // the configured format.
                                 if (result.entityType?.entityTypeCode == "IND")
                                 {
-                                    var replacer = new ObjectPlaceholderReplacer(context.Logger);
+                                    var replacer = new ObjectPlaceholderReplacer(new Sdk.Core.ContextLogger(context));
 
                                     foreach (var entry in result.Items)
                                     {

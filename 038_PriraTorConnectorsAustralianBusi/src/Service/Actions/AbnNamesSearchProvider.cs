@@ -12,6 +12,7 @@ using PriraTor.Connectors.AustralianBusinessRegister.AbrXmlSearch;
 using PriraTor.Connectors.Sdk.Service;
 using PriraTor.Connectors.Sdk.Service.Actions;
 using PriraTor.Connectors.Sdk.Service.Authorisation;
+using Search = PriraTor.Connectors.Sdk.Service.Actions.Search;
 
 namespace PriraTor.Connectors.AustralianBusinessRegister.Service.Actions
 {
@@ -127,7 +128,7 @@ namespace PriraTor.Connectors.AustralianBusinessRegister.Service.Actions
                                 // organisation names.
                                 if (entity.entityType?.entityTypeCode == "IND")
                                 {
-                                    var placeholder_replacer = new ObjectPlaceholderReplacer(context.Logger);
+                                    var placeholder_replacer = new ObjectPlaceholderReplacer(new Sdk.Core.ContextLogger(context));
                                     foreach (var item in entity.Items)
                                     {
                                         if (item is Individual individual)
