@@ -87,14 +87,23 @@ public sealed class ConnectorAssembly
     }
 
     /// <summary>
-    /// Creates each connector class of the assembly and records it with the actions it registers. Throws
-    /// ReflectionTypeLoadException when a type of the assembly cannot be loaded.
+    /// Creates each connector class of the assembly and records it with the actions it registers. Types that
+    /// can't be loaded where it runs (WPF views and view models under Mono) are no connectors and are passed over.
     /// </summary>
     public ConnectorManifest GenerateManifest()
     {
         var assembly = EnsureLoaded();
         var version_info = FileVersionInfo.GetVersionInfo(_assemblyPath);
-        var types = assembly.GetTypes().Where(type => type.IsClass && !type.IsAbstract).ToList();
+        Type[] loaded;
+        try
+        {
+            loaded = assembly.GetTypes();
+        }
+        catch (ReflectionTypeLoadException e)
+        {
+            loaded = e.Types.Where(type => type != null).ToArray();
+        }
+        var types = loaded.Where(type => type.IsClass && !type.IsAbstract).ToList();
         _logger.LogDebug("Generating manifest of connector assembly '{AssemblyPath:l}'", _assemblyPath);
         return new ConnectorManifest
         {
@@ -105,11 +114,23 @@ public sealed class ConnectorAssembly
             FileVersion = version_info.FileVersion,
             FileSize = new FileInfo(_assemblyPath).Length,
             TargetFramework = assembly.GetTargetFrameworkOrNull(),
-            ClientConnectors = types.Where(typeof(ClientSdk.IConnector).IsAssignableFrom)
+            ClientConnectors = types.Where(Implements<ClientSdk.IConnector>)
                 .Select(type => GetClientConnectorInfo((ClientSdk.IConnector)Activator.CreateInstance(type), _logger)).ToList(),
-            ServiceConnectors = types.Where(typeof(ServiceSdk.IConnector).IsAssignableFrom)
+            ServiceConnectors = types.Where(Implements<ServiceSdk.IConnector>)
                 .Select(type => GetServiceConnectorInfo((ServiceSdk.IConnector)Activator.CreateInstance(type), _logger)).ToList()
         };
+    }
+
+    private static bool Implements<T>(Type type)
+    {
+        try
+        {
+            return typeof(T).IsAssignableFrom(type);
+        }
+        catch (TypeLoadException)
+        {
+            return false;
+        }
     }
 
     /// <summary>A client connector's details and the actions it registers (actions of an unknown interface are left out).</summary>
