@@ -763,7 +763,7 @@ namespace PriraTor.Connectors.DocuShare.Library
                         inputStream.CopyTo(outputStream);
                         // The closing boundary carries a trailing "--", which marks the end of the
                         // multipart body.
-                        boundaryBytes = Encoding.UTF8.GetBytes("\r\n\r\n--" + boundary + "--\r\n");
+                        boundaryBytes = Encoding.UTF8.GetBytes("\r\n--" + boundary + "--\r\n");
                         outputStream.Write(boundaryBytes, 0, boundaryBytes.Length);
                     }
 
@@ -1112,7 +1112,7 @@ namespace PriraTor.Connectors.DocuShare.Library
                     {
                         inputStream.CopyTo(outputStream);
 
-                        boundaryBytes = Encoding.UTF8.GetBytes("\r\n\r\n--" + boundary + "--\r\n");
+                        boundaryBytes = Encoding.UTF8.GetBytes("\r\n--" + boundary + "--\r\n");
                         outputStream.Write(boundaryBytes, 0, boundaryBytes.Length);
                     }
 
@@ -1220,10 +1220,9 @@ namespace PriraTor.Connectors.DocuShare.Library
 
                 using (var webResponse = HttpRequest("POST", "PROPPATCH/" + file_handle, null, propertyRequest))
                 {
-                    // This checks for 207 as a string for the same reason: 207 has no named
-                    // HttpStatusCode member on this framework. PROPPATCH reports success as
+                    // This checks for 207 as a string too. PROPPATCH reports success as
                     // Multi-Status.
-                    if (webResponse.StatusCode.ToString() != "207")
+                    if (((int)webResponse.StatusCode).ToString() != "207")
                     {
                         throw new ApiException(webResponse.StatusCode, "Failed to update properties");
                     }
@@ -1256,7 +1255,7 @@ namespace PriraTor.Connectors.DocuShare.Library
 
                 using (var webResponse = HttpRequest("POST", "PROPPATCH/" + version_handle, null, propertyRequest))
                 {
-                    if (webResponse.StatusCode.ToString() != "207")
+                    if (((int)webResponse.StatusCode).ToString() != "207")
                     {
                         throw new ApiException(webResponse.StatusCode, "Failed to update version comments");
                     }
@@ -1292,10 +1291,8 @@ namespace PriraTor.Connectors.DocuShare.Library
             {
                 using (var webResponse = HttpRequest("POST", "PROPFIND/Server", headers, findRequest))
                 {
-                    // HttpStatusCode in .NET Framework has no named member for 207 Multi-Status,
-                    // so ToString() yields the digits "207". If that enum gains a name for 207,
-                    // this string comparison stops matching.
-                    if (webResponse.StatusCode.ToString() == "207")
+                    // The status is compared as its number's digits, "207" (Multi-Status).
+                    if (((int)webResponse.StatusCode).ToString() == "207")
                     {
                         using (var reader = new StreamReader(webResponse.GetResponseStream()))
                         {
@@ -1440,7 +1437,7 @@ namespace PriraTor.Connectors.DocuShare.Library
 
                 using (var webResponse = HttpRequest("POST", endpointUrl, headers, findRequest))
                 {
-                    if (webResponse.StatusCode.ToString() == "207")
+                    if (((int)webResponse.StatusCode).ToString() == "207")
                     {
                         using (var reader = new StreamReader(webResponse.GetResponseStream()))
                         {
@@ -1503,7 +1500,7 @@ namespace PriraTor.Connectors.DocuShare.Library
 
                 using (var webResponse = HttpRequest("POST", endpointUrl, headers, findRequest))
                 {
-                    if (webResponse.StatusCode.ToString() == "207")
+                    if (((int)webResponse.StatusCode).ToString() == "207")
                     {
                         using (var reader = new StreamReader(webResponse.GetResponseStream()))
                         {
@@ -1780,12 +1777,12 @@ namespace PriraTor.Connectors.DocuShare.Library
 
         /// <summary>
         /// Looks up the file extension for a MIME type in the Windows registry under
-        /// HKEY_CLASSES_ROOT. This ties downloads to Windows. An unknown or missing type gives an
+        /// HKEY_CLASSES_ROOT. An unknown or missing type, or a system without that registry, gives an
         /// empty string.
         /// </summary>
         private string ExtensionFromMimeType(string mime_type)
         {
-            var result_key = Registry.ClassesRoot.OpenSubKey(@"MIME\Database\Content Type\" + mime_type, false);
+            var result_key = Environment.OSVersion.Platform == PlatformID.Win32NT ? Registry.ClassesRoot.OpenSubKey(@"MIME\Database\Content Type\" + mime_type, false) : null;
             var extension = result_key?.GetValue("Extension", null);
             if (extension == null)
             {

@@ -199,19 +199,19 @@ namespace PriraTor.Connectors.DocuShare.Service.Actions
                         case UploadModifiers.AF:
                             context.LogDebugMessage(LogLevel.Debug, "Appending file on DocuShare server");
                             handle = BuildObjectHandle(settings.ObjectType, handle_num);
-                            create_document_result = service.AppendFile(context.DocumentTools, handle, document_path, options);
+                            create_document_result = service.AppendFile(context.GetService<IDocumentToolsBase>(), handle, document_path, options);
                             context.LogDebugMessage(LogLevel.Debug, $"Append file success = {create_document_result.Success}");
                             break;
                         case UploadModifiers.PF:
                             context.LogDebugMessage(LogLevel.Debug, "Prepending file on DocuShare server");
                             handle = BuildObjectHandle(settings.ObjectType, handle_num);
-                            create_document_result = service.PrependFile(context.DocumentTools, handle, document_path, options);
+                            create_document_result = service.PrependFile(context.GetService<IDocumentToolsBase>(), handle, document_path, options);
                             context.LogDebugMessage(LogLevel.Debug, $"Prepend file success = {create_document_result.Success}");
                             break;
                         case UploadModifiers.RF:
                             context.LogDebugMessage(LogLevel.Debug, "Replacing file on DocuShare server");
                             handle = BuildObjectHandle(settings.ObjectType, handle_num);
-                            create_document_result = service.ReplaceFile(context.DocumentTools, handle, document_path, options);
+                            create_document_result = service.ReplaceFile(context.GetService<IDocumentToolsBase>(), handle, document_path, options);
                             context.LogDebugMessage(LogLevel.Debug, $"Replace file success = {create_document_result.Success}");
                             break;
                     }
