@@ -12,6 +12,7 @@ using PriraTor.Connectors.Sdk;
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions;
 using PriraTor.Integrations.Authentication;
+using OAuth2 = PriraTor.Integrations.Authentication.OAuth2;
 
 using PriraTor.Connectors.VelviNix.Ecm.Authentication;
 using PriraTor.Connectors.VelviNix.Ecm.Library;

@@ -250,7 +250,7 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client
             return null;
         }
 
-        public Task<(bool Success, string ErrorMessage)> TestConnection(IContext context, ISettings connection_settings,
+        public Task<(bool success, string message)> TestConnection(IContext context, ISettings connection_settings,
             CancellationToken cancellation_token)
         {
             try

@@ -51,12 +51,12 @@ internal class JobOutputDocumentProvider : IJobOutputDocument
         output_settings.AddListSetting(
                 UPLOAD_CHUNK_SIZE, "Upload Chunk Size",
                 "The upload chunk size to use when uploading files to ECM using the CMIS connector.",
-                editMode: ConnectorEditModes.ViewOnly, defaultValue: "512 KB", items: UPLOAD_CHUNK_SIZES);
+                edit_mode: ConnectorEditModes.ViewOnly, default_value: "512 KB", options: UPLOAD_CHUNK_SIZES);
         output_settings.AddListSetting(RETURN_ID, "Return ID",
                 "Specify the type of ID that should be used to populate the <<DOCID>> placeholder.",
-                editMode: ConnectorEditModes.ViewOnly,
-                defaultValue: "Document",
-                items: DocumentReferenceTypeNames.All());
+                edit_mode: ConnectorEditModes.ViewOnly,
+                default_value: "Document",
+                options: DocumentReferenceTypeNames.All());
         // Hidden persisted parameters
         output_settings.AddTextSetting(FORM_POSITION, string.Empty);
         // These hidden settings hold state that is carried between runs, not user configuration.
@@ -216,7 +216,7 @@ internal class JobOutputDocumentProvider : IJobOutputDocument
 
         context.Logger.LogInformation("Showing Choose From List Form");
 
-        if (context.GetService<IFormTools>().ShowChooseFromListForm("Select Search Profile", string.Empty, items, current_value, out string new_item, ownerHandle: context.OwnerWindowHandle) == ActionResult.Success)
+        if (context.GetService<IFormTools>().ShowChooseFromListForm("Select Search Profile", string.Empty, items, current_value, out string new_item, owner_handle: context.OwnerWindowHandle) == ActionResult.Success)
         {
             new_value = new_item;
         }

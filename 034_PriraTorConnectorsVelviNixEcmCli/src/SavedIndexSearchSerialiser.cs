@@ -4,6 +4,7 @@ using PriraTor.Connectors.Sdk.Core;
 using PriraTor.Connectors.VelviNix.Ecm.UI.Models;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 
 namespace PriraTor.Connectors.VelviNix.Ecm.Client
 {

@@ -4,15 +4,17 @@ using PriraTor.ConnectorHost.Shared.ApplicationServices;
 using PriraTor.ConnectorHost.Shared.ApplicationServices.Contracts;
 using PriraTor.Connectors.Sdk;
 using PriraTor.Connectors.Sdk.Client;
+using PriraTor.Connectors.Sdk.Common;
 using ProtoBuf.Grpc.Client;
 
 namespace PriraTor.ConnectorHost;
 
 /// <summary>
 /// The application's services the hosted connector uses, reached through the runtime's callback port: the document
-/// combiner and local settings (the connector's services), and placeholder replacement for a request in flight.
+/// combiner and local settings (the connector's services, and the document tools of a request's context), and
+/// placeholder replacement for a request in flight.
 /// </summary>
-internal sealed class ApplicationCallbacks : IDocumentCombiner, ILocalSettingsStore
+internal sealed class ApplicationCallbacks : IDocumentCombiner, ILocalSettingsStore, Connectors.Sdk.Core.IDocumentToolsBase
 {
     private readonly IDocumentCombinerService _documentCombiner;
     private readonly ILocalSettingService _localSettings;
@@ -30,6 +32,11 @@ internal sealed class ApplicationCallbacks : IDocumentCombiner, ILocalSettingsSt
         var action = merge_action == Connectors.Sdk.MergeActions.ReplaceTargetWithSource ? Shared.ApplicationServices.Contracts.MergeActions.ReplaceTargetWithSource : Shared.ApplicationServices.Contracts.MergeActions.MergeFiles;
         return Value(_documentCombiner.MergeDocuments(new MergeDocumentsRequest { SourceFile = source_file, TargetFile = target_file, MergeAction = action }));
     }
+
+    bool Connectors.Sdk.Core.IDocumentToolsBase.MergeDocuments(string file_path, string existing_document_path, Connectors.Sdk.Core.MergeActions action) =>
+        MergeDocuments(file_path, existing_document_path, (Connectors.Sdk.MergeActions)action);
+
+    public string ExtensionToMimeType(string extension) => MimeUtil.GetMimeTypeFromExtension(extension);
 
     public string Get(string key) => Value(_localSettings.Get(new GetLocalSettingRequest { Key = key }));
 

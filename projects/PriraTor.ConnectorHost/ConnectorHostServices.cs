@@ -305,8 +305,8 @@ internal sealed class ConnectorHostServices : IConnectorHostService, IConnectorS
         {
             if (_connectors.TryGetValue(connector_id, out var loaded))
                 return loaded;
-            var connector = _assembly.EnsureLoaded().GetTypes().Where(type => type.IsClass && !type.IsAbstract && typeof(IConnector).IsAssignableFrom(type))
-                .Select(type => (IConnector)Activator.CreateInstance(type)).First(instance => instance.Id == connector_id);
+            // Found as the manifest finds it, passing over the types that can't be loaded here (WPF under Mono).
+            var connector = _assembly.CreateInstance<IConnector>(_assembly.GenerateManifest().ClientConnectors.First(info => info.Id == connector_id).TypeName);
             var context = new BasicContext(new ConnectorLogger(connector_id, _logger));
             var actions = new ActionDescriptorRegistrar();
             connector.RegisterActions(context, actions);

@@ -25,6 +25,8 @@ internal sealed class RequestActionContext : ActionContext, IContext
         PreviousDocumentReferences = DocumentReferenceMapper.Map(request.PreviousDocumentReferences);
         RoutingMode = request.RoutingMode;
         RunningAsService = request.RunningAsService;
+        DocumentTools = application;
+        ProgressItems = new LoggedProgressItems(logger);
     }
 
     /// <summary>The caller's text with its placeholders replaced (the application formats the values itself).</summary>

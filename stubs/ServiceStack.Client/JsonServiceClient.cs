@@ -19,6 +19,15 @@ namespace ServiceStack
 
         readonly List<HttpWebRequest> _pending = new List<HttpWebRequest>();
 
+        /// <summary>
+        /// ServiceStack.Client 4 and 5, which the callers were written for, read any type a response names in
+        /// "__type" (the Content Manager field values); ServiceStack.Text 10 reads only listed types unless allowed.
+        /// </summary>
+        static JsonServiceClient()
+        {
+            JsConfig.AllowRuntimeType = _ => true;
+        }
+
         public JsonServiceClient(string baseUri)
         {
             BaseUri = baseUri;

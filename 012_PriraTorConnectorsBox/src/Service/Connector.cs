@@ -1,3 +1,4 @@
+using Microsoft.Extensions.DependencyInjection;
 using PriraTor.Connectors.Box.Library;
 using PriraTor.Connectors.Box.Service.Actions;
 using PriraTor.Connectors.Sdk.OAuth;
@@ -48,7 +49,7 @@ namespace PriraTor.Connectors.Box.Service
             }
         }
 
-        public void RegisterActions(IContext context, IConnectorActions actions)
+        public void RegisterActions(IBasicContext context, IConnectorActions actions)
         {
             // One factory per action; each provider gets this connector so it can call
             // CreateClient.
@@ -57,7 +58,7 @@ namespace PriraTor.Connectors.Box.Service
             actions.RegsiterType<Sdk.Service.Actions.ILookup, LookupMetadataAttributeProvider>(() => new LookupMetadataAttributeProvider(this));
             actions.RegsiterType<Sdk.Service.Actions.ILookup, LookupMetadataMultiSelectProvider>(() => new LookupMetadataMultiSelectProvider(this));
             actions.RegsiterType<Sdk.Service.Actions.ILookup, LookupMetadataSingleSelectProvider>(() => new LookupMetadataSingleSelectProvider(this));
-            actions.RegsiterType<Sdk.Service.Actions.ILookup, LookupMetadataTypeProvider>(() => new LookupMetadataTypeProvider(this));
+            actions.RegisterType<Sdk.Service.Actions.ILookup, LookupMetadataType>(() => new LookupMetadataType(this), new Sdk.ActionDescription("MetadataType", "Lookup Metadata Type", "Lists the enterprise's metadata templates."));
             actions.RegsiterType<Sdk.Service.Actions.IUpload, UploadDocumentProvider>(() => new UploadDocumentProvider(this));
         }
 
@@ -179,17 +180,17 @@ namespace PriraTor.Connectors.Box.Service
             return true;
         }
 
-        public bool Heartbeat(IContext context)
+        public bool Heartbeat(IBasicContext context)
         {
             return true;
         }
 
-        public bool Load(IContext context)
+        public bool Load(IBasicContext context, IServiceCollection service_collection)
         {
             return true;
         }
 
-        public bool Unload(IContext context)
+        public bool Unload(IBasicContext context)
         {
             return true;
         }

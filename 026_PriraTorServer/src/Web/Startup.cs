@@ -320,21 +320,21 @@ public class Startup
         // the generated schema.
         var setting_subtype_map = new Dictionary<Type, string>
         {
-            { typeof(Api.Contracts.Models.CheckBoxSetting), "CheckBox" },
-            { typeof(Api.Contracts.Models.ComboBoxSetting), "ComboBox" },
-            { typeof(Api.Contracts.Models.PasswordSetting), "Password" },
-            { typeof(Api.Contracts.Models.TextBoxSetting), "TextBox" },
-            { typeof(Api.Contracts.Models.TextBoxWithBrowseButtonSetting), "TextBoxWithBrowseButton" }
+            { typeof(PriraTor.Server.Api.Contracts.Models.CheckBoxSetting), "CheckBox" },
+            { typeof(PriraTor.Server.Api.Contracts.Models.ComboBoxSetting), "ComboBox" },
+            { typeof(PriraTor.Server.Api.Contracts.Models.PasswordSetting), "Password" },
+            { typeof(PriraTor.Server.Api.Contracts.Models.TextBoxSetting), "TextBox" },
+            { typeof(PriraTor.Server.Api.Contracts.Models.TextBoxWithBrowseButtonSetting), "TextBoxWithBrowseButton" }
         };
 
         options.SelectSubTypesUsing(base_type =>
         {
-            return base_type == typeof(Api.Contracts.Models.SettingBase)
+            return base_type == typeof(PriraTor.Server.Api.Contracts.Models.SettingBase)
                 ? setting_subtype_map.Keys.ToArray()
                 : Enumerable.Empty<Type>();
         });
         // Only SettingBase gets a discriminator; other types return null and stay non-polymorphic.
-        options.SelectDiscriminatorNameUsing((base_type) => base_type == typeof(Api.Contracts.Models.SettingBase) ? "type" : null);
+        options.SelectDiscriminatorNameUsing((base_type) => base_type == typeof(PriraTor.Server.Api.Contracts.Models.SettingBase) ? "type" : null);
         options.SelectDiscriminatorValueUsing((sub_type) => setting_subtype_map.ContainsKey(sub_type) ? setting_subtype_map[sub_type] : null);
     }
 

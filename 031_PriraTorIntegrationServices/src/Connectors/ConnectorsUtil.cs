@@ -5,6 +5,7 @@ using PriraTor.IntegrationServices.Connectors.Upload;
 using PriraTor.IntegrationServices.Contracts.V1.Models;
 using PriraTor.Connectors.Sdk.Service.Actions.Upload;
 using InteractiveAuthorisationTypes = PriraTor.IntegrationServices.Contracts.V1.Models.InteractiveAuthorisationTypes;
+using OAuth2ClientAuthorisation = PriraTor.Connectors.Sdk.Service.Authorisation.OAuth2ClientAuthorisation;
 
 internal static class ConnectorsUtil
 {
@@ -54,7 +55,7 @@ internal static class ConnectorsUtil
     /// </summary>
     /// <param name="input"></param>
     /// <returns></returns>
-    public static PriraTor.Connectors.Sdk.Service.Authorisation.ClientAuthorisation ConvertToClientAuthorisationNonNull(PriraTor.IntegrationServices.Contracts.V1.Models.ClientAuthorisation input)
+    public static PriraTor.Connectors.Sdk.Service.Authorisation.ClientAuthorisation ConvertToClientAuthorisationNonNull(this PriraTor.IntegrationServices.Contracts.V1.Models.ClientAuthorisation input)
     {
         var model = new PriraTor.Connectors.Sdk.Service.Authorisation.ClientAuthorisation();
         if (input != null)

@@ -1,6 +1,7 @@
 #nullable enable
 
 using PriraTor.Integrations.Plugins;
+using PriraTor.IntegrationServices.Services;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections;

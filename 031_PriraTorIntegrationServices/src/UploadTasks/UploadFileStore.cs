@@ -30,7 +30,7 @@ internal class UploadFileStore
 
     public string GenerateFilePath(long task_id, string file_name)
     {
-	    return $"{task_id}\\files\\{file_name}";
+	    return Path.Combine(task_id.ToString(), "files", file_name);
     }
 
     public FileStream OpenReadStream(UploadFile file)

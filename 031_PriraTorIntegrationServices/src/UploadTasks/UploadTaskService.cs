@@ -94,10 +94,10 @@ namespace PriraTor.IntegrationServices.UploadTasks
                         if (pending_task.IsDeleted) continue;
                         switch (pending_task.StatusCode)
                         {
-                            case StatusCodes.Pending:
-                            // Tasks left in Processing, for example when the service stopped mid
-                            // upload, are queued again along with Pending ones.
-                            case StatusCodes.Processing:
+                            case StatusCodes.Waiting:
+                            // Tasks left Running, for example when the service stopped mid
+                            // upload, are queued again along with Waiting ones.
+                            case StatusCodes.Running:
                                 StartTask(pending_task.TaskId);
                                 break;
                         }

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Box.V2.Auth;
+using PriraTor.Connectors.Sdk.OAuth;
 
 namespace PriraTor.Connectors.Box.Library;
 

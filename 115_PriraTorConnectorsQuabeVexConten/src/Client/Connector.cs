@@ -4,6 +4,7 @@ using PriraTor.Connectors.Sdk.Client.Actions;
 using PriraTor.Connectors.Sdk.Core;
 using System;
 using System.Net;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace PriraTor.Connectors.QuabeVex.ContentManager.Client
 {
@@ -24,7 +25,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Client
 
 		/// <param name="context"></param>
 		/// <param name="actions"></param>
-		public void RegisterActions(IContext context, IConnectorActions actions)
+		public void RegisterActions(IBasicContext context, IConnectorActions actions)
 		{
 
             actions.RegsiterType<IJobImportDocuments, Actions.ImportDocumentsProvider>(() => new Actions.ImportDocumentsProvider(this));
@@ -66,7 +67,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Client
 			return true;
 		}
 
-		public ActionResult Heartbeat(IContext context)
+		public ActionResult Heartbeat(IBasicContext context)
 		{
 			return ActionResult.OK;
 		}
@@ -136,13 +137,13 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Client
 
 
 		/// <param name="context"></param>
-		public ActionResult Load(IContext context)
+		public ActionResult Load(IBasicContext context, IServiceCollection service_collection)
 		{
             return ActionResult.OK;
 		}
 
 		/// <param name="context"></param>
-		public ActionResult Unload(IContext context)
+		public ActionResult Unload(IBasicContext context)
 		{
             return ActionResult.OK;
 		}

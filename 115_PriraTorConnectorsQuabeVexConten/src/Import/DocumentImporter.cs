@@ -124,9 +124,9 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Import
             var response = await client.SearchRecordsAsync(
                 query: import_query.Query,
                 properties: SEARCH_RESULT_PROPERTIES,
-                sort: PropertyIds.CurrentPosition,
+                sort_by: PropertyIds.CurrentPosition,
                 start: start,
-                limit: page_size).ConfigureAwait(false);
+                page_size: page_size).ConfigureAwait(false);
 
             return response;
         }
@@ -433,7 +433,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Import
 
                         // *** Record properties ***
 
-                        var record_properties = IMPORT_RECORD_PROPERTIES.ConvertPropertyIdsToNames().ToList();
+                        var record_properties = TrimClientHelper.ConvertPropertyIdsToNames(IMPORT_RECORD_PROPERTIES).ToList();
                         // Return fields are added to the fixed set, and Distinct drops names that
                         // are already requested. An empty list leaves only the fixed properties.
                         if (record_options.ReturnFields != null)

@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 
 namespace PriraTor.Connectors.QuabeVex.ContentManager.Library
 {
-	internal class TrimClientHelper: IDisposable
+	internal partial class TrimClientHelper: IDisposable
 	{
 		public IContextBase Context { get; }
 		public IXVEVO.GARROLOR.Service.Client.TrimClient Client { get; }
@@ -37,7 +37,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Library
 		{
 			var enum_type = typeof(PropertyIds);
 			return properties?
-				.Select(p => Enum.GetName(enum_type, p))
+				.Select(p => System.Enum.GetName(enum_type, p))
 				.ToArray();
 		}
 		public Task<RecordsResponse> GetRecordAsync(string uri_or_number, IEnumerable<PropertyIds> properties = null, string property_sets = null, string property_value = "Both")

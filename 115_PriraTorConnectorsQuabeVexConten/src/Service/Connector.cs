@@ -8,6 +8,7 @@ using IXVEVO.GARROLOR.Service.Client;
 using ServiceStack;
 using System;
 using System.Net;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace PriraTor.Connectors.QuabeVex.ContentManager.Service
 {
@@ -40,7 +41,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Service
         /// <summary>
         /// Registers the actions provided by this connector.
         /// </summary>
-        public void RegisterActions(IContext context, IConnectorActions actions)
+        public void RegisterActions(IBasicContext context, IConnectorActions actions)
         {
             // register the download action:
             actions.RegsiterType<IDownload, DocumentDownloadProvider>(() =>
@@ -87,7 +88,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Service
         /// <summary>
         /// Called to test the connection and enable the connector within PriraTor (user interface).
         /// </summary>
-        public bool Heartbeat(IContext context)
+        public bool Heartbeat(IBasicContext context)
         {
             return true;
         }
@@ -203,7 +204,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Service
         /// <summary>
         /// Called when the connector is loaded.
         /// </summary>
-        public bool Load(IContext context)
+        public bool Load(IBasicContext context, IServiceCollection service_collection)
         {
             return true;
         }
@@ -211,7 +212,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Service
         /// <summary>
         /// Called when the connector is no longer required.
         /// </summary>
-        public bool Unload(IContext context)
+        public bool Unload(IBasicContext context)
         {
             return true;
         }

@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("RenlaRen")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.AlraVia.eDocs.Legacy")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.VelviNix.Ecm")]
+[assembly: InternalsVisibleTo("VelviNix.ECM")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.Aconex")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.iManageWork")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.Microsoft.Office365.Outlook")]

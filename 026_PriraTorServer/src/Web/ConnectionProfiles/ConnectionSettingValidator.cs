@@ -4,7 +4,7 @@ namespace PriraTor.Server.Web.ConnectionProfiles;
 
 /// <summary>
 /// Checks a setting's text against its numeric rule. Every other editor, and every edit mode but
-/// EditableList, passes.
+/// FreeFormEntry, passes.
 /// </summary>
 internal class ConnectionSettingValidator
 {
@@ -15,9 +15,9 @@ internal class ConnectionSettingValidator
 			case SettingEditors.TextBox:
 		    case SettingEditors.TextWithBrowseButton:
 			    case SettingEditors.ComboBox:
-			    // Only settings edited as an editable list are parsed. Any other mode is accepted
+			    // Only settings typed in freely are parsed. Any other mode is accepted
 			    // as is.
-			    if (setting.EditMode == SettingEditModes.EditableList)
+			    if (setting.EditMode == SettingEditModes.FreeFormEntry)
 			    {
 				    return ValidateText(setting.Value, setting.TextBoxValidation);
 			    }

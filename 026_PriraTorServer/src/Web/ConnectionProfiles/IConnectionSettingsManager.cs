@@ -11,11 +11,11 @@ namespace PriraTor.Server.Web.ConnectionProfiles
         string GetTargetDisplayName(string target_id);
 
         /// <summary>
-        /// When apply_values is given, those values are applied to the settings that are returned.
+        /// When input_settings is given, those values are applied to the settings that are returned.
         /// </summary>
-        IList<ConnectionSetting> GetConnectionSettings(ConnectionProfileConfiguration connection_profile, IList<ConnectionSetting>? apply_values = null);
+        IList<ConnectionSetting> GetConnectionSettings(ConnectionProfileConfiguration profile, IList<ConnectionSetting>? input_settings = null);
 
-        OAuth2AuthenticationOptions GetAuthenticationOptions(ConnectionProfileConfiguration connection_profile, IList<ConnectionSetting> connection_settings);
+        OAuth2AuthenticationOptions GetAuthenticationOptions(ConnectionProfileConfiguration profile, IList<ConnectionSetting> settings);
 
         /// <summary>
         /// Returns a bool that reports whether saving worked.

@@ -8,6 +8,7 @@ using PriraTor.Server.Metrics;
 using PriraTor.WebServices.Identity;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using FileInfo = System.IO.FileInfo;
 
 namespace PriraTor.Server.Web.Controllers;
 

@@ -13,6 +13,7 @@ using PriraTor.Integrations.Connectors.Service;
 using PriraTor.Integrations.Connectors.Service.Extensions;
 using Microsoft.AspNetCore.Mvc;
 using Swashbuckle.AspNetCore.Annotations;
+using BrowseNode = PriraTor.IntegrationServices.Contracts.V1.Models.BrowseNode;
 
 namespace PriraTor.IntegrationServices.Controllers.V1
 {

@@ -23,6 +23,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Swashbuckle.AspNetCore.Annotations;
 using ClientAuthorisation = PriraTor.Connectors.Sdk.Service.Authorisation.ClientAuthorisation;
+using StatusCodes = Microsoft.AspNetCore.Http.StatusCodes;
 
 namespace PriraTor.IntegrationServices.Controllers.V1;
 
@@ -105,7 +106,7 @@ internal class ConnectionController : IntegrationControllerBase
             
             InteractiveAuthorisationParameters results = new()
             {
-                Type = parameters.Type
+                Type = (InteractiveAuthorisationTypes)parameters.Type
             };
             if (parameters.Type == PriraTor.Connectors.Sdk.Service.Authorisation.InteractiveAuthorisationTypes.OAuth)
             {
@@ -121,7 +122,7 @@ internal class ConnectionController : IntegrationControllerBase
                     AuthorizationEndpointAdditionalParameters = parameters.OAuth2.AuthorizationEndpointAdditionalParameters,
                     ClientId = parameters.OAuth2.ClientId,
                     ClientSecret = parameters.OAuth2.ClientSecret,
-                    GrantType = parameters.OAuth2.GrantType,
+                    GrantType = (OAuth2GrantTypes)parameters.OAuth2.GrantType,
                     RedirectUri = parameters.OAuth2.RedirectUri,
                     Scope = parameters.OAuth2.Scope,
                     TokenEndpointUri = parameters.OAuth2.TokenEndpointUri,

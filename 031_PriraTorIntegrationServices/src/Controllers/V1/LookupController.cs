@@ -13,6 +13,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using Swashbuckle.AspNetCore.Annotations;
+using LookupValue = PriraTor.IntegrationServices.Contracts.V1.Models.LookupValue;
 
 namespace PriraTor.IntegrationServices.Controllers.V1;
 

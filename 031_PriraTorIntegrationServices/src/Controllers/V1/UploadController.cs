@@ -42,7 +42,7 @@ namespace PriraTor.IntegrationServices.Controllers.V1
         public Task<IActionResult> GetUploadActions(string id)
         {
             return ExecuteRequestAsync(id,
-                connector_request: (connector, operation_context, context) =>
+                connector_callback: (connector, operation_context, context) =>
                 {
                     // Only actions that implement IUpload are listed, so other action kinds from
                     // the same connector are not offered for upload.
@@ -56,7 +56,7 @@ namespace PriraTor.IntegrationServices.Controllers.V1
 
                     return Task.FromResult<IActionResult>(Ok(supported_actions));
                 },
-                plugin_request: plugin =>
+                plugin_callback: plugin =>
                 {
                     // Plugin integrations expose one upload action with an empty id, so callers
                     // can send an empty or absent action_id for them.
@@ -82,7 +82,7 @@ namespace PriraTor.IntegrationServices.Controllers.V1
         public Task<IActionResult> GetDefaultProperties(string id, [FromBody] GetDefaultUploadPropertiesRequest request, [FromQuery] string? action_id = null, CancellationToken cancellation_token = default)
         {
             return ExecuteRequestAsync<IUpload>(id, action_id,
-                connector_request: async (connector, operation_context, action_provider, context) =>
+                connector_callback: async (connector, operation_context, action_provider, context) =>
                 {
                     // build connector settings
                     var connector_settings = new Connectors.ConnectorSettings(_logger);
@@ -124,7 +124,7 @@ namespace PriraTor.IntegrationServices.Controllers.V1
 
                     return Ok(response);
                 },
-                plugin_request: plugin =>
+                plugin_callback: plugin =>
                 {
                     // Defaults are applied and passwords encoded on the plugin's own settings
                     // object before it is returned, matching the Base64 form the connector path
@@ -155,7 +155,7 @@ namespace PriraTor.IntegrationServices.Controllers.V1
         public Task<IActionResult> UpdateProperties(string id, [FromBody] UpdateUploadPropertiesRequest request, [FromQuery] string? action_id = null, CancellationToken cancellation_token = default)
         {
             return ExecuteRequestAsync<IUpload>(id, action_id,
-                connector_request: async (connector, operation_context, action_provider, context) =>
+                connector_callback: async (connector, operation_context, action_provider, context) =>
                 {
                     // build connector settings
                     var connector_settings = new Connectors.ConnectorSettings(_logger);
@@ -235,7 +235,7 @@ namespace PriraTor.IntegrationServices.Controllers.V1
 
                     return Ok(response_object);
                 },
-                plugin_request: plugin =>
+                plugin_callback: plugin =>
                 {
                     // The plugin's settings are overwritten in place with decoded request values
                     // before the update call.

@@ -66,7 +66,7 @@ namespace PriraTor.Connectors.Box.Client.Actions
                 var options = result.Value.Select(x => x.TemplateKey).ToArray();
                 var option_descs = result.Value.Select(x => x.DisplayName).ToList();
 
-                if (context.GetService<IFormTools>().ShowChooseFromListForm("Choose Metadata Type", "", option_descs, null, false, out var selected_indexes, null, context.OwnerWindowHandle) is var user_result && user_result == ActionResult.Success)
+                if (context.GetService<IFormTools>().ShowChooseFromListForm("Choose Metadata Type", "", option_descs, null, false, out IEnumerable<int> selected_indexes, null, context.OwnerWindowHandle) is var user_result && user_result == ActionResult.Success)
                 {
                     // Only the first selected index is used. display_values is replaced with
                     // exactly that one key.

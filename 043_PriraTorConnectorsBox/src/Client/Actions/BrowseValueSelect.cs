@@ -194,7 +194,7 @@ namespace PriraTor.Connectors.Box.Client.Actions
 
                             e.Context.Logger.LogInformation("Showing Browse Form");
 
-                            if (e.Context.GetService<IFormTools>().ShowChooseFromListForm("Choose Metadata Type", "", option_descs, null, false, out var selected_indexes, null, e.Context.OwnerWindowHandle) is var result && result == ActionResult.Success)
+                            if (e.Context.GetService<IFormTools>().ShowChooseFromListForm("Choose Metadata Type", "", option_descs, null, false, out IEnumerable<int> selected_indexes, null, e.Context.OwnerWindowHandle) is var result && result == ActionResult.Success)
                             {
                                 // Only the first selected index is used. The list form is called
                                 // with false, which is assumed to allow a single pick only.
@@ -226,7 +226,7 @@ namespace PriraTor.Connectors.Box.Client.Actions
 
                                 if (e.Context.GetService<IFormTools>()
                                         .ShowChooseFromListForm("Choose Metadata Type", "", option_descs, null, false,
-                                            out var selected_indexes, null, e.Context.OwnerWindowHandle) is var result && result == ActionResult.Success)
+                                            out IEnumerable<int> selected_indexes, null, e.Context.OwnerWindowHandle) is var result && result == ActionResult.Success)
                                 {
                                     // options and option_descs come from the same filtered list,
                                     // so index i names the same field in both.

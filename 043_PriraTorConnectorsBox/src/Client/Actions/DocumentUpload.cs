@@ -78,10 +78,10 @@ namespace PriraTor.Connectors.Box.Client.Actions
             upload_field_set.AvailableFieldTypes = FIELD_TYPES;
             upload_field_set.AllowArbitraryFieldNameEntry = true;
 
-            upload_field_set.AddField(FIELD_NAME_FOLDER, "", true, FIELD_TYPES, FIELD_TYPE_STRING, allow_selection: true);
-            upload_field_set.AddField(FIELD_NAME_SUB_FOLDER_NAME, selected_type: FIELD_TYPE_STRING, allowed_types: SYSTEM_FIELD_TYPES);
-            upload_field_set.AddField(FIELD_NAME_NAME, "", true, FIELD_TYPES, FIELD_TYPE_STRING, allow_selection: true);
-            upload_field_set.AddField(FIELD_NAME_METADATA_TYPE, "", true, FIELD_TYPES, FIELD_TYPE_STRING, allow_selection:  true);
+            upload_field_set.AddField(FIELD_NAME_FOLDER, "", true, FIELD_TYPES, FIELD_TYPE_STRING, browse_value: true);
+            upload_field_set.AddField(FIELD_NAME_SUB_FOLDER_NAME, defaultType: FIELD_TYPE_STRING, fieldTypes: SYSTEM_FIELD_TYPES);
+            upload_field_set.AddField(FIELD_NAME_NAME, "", true, FIELD_TYPES, FIELD_TYPE_STRING, browse_value: true);
+            upload_field_set.AddField(FIELD_NAME_METADATA_TYPE, "", true, FIELD_TYPES, FIELD_TYPE_STRING, browse_value:  true);
 
             return ActionResult.Success;
         }
@@ -117,7 +117,7 @@ namespace PriraTor.Connectors.Box.Client.Actions
                         // BrowseStaticFieldValue can list the template's options.
                         var hasOptions = displayType == FIELD_TYPE_SINGLE_SELECT || displayType == FIELD_TYPE_MULTI_SELECT;
 
-                        field_set.AddField(prop.Key, "", false, FIELD_TYPES, displayType, allow_selection: hasOptions);
+                        field_set.AddField(prop.Key, "", false, FIELD_TYPES, displayType, browse_value: hasOptions);
 
                         context.Logger.LogInformation("Added custom field: " + prop.DisplayName);
                     }
@@ -229,7 +229,7 @@ namespace PriraTor.Connectors.Box.Client.Actions
                             var tool = context.GetService<IFormTools>();
 
                             if (tool.ShowChooseFromListForm("Choose Metadata Type", "", names, null, false,
-                                    out var selected_indexes, null, context.OwnerWindowHandle) == ActionResult.Success)
+                                    out IEnumerable<int> selected_indexes, null, context.OwnerWindowHandle) == ActionResult.Success)
                             {
                                 // Only one item is taken, because the list form was opened with
                                 // multi-select off.
@@ -268,7 +268,7 @@ namespace PriraTor.Connectors.Box.Client.Actions
                                     var options = selected_field.Options.Select(x => x.Key).ToArray();
                                     var tool = context.GetService<IFormTools>();
 
-                                    if (tool.ShowChooseFromListForm("Choose Enum value", "", options, null, false, out var ids, null, context.OwnerWindowHandle) == ActionResult.Success)
+                                    if (tool.ShowChooseFromListForm("Choose Enum value", "", options, null, false, out IEnumerable<int> ids, null, context.OwnerWindowHandle) == ActionResult.Success)
                                     {
                                         field_value = options[ids.First()];
 
@@ -290,7 +290,7 @@ namespace PriraTor.Connectors.Box.Client.Actions
                                             var options = selected_field.Options.Select(x => x.Key).ToArray();
                                             var tool = context.GetService<IFormTools>();
 
-                                            if (tool.ShowChooseFromListForm("Choose Multi Select value", "", options, null, true, out var ids, null, context.OwnerWindowHandle) == ActionResult.Success)
+                                            if (tool.ShowChooseFromListForm("Choose Multi Select value", "", options, null, true, out IEnumerable<int> ids, null, context.OwnerWindowHandle) == ActionResult.Success)
                                             {
                                                 var values = ids.Select(x => options[x]);
                                                 // Choices are joined with the shared delimiter,

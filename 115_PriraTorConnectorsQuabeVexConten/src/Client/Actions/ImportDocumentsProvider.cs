@@ -1,5 +1,8 @@
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions;
+using PriraTor.Connectors.Sdk.Common;
+using PriraTor.Connectors.Sdk.Core;
+using Core = PriraTor.Connectors.Sdk.Core;
 using PriraTor.Connectors.Sdk.Extensions;
 using System;
 using System.Collections.Generic;

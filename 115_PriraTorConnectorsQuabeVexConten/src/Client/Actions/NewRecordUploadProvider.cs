@@ -385,7 +385,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Client.Actions
             // The "Both" argument lets one call match the value as either a URI or a record
             // number, so both selectable types share this lookup.
             var response =
-                client.GetRecordAsync(uriOrNumber, null, null, "Both").GetAwaiter().GetResult();
+                client.GetRecordAsync(uriOrNumber, (string[])null, null, "Both").GetAwaiter().GetResult();
             if (response.TotalResults == 0)
             {
                 context.LogDebugMessage(LogLevel.Error, $"Could not find record by uri or number: Value={uriOrNumber}");

@@ -104,7 +104,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Client.Actions
                             // throws and the outer catch reports the failure to the user. The
                             // async call is blocked on because the action interface is
                             // synchronous.
-                            var record_info = client.GetRecordAsync(record_value, null, null, "Both").GetAwaiter().GetResult().Results.First();
+                            var record_info = client.GetRecordAsync(record_value, (string[])null, null, "Both").GetAwaiter().GetResult().Results.First();
                             record_uri = record_info.Uri;
                             break;
 

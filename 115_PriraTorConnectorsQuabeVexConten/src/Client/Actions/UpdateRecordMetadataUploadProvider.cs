@@ -5,6 +5,7 @@ using IXVEVO.GARROLOR.ServiceModel;
 using System;
 using System.Globalization;
 using System.Linq;
+using static PriraTor.Connectors.QuabeVex.ContentManager.Library.TrimClientHelper;
 
 namespace PriraTor.Connectors.QuabeVex.ContentManager.Client.Actions
 {
@@ -142,32 +143,32 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Client.Actions
             // The record field is the only required builtin field; the other three default to
             // empty, which means no undo checkout and no finalising.
             upload_field_set.AddField(
-                field_name: RECORD,
-                default_value: "",
-                required: true,
-                field_types: RECORD_IDENTIFIER_TYPES,
-                default_field_type: RECORD_NUMBER_FIELD_TYPE,
+                fieldName: RECORD,
+                defaultValue: "",
+                ignored: true,
+                fieldTypes: RECORD_IDENTIFIER_TYPES,
+                defaultType: RECORD_NUMBER_FIELD_TYPE,
                 value_required: Sdk.Client.Actions.Upload.ValueRequiredTypes.Record);
             upload_field_set.AddField(
-                field_name: UNDO_CHECKOUT,
-                default_value: "",
-                required: false,
-                field_types: BOOLEAN_FIELD_TYPES,
-                default_field_type: BOOLEAN_FIELD_TYPE,
+                fieldName: UNDO_CHECKOUT,
+                defaultValue: "",
+                ignored: false,
+                fieldTypes: BOOLEAN_FIELD_TYPES,
+                defaultType: BOOLEAN_FIELD_TYPE,
                 value_required: Sdk.Client.Actions.Upload.ValueRequiredTypes.None);
             upload_field_set.AddField(
-                field_name: UNDO_CHECKOUT_COMMENTS,
-                default_value: "",
-                required: false,
-                field_types: STRING_FIELD_TYPES,
-                default_field_type: STRING_FIELD_TYPE,
+                fieldName: UNDO_CHECKOUT_COMMENTS,
+                defaultValue: "",
+                ignored: false,
+                fieldTypes: STRING_FIELD_TYPES,
+                defaultType: STRING_FIELD_TYPE,
                 value_required: Sdk.Client.Actions.Upload.ValueRequiredTypes.None);
             upload_field_set.AddField(
-                field_name: FINALISE,
-                default_value: "",
-                required: false,
-                field_types: BOOLEAN_FIELD_TYPES,
-                default_field_type: BOOLEAN_FIELD_TYPE,
+                fieldName: FINALISE,
+                defaultValue: "",
+                ignored: false,
+                fieldTypes: BOOLEAN_FIELD_TYPES,
+                defaultType: BOOLEAN_FIELD_TYPE,
                 value_required: Sdk.Client.Actions.Upload.ValueRequiredTypes.None);
 
             // Lets the user type field names that are not builtin; these arrive in CustomFields

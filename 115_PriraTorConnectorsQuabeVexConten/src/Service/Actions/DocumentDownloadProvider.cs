@@ -62,7 +62,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Service.Actions
                 // "a\b\doc.pdf" becomes "doc.pdf", relative to the current working directory.
                 string outputPath = Path.GetFileName(fileData.FileName);
                 
-                context.LogDebug($"Writing record document '{record.RecordNumber}' to temporary location: '{outputPath}'");
+                context.LogDebug($"Writing record document '{record.Number}' to temporary location: '{outputPath}'");
                 // OpenOrCreate does not truncate, so a shorter download over an existing file
                 // leaves its old trailing bytes.
                 using (var fs = new FileStream(outputPath, FileMode.OpenOrCreate, FileAccess.Write))
@@ -70,7 +70,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Service.Actions
                     await fileData.InputStream.CopyToAsync(fs).ConfigureAwait(false);
                 }
 
-                context.LogDebug($"Completed downloading document: {record.RecordNumber}");
+                context.LogDebug($"Completed downloading document: {record.Number}");
 
                 return new GetContentStreamResult(StatusCodes.OK, new DocumentProperties(node_id: node_id, name: null, path: null)
                 {

@@ -17,10 +17,10 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
     [ActionDescriptor("ImportDocument", "Import Document", Description = "Import a document.")]
     internal class JobImportDocumentProvider : IJobImportDocument
     {
-        private readonly BaseConnector _connector;
+        private readonly IClientConnector _connector;
         private static readonly string[] IMPORT_FILE_TYPES = { "bmp", "gif", "jpg", "jp2", "tif", "tiff", "pdf", "png" };
 
-        public JobImportDocumentProvider(BaseConnector connector)
+        public JobImportDocumentProvider(IClientConnector connector)
         {
             _connector = connector;
         }
@@ -46,7 +46,7 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
                 // copy below.
                 settings.Load(context, import_document_settings);
 
-                if (!_connector.CreateClient(context, connection_settings, false, out client))
+                if (!_connector.CreateClient(context, connection_settings, out client))
                     return ActionResult.Failed;
 
                 // Show the search form

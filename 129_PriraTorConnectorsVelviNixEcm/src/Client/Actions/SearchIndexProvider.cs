@@ -17,9 +17,9 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
     [ActionDescriptor("SearchIndex", "Search for Index", Description = "Search for an index.")]
     class SearchIndexProvider : IKfiBrowse
     {
-        private readonly BaseConnector _connector;
+        private readonly IClientConnector _connector;
 
-        public SearchIndexProvider(BaseConnector connector)
+        public SearchIndexProvider(IClientConnector connector)
         {
             _connector = connector;
         }
@@ -52,7 +52,7 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
                 IEcmClient client;
                 
                 // If no client can be created, Error is returned without reaching the catch below.
-                if (!_connector.CreateClient(context, connection_settings, true, out client))
+                if (!_connector.CreateClient(context, connection_settings, out client))
                 {
                     return ActionResult.Error;
                 }
@@ -72,11 +72,11 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
                 // is blank.
                 if (!string.IsNullOrWhiteSpace(settings.SearchProfile))
                 {
-                    if (_connector.EcmSettingsFile == null)
+                    if (_connector.LoadDocumentSchemaOrNull(connection_settings) == null)
                     {
                         throw new Exception("ECM settings file does not exist, or failed to load");
                     }
-                    else if (_connector.EcmSettingsFile.SearchFormProfiles == null)
+                    else if (_connector.LoadDocumentSchemaOrNull(connection_settings).SearchFormProfiles == null)
                     {
                         throw new Exception("Unable to load search profile " + settings.SearchProfile + ". No search profiles are configured");
                     }
@@ -85,7 +85,7 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
 
                     // Names match case-insensitively under the current culture. If several
                     // profiles share a name, the first one in the settings file wins.
-                    search_profile = _connector.EcmSettingsFile.SearchFormProfiles.FirstOrDefault(profile => string.Equals(profile.Name, settings.SearchProfile, StringComparison.CurrentCultureIgnoreCase));
+                    search_profile = _connector.LoadDocumentSchemaOrNull(connection_settings).SearchFormProfiles.FirstOrDefault(profile => string.Equals(profile.Name, settings.SearchProfile, StringComparison.CurrentCultureIgnoreCase));
 
                     // A configured profile name that is no longer in the settings file is an
                     // error, not a fallback to Search Views. The catch below reports it and
@@ -160,13 +160,13 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
             }
         }
 
-        private static void OnBrowseSearchViewsSetting(BaseConnector connector, IContext context, ISettings connection_settings, string current_value, ref string new_value, ref bool cancel)
+        private static void OnBrowseSearchViewsSetting(IClientConnector connector, IContext context, ISettings connection_settings, string current_value, ref string new_value, ref bool cancel)
         {
             IEcmClient client;
 
             // If no client can be created, the browse is cancelled and the setting keeps its
             // current value.
-            if (!connector.CreateClient(context, connection_settings, true, out client))
+            if (!connector.CreateClient(context, connection_settings, out client))
             {
                 cancel = true;
                 return;
@@ -196,11 +196,11 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
             }
         }
 
-        private static void OnBrowseSearchProfileSetting(BaseConnector connector, IContext context, ISettings connection_settings, string current_value, ref string new_value, ref bool cancel)
+        private static void OnBrowseSearchProfileSetting(IClientConnector connector, IContext context, ISettings connection_settings, string current_value, ref string new_value, ref bool cancel)
         {
             IEcmClient client;
 
-            if (!connector.CreateClient(context, connection_settings, true, out client))
+            if (!connector.CreateClient(context, connection_settings, out client))
             {
                 cancel = true;
                 return;
@@ -208,18 +208,18 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
             
             // Both checks fail before any list is shown. An empty profile list is treated like a
             // missing one.
-            if (connector.EcmSettingsFile == null)
+            if (connector.LoadDocumentSchemaOrNull(connection_settings) == null)
             {
                 throw new Exception("ECM settings file does not exist, or failed to load");
             }
-            else if (connector.EcmSettingsFile.SearchFormProfiles == null || connector.EcmSettingsFile.SearchFormProfiles.Count == 0)
+            else if (connector.LoadDocumentSchemaOrNull(connection_settings).SearchFormProfiles == null || connector.LoadDocumentSchemaOrNull(connection_settings).SearchFormProfiles.Count == 0)
             {
                 throw new Exception("No search profiles are configured");
             }
             
             context.LogDebugMessage(LogLevel.Debug, "Getting search form profile names");
 
-            var search_form_profile_names = connector.EcmSettingsFile.SearchFormProfiles.Select(profile => profile.Name).ToList();
+            var search_form_profile_names = connector.LoadDocumentSchemaOrNull(connection_settings).SearchFormProfiles.Select(profile => profile.Name).ToList();
             
             // The current value is passed so the list opens on the profile already chosen.
             // Cancelling leaves the setting unchanged.
@@ -362,7 +362,7 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
             /// Registers the admin-facing settings and the hidden state settings, then hooks the
             /// browse handler. It always returns true.
             /// </summary>
-            public static bool AddSettingDefinitions(BaseConnector connector, ISettings action_settings)
+            public static bool AddSettingDefinitions(IClientConnector connector, ISettings action_settings)
             {
                 action_settings.AddBrowseSetting(SEARCH_PROFILE,
                                                  "Search Profile",
@@ -451,7 +451,7 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
                 }
             }
             
-            static void OnBrowseSetting(BaseConnector connector, SettingBrowsingEventArgs e)
+            static void OnBrowseSetting(IClientConnector connector, SettingBrowsingEventArgs e)
             {
                 try
                 {

@@ -26,9 +26,9 @@ namespace DotCMIS.Client.Impl
         private readonly Dictionary<string, IObjectType> _types = new Dictionary<string, IObjectType>();
         private readonly string _queryUrl;
 
-        internal Session(string url, string repository_id, string user, string password)
+        internal Session(string url, string repository_id, IAuthenticationProvider authentication)
         {
-            _binding = new AtomPubBinding(new StandardAuthenticationProvider(user, password));
+            _binding = new AtomPubBinding(authentication);
             var workspace = _binding.Read("GET", url).Elements(App + "workspace")
                 .FirstOrDefault(w => (string)w.Element(CmisRa + "repositoryInfo")?.Element(Cmis + "repositoryId") == repository_id)
                 ?? throw new CmisRuntimeException($"Repository '{repository_id}' not found!");

@@ -2,6 +2,7 @@
 // service.
 using System;
 using System.Collections.Generic;
+using DotCMIS.Binding;
 using DotCMIS.Client;
 
 namespace DotCMIS.Client.Impl
@@ -12,7 +13,10 @@ namespace DotCMIS.Client.Impl
 
         public static SessionFactory NewInstance() => new SessionFactory();
 
-        public ISession CreateSession(IDictionary<string, string> parameters)
+        public ISession CreateSession(IDictionary<string, string> parameters) => CreateSession(parameters, null, null, null);
+
+        /// <summary>With an authentication provider the session signs its requests with it instead of user and password.</summary>
+        public ISession CreateSession(IDictionary<string, string> parameters, object objectFactory, IAuthenticationProvider authenticationProvider, object cache)
         {
             string Get(string key) => parameters.TryGetValue(key, out string value) ? value : null;
             if (Get(SessionParameter.BindingType) != BindingType.AtomPub)
@@ -27,7 +31,8 @@ namespace DotCMIS.Client.Impl
             {
                 throw new ArgumentException("Repository Id is not set!");
             }
-            return new Session(Get(SessionParameter.AtomPubUrl), Get(SessionParameter.RepositoryId), Get(SessionParameter.User), Get(SessionParameter.Password));
+            return new Session(Get(SessionParameter.AtomPubUrl), Get(SessionParameter.RepositoryId),
+                authenticationProvider ?? new StandardAuthenticationProvider(Get(SessionParameter.User), Get(SessionParameter.Password)));
         }
     }
 }

@@ -63,8 +63,8 @@ public class Get : EndpointBaseAsync.WithRequest<string>.WithActionResult<Connec
 			var settings = manager.GetConnectionSettings(profile_configuration).ValidateSettings();
 
 			var dto = PriraTor.Server.Web.ConnectionProfiles.Mapper.Map(
-				model: profile_configuration,
-				target_display_name: target_display_name,
+				connection_profile: profile_configuration,
+				target_name: target_display_name,
 				settings: settings);
 			// Must run after Map, since Map copies setting values into the DTO; skipping it would
 			// send stored passwords to the client.

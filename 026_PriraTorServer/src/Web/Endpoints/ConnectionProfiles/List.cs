@@ -53,8 +53,8 @@ public class List : EndpointBaseAsync.WithoutRequest.WithActionResult<IList<Conn
 					// profiles may have different targets.
 					var target_display_name = manager.GetTargetDisplayName(p.TargetId);
 					return PriraTor.Server.Web.ConnectionProfiles.Mapper.Map(
-						model: p,
-						target_display_name: target_display_name); // We don't need to provide settings for list
+						connection_profile: p,
+						target_name: target_display_name); // We don't need to provide settings for list
 				}).ToArray();
 			return Ok(value: profile);
 		}

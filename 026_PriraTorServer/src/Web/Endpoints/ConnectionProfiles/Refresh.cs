@@ -83,8 +83,8 @@ public class Refresh : EndpointBaseAsync.WithRequest<RefreshRequest>.WithActionR
 				.ValidateSettings();
 
 			var dto = PriraTor.Server.Web.ConnectionProfiles.Mapper.Map(
-				model: profile_configuration,
-				target_display_name: target_display_name,
+				connection_profile: profile_configuration,
+				target_name: target_display_name,
 				settings: settings);
 			// Submitted passwords are blanked too, so they are never echoed back in the response.
 			PriraTor.Server.Web.ConnectionProfiles.Mapper.ClearPasswordValues(dto);

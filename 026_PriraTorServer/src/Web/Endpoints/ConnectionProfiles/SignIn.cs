@@ -103,7 +103,7 @@ public class SignIn : EndpointBaseAsync.WithRequest<SignInRequest>.WithActionRes
 			if (signin_manager.RequiresUserInteraction)
 			{
 				var context = new SignInContext(
-					ProfileUid: request.Uid,
+					ConnectionProfileUid: request.Uid,
 					ReturnUrl: request.ReturnUrl);
 				// The uid and return URL travel through the provider as state, JSON then Base64 of
 				// its UTF-8 bytes; the callback must decode in that order.

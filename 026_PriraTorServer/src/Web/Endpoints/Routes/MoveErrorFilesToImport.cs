@@ -48,6 +48,7 @@ public class MoveErrorFilesToImport : EndpointBaseAsync.WithRequest<MoveErrorFil
     private const int ERROR_FILE_EXISTS = 80;
     private const int ERROR_ALREADY_EXISTS = 183;
     private const int ERROR_INVALID_NAME = 123;
+    private const int EEXIST = 17; // what .NET gives on Linux and macOS for an existing file
 
     public MoveErrorFilesToImport(ILogger<GetErrorFiles> logger, IRouteStore route_store, IRoutePathsProvider route_paths_provider)
     {
@@ -178,6 +179,7 @@ public class MoveErrorFilesToImport : EndpointBaseAsync.WithRequest<MoveErrorFil
             {
                 case ERROR_FILE_EXISTS:
                 case ERROR_ALREADY_EXISTS:
+                case EEXIST:
                     throw new FileAlreadyExistsException(target_file);
                 case ERROR_INVALID_NAME:
                     throw new InvalidFileNameException(source_file.Name);

@@ -76,7 +76,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.UI.Wpf.Presenters
         private static List<ComboBoxItem<TEnum>> GetEnumValuesAsComboBoxItems<TEnum>()
         {
             // Each enum member becomes one combo box item, using its name as the display text.
-            return Enum.GetValues(typeof(TEnum)).Cast<TEnum>().Select(value => new ComboBoxItem<TEnum>(Enum.GetName(typeof(TEnum), value), value)).ToList();
+            return System.Enum.GetValues(typeof(TEnum)).Cast<TEnum>().Select(value => new ComboBoxItem<TEnum>(System.Enum.GetName(typeof(TEnum), value), value)).ToList();
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.UI.Wpf.Presenters
                 var parent_handle = new SimpleNativeWindow(GetViewHandle());
                 // Anything other than OK, including closing the list, is treated as a cancel, and
                 // nothing is changed.
-                if (_context.FormTools.ShowChooseFromListForm("Templates", "Select template to apply", templates, templates[0], out string selected_template, parent: parent_handle) != ActionResult.OK)
+                if (_context.FormTools.ShowChooseFromListForm("Templates", "Select template to apply", templates, templates[0], out string selected_template, owner: parent_handle) != ActionResult.OK)
                 {
                     _context.LogDebugMessage(LogLevel.Debug, "User cancelled template selection");
                     return;

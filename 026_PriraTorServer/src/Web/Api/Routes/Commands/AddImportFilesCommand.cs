@@ -23,6 +23,7 @@ public class AddImportFilesCommand : IRequestHandler<AddImportFilesRequest, AddF
 	const int ERROR_FILE_EXISTS = 80;
 	const int ERROR_ALREADY_EXISTS = 183;
 	const int ERROR_INVALID_NAME = 123;
+	const int EEXIST = 17; // what .NET gives on Linux and macOS for an existing file
 
 	public AddImportFilesCommand(ILogger<AddImportFilesCommand> logger, IRouteStore route_store, IRouteImportFolderProvider import_folder_provider)
 	{
@@ -102,6 +103,7 @@ public class AddImportFilesCommand : IRequestHandler<AddImportFilesRequest, AddF
 			{
 				case ERROR_FILE_EXISTS:
 				case ERROR_ALREADY_EXISTS:
+				case EEXIST:
 					throw new Exceptions.FileAlreadyExistsException(target_file);
 				case ERROR_INVALID_NAME:
 					throw new InvalidFileNameException(form_file.FileName);

@@ -24,7 +24,7 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Library.DAS
         private string _loginUsername;
         private string _loginPassword;
 
-        private string ClientVersion => this._dasApplication?.Property[AppProperties.appVersion]?.ToString() ?? "";
+        private string ClientVersion => this._dasApplication?.get_Property(AppProperties.appVersion)?.ToString() ?? "";
 
         public MemberInfo CurrentUser
         {
@@ -902,7 +902,7 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Library.DAS
             new_document.DateDocument = doc_date_value;
 
             _logger.LogInformation("Setting Class = " + classification_type_object.Name);
-            new_document.Class = classification_type_object;
+            new_document.set_Class(classification_type_object);
         }
 
         /// <summary>

@@ -1,0 +1,7 @@
+namespace PriraTor.Server.Api.Contracts.Models;
+
+public enum FileSystemObjectTypes
+{
+    File,
+    Directory
+}

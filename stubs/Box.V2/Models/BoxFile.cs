@@ -1,0 +1,10 @@
+// Stands in for Box.V2.Models.BoxFile of the Box .NET SDK.
+using System.Runtime.Serialization;
+
+namespace Box.V2.Models
+{
+    [DataContract]
+    public class BoxFile : BoxItem
+    {
+    }
+}

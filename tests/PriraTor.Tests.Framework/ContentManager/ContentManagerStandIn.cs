@@ -1,0 +1,54 @@
+namespace PriraTor.Tests.Framework.ContentManager
+{
+    using System;
+    using System.Diagnostics;
+    using System.IO;
+    using System.Linq;
+    using System.Net;
+    using System.Net.Sockets;
+    using Newtonsoft.Json.Linq;
+
+    /// <summary>
+    /// The Content Manager Service API stand-in (stubs/ContentManagerServiceApi) on a free port, with a copy of its sample
+    /// store: user scanner/scan; folder REC-1 "Invoices" holding REC-2 "Invoice 41" and REC-3 "Invoice 42" (OCRStatus
+    /// Requested) and REC-4 "Invoice 40" (Done).
+    /// </summary>
+    internal sealed class ContentManagerStandIn : IDisposable
+    {
+        private readonly Process _server;
+
+        public ContentManagerStandIn()
+        {
+            string stub = Path.Combine(TestPaths.Root, "stubs", "ContentManagerServiceApi");
+            Data = TestPaths.NewFolder();
+            foreach (var file in Directory.GetFiles(Path.Combine(stub, "sample"), "*", SearchOption.AllDirectories))
+            {
+                var copy = Path.Combine(Data, file.Substring(Path.Combine(stub, "sample").Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string server = Path.Combine(stub, "bin", "Debug", "net10.0", "ContentManagerServiceApi.dll");
+            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port} \"{Data}\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            _server.StandardOutput.ReadLine();
+            Url = $"http://127.0.0.1:{port}/CMServiceAPI/";
+        }
+
+        public string Data { get; }
+
+        public string Url { get; }
+
+        /// <summary>The record with that number as the stand-in keeps it.</summary>
+        public JToken Record(string number) => JObject.Parse(File.ReadAllText(Path.Combine(Data, "store.json")))["Records"].Single(r => (string)r["Number"] == number);
+
+        public void Dispose()
+        {
+            _server.Kill();
+            _server.Dispose();
+        }
+    }
+}

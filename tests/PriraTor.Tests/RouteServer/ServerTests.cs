@@ -1,0 +1,46 @@
+namespace PriraTor.Tests.RouteServer
+{
+    using System.Net;
+    using System.Net.Http;
+    using Xunit;
+
+    public class ServerTests
+    {
+        [Fact]
+        public void VersionInfoAndStatusAnswerFromTheRunningServerWhichStopsAndStartsAgain()
+        {
+            using var run = new RouteServerRun();
+
+            Assert.Equal(typeof(PriraTor.Server.Program).Assembly.GetName().Version.ToString(), run.Client.GetStringAsync("api/version").Result);
+            var info = run.Json(HttpMethod.Get, "app/info");
+            Assert.Equal(("Test server", true, "Service"), ((string)info["serverIdentification"]["name"], (bool)info["isAuthenticated"], (string)info["currentUser"]["username"]));
+            Assert.Equal("Started", (string)run.Json(HttpMethod.Get, "api/admin/server/status"));
+
+            Assert.Equal(HttpStatusCode.NoContent, run.Send(HttpMethod.Post, "api/admin/server/stop").StatusCode);
+            Assert.Equal("Stopped", (string)run.Json(HttpMethod.Get, "api/admin/server/status"));
+            Assert.Equal(HttpStatusCode.NoContent, run.Send(HttpMethod.Post, "api/admin/server/start").StatusCode);
+            Assert.Equal("Started", (string)run.Json(HttpMethod.Get, "api/admin/server/status"));
+        }
+
+        [Fact]
+        public void TerminatingStopsTheServerAndEndsTheProgram()
+        {
+            using var run = new RouteServerRun();
+
+            Assert.Equal(HttpStatusCode.NoContent, run.Send(HttpMethod.Post, "api/admin/server/terminate").StatusCode);
+
+            Assert.True(run.Terminated);
+            Assert.Equal("Stopped", (string)run.Json(HttpMethod.Get, "api/admin/server/status"));
+        }
+
+        [Fact]
+        public void ACallerWithoutTheServiceKeyIsRefused()
+        {
+            using var run = new RouteServerRun();
+            run.Client.DefaultRequestHeaders.Remove("X-Api-Key");
+
+            Assert.Equal(HttpStatusCode.Unauthorized, run.Send(HttpMethod.Get, "api/admin/server/status").StatusCode);
+            Assert.Equal(HttpStatusCode.OK, run.Send(HttpMethod.Get, "app/info").StatusCode);
+        }
+    }
+}
