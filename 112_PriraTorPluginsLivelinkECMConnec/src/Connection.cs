@@ -632,7 +632,7 @@ namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices
             msOptions.Filter = (search_groups) ? MemberServiceV105.SearchFilter.GROUP : MemberServiceV105.SearchFilter.USER;
             // A group ID of 0 means search all members. Only a positive ID triggers the group name
             // lookup below.
-            msOptions.Scope = (group_id == 0) ? MemberServiceV105.SearchScope.ALL_MEMBERS : MemberServiceV105.SearchScope.ONLY_MEMBERS_OF_GROUP;
+            msOptions.Scope = (group_id == 0) ? MemberServiceV105.SearchScope.SYSTEM : MemberServiceV105.SearchScope.GROUP;
             msOptions.Matching = MemberServiceV105.SearchMatching.STARTSWITH;
             // Only the first page of results, at most 100 members, is fetched. Later pages from
             // the handle are never requested.

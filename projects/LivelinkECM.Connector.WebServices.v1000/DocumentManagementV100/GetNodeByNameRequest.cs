@@ -1,0 +1,15 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.DocumentManagementV100
+{
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetNodeByName", WrapperNamespace="urn:DocMan.service.livelink.alravia.com", IsWrapped=true)]
+    internal class GetNodeByNameRequest
+    {
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:api.ecm.alravia.com")]
+        public OTAuthentication OTAuthentication;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:DocMan.service.livelink.alravia.com", Order=0)]
+        public int parentID;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:DocMan.service.livelink.alravia.com", Order=1)]
+        public string name;
+    }
+}

@@ -1,0 +1,7 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.DocumentManagementV100
+{
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:DocMan.service.livelink.alravia.com")]
+    public class NodeContainerInfo
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.DocumentManagementV100
+{
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:DocMan.service.livelink.alravia.com")]
+    public class RealValue : DataValue
+    {
+        [System.Xml.Serialization.XmlElementAttribute("Values", IsNullable=true)]
+        public double?[] Values { get; set; }
+    }
+}

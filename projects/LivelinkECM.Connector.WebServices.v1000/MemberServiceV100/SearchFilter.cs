@@ -1,0 +1,9 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.MemberServiceV100
+{
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:MemberService.service.livelink.alravia.com")]
+    public enum SearchFilter
+    {
+        GROUPONLY,
+        USERONLY
+    }
+}

@@ -1,0 +1,12 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.SecurityClearanceV100
+{
+    /// <summary>
+    /// A security level a user may give.
+    /// </summary>
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:RMSecManagement.service.livelink.alravia.com")]
+    public class RMSecLevelInfo
+    {
+        public int Level { get; set; }
+        public string Name { get; set; }
+    }
+}

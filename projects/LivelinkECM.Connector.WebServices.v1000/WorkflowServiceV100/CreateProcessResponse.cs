@@ -1,0 +1,12 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.WorkflowServiceV100
+{
+    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateProcessResponse", WrapperNamespace="urn:WorkflowService.service.livelink.alravia.com", IsWrapped=true)]
+    internal class CreateProcessResponse
+    {
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:api.ecm.alravia.com")]
+        public OTAuthentication OTAuthentication;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:WorkflowService.service.livelink.alravia.com", Order=0)]
+        public ProcessInstance CreateProcessResult;
+    }
+}

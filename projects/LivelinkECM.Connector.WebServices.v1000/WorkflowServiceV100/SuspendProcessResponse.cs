@@ -1,0 +1,7 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.WorkflowServiceV100
+{
+    [System.ServiceModel.MessageContractAttribute(WrapperName="SuspendProcessResponse", WrapperNamespace="urn:WorkflowService.service.livelink.alravia.com", IsWrapped=true)]
+    internal class SuspendProcessResponse
+    {
+    }
+}

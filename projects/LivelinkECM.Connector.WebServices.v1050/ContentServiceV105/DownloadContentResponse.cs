@@ -1,0 +1,12 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.ContentServiceV105
+{
+    [System.ServiceModel.MessageContractAttribute(WrapperName="DownloadContentResponse", WrapperNamespace="urn:Core.service.livelink.alravia.com", IsWrapped=true)]
+    internal class DownloadContentResponse
+    {
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:api.ecm.alravia.com")]
+        public OTAuthentication OTAuthentication;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:Core.service.livelink.alravia.com", Order=0)]
+        public System.IO.Stream Contents;
+    }
+}

@@ -1,0 +1,12 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.DocumentManagementV105
+{
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetCategoryDefinition", WrapperNamespace="urn:DocMan.service.livelink.alravia.com", IsWrapped=true)]
+    internal class GetCategoryDefinitionRequest
+    {
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:api.ecm.alravia.com")]
+        public OTAuthentication OTAuthentication;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:DocMan.service.livelink.alravia.com", Order=0)]
+        public long ID;
+    }
+}

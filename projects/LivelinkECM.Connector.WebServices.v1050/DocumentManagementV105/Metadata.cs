@@ -1,0 +1,9 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.DocumentManagementV105
+{
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:DocMan.service.livelink.alravia.com")]
+    public class Metadata
+    {
+        [System.Xml.Serialization.XmlElementAttribute("AttributeGroups")]
+        public AttributeGroup[] AttributeGroups { get; set; }
+    }
+}

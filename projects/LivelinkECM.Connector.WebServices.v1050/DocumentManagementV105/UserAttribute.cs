@@ -1,0 +1,12 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.DocumentManagementV105
+{
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:DocMan.service.livelink.alravia.com")]
+    public class UserAttribute : Attribute
+    {
+        public bool? AllowGroups { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ValidValues", IsNullable=true)]
+        public long?[] ValidValues { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Values", IsNullable=true)]
+        public long?[] Values { get; set; }
+    }
+}

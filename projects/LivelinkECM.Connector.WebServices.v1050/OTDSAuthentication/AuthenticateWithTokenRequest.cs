@@ -1,0 +1,7 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.OTDSAuthentication
+{
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AuthenticateWithToken", WrapperNamespace="urn:authws.services.ecm.alravia.com", IsWrapped=true)]
+    internal class AuthenticateWithTokenRequest
+    {
+    }
+}

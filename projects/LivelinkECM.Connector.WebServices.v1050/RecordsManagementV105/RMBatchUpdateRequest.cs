@@ -1,0 +1,19 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.RecordsManagementV105
+{
+    [System.ServiceModel.MessageContractAttribute(WrapperName="RMBatchUpdate", WrapperNamespace="urn:RecMan.service.livelink.alravia.com", IsWrapped=true)]
+    internal class RMBatchUpdateRequest
+    {
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:api.ecm.alravia.com")]
+        public OTAuthentication OTAuthentication;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:RecMan.service.livelink.alravia.com", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("NodeIDList")]
+        public long[] NodeIDList;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:RecMan.service.livelink.alravia.com", Order=1)]
+        public long classID;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:RecMan.service.livelink.alravia.com", Order=2)]
+        public RMAdditionalInfo AdditionalInfo;
+    }
+}

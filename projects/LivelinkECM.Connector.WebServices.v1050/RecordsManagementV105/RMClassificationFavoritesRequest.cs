@@ -1,0 +1,9 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.RecordsManagementV105
+{
+    [System.ServiceModel.MessageContractAttribute(WrapperName="RMClassificationFavorites", WrapperNamespace="urn:RecMan.service.livelink.alravia.com", IsWrapped=true)]
+    internal class RMClassificationFavoritesRequest
+    {
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:api.ecm.alravia.com")]
+        public OTAuthentication OTAuthentication;
+    }
+}

@@ -1,0 +1,13 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.RecordsManagementV105
+{
+    [System.ServiceModel.MessageContractAttribute(WrapperName="RMClassificationPickListResponse", WrapperNamespace="urn:RecMan.service.livelink.alravia.com", IsWrapped=true)]
+    internal class RMClassificationPickListResponse
+    {
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:api.ecm.alravia.com")]
+        public OTAuthentication OTAuthentication;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:RecMan.service.livelink.alravia.com", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("RMClassificationPickListResult")]
+        public RMClassDefInfo[] RMClassificationPickListResult;
+    }
+}

@@ -1,0 +1,16 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.RecordsManagementV105
+{
+    [System.ServiceModel.MessageContractAttribute(WrapperName="RMRemoveClassification", WrapperNamespace="urn:RecMan.service.livelink.alravia.com", IsWrapped=true)]
+    internal class RMRemoveClassificationRequest
+    {
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:api.ecm.alravia.com")]
+        public OTAuthentication OTAuthentication;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:RecMan.service.livelink.alravia.com", Order=0)]
+        public long NodeID;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:RecMan.service.livelink.alravia.com", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute("ClassIDList")]
+        public long[] ClassIDList;
+    }
+}

@@ -1,0 +1,13 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.SecurityClearanceV105
+{
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetUserSecResponse", WrapperNamespace="urn:RMSecManagement.service.livelink.alravia.com", IsWrapped=true)]
+    internal class GetUserSecResponse
+    {
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:api.ecm.alravia.com")]
+        public OTAuthentication OTAuthentication;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:RMSecManagement.service.livelink.alravia.com", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("GetUserSecResult")]
+        public RMSecLevelInfo[] GetUserSecResult;
+    }
+}

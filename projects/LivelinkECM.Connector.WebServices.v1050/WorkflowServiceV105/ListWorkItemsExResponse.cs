@@ -1,0 +1,7 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.WorkflowServiceV105
+{
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ListWorkItemsExResponse", WrapperNamespace="urn:WorkflowService.service.livelink.alravia.com", IsWrapped=true)]
+    internal class ListWorkItemsExResponse
+    {
+    }
+}

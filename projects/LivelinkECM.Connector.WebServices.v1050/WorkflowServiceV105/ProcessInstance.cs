@@ -1,0 +1,8 @@
+namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices.WorkflowServiceV105
+{
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:WorkflowService.service.livelink.alravia.com")]
+    public class ProcessInstance
+    {
+        public long ProcessID { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace LivelinkECM.Interfaces
+{
+    public enum AuthenticationTypes
+    {
+        Credentials,
+        Windows,
+        OTDS
+    }
+}

@@ -1,0 +1,8 @@
+namespace LivelinkECM.Interfaces
+{
+    public enum ContainerType_Enum
+    {
+        Folder,
+        CompoundDocument
+    }
+}

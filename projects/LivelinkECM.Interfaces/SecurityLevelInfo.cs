@@ -1,0 +1,8 @@
+namespace LivelinkECM.Interfaces
+{
+    public class SecurityLevelInfo
+    {
+        public int Level;
+        public string Name;
+    }
+}

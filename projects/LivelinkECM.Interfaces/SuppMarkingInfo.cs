@@ -1,0 +1,8 @@
+namespace LivelinkECM.Interfaces
+{
+    public class SuppMarkingInfo
+    {
+        public string SuppMark;
+        public string Description;
+    }
+}

@@ -1,0 +1,9 @@
+namespace LivelinkECM.Interfaces
+{
+    public enum WorkspaceTypes
+    {
+        EnterpriseWorkspace, ENTERPRISEWS = EnterpriseWorkspace,
+        PersonalWorkspace, PERSONALWS = PersonalWorkspace,
+        CategoryWorkspace, CATEGORIESWS = CategoryWorkspace
+    }
+}

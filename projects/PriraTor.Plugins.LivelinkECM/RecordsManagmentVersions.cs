@@ -1,0 +1,9 @@
+namespace PriraTor.Plugins.LivelinkECM
+{
+    internal enum RecordsManagmentVersions
+    {
+        V4_1,
+        V10_0,
+        V10_5
+    }
+}

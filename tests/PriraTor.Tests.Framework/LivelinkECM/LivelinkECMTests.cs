@@ -1,0 +1,419 @@
+namespace PriraTor.Tests.Framework.LivelinkECM
+{
+    using System;
+    using System.Diagnostics;
+    using System.IO;
+    using System.Linq;
+    using System.Net;
+    using System.Net.Sockets;
+    using System.Threading;
+    using System.Windows.Forms;
+    using System.Xml.Linq;
+    using PriraTor.Interfaces;
+    using PriraTor.Plugins.LivelinkECM;
+    using PriraTor.Plugins.LivelinkECM.Forms;
+    using PriraTor.Tests.Framework.PluginUtils;
+    using Xunit;
+
+    /// <summary>
+    /// The LivelinkECM plugin (118) as the PluginHost drives it, with each connector DLL (111: V10.0, 112: V10.5),
+    /// against the CWS stand-in (stubs/CwsServer) on a free loopback port. Its dialogs run with the other form tests.
+    /// </summary>
+    [Collection(FormsCollection.Name)]
+    public sealed class LivelinkECMTests : IDisposable
+    {
+        private readonly string _folder = TestPaths.NewFolder();
+        private readonly Process _server;
+        private readonly string _host;
+        private readonly TestPluginHost _pluginHost = new TestPluginHost();
+
+        public LivelinkECMTests()
+        {
+            // The dialogs save their place on closing.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", PluginSettingsTests.AppData);
+            string server = Path.Combine(TestPaths.Root, "stubs", "CwsServer", "bin", "Debug", "net10.0");
+            foreach (var file in new[] { "sample-data.json", "contract.pdf" })
+            {
+                File.Copy(Path.Combine(server, file), Path.Combine(_folder, file));
+            }
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.Combine(server, "CwsServer.dll")}\" {port} \"{Path.Combine(_folder, "sample-data.json")}\"")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            _server.StandardOutput.ReadLine();
+            _host = $"http://127.0.0.1:{port}";
+        }
+
+        public void Dispose()
+        {
+            _server.Kill();
+            _server.WaitForExit();
+        }
+
+        /// <summary>The Connect job: the plugin initialised by the host and connected to the stand-in with this server version.</summary>
+        private bool Connect(Connection connection, string version, string username = "scanner", string password = "scan") =>
+            _pluginHost.Start(connection, "Host", _host, "Username", username, "Password", password, "AuthenticationMode", "Credentials", "ServerVersion", version);
+
+        private Connection Connected(string version)
+        {
+            var connection = new Connection();
+            Assert.True(Connect(connection, version));
+            return connection;
+        }
+
+        /// <summary>The Upload job: the scan.pdf made here filed by the fields given as name, value...; Amount is an Integer attribute.</summary>
+        private bool Upload(Connection connection, string update_existing, params string[] name_values)
+        {
+            string pdf = Path.Combine(_folder, "scan.pdf");
+            File.WriteAllText(pdf, "%PDF-1.4 " + Guid.NewGuid());
+            var fields = TestPluginHost.Fields(name_values);
+            for (int i = 0; i < fields.Length; i++)
+            {
+                fields[i].SelectedType = fields[i].FieldName.EndsWith("::Amount") ? "Integer" : "String";
+            }
+            return _pluginHost.Upload(connection, pdf, "", fields, "UpdateExistingDocuments", update_existing);
+        }
+
+        /// <summary>The stand-in's record of a node (store/id.xml).</summary>
+        private XElement Stored(int id) => XElement.Load(Path.Combine(_folder, "store", id + ".xml"));
+
+        private int StoredId(string name) => (int)Directory.GetFiles(Path.Combine(_folder, "store"), "*.xml")
+            .Select(XElement.Load).Single(n => (string)n.Attribute("name") == name).Attribute("id");
+
+        private static string Value(XElement node, string attribute) =>
+            node.Element("category").Elements("attribute").Single(a => (string)a.Attribute("name") == attribute).Element("value").Value;
+
+        /// <summary>Waits (up to 30 s) for the dialog shown next and does to it, on its thread, what a user would.</summary>
+        private static void WhenShown<TForm>(Action<TForm> user) where TForm : Form
+        {
+            var deadline = DateTime.Now.AddSeconds(30);
+            var earlier = Application.OpenForms.OfType<TForm>().ToList();
+            new Thread(() =>
+            {
+                while (DateTime.Now < deadline)
+                {
+                    Thread.Sleep(100);
+                    TForm form;
+                    try
+                    {
+                        form = Application.OpenForms.OfType<TForm>().FirstOrDefault(f => !earlier.Contains(f));
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The UI thread changed the list while it was read: read it again.
+                        continue;
+                    }
+                    if (form != null && form.IsHandleCreated && form.Visible)
+                    {
+                        // A user action that fails closes the dialog, so that the test goes on to fail.
+                        form.Invoke(new Action(() =>
+                        {
+                            try
+                            {
+                                user(form);
+                            }
+                            catch (Exception ex)
+                            {
+                                Console.Error.WriteLine(ex);
+                                form.Close();
+                            }
+                        }));
+                        return;
+                    }
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        private static T Find<T>(Control control) where T : Control =>
+            control.Controls.OfType<T>().FirstOrDefault() ?? control.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
+
+        /// <summary>Opens the tree along the path of node names and picks the last, then OK.</summary>
+        private static void Pick(Form form, params string[] path)
+        {
+            var tree = Find<TreeView>(form);
+            var nodes = tree.Nodes;
+            TreeNode node = null;
+            foreach (var name in path)
+            {
+                node = nodes.Cast<TreeNode>().Single(n => n.Text == name);
+                node.Expand();
+                nodes = node.Nodes;
+            }
+            tree.SelectedNode = node;
+            ((Button)form.AcceptButton).PerformClick();
+        }
+
+        private int Browse(Connection connection, out string value, out string hidden, params string[] id_values)
+        {
+            var parameters = TestPluginHost.Values(connection.KFIHandler.FieldBrowseParameters, id_values);
+            string[] values = { "" }, hidden_values = { "" };
+            int result = connection.KFIHandler.BrowseField(ref parameters, ref values, ref hidden_values);
+            value = values[0];
+            hidden = hidden_values[0];
+            return result;
+        }
+
+        [Theory]
+        [InlineData("V10.0")]
+        [InlineData("V10.5")]
+        public void Connect_SignsInWithTheVersionsConnector(string version)
+        {
+            var connection = new Connection();
+
+            Assert.True(Connect(connection, version));
+            Assert.True(connection.IsConnected);
+            Assert.Empty(_pluginHost.UserMessages);
+        }
+
+        [Fact]
+        public void Connect_To97_IsNoLongerSupported()
+        {
+            Assert.False(Connect(new Connection(), "V9.7.1"));
+
+            Assert.Equal(new[] { "Livelink 9.7.X is no longer supported." }, _pluginHost.UserMessages);
+        }
+
+        [Fact]
+        public void Connect_WrongPassword_ReportsTheServersMessage()
+        {
+            Assert.False(Connect(new Connection(), "V10.0", password: "wrong"));
+
+            Assert.Equal(new[] { "Unable to connect to Content Server - ConnectionV10_Class: Invalid username/password specified." }, _pluginHost.UserMessages);
+        }
+
+        [Theory]
+        [InlineData("V10.0")]
+        [InlineData("V10.5")]
+        public void Upload_StoresThePdfWithItsCategory_ThenAsANewVersion(string version)
+        {
+            var connection = Connected(version);
+            string[] fields = { "Document/Folder", "2100||-2000", "Title", "INV-42", "Description", "Invoice 42", "5000::1::Invoice Number", "INV-42", "5000::1::Amount", "42" };
+
+            Assert.True(Upload(connection, "Disabled", fields));
+            int id = StoredId("INV-42");
+            Assert.Equal(File.ReadAllBytes(Path.Combine(_folder, "scan.pdf")), File.ReadAllBytes(Path.Combine(_folder, "store", id.ToString(), "1", "scan.pdf")));
+            Assert.True(Upload(connection, "Enabled", fields));
+
+            var stored = Stored(id);
+            Assert.Equal("2100", (string)stored.Attribute("parentId"));
+            Assert.Equal("Invoice 42", (string)stored.Attribute("comment"));
+            Assert.Equal(new[] { "1", "2" }, stored.Elements("version").Select(v => (string)v.Attribute("number")));
+            Assert.Equal("INV-42", Value(stored, "Invoice Number"));
+            Assert.Equal("42", Value(stored, "Amount"));
+            Assert.Equal(id.ToString(), Recent(connection));
+        }
+
+        [Fact]
+        public void Upload_AgainWithoutUpdatingExistingDocuments_IsRefused()
+        {
+            var connection = Connected("V10.0");
+
+            Assert.True(Upload(connection, "Disabled", "Document/Folder", "2100||-2000", "Title", "INV-43"));
+            Assert.False(Upload(connection, "Disabled", "Document/Folder", "2100||-2000", "Title", "INV-43"));
+
+            Assert.Equal("Unable to create the document - ConnectionV10_Class: An item with the name 'INV-43' already exists.", _pluginHost.UserMessages.Single());
+        }
+
+        [Fact]
+        public void Upload_CreatesMissingSubFoldersWithTheirCategories()
+        {
+            var connection = Connected("V10.5");
+
+            Assert.True(_pluginHost.Upload(connection, Path.Combine(_folder, "contract.pdf"), "", TestPluginHost.Fields("Document/Folder", "2100||-2000",
+                "SubFolder1", "2026", "SubFolder2", "March", "[SubFolder2]5000::1::Invoice Number", "BATCH-3"), "CreateMissingFolders", "Yes"));
+
+            var march = Stored(StoredId("March"));
+            Assert.Equal(StoredId("2026"), (int)march.Attribute("parentId"));
+            Assert.Equal("BATCH-3", Value(march, "Invoice Number"));
+            Assert.Equal((int)march.Attribute("id"), (int)Stored(StoredId("contract.pdf")).Attribute("parentId"));
+        }
+
+        [Theory]
+        [InlineData("V10.0")]
+        [InlineData("V10.5")]
+        public void Upload_ClassifiesMarksSecuresAndStartsTheWorkflow(string version)
+        {
+            var connection = Connected(version);
+
+            Assert.True(Upload(connection, "Disabled", "Document/Folder", "2100||-2000", "Title", "INV-44", "Classification", "7002", "RMSubject", "Stationery",
+                "MarkOfficial", "Yes", "SecurityLevel", "1", "SupplementalMarkings", "FIN", "WorkflowMap", "2102||-2000"));
+
+            var stored = Stored(StoredId("INV-44"));
+            Assert.Equal("7002", (string)stored.Element("classification").Attribute("id"));
+            Assert.Equal("Stationery", (string)stored.Element("Records").Element("Subject"));
+            Assert.Equal(("true", "1", "FIN"), ((string)stored.Attribute("official"), (string)stored.Attribute("securityLevel"), (string)stored.Element("suppMark")));
+            Assert.Equal("2102", (string)stored.Element("workflow").Attribute("map"));
+        }
+
+        [Fact]
+        public void Upload_UnknownFieldName_StopsTheUpload()
+        {
+            var connection = Connected("V10.0");
+
+            Assert.False(Upload(connection, "Disabled", "Document/Folder", "2100||-2000", "Colour", "red"));
+
+            Assert.Equal("Unknown field detected - Colour", _pluginHost.UserMessages.Single());
+        }
+
+        [Theory]
+        [InlineData("V10.0")]
+        [InlineData("V10.5")]
+        public void Import_FetchesThePickedDocumentIntoTheImportFolder(string version)
+        {
+            var connection = Connected(version);
+            WhenShown<BrowseFolders_Form>(form => Pick(form, "Enterprise", "Invoices", "Contract"));
+            var parameters = connection.ImportHandler.ImportParameters;
+            string import_folder = Directory.CreateDirectory(Path.Combine(_folder, "import")).FullName, path = null;
+
+            Assert.Equal(1, connection.ImportHandler.ImportDocument(import_folder, ref parameters, ref path));
+
+            Assert.Equal(Path.Combine(import_folder, "Contract.pdf"), path);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(_folder, "contract.pdf")), File.ReadAllBytes(path));
+            Assert.Equal("2103", Recent(connection));
+        }
+
+        [Theory]
+        [InlineData("V10.0")]
+        [InlineData("V10.5")]
+        public void Kfi_FolderBrowse_ReturnsTheFolderAndItsId(string version)
+        {
+            var connection = Connected(version);
+            WhenShown<BrowseFolders_Form>(form => Pick(form, "Enterprise", "Invoices"));
+
+            Assert.Equal(1, Browse(connection, out var value, out var hidden, "Browse", "Enterprise Workspace", "Select", "Folder Only"));
+
+            Assert.Equal(("Invoices", "2100||-2000"), (value, hidden));
+        }
+
+        [Fact]
+        public void Kfi_FolderBrowse_HidesHiddenItemsUnlessAsked()
+        {
+            var connection = Connected("V10.0");
+            string[] shown = null, shown_all = null;
+            WhenShown<BrowseFolders_Form>(form =>
+            {
+                var tree = Find<TreeView>(form);
+                tree.Nodes[0].Expand();
+                shown = tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                form.Close();
+            });
+            Assert.Equal(0, Browse(connection, out _, out _, "Browse", "Enterprise Workspace", "Select", "Folder Only"));
+            WhenShown<BrowseFolders_Form>(form =>
+            {
+                var tree = Find<TreeView>(form);
+                tree.Nodes[0].Expand();
+                shown_all = tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                form.Close();
+            });
+            Assert.Equal(0, Browse(connection, out _, out _, "Browse", "Enterprise Workspace", "Select", "Folder Only", "ShowHiddenItems", "Yes"));
+
+            Assert.Equal(new[] { "Invoices" }, shown);
+            Assert.Equal(new[] { "Invoices", "Archive" }, shown_all);
+        }
+
+        [Theory]
+        [InlineData("V10.0")]
+        [InlineData("V10.5")]
+        public void Kfi_MemberBrowse_ReturnsTheSearchedMemberAndItsId(string version)
+        {
+            var connection = Connected(version);
+            WhenShown<BrowseMembers_Form>(form =>
+            {
+                Find<TextBox>(form).Text = "sc";
+                Find<Panel>(form).Controls.OfType<Button>().Single().PerformClick();
+                var list = Find<ListView>(form);
+                Assert.Equal(new[] { "scanner" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                list.Items[0].Selected = true;
+                ((Button)form.AcceptButton).PerformClick();
+            });
+
+            Assert.Equal(1, Browse(connection, out var value, out var hidden, "Browse", "Livelink Members"));
+
+            Assert.Equal(("scanner", "1002"), (value, hidden));
+        }
+
+        [Theory]
+        [InlineData("V10.0")]
+        [InlineData("V10.5")]
+        public void Kfi_CategoryBrowse_ReturnsTheCategoryAndItsId(string version)
+        {
+            var connection = Connected(version);
+            WhenShown<BrowseFolders_Form>(form => Pick(form, "Categories", "Invoice"));
+
+            Assert.Equal(1, Browse(connection, out var value, out var hidden, "Browse", "Category"));
+
+            Assert.Equal(("Invoice", "5000||-2000"), (value, hidden));
+        }
+
+        [Theory]
+        [InlineData("V10.0")]
+        [InlineData("V10.5")]
+        public void Kfi_ClassificationBrowse_ReturnsTheClassificationAndItsId(string version)
+        {
+            var connection = Connected(version);
+            WhenShown<BrowseClassifications_Form>(form => Pick(form, "Classification Workspace", "Finance"));
+
+            Assert.Equal(1, Browse(connection, out var value, out var hidden, "Browse", "Classification Workspace"));
+
+            Assert.Equal(("Finance", "7001"), (value, hidden));
+        }
+
+        [Fact]
+        public void Kfi_AttributePopup_ReturnsThePickedValidValue()
+        {
+            var connection = Connected("V10.0");
+            WhenShown<ChooseFromList_Form>(form =>
+            {
+                var list = Find<ListView>(form);
+                Assert.Equal(new[] { "Open", "Paid", "Disputed" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                list.Items[1].Selected = true;
+                ((Button)form.AcceptButton).PerformClick();
+            });
+
+            Assert.Equal(1, Browse(connection, out var value, out _, "Browse", "Category Attribute Popup", "Attribute", "5000::1::Status"));
+
+            Assert.Equal("Paid", value);
+        }
+
+        [Theory]
+        [InlineData("V10.0")]
+        [InlineData("V10.5")]
+        public void Output_SavesTheScanIntoThePickedFolder(string version)
+        {
+            var connection = Connected(version);
+            string scan = Path.Combine(_folder, "page.pdf");
+            File.WriteAllText(scan, "%PDF-1.4 page");
+            WhenShown<Output_Form>(form => Pick(form, "Enterprise", "Invoices"));
+            var parameters = connection.OutputHandler.OutputParameters;
+
+            Assert.Equal(1, connection.OutputHandler.OutputDocument(scan, ref parameters, ""));
+
+            int id = StoredId("page.pdf");
+            Assert.Equal(2100, (int)Stored(id).Attribute("parentId"));
+            Assert.Equal(File.ReadAllBytes(scan), File.ReadAllBytes(Path.Combine(_folder, "store", id.ToString(), "1", "page.pdf")));
+        }
+
+        [Fact]
+        public void Output_OnThePreviousDocument_SavesTheScanAsItsNewVersion()
+        {
+            var connection = Connected("V10.0");
+            string scan = Path.Combine(_folder, "page.pdf");
+            File.WriteAllText(scan, "%PDF-1.4 page");
+            WhenShown<Output_Form>(form => ((Button)form.AcceptButton).PerformClick());
+            var parameters = connection.OutputHandler.OutputParameters;
+
+            Assert.Equal(1, connection.OutputHandler.OutputDocument(scan, ref parameters, "2103"));
+
+            Assert.Equal(new[] { "contract.pdf", "page.pdf" }, Stored(2103).Elements("version").Select(v => (string)v.Attribute("file")));
+        }
+
+        private static string Recent(Connection connection)
+        {
+            string value = null;
+            connection.RecentDocumentProperty(1, ref value);
+            return value;
+        }
+    }
+}
