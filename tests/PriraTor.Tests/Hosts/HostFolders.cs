@@ -38,13 +38,21 @@ namespace PriraTor.Tests.Hosts
             return folder.FullName;
         }
 
-        /// <summary>The host process the runtime of that process id started (its command line names its parent).</summary>
+        /// <summary>
+        /// The host process the runtime of that process id started (its command line names its parent). A host the
+        /// runtime started for the catalogue may still be ending: the one left once it has gone is the connector's.
+        /// </summary>
         public static Process HostOf(int runtime_id)
         {
             var parent = "--parent-process-id\0" + runtime_id + "\0";
-            var host = Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(pid => pid.All(char.IsDigit))
-                .Single(pid => File.Exists($"/proc/{pid}/cmdline") && File.ReadAllText($"/proc/{pid}/cmdline").Contains(parent));
-            return Process.GetProcessById(int.Parse(host));
+            for (int attempt = 0; ; attempt++)
+            {
+                var hosts = Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(pid => pid.All(char.IsDigit))
+                    .Where(pid => File.Exists($"/proc/{pid}/cmdline") && File.ReadAllText($"/proc/{pid}/cmdline").Contains(parent)).ToList();
+                if (hosts.Count == 1 || attempt == 100)
+                    return Process.GetProcessById(int.Parse(hosts.Single()));
+                System.Threading.Thread.Sleep(100);
+            }
         }
 
         public void Dispose()
