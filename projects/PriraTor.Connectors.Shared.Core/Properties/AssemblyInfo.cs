@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PriraTor.Connectors.AlraVia.eDocs.Legacy")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.VelviNix.Ecm")]
 [assembly: InternalsVisibleTo("VelviNix.ECM")]
+[assembly: InternalsVisibleTo("WorkSite")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.Aconex")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.iManageWork")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.Microsoft.Office365.Outlook")]

@@ -101,7 +101,7 @@ namespace PriraTor.Connectors.WorkSite.Client.Actions
             return ActionResult.Success;
         }
 
-        ActionResult IKfiBrowse.GetFieldValues(IContext context, ISettings connection_settings, ISettings kfi_field_settings, List<string> display_values, List<string> hidden_values)
+        public ActionResult GetFieldValues(IContext context, ISettings connection_settings, ISettings kfi_field_settings, List<string> display_values, List<string> hidden_values)
         {
             // Values come only from the interactive dialog, so this entry point is not supported.
             throw new NotSupportedException();

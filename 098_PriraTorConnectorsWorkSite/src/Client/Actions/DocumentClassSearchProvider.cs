@@ -45,7 +45,7 @@ namespace PriraTor.Connectors.WorkSite.Client.Actions
             return ActionResult.Success;
         }
 
-        ActionResult IKfiBrowse.GetFieldValues(IContext context, ISettings connection_settings, ISettings kfi_field_settings, List<string> display_values, List<string> hidden_values)
+        public ActionResult GetFieldValues(IContext context, ISettings connection_settings, ISettings kfi_field_settings, List<string> display_values, List<string> hidden_values)
         {
             // Values are available only through the dialog, so the non-interactive call is not
             // supported.

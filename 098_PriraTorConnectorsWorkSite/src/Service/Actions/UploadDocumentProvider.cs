@@ -12,6 +12,7 @@ using PriraTor.Connectors.Sdk.Service.Authorisation;
 using PriraTor.Connectors.Shared.Core;
 using PriraTor.Connectors.WorkSite.Library;
 using Microsoft.Extensions.Logging;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 
 namespace PriraTor.Connectors.WorkSite.Service.Actions
 {

@@ -8,6 +8,7 @@ using PriraTor.Connectors.Sdk.Extensions;
 using PriraTor.Connectors.Sdk.Service;
 using PriraTor.Connectors.Sdk.Service.Actions;
 using PriraTor.Connectors.Sdk.Service.Actions.Search;
+using Search = PriraTor.Connectors.Sdk.Service.Actions.Search;
 using PriraTor.Connectors.Sdk.Service.Authorisation;
 using PriraTor.Connectors.WorkSite.Library;
 

@@ -18,11 +18,20 @@ public class SearchType
             Fields.AddRange(fields);
     }
 
+    /// <summary>Older form, with a description of the search.</summary>
+    public SearchType(string id, string name, string description, IEnumerable<SearchField> fields)
+        : this(id, name, fields)
+    {
+        Description = description;
+    }
+
     public string Id { get; }
 
     public string TypeId => Id;
 
     public string Name { get; }
+
+    public string Description { get; }
 
     public List<SearchField> Fields { get; set; } = new List<SearchField>();
 
