@@ -1,4 +1,5 @@
 using System;
+using Microsoft.Extensions.DependencyInjection;
 using PriraTor.Connectors.Ewa.Library;
 using PriraTor.Connectors.Ewa.Client.Actions;
 using PriraTor.Connectors.Sdk.Client;
@@ -46,7 +47,7 @@ namespace PriraTor.Connectors.Ewa.Client
 
             public static bool SettingDefinitions(IContext context, ISettings upload_settings)
             {
-                upload_settings.AddTextSetting(FORM_POSITION, "Form Position", "", ConnectorTextBoxValidations.Text, "", "", value: "");
+                upload_settings.AddTextSetting(FORM_POSITION, "Form Position", "", ConnectorTextBoxValidations.Text, "", "", "");
 
                 upload_settings.AddTextSetting("ServerUrl", "Server Url", $"Server Url", ConnectorTextBoxValidations.Text, "", "");
 
@@ -70,7 +71,7 @@ namespace PriraTor.Connectors.Ewa.Client
         public string DocumentationPath { get; }
 
         // Register all actions for the Connector
-        public void RegisterActions(IContext context, IConnectorActions actions)
+        public void RegisterActions(IBasicContext context, IConnectorActions actions)
         {
             // Both upload actions get this connector, so they can share CreateClient.
             actions.RegsiterType<IUploadDocument, DfaUploadProvider>(() => new DfaUploadProvider(this));
@@ -86,17 +87,17 @@ namespace PriraTor.Connectors.Ewa.Client
             return Settings.SettingDefinitions(context, setting_definitions);           
         }
 
-        ActionResult IConnector.Heartbeat(IContext context)
+        ActionResult IConnector.Heartbeat(IBasicContext context)
         {
             return ActionResult.Success;
         }
 
-        ActionResult IConnector.Load(IContext context)
+        ActionResult IConnector.Load(IBasicContext context, IServiceCollection service_collection)
         {
             return ActionResult.Success;
         }
 
-        ActionResult IConnector.Unload(IContext context)
+        ActionResult IConnector.Unload(IBasicContext context)
         {
             return ActionResult.Success;
         }

@@ -172,6 +172,8 @@ namespace PriraTor.Tests.Framework.Aconex
                 T Control<T>(string name) where T : Control => (T)form.Controls.Find(name, true).Single();
                 form.Invoke(new Action(() =>
                 {
+                    // Mono's DataGridView can throw while painting row headers, which closes the form under the test.
+                    Control<DataGridView>("Results_DataGridView").RowHeadersVisible = false;
                     Control<TextBox>("DocumentNumber_TextBox").Text = number;
                     Control<Button>("Search_Button").PerformClick();
                 }));

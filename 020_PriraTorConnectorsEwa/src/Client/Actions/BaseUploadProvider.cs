@@ -434,10 +434,10 @@ namespace PriraTor.Connectors.Ewa.Client.Actions
                     if (depth <= depth_level)
                     {
                         var multi_field_set_template = templates.AddFieldSet(
-                          template_name: MULTI,
+                          name: MULTI,
                           field_types: FIELD_TYPES,
-                          entry_required: true,
-                          required_type: ValueRequiredTypes.NotRequired);
+                          repeating: true,
+                          value_required_type: ValueRequiredTypes.NotRequired);
                         depth++;
 
                         AppendObjectTemplate(multi_field_set_template.Templates, depth);
@@ -451,10 +451,10 @@ namespace PriraTor.Connectors.Ewa.Client.Actions
                     if (depth <= depth_level)
                     {
                         var object_field_set_template = templates.AddFieldSet(
-                            template_name: OBJECT,
+                            name: OBJECT,
                             field_types: FIELD_TYPES,
-                            entry_required: true,
-                            required_type: ValueRequiredTypes.NotRequired);
+                            repeating: true,
+                            value_required_type: ValueRequiredTypes.NotRequired);
                         depth++;
 
                         AppendSingleTemplate(object_field_set_template.Templates);

@@ -21,4 +21,7 @@ public class FieldSetDefinition
     public List<FieldDefinition> Fields { get; set; }
 
     public List<FieldSetDefinition> FieldSets { get; set; }
+
+    /// <summary>The template a field set was made from (AddFieldSet(name, derivedFrom)); null for others.</summary>
+    public string TemplateName { get; set; }
 }

@@ -29,14 +29,15 @@ public static class FieldSetDefinitionMapper
 
     /// <summary>
     /// The definition as a connector fills it (the host side): the fields and field sets it adds go into the given
-    /// definition. Templates do not travel, so there are none.
+    /// definition. Templates do not travel: those a connector adds are kept in a definition of their own, not sent.
     /// </summary>
     public static IFieldSetDefinition Map(FieldSetDefinition definition) => new Definition(definition);
 
     /// <summary>Also the custom fields of a GetCustomUploadFields call (ICustomFields offers the same members).</summary>
-    private sealed class Definition : IFieldSetDefinition, ICustomFields
+    private sealed class Definition : IFieldSetDefinition, ICustomFields, IFieldTemplates
     {
         private readonly FieldSetDefinition _definition;
+        private Definition _templates;
 
         public Definition(FieldSetDefinition definition)
         {
@@ -59,9 +60,11 @@ public static class FieldSetDefinitionMapper
             set => _definition.AllowArbitraryFieldNameEntry = value;
         }
 
-        public string TemplateName => null;
+        public string TemplateName => _definition.TemplateName;
 
-        public IFieldTemplates Templates => null;
+        public IFieldTemplates Templates => _templates ??= new Definition(new FieldSetDefinition());
+
+        IFieldsView<IFieldSetDefinition> IFieldTemplates.FieldSets => new FieldSets(_definition.FieldSets);
 
         public IFieldDefinitionObject this[string name] => this.FirstOrDefault(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase));
 
@@ -85,7 +88,7 @@ public static class FieldSetDefinitionMapper
         public IFieldSetDefinition AddFieldSet(string name, IFieldSetDefinition derivedFrom, ValueRequiredTypes value_required_type = ValueRequiredTypes.None)
         {
             var source = ((Definition)derivedFrom)._definition;
-            return Add(new FieldSetDefinition { Name = name, AvailableFieldTypes = source.AvailableFieldTypes, AllowArbitraryFieldNameEntry = source.AllowArbitraryFieldNameEntry, Repeating = source.Repeating, ValueRequired = value_required_type, Fields = source.Fields.ToList(), FieldSets = source.FieldSets.ToList() });
+            return Add(new FieldSetDefinition { Name = name, AvailableFieldTypes = source.AvailableFieldTypes, AllowArbitraryFieldNameEntry = source.AllowArbitraryFieldNameEntry, Repeating = source.Repeating, ValueRequired = value_required_type, TemplateName = source.Name, Fields = source.Fields.ToList(), FieldSets = source.FieldSets.ToList() });
         }
 
         private Definition Add(FieldSetDefinition field_set)
@@ -98,6 +101,25 @@ public static class FieldSetDefinitionMapper
         {
             return _definition.Fields.Select(field => (IFieldDefinitionObject)new Field(field.Name)).Concat(_definition.FieldSets.Select(field_set => new Definition(field_set))).GetEnumerator();
         }
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    /// <summary>The field sets of a definition, as templates are looked up.</summary>
+    private sealed class FieldSets : IFieldsView<IFieldSetDefinition>
+    {
+        private readonly List<FieldSetDefinition> _fieldSets;
+
+        public FieldSets(List<FieldSetDefinition> field_sets)
+        {
+            _fieldSets = field_sets;
+        }
+
+        public IFieldSetDefinition this[string name] => this.FirstOrDefault(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase));
+
+        public bool Contains(string name) => this[name] != null;
+
+        public IEnumerator<IFieldSetDefinition> GetEnumerator() => _fieldSets.Select(field_set => (IFieldSetDefinition)new Definition(field_set)).GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

@@ -1,0 +1,7 @@
+namespace PriraTor.Connectors.Ewa.UI.Presenters
+{
+    /// <summary>BaseUploadProvider imports this namespace but uses no type of it; this keeps it in existence.</summary>
+    internal static class NamespaceDoc
+    {
+    }
+}

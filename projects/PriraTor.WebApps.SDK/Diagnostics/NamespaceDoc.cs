@@ -1,0 +1,6 @@
+namespace PriraTor.WebApps.Diagnostics;
+
+/// <summary>Callers import this namespace but use no type of it; this keeps it in existence.</summary>
+internal static class NamespaceDoc
+{
+}
