@@ -54,7 +54,7 @@ namespace PriraTor.Connectors.iManageWork.Client.Actions
             "Max Results",
             "Specify the maximum number of results that search can return",
             ConnectorTextBoxValidations.Numeric,
-            defaultValue: "200");
+            default_value: "200");
 
          kfi_field_settings.SettingBrowsing += OnBrowseSetting;
 

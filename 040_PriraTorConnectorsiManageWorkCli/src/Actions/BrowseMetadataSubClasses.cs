@@ -32,7 +32,7 @@ namespace PriraTor.Connectors.iManageWork.Client.Actions
 		public bool SettingDefinitions(IContext context, ISettings kfi_field_settings)
 		{
 			kfi_field_settings.AddTextSetting(PARENT_DOCUMENT_CLASS_NAME, "Parent document class name", "");
-			kfi_field_settings.AddCheckBoxSetting(AUTO_SEARCH, "Auto Search", "Check this option to automatically run a search when this field is browsed", "true", "false", @checked: false);
+			kfi_field_settings.AddCheckBoxSetting(AUTO_SEARCH, "Auto Search", "Check this option to automatically run a search when this field is browsed", "true", "false", default_value: false);
 			// Default of 200 matches the fallback in LoadSettings, so an empty or unparsable value
 			// behaves like the default.
 			kfi_field_settings.AddTextSetting(MAX_RESULTS, "Max Results", "Specify the maximum number of results that search can return", ConnectorTextBoxValidations.Numeric | ConnectorTextBoxValidations.WholeNumber, "200");

@@ -19,7 +19,7 @@ internal class FolderBrowseHandler : IBrowseHandler
         var mediator = new iManageBrowseWindowMediator(context, client, browseDocumentOrFolderSettings.UserId,
             new[] { BrowseTypes.FOLDER });
 
-        var folder = DialogUtil.ShowBrowseWindow<iManageBrowseWindowMediator, iManageWork.RestApi.Models.IShortcut>(context,
+        var folder = DialogUtil.ShowBrowseWindow<iManageBrowseWindowMediator, RestApi.Models.IShortcut>(context,
             mediator,
             browseDocumentOrFolderSettings.RootFolder,
             browseDocumentOrFolderSettings.BrowseWindowSettings);

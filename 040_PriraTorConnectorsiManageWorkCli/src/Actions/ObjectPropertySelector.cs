@@ -3,4 +3,4 @@ namespace PriraTor.Connectors.iManageWork.Client.Actions;
 /// <summary>
 /// Pairs a display name with a key.
 /// </summary>
-internal readonly record struct ObjectPropertySelector(string Name, string Key);
+internal readonly record struct ObjectPropertySelector(string Name, string Key = null);

@@ -1,3 +1,4 @@
+using Microsoft.Extensions.DependencyInjection;
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions;
 using Pop3Connector.Pop3;
@@ -22,7 +23,7 @@ namespace Pop3Connector.Client
 		private const string PASSWORD_PROPERTY_ID = "Password";
 		private const string SECURITY_PROPERTY_ID = "SecurityType";
 
-		public void RegisterActions(IContext context, IConnectorActions actions)
+		public void RegisterActions(IBasicContext context, IConnectorActions actions)
 		{
 			// Each registration gets a factory, so every action request gets a fresh provider
 			// instance and no state is shared between runs.
@@ -63,10 +64,10 @@ namespace Pop3Connector.Client
 		/// <summary>
 		/// These lifecycle hooks hold no resources, because each import opens its own connection.
 		/// </summary>
-		public ActionResult Heartbeat(IContext context) => ActionResult.Success;
+		public ActionResult Heartbeat(IBasicContext context) => ActionResult.Success;
 
-		public ActionResult Load(IContext context) => ActionResult.Success;
+		public ActionResult Load(IBasicContext context, IServiceCollection service_collection) => ActionResult.Success;
 
-		public ActionResult Unload(IContext context) => ActionResult.Success;
+		public ActionResult Unload(IBasicContext context) => ActionResult.Success;
 	}
 }

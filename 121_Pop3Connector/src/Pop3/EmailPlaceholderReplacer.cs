@@ -23,7 +23,7 @@ namespace Pop3Connector.Pop3
 		/// Email tokens are replaced first, then attachment tokens in the result. A null input
 		/// gives an empty string.
 		/// </summary>
-		internal static string Replace(string input_string, Email email, string email_uid, string attachment_filename, int attachment_index)
+		internal static string Replace(string input_string, Email email, string email_uid, string attachment_filename = "", int attachment_index = -1)
 		{
 			return Regex.Replace(Regex.Replace(input_string ?? "", EMAIL_PLACEHOLDER_REGEX, match => EmailMatchEvaluator(email, email_uid, match), RegexOptions.IgnoreCase),
 				ATTACHMENT_PLACEHOLDER_REGEX, match => AttachmentMatchEvaluator(email, attachment_filename, attachment_index, match), RegexOptions.IgnoreCase);

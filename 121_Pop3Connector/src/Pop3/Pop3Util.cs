@@ -11,6 +11,7 @@ using PriraTor.Connectors.Sdk.Common;
 using PriraTor.Connectors.Sdk.Core;
 using PriraTor.Connectors.Sdk.Data;
 using ExtensionMethods = PriraTor.Connectors.Sdk.Common.ExtensionMethods;
+using HtmlDocument = PriraTor.Connectors.Sdk.Data.HtmlDocument;
 using Pop3Connector.Forms;
 
 namespace Pop3Connector.Pop3

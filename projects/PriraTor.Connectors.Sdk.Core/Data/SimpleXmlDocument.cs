@@ -19,6 +19,12 @@ public class SimpleXmlDocument
         _logger = logger;
     }
 
+    internal SimpleXmlDocument(IContextBase logger, XmlDocument document)
+    {
+        _logger = logger;
+        _document = document;
+    }
+
     /// <summary>The root element; null until CreateDefaultDocumentNode is called.</summary>
     public SimpleXmlNode DocumentNode => _document.DocumentElement == null ? null : new SimpleXmlNode(_document.DocumentElement);
 

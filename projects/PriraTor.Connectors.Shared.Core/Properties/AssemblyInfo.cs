@@ -2,12 +2,16 @@ using System.Runtime.CompilerServices;
 
 // Every type here is internal, as in the copies each connector once compiled: these are the assemblies that use them.
 [assembly: InternalsVisibleTo("RenlaRen")]
+[assembly: InternalsVisibleTo("FentaZo")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.AlraVia.eDocs.Legacy")]
+[assembly: InternalsVisibleTo("AlraVia.eDocs.Legacy")]
+[assembly: InternalsVisibleTo("AlraVia.eDocs.Legacy.PCDClient6")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.VelviNix.Ecm")]
 [assembly: InternalsVisibleTo("VelviNix.ECM")]
 [assembly: InternalsVisibleTo("WorkSite")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.Aconex")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.iManageWork")]
+[assembly: InternalsVisibleTo("iManage Work")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.Microsoft.Office365.Outlook")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.VelviNix.Financials")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.ObjectiveWebTalkPlus")]

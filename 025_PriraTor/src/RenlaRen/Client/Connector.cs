@@ -2,6 +2,7 @@ using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Core;
 
 using Microsoft.Extensions.Logging;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 
 using RenlaRen.Client.Actions;
 using RenlaRen.FentaZo;
@@ -165,7 +166,7 @@ namespace RenlaRen.Client
             return PriraTor.Connectors.Sdk.Client.ActionResult.Success;
         }
 
-        public Task<(bool SettingsValid, string Message)> TestConnection(IContext context, ISettings connection_settings, CancellationToken cancellation_token)
+        public Task<(bool success, string message)> TestConnection(IContext context, ISettings connection_settings, CancellationToken cancellation_token)
         {
             try
             {

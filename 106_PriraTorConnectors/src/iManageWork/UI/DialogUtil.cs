@@ -22,7 +22,7 @@ namespace PriraTor.Connectors.iManageWork.UI
     /// Shared helpers that show the lookup and browse dialogs and merge a picked value into an
     /// indexing field.
     /// </summary>
-    internal static class DialogUtil
+    internal static partial class DialogUtil
     {
         /// <summary>
         /// The dialog's result is returned unchanged, and value_out is read from SelectedItem

@@ -394,7 +394,7 @@ namespace RenlaRen.Client.Actions
 
                             context.Logger.LogInformation("Browsing Host Applications");
 
-                            int[] selected_indices;
+                            IEnumerable<int> selected_indices;
                             if (context.GetService<PriraTor.Connectors.Sdk.UI.IFormTools>().ShowChooseFromListForm("Select Host Application", string.Empty, host_application_names, null, false, out selected_indices, string.Empty, (IntPtr?)context.OwnerWindowHandle) == PriraTor.Connectors.Sdk.Client.ActionResult.Success)
                             {
                                 // The list shows names but stores the ID, so the index of the
@@ -426,7 +426,7 @@ namespace RenlaRen.Client.Actions
 
                             context.Logger.LogInformation("Browsing Companies");
 
-                            int[] selected_indices;
+                            IEnumerable<int> selected_indices;
                             if (context.GetService<PriraTor.Connectors.Sdk.UI.IFormTools>().ShowChooseFromListForm("Select Company", string.Empty, company_names, null, false, out selected_indices, string.Empty, (IntPtr?)context.OwnerWindowHandle) == PriraTor.Connectors.Sdk.Client.ActionResult.Success)
                             {
                                 field_value = companies[selected_indices.First()].ID.ToString();
@@ -483,7 +483,7 @@ namespace RenlaRen.Client.Actions
 
                             context.Logger.LogInformation("Browsing Workflows");
 
-                            int[] selected_indices;
+                            IEnumerable<int> selected_indices;
                             if (context.GetService<PriraTor.Connectors.Sdk.UI.IFormTools>().ShowChooseFromListForm("Select Workflow", string.Empty, workflow_display_names, null, false, out selected_indices, string.Empty, (IntPtr?)context.OwnerWindowHandle) == PriraTor.Connectors.Sdk.Client.ActionResult.Success)
                             {
                                 field_value = workflows[selected_indices.First()].ID.ToString();

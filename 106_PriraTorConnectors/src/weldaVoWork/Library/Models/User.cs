@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-namespace PriraTor.Connectors.weldaVoWork.Library.Models
+namespace PriraTor.Connectors.iManageWork.Library.Models
 {
     /// <summary>
     /// Mapped from the service's JSON replies; a property absent from the reply keeps its default,

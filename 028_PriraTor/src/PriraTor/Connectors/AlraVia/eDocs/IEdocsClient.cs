@@ -60,7 +60,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs
         /// </summary>
         bool IsClosedFilePart(string file_part_number);
         EdocsResult OpenFile(string import_folder, out string file_name, out string record_id, out string document_name);
-        EdocsResult SaveDocumentUsingProfileForm(string document_path, bool hide_form, string parent_id, string docname, string profile_form, string application_id, string author_id, string type_id, string typist_id, string storage, IEnumerable<(string name, string value)> user_defined_fields, out string profiled_record_id);
+        EdocsResult SaveDocumentUsingProfileForm(string document_path, bool hide_form, string parent_id, string docname, string profile_form, string application_id, string author_id, string type_id, string typist_id, string storage, IEnumerable<(string Name, string Value)> user_defined_fields, out string profiled_record_id);
         EdocsResult SaveVersionUsingProfileForm(string document_path, bool hide_form, string record_id, string docname, string profile_form, string application_id, string author_id, string typist_id);
         EdocsResult ShowFilePartLookup(ref string location_name, ref string location_id);
         /// <summary>

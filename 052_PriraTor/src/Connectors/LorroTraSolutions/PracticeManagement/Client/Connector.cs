@@ -8,6 +8,7 @@ using PriraTor.Connectors.Sdk.Client.Actions;
 using PriraTor.Connectors.Sdk.Core;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 using System.Reflection;
 using System.IO;
 using PriraTor.Connectors.Sdk;
@@ -42,7 +43,7 @@ namespace PriraTor.Connectors.LorroTraSolutions.PracticeManagement.Client
         {
             // Every call builds a new DocumentUpload around this connector, which it uses to
             // create clients from the settings of each call.
-            actions.RegisterType<IUploadDocument, Actions.DocumentUpload>(() => new Actions.DocumentUpload(this), new ActionDescription(ActionId: "UploadDocument", ActionCaption: "Upload Document", ActionTooltip: "Upload a New Document or Revised Document."));
+            actions.RegisterType<IUploadDocument, Actions.DocumentUpload>(() => new Actions.DocumentUpload(this), new ActionDescription("UploadDocument", "Upload Document", "Upload a New Document or Revised Document."));
         }
 
         public bool SettingDefinitions(IContext context, ISettings setting_definitions)
@@ -149,7 +150,7 @@ namespace PriraTor.Connectors.LorroTraSolutions.PracticeManagement.Client
             }
         }
 
-        public Task<(bool result, string message)> TestConnection(IContext context, ISettings connection_settings, CancellationToken cancellation_token = default)
+        public Task<(bool success, string message)> TestConnection(IContext context, ISettings connection_settings, CancellationToken cancellation_token = default)
         {
             try
             {

@@ -1571,7 +1571,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
         public EdocsResult SaveDocumentUsingProfileForm(string document_path, bool hide_form,
             string parent_id, string docname, string profile_form, string application_id, string author_id,
             string type_id, string typist_id, string storage,
-            IEnumerable<(string fieldName, string fieldValue)> user_defined_fields, out string profiled_record_id)
+            IEnumerable<(string Name, string Value)> user_defined_fields, out string profiled_record_id)
         {
             profiled_record_id = "";
 
@@ -1660,11 +1660,11 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 foreach (var field in user_defined_fields)
                 {
                     // Pairs with an empty name or an empty value are skipped.
-                    if (!string.IsNullOrEmpty(field.fieldName) &&
-                        !string.IsNullOrEmpty(field.fieldValue))
+                    if (!string.IsNullOrEmpty(field.Name) &&
+                        !string.IsNullOrEmpty(field.Value))
                     {
-                        _logger.LogInformation($"{field.fieldName} = {field.fieldValue}");
-                        profile.Columns[field.fieldName].Value = field.fieldValue;
+                        _logger.LogInformation($"{field.Name} = {field.Value}");
+                        profile.Columns[field.Name].Value = field.Value;
                     }
                 }
                 Interop.DOCSObjectsV5.FormsResults result;

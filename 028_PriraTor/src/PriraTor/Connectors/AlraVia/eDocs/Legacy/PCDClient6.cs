@@ -302,7 +302,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
             throw new NotSupportedException();
         }
 
-        public EdocsResult SaveDocumentUsingProfileForm(string document_path, bool hide_form, string parent_id, string docname, string profile_form, string application_id, string author_id, string type_id, string typist_id, string storage, IEnumerable<(string FieldName, string FieldValue)> user_defined_values, out string profiled_record_id)
+        public EdocsResult SaveDocumentUsingProfileForm(string document_path, bool hide_form, string parent_id, string docname, string profile_form, string application_id, string author_id, string type_id, string typist_id, string storage, IEnumerable<(string Name, string Value)> user_defined_values, out string profiled_record_id)
         {
             throw new NotSupportedException();
         }

@@ -1,5 +1,6 @@
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions;
+using PriraTor.Connectors.Sdk.Core;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;

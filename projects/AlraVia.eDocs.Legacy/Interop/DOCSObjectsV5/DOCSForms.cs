@@ -1,0 +1,9 @@
+namespace Interop.DOCSObjectsV5
+{
+    /// <summary>
+    /// A library's forms.
+    /// </summary>
+    public interface DOCSForms : IDOCSForms
+    {
+    }
+}

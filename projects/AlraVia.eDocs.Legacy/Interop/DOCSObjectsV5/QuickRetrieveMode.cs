@@ -1,0 +1,10 @@
+namespace Interop.DOCSObjectsV5
+{
+    /// <summary>
+    /// What the document search dialog retrieves.
+    /// </summary>
+    public enum QuickRetrieveMode
+    {
+        QR_GET_DOCS
+    }
+}

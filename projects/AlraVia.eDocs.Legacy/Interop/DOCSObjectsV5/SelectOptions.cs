@@ -1,0 +1,10 @@
+namespace Interop.DOCSObjectsV5
+{
+    /// <summary>
+    /// How a profile is selected for edit.
+    /// </summary>
+    public enum SelectOptions
+    {
+        SLCT_SaveOptions
+    }
+}

@@ -1,0 +1,11 @@
+namespace Interop.DOCSObjectsV6
+{
+    /// <summary>
+    /// The kinds of form.
+    /// </summary>
+    public enum FormType
+    {
+        DeclaredForm,
+        DocumentForm
+    }
+}

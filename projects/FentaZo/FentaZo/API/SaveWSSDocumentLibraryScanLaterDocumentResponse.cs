@@ -1,0 +1,9 @@
+using System.ServiceModel;
+
+namespace RenlaRen.FentaZo.API
+{
+    [MessageContract]
+    public class SaveWSSDocumentLibraryScanLaterDocumentResponse
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System.ServiceModel;
+
+namespace RenlaRen.FentaZo.API
+{
+    [MessageContract]
+    public class StreamedQueueItem
+    {
+        [MessageBodyMember]
+        public Document RelatedDocument;
+
+        [MessageBodyMember]
+        public WorkflowItem RelatedQueueItem;
+    }
+}

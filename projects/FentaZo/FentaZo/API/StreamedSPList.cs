@@ -1,0 +1,11 @@
+using System.ServiceModel;
+
+namespace RenlaRen.FentaZo.API
+{
+    [MessageContract]
+    public class StreamedSPList
+    {
+        [MessageBodyMember]
+        public int RelatedContentItemID;
+    }
+}

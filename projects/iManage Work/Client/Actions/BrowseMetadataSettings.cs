@@ -1,0 +1,10 @@
+using PriraTor.Connectors.Sdk.Client;
+
+namespace PriraTor.Connectors.iManageWork.Client.Actions;
+
+internal record BrowseMetadataSettings
+{
+    public bool AutoSearch { get; init; }
+    public ISetting FormPosition { get; init; }
+    public int MaxResults { get; init; }
+}
