@@ -14,6 +14,7 @@ using PriraTor.Connectors.Sdk;
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions;
 using PriraTor.Connectors.Sdk.Client.Actions.Upload;
+using PriraTor.Integrations.Authentication.OAuth2;
 using ProtoBuf.Grpc;
 using ConnectorManifest = PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts.ConnectorManifest;
 using SdkActionResult = PriraTor.Connectors.Sdk.Client.ActionResult;
@@ -311,6 +312,10 @@ internal sealed class ConnectorHostServices : IConnectorHostService, IConnectorS
             var actions = new ActionDescriptorRegistrar();
             connector.RegisterActions(context, actions);
             var services = new ServiceCollection().AddSingleton<IDocumentCombiner>(_application).AddSingleton<ILocalSettingsStore>(_application);
+            // The runtime's OAuth 2 handlers, with the tokens the application keeps (no user signs in here).
+            services.AddSingleton<IOAuth2TokenManager>(new LocalSettingsTokenManager(_application)).AddSingleton<IOAuth2SignInHandler, NotSupportedOAuth2SignInHandler>()
+                .AddSingleton<IOAuth2TokenEndpointClientFactory, TokenEndpointClientFactory>().AddSingleton<OAuth2AuthorisationFlowFactory>()
+                .AddSingleton<IOAuth2AuthenticationHandlerFactory, OAuth2AuthenticationHandlerFactory>();
             if (connector.Load(context, services) != SdkActionResult.OK)
                 throw new Exception($"Load connector failed. ConnectorId={connector_id}");
             return _connectors[connector_id] = (connector, actions.Items, services.BuildServiceProvider());

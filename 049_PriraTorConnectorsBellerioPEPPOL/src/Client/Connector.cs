@@ -11,12 +11,12 @@ using PriraTor.Integrations.Authentication;
 using PriraTor.Integrations.Authentication.OAuth2;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
-using Sdk = PriraTor.Connectors.Sdk.Client.Actions;
 
 using static PriraTor.Connectors.Bellerio.PEPPOL.Common.Constants;
 
 namespace PriraTor.Connectors.Bellerio.PEPPOL.Client
 {
+    using Sdk = PriraTor.Connectors.Sdk.Client.Actions;
     /// <summary>
     /// Entry point that registers the import actions, defines the settings, builds clients and
     /// tests the connection.
@@ -84,7 +84,7 @@ namespace PriraTor.Connectors.Bellerio.PEPPOL.Client
                                                "Desktop Redirect URL",
                                                "Redirect URI of the application registered on Bellerio Cloud",
                                                ConnectorTextBoxValidations.None,
-                                               defaultValue: $"http://localhost:5000/auth/callback");
+                                               default_value: $"http://localhost:5000/auth/callback");
 
             return true;
         }
@@ -179,7 +179,7 @@ namespace PriraTor.Connectors.Bellerio.PEPPOL.Client
                 ClientId = settings.ClientId,
                 ClientSecret = settings.ClientSecret,
                 DesktopRedirectUri = settings.RedirectUri,
-                Scope = SCOPE
+                Scope = string.Join(" ", SCOPE)
             };
         }
 

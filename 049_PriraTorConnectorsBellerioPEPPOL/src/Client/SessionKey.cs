@@ -3,7 +3,6 @@ using PriraTor.Connectors.Bellerio.PEPPOL.ApiClients;
 using PriraTor.Connectors.Bellerio.PEPPOL.Common;
 using PriraTor.Connectors.Bellerio.PEPPOL.OAuth;
 using PriraTor.Connectors.Sdk.Client;
-using IAuthenticationSettings = PriraTor.Integrations.Authentication.ISettings;
 using Integrations = PriraTor.Integrations;
 
 namespace PriraTor.Connectors.Bellerio.PEPPOL.Client

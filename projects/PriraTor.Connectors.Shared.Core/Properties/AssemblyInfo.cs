@@ -16,6 +16,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PriraTor.Connectors.VelviNix.Financials")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.ObjectiveWebTalkPlus")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.RaisersEdgeNxt")]
+[assembly: InternalsVisibleTo("Raisers Edge NXT")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.PriraTorServer")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.QuabeVex.ContentManager")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.RaisersEdge")]

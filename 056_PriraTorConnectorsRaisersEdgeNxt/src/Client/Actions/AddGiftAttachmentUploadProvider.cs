@@ -9,9 +9,11 @@ using PriraTor.Connectors.Sdk.Core;
 using PriraTor.Connectors.Sdk.UI;
 using PriraTor.Connectors.Shared.Core.IO.Windows;
 using Microsoft.Extensions.Logging;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using FileInfo = System.IO.FileInfo;
 using System.Threading;
 using System.Threading.Tasks;
 

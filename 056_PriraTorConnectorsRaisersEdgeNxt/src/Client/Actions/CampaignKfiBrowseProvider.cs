@@ -143,7 +143,7 @@ internal class CampaignKfiBrowseProvider(Connector connector) : IKfiBrowse
 
                 // Only an explicit true counts as a selection; false or null both fall through to
                 // Cancel.
-                if (context.GetService<IWindowManager>().ShowDialog(window, window: kfi_field_settings[SEARCH_WINDOW_POSITION], owner: context.OwnerWindowHandle) == true)
+                if (context.GetService<IWindowManager>().ShowDialog(window, position: kfi_field_settings[SEARCH_WINDOW_POSITION], owner_handle: context.OwnerWindowHandle) == true)
                 {
                     context.Logger.LogInformation($"User selected campaign: {window.SelectedItem!.Id}");
 

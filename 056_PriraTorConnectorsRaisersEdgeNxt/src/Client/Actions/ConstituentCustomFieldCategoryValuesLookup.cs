@@ -58,7 +58,7 @@ internal class ConstituentCustomFieldCategoryValuesLookup(Connector connector) :
                     .OrderBy((c) => c)
                     .ToArray();
 
-                    if (e.Context.GetService<IFormTools>().ShowChooseFromListForm("Categories", "", categories, null, out var result, owner: e.Context.OwnerWindowHandle) == ActionResult.Success)
+                    if (e.Context.GetService<IFormTools>().ShowChooseFromListForm("Categories", "", categories, null, out var result, owner_handle: e.Context.OwnerWindowHandle) == ActionResult.Success)
                     {
                         // NewValue is set only on success; a cancelled choice leaves the setting
                         // unchanged.

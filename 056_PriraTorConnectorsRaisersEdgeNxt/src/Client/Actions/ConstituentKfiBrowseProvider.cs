@@ -34,7 +34,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
     {
       kfi_field_settings.AddCheckBoxSetting(INCLUDE_INACTIVE, "Include Inactive", "Include inactive Constituents", "true", "false", false);
       kfi_field_settings.AddTextSetting(SEARCH_FOR_NAME_PARAM_ID, "Search For Name", "Enter the name to automatically search for when the constituent search form is shown, or leave blank to ignore");
-      kfi_field_settings.AddBrowseSetting(DISPLAY_VALUE_FORMAT, "Display Value Format", "Specify the format to use for the display value returned from the selected item (ie. \"{Id}\")", defaultValue: "{Id}");
+      kfi_field_settings.AddBrowseSetting(DISPLAY_VALUE_FORMAT, "Display Value Format", "Specify the format to use for the display value returned from the selected item (ie. \"{Id}\")", default_value: "{Id}");
       kfi_field_settings.AddBrowseSetting(HIDDEN_VALUE_FORMAT, "Output Value Format", "Specify the format to use for the output value returned from the selected item (ie. \"{LookupId}\")");
       kfi_field_settings.AddTextSetting(SEARCH_WINDOW_POSITION, "Search Window Position", "");
       // Hidden because the window manager stores the dialog's position here, not the user.

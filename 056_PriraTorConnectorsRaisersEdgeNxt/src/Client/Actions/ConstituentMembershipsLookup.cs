@@ -32,7 +32,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
     public bool SettingDefinitions(IContext context, ISettings kfi_field_settings)
     {
       kfi_field_settings.AddTextSetting(CONSTITUENT_ID, "Constituent Id", "Id of the constituent whose memberships are to be listed");
-      kfi_field_settings.AddBrowseSetting(DISPLAY_VALUE_FORMAT, "Display Value Format", "Specify the format to use for the display value returned from the selected item (ie. \"{Id}\")", defaultValue: "{Id}");
+      kfi_field_settings.AddBrowseSetting(DISPLAY_VALUE_FORMAT, "Display Value Format", "Specify the format to use for the display value returned from the selected item (ie. \"{Id}\")", default_value: "{Id}");
       kfi_field_settings.AddBrowseSetting(HIDDEN_VALUE_FORMAT, "Output Value Format", "Specify the format to use for the output value returned from the selected item (ie. \"{LookupId}\")");
 
       // The handler is attached each time the definitions are built, so it fills the format
@@ -52,7 +52,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
         {
           var reader = new MembershipReader(e.Context.Logger);
 
-          if (e.Context.GetService<IFormTools>().ShowChooseFromListForm("Membership Properties", "", reader.PropertyNames, null, true, out var selected_names, null, e.Context.OwnerWindowHandle) == ActionResult.Success)
+          if (e.Context.GetService<IFormTools>().ShowChooseFromListForm("Membership Properties", "", reader.PropertyNames, null, true, out IEnumerable<string> selected_names, null, e.Context.OwnerWindowHandle) == ActionResult.Success)
           {
             var placeholders = selected_names.Select(n => "{" + n + "}");
             // Placeholders are appended rather than replacing the text, so existing format text is

@@ -16,6 +16,7 @@ using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using FileInfo = System.IO.FileInfo;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -612,7 +613,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                                     // Each entry shows the ID and the format, for example "12 |
                                     // Mr. Smith". Only the ID is stored as the value.
                                     var names = name_format_configurations.Select(c => $"{c.Id} | {c.Format}").ToArray();
-                                    var result = context.GetService<IFormTools>().ShowChooseFromListForm("Name Format Configuration", "", names, null, false, out var selected_rows, null, context.OwnerWindowHandle);
+                                    var result = context.GetService<IFormTools>().ShowChooseFromListForm("Name Format Configuration", "", names, null, false, out IEnumerable<int> selected_rows, null, context.OwnerWindowHandle);
                                     if (result == ActionResult.Success)
                                     {
                                         // The selected row index refers to the same order as

@@ -174,7 +174,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                                                .ShowDialog(fund_window,
                                                    kfi_field_settings[SEARCH_WINDOW_POSITION],
                                                    context.OwnerWindowHandle,
-                                                   WindowStartupLocation.StaggeredParent);
+                                                   Sdk.UI.WindowStartupLocation.StaggeredParent);
 
                     // Don't set any return values if the user has cancelled
                     if (window_result == true)

@@ -1,3 +1,4 @@
+using PriraTor.Connectors.RaisersEdgeNxt.SkyApi.Fundraising;
 using PriraTor.Connectors.RaisersEdgeNxt.SkyApi.Gift;
 using PriraTor.Connectors.RaisersEdgeNxt.SkyApi.Gift.Models;
 using PriraTor.Connectors.RaisersEdgeNxt.SkyApi.GiftBatchApi;
@@ -17,6 +18,7 @@ using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using FileInfo = System.IO.FileInfo;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
@@ -387,7 +389,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                                 GiftTypes.All, 
                                 field_value,
                                 out field_value,
-                                owner_window: context.OwnerWindowHandle);
+                                owner_handle: context.OwnerWindowHandle);
 
                         case HeaderFields.SUBTYPE:
                         {
@@ -410,7 +412,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                                     response.Value,
                                     field_value,
                                     out field_value,
-                                    owner_window: context.OwnerWindowHandle);
+                                    owner_handle: context.OwnerWindowHandle);
                             }
                         }
                         case HeaderFields.POST_STATUS:
@@ -420,7 +422,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                                 PostStatusTypes.All,
                                 field_value,
                                 out field_value,
-                                owner_window: context.OwnerWindowHandle);
+                                owner_handle: context.OwnerWindowHandle);
                     }
                 }
                 else if (current_field_set.Name == "Batch" && current_field_set.Parent == current_field_set.Root)
@@ -530,7 +532,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                                 PaymentMethods.All,
                                 field_value,
                                 out field_value,
-                                owner_window: context.OwnerWindowHandle);
+                                owner_handle: context.OwnerWindowHandle);
 
                         case PaymentFields.REASON:
                             return context.GetService<IFormTools>().ShowChooseFromListForm(
@@ -539,7 +541,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                                 ReasonCodes.All,
                                 field_value,
                                 out field_value,
-                                owner_window: context.OwnerWindowHandle);
+                                owner_handle: context.OwnerWindowHandle);
                     }
                 }
                 else if (current_field_set.Definition.TemplateName == TemplateNames.RECEIPT)
@@ -552,7 +554,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                                 GiftReceiptStatus.All,
                                 field_value,
                                 out field_value,
-                                owner_window: context.OwnerWindowHandle);
+                                owner_handle: context.OwnerWindowHandle);
                     }
                 }
                 else if (current_field_set.Definition.TemplateName == TemplateNames.CUSTOM_FIELD)
@@ -578,7 +580,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                                 categories,
                                 field_value,
                                 out var value,
-                                owner_window: context.OwnerWindowHandle) == ActionResult.Success)
+                                owner_handle: context.OwnerWindowHandle) == ActionResult.Success)
                             {
                                 field_value = value;
                                 return ActionResult.Success;
@@ -596,7 +598,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                                 AcknowledgementStatus.All,
                                 field_value,
                                 out var value,
-                                owner_window: context.OwnerWindowHandle) == ActionResult.Success)
+                                owner_handle: context.OwnerWindowHandle) == ActionResult.Success)
                         {
                             field_value = value;
                             return ActionResult.Success;
@@ -613,7 +615,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                                 AttachmentTypes.ALL,
                                 field_value,
                                 out var value,
-                                owner_window: context.OwnerWindowHandle) == ActionResult.Success)
+                                owner_handle: context.OwnerWindowHandle) == ActionResult.Success)
                         {
                             field_value = value;
                             return ActionResult.Success;
@@ -630,7 +632,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                                 RecurringGiftFrequency.ALL,
                                 field_value,
                                 out var value,
-                                owner_window: context.OwnerWindowHandle) == ActionResult.Success)
+                                owner_handle: context.OwnerWindowHandle) == ActionResult.Success)
                         {
                             field_value = value;
                             return ActionResult.Success;

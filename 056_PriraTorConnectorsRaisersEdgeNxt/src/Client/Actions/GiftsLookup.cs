@@ -14,6 +14,7 @@ using PriraTor.Connectors.Sdk.Client.Actions;
 using PriraTor.Connectors.Sdk.Core;
 using PriraTor.Connectors.Sdk.UI;
 using Microsoft.Extensions.Logging;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 
 namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
 {
@@ -101,7 +102,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                     var reader = new GiftReader(e.Context.Logger);
 
                     var result = e.Context.GetService<IFormTools>().ShowChooseFromListForm("Gift Properties", string.Empty, reader.PropertyNames,
-                        null, true, out var names, null, e.Context.OwnerWindowHandle);
+                        null, true, out IEnumerable<string> names, null, e.Context.OwnerWindowHandle);
 
                     if (result == ActionResult.Ok)
                     {

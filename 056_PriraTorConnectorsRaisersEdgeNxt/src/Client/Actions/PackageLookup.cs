@@ -98,7 +98,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                     case HIDDEN_VALUE_FORMAT:
                         var model_reader = new PackageReader(e.Context.Logger);
                         if (e.Context.GetService<IFormTools>().ShowChooseFromListForm(
-                            "Package Properties", "", model_reader.PropertyNames, null, true, out var selected_values, null, e.Context.OwnerWindowHandle) == ActionResult.Ok
+                            "Package Properties", "", model_reader.PropertyNames, null, true, out IEnumerable<string> selected_values, null, e.Context.OwnerWindowHandle) == ActionResult.Ok
                         )
                         {
                             // Each property name is wrapped in braces as a template placeholder,

@@ -97,7 +97,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                     case HIDDEN_VALUE_FORMAT:
                         var model_reader = new PackageReader(e.Context.Logger);
                         if (e.Context.GetService<IFormTools>().ShowChooseFromListForm(
-                            "Package Properties", "", model_reader.PropertyNames, null, true, out var selected_values, null, e.Context.OwnerWindowHandle) == ActionResult.Ok
+                            "Package Properties", "", model_reader.PropertyNames, null, true, out IEnumerable<string> selected_values, null, e.Context.OwnerWindowHandle) == ActionResult.Ok
                         )
                         {
                             // "{{{n}}}" yields a literal brace pair around the name, e.g. Id

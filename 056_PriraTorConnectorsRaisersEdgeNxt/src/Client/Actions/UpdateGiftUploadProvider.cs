@@ -16,6 +16,7 @@ using PriraTor.Connectors.Sdk.Client.Actions.Upload;
 using PriraTor.Connectors.Sdk.Core;
 using PriraTor.Connectors.Shared.Core.Collections;
 using PriraTor.Connectors.Sdk.UI;
+using Microsoft.Extensions.Logging;
 
 namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions {
     /// <summary>
@@ -106,14 +107,14 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions {
 
             IFieldSetDefinition custom_fields = upload_field_set.AddFieldSet(
                 name: HeaderFields.CUSTOM_FIELDS,
-                allowed_field_types: COMMON_FIELD_TYPES,
+                field_types: COMMON_FIELD_TYPES,
                 repeating: true,
                 value_required_type: ValueRequiredTypes.None
             );
 
             IFieldSetDefinition custom_field = custom_fields.Templates.AddFieldSet(
                 name: TemplateNames.CUSTOM_FIELD,
-                allowed_field_types: COMMON_FIELD_TYPES,
+                field_types: COMMON_FIELD_TYPES,
                 repeating: false,
                 value_required_type: ValueRequiredTypes.None
             );
@@ -197,7 +198,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions {
                             {
                                 ConstituentSearchWindow constituent_search_window = new ConstituentSearchWindow(
                                     logger: context.Logger,
-                                    api_client_factory: api_client_factory
+                                    client_factory: api_client_factory
                                 );
                                 // ShowDialog returns a nullable bool, so a closed or cancelled
                                 // window leaves field_value unchanged.

@@ -24,7 +24,7 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Library.Managers
 							  ConstituentClient client,
 							  string constituent_id,
 							  Address preferred_address,
-							  bool is_preferred_address)
+							  bool is_preferred_address = false)
 			: base(logger, client)
 		{
 			_constituentId = constituent_id;

@@ -60,10 +60,16 @@ public abstract class AuthenticationHandler : IDisposable
             (response, bool result) = await SendCoreAsync(http_client, request, cancellation_token).ConfigureAwait(false);
 
             // A true result on the first pass means a retry is wanted; the first response is
-            // disposed before sending again.
+            // disposed before sending again, and a copy of the request is sent (HttpClient sends a
+            // request message only once).
             if (result)
             {
                 response?.Dispose();
+
+                var retry_request = new System.Net.Http.HttpRequestMessage(request.Method, request.RequestUri) { Content = request.Content };
+                foreach (var header in request.Headers)
+                    retry_request.Headers.TryAddWithoutValidation(header.Key, header.Value);
+                request = retry_request;
 
                 (response, result) = await SendCoreAsync(http_client, request, cancellation_token).ConfigureAwait(false);
             }

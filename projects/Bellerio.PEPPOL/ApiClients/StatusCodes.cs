@@ -1,0 +1,9 @@
+namespace PriraTor.Connectors.Bellerio.PEPPOL.ApiClients;
+
+/// <summary>The outcome kinds of a ClientResult.</summary>
+public enum StatusCodes
+{
+    Success,
+    Error,
+    Unauthorised
+}

@@ -1,0 +1,20 @@
+namespace PriraTor.Connectors.Bellerio.PEPPOL.ApiModels.Read;
+
+/// <summary>One line of a sales invoice as the API returns it.</summary>
+public class SalesInvoiceItem
+{
+    public string ItemId { get; set; }
+
+    public string Description { get; set; }
+
+    public decimal Quantity { get; set; }
+
+    public decimal UnitPrice { get; set; }
+
+    public decimal Amount { get; set; }
+
+    public decimal TaxAmount { get; set; }
+
+    /// <summary>The tax rate in percent; null when the line has none.</summary>
+    public int? TaxPer { get; set; }
+}

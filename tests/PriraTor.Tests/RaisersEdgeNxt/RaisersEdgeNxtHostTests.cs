@@ -1,0 +1,218 @@
+namespace PriraTor.Tests.RaisersEdgeNxt
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
+    using System.Text;
+    using System.Text.Json.Nodes;
+    using System.Threading;
+    using System.Threading.Tasks;
+    using Microsoft.Extensions.Logging.Abstractions;
+    using Newtonsoft.Json;
+    using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
+    using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Mappers;
+    using PriraTor.Connectors.Sdk.Client;
+    using PriraTor.Connectors.Sdk.Client.Actions;
+    using PriraTor.Connectors.Sdk.Core;
+    using PriraTor.Integrations;
+    using PriraTor.Integrations.Connectors.Client;
+    using PriraTor.Integrations.Connectors.Client.Extensions;
+    using PriraTor.Tests.Hosts;
+    using PriraTor.Tests.Integrations;
+    using Xunit;
+    using ActionResult = PriraTor.Connectors.Sdk.Client.ActionResult;
+
+    /// <summary>
+    /// The Raiser's Edge NXT connector ("Raisers Edge NXT.dll", .NET Framework) as the desktop runs it: in the
+    /// ConnectorHost, through the runtime's connector, against the SKY API stand-in. The connector signs in with the
+    /// runtime's OAuth 2 handler, whose token the application keeps (its local settings) and the stand-in issued. No
+    /// licence is installed, so the tests begin behind the manager's licence check.
+    /// </summary>
+    [Collection("SKY API stand-in")]
+    public sealed class RaisersEdgeNxtHostTests : IDisposable
+    {
+        private const string ASSEMBLY = "Raisers Edge NXT";
+        private static readonly byte[] Pdf = Encoding.Latin1.GetBytes("%PDF-1.4\n1 0 obj << /Type /Catalog >> endobj\n%%EOF\n");
+
+        private readonly SkyApiStandIn _sky;
+        private readonly HostFolders _folders = new HostFolders("Connectors", $"projects/{ASSEMBLY}/bin/Debug/net48/{ASSEMBLY}.dll", ASSEMBLY);
+        private readonly ApplicationSettings _application = new ApplicationSettings();
+        private readonly HostCallContext _context = new HostCallContext();
+        private readonly IConnectorAdapter _connector;
+        private readonly IOperationContext _operation;
+        private readonly SettingCollection _connection = new SettingCollection();
+
+        /// <summary>The connector in the ConnectorHost (its own libraries beside it), with the connection settings of app "app".</summary>
+        public RaisersEdgeNxtHostTests(SkyApiStandIn sky)
+        {
+            _sky = sky;
+            var built = Path.Combine(SkyApiStandIn.Checkout(), "projects", ASSEMBLY, "bin", "Debug", "net48");
+            foreach (var file in Directory.GetFiles(built, "*.dll"))
+                File.Copy(file, Path.Combine(_folders.IntegrationsFolder, ASSEMBLY, Path.GetFileName(file)), true);
+            var logger = new ListLogger();
+            var catalogue = new CatalogueFile(_folders.CataloguePath, false, logger);
+            catalogue.RefreshConnectorAssemblies(_folders.IntegrationsFolder);
+            var assembly = catalogue.ConnectorAssemblies.Single();
+            var services = new TestServices(IntegrationFolders.NoModules());
+            _connector = new ConnectorFactory(services, services, null, _application, logger).Create(assembly, assembly.ClientConnectors.Single());
+            _operation = _connector.GetOperationContext();
+            _operation.ConnectionSettings(_context, _connection);
+            _connection["ClientId"].Value = "app";
+            _connection["ClientSecret"].Value = "secret";
+            _connection["RedirectUri"].Value = "http://localhost:5000/";
+            _connection["AuthorisationType"].Value = "Authorization Code";
+        }
+
+        /// <summary>The application holds a token the stand-in issued, for the connector's token endpoint, client and grant.</summary>
+        private void SignIn()
+        {
+            _application.Values["OAuth2Token:https://oauth2.sky.eltelix.com/token|app|AuthorizationCode|"] = JsonConvert.SerializeObject(_sky.Token());
+        }
+
+        private static TargetField Field(string name, string value) => new TargetField { Name = name, Value = value, SelectedType = "String" };
+
+        private static FieldSet Set(string name, bool ignored, params object[] items) => new FieldSet
+        {
+            Name = name, IsIgnored = ignored, Fields = items.OfType<TargetField>().ToList(), FieldSets = items.OfType<FieldSet>().ToList()
+        };
+
+        /// <summary>Uploads the PDF through the action with these fields; the document references it gives.</summary>
+        private (ActionResult Result, IDocumentReferenceCollection References) Upload(string action_id, FieldSet fields)
+        {
+            var pdf = Path.Combine(_folders.Root, "scan.pdf");
+            File.WriteAllBytes(pdf, Pdf);
+            var references = DocumentReferenceMapper.Map(Array.Empty<DocumentReference>());
+            var result = _operation.GetActionProviderById<IAsyncUploadDocument>(action_id)
+                .UploadDocumentAsync(_context, _connection, new SettingCollection(), FieldSetMapper.Map(fields, null), pdf, null, references, null, CancellationToken.None).Result;
+            return (result, references);
+        }
+
+        /// <summary>A gift of 25.50 from constituent 280 to the fund, into batch B-42 (found by its number, else made).</summary>
+        private ActionResult UploadBatchGift(string fund_id)
+        {
+            return Upload("GiftBatch", Set("Root", false, Field("Constituent ID", "280"), Field("Date", "2024-03-01"), Field("Amount", "25.50"), Field("Type", "Donation"),
+                Set("Batch", false, Field("Batch Number", "B-42"), Field("Batch Description", "Scanned gifts")),
+                Set("Gift Splits", false, Set("Gift Split 1", false, Field("Amount", "25.50"), Field("Fund", fund_id))),
+                Set("Custom Fields", true), Set("Receipts", true), Set("Recuring Gift Schedule", true), Set("Payments", true), Set("Attachment", true), Set("Acknowledgements", true))).Result;
+        }
+
+        [Fact]
+        public void TitlesLookup_ListsTheTitlesTheApiHolds()
+        {
+            SignIn();
+            var display = new List<string>();
+
+            // IAsyncKfiBrowse declares no GetFieldValuesAsync: the runtime's client offers it, as the provider offers GetFieldValues.
+            var browse = _operation.GetActionProviderById<IAsyncKfiBrowse>("TitlesLookup");
+            var result = ((Task<ActionResult>)browse.GetType().GetMethod("GetFieldValuesAsync").Invoke(browse, new object[] { _context, _connection, new SettingCollection(), display, new List<string>(), CancellationToken.None })).Result;
+
+            Assert.Equal(ActionResult.Success, result);
+            Assert.Equal(SkyApiStandIn.Titles, display);
+        }
+
+        [Fact]
+        public void GiftAttachment_UploadsTheDocumentAndAttachesItToTheGift()
+        {
+            SignIn();
+
+            var (result, references) = Upload("GiftAttachment", Set("Root", false, Field("Gift Record Id", "123"), Field("Type", "Physical"), Field("Name", "Receipt"), Field("Tags", "Scan || 2024")));
+
+            Assert.Equal(ActionResult.Success, result);
+            var attachment = _sky.Store["attachments"].AsArray().Single();
+            Assert.Equal(("123", "Physical", "Receipt", "scan.pdf", "Scan,2024"),
+                ((string)attachment["parent_id"], (string)attachment["type"], (string)attachment["name"], (string)attachment["file_name"], string.Join(",", attachment["tags"].AsArray().Select(t => (string)t))));
+            Assert.Equal(Pdf, _sky.Content((string)attachment["file_id"]));
+            Assert.Equal(((string)attachment["id"], "123"), (references["AttachmentRecordId"].InternalValue, references["GiftRecordId"].InternalValue));
+        }
+
+        [Fact]
+        public void GiftAttachment_WithoutAGiftRecordId_FailsAndAttachesNothing()
+        {
+            SignIn();
+
+            var (result, _) = Upload("GiftAttachment", Set("Root", false, Field("Gift Record Id", ""), Field("Type", "Physical")));
+
+            Assert.Equal(ActionResult.Error, result);
+            Assert.Equal("A valid Gift Record ID is required to upload an attachment", _context.UserErrorMessages.Single());
+            Assert.Empty(_sky.Store["attachments"].AsArray());
+        }
+
+        [Fact]
+        public void GiftBatch_MakesTheBatchAndAddsTheGift_AndANextGiftJoinsTheSameBatch()
+        {
+            SignIn();
+
+            Assert.Equal(ActionResult.Success, UploadBatchGift("7"));
+            Assert.Equal(ActionResult.Success, UploadBatchGift("7"));
+
+            var batch = _sky.Store["batches"].AsArray().Single(b => (string)b["batch_number"] == "B-42");
+            var gifts = batch["gifts"].AsArray();
+            Assert.Equal("Scanned gifts", (string)batch["batch_description"]);
+            Assert.Equal(2, gifts.Count);
+            Assert.All(gifts, gift => Assert.Equal(("280", 25.5, "7", "Donation"),
+                ((string)gift["constituent_id"], (double)gift["amount"]["value"], (string)gift["gift_splits"][0]["fund_id"], (string)gift["type"])));
+        }
+
+        [Fact]
+        public void GiftBatch_ForAFundTheApiDoesNotHold_IsRefusedWithTheBatchError()
+        {
+            SignIn();
+
+            Assert.Equal(ActionResult.UserAborted, UploadBatchGift("99"));
+
+            Assert.Equal("Failed add gift to batch. Error=Fund '99' was not found", _context.UserErrorMessages.Single());
+            Assert.DoesNotContain(_sky.Store["batches"].AsArray().SelectMany(b => b["gifts"].AsArray()), gift => (string)gift["gift_splits"][0]["fund_id"] == "99");
+        }
+
+        [Fact]
+        public void TestConnection_ReadsTheGiftSubtypes()
+        {
+            SignIn();
+
+            Assert.Equal((true, ""), _operation.TestConnection(_context, _connection, CancellationToken.None).Result);
+        }
+
+        [Fact]
+        public void TestConnection_WithoutATokenFromTheApplication_FailsWithoutASignIn()
+        {
+            var (success, message) = _operation.TestConnection(_context, _connection, CancellationToken.None).Result;
+
+            Assert.False(success);
+            Assert.Equal("An interactive OAuth 2 sign-in is not possible here; sign in first where a user can", message);
+        }
+
+        public void Dispose()
+        {
+            _operation.Dispose();
+            _connector.Unload();
+            _folders.Dispose();
+        }
+
+        /// <summary>The application's local settings of the connector.</summary>
+        private sealed class ApplicationSettings : ILocalSettingsStoreFactory, ILocalSettingsStore
+        {
+            public Dictionary<string, string> Values { get; } = new Dictionary<string, string>();
+
+            public ILocalSettingsStore Create(string connector_id) => this;
+
+            public string Get(string key) => Values.TryGetValue(key, out var value) ? value : null;
+
+            public void Set(string key, string value) => Values[key] = value;
+        }
+
+        /// <summary>The caller's context: the user error messages the host sends back join its own.</summary>
+        private sealed class HostCallContext : ActionContext, IAppendUserErrorMessages
+        {
+            public HostCallContext() : base(NullLogger.Instance)
+            {
+            }
+
+            public void AppendAll(IReadOnlyList<string> messages)
+            {
+                foreach (var message in messages)
+                    LogUserErrorMessage(message);
+            }
+        }
+    }
+}
