@@ -6,6 +6,7 @@ using PriraTor.Connectors.Microsoft.OneDrive.UI;
 using PriraTor.Connectors.Microsoft.OneDrive.UI.WPF;
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions;
+using PriraTor.Connectors.Sdk.Core;
 using PriraTor.Connectors.Sdk.Extensions;
 using PriraTor.Integrations.UI.BrowseWindow;
 using Microsoft.Extensions.Logging;

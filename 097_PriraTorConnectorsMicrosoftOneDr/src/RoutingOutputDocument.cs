@@ -30,7 +30,7 @@ internal class RoutingOutputDocument(Connector connector) : IRoutingOutputDocume
     {
         var outputFolderSetting = output_settings.AddBrowseSetting(OUTPUT_FOLDER_PARAM_ID, "Output Folder", "Enter the target folder on Microsoft OneDrive");
         var uploadModeSetting = output_settings.AddBrowseSetting(FIELD_NAME_UPLOAD_MODE, FIELD_NAME_UPLOAD_MODE, "Enter the Upload Mode",
-            defaultValue: UploadMode.CreateNew.GetDisplayName());
+            default_value: UploadMode.CreateNew.GetDisplayName());
         var parentDocumentSetting = output_settings.AddBrowseSetting(FIELD_NAME_PARENT_DOCUMENT, FIELD_NAME_PARENT_DOCUMENT, "Enter the Parent Document for the Replace Upload Mode");
         
         output_settings.AddBrowseWindowSettings();

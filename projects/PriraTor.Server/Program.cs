@@ -13,7 +13,7 @@ using PriraTor.WebServices.Hosting;
 namespace PriraTor.Server;
 
 /// <summary>
-/// The route server program: PriraTor.Server [settings file], default settings.ini in the current folder. It serves
+/// The route server program: PriraTor.Server.Host [settings file], default settings.ini in the current folder. It serves
 /// the route server of the settings file on the base address of its [Server] section until Ctrl+C; its queue
 /// database, queue files, tokens and logs live beside the settings file, its connector catalogue beside the program.
 /// </summary>

@@ -95,43 +95,43 @@ public class Connector : IConnector, IAuthenticationFeature, IConnectionTestFeat
     public bool SettingDefinitions(IContext context, ISettings connection_settings)
     {
         connection_settings.AddTextSetting(
-            key: SERVER_URL,
-            name: "Service URL",
+            setting_id: SERVER_URL,
+            display_name: "Service URL",
             description: "URL of the PriraTor Server Web API Endpoint");
         connection_settings.AddListSetting(
-            key: AUTHENTICATION_TYPE,
-            name: "Authentication Type",
+            setting_id: AUTHENTICATION_TYPE,
+            display_name: "Authentication Type",
             description: "Select an authentication type. Default is None",
             default_value: "None",
             options: AuthenticationTypeNames.All);
         connection_settings.AddTextSetting(
-            key: API_KEY,
-            name: "API Key",
+            setting_id: API_KEY,
+            display_name: "API Key",
             description: "The API key configured in PriraTor Server Web options");
         connection_settings.AddListSetting(
-            key: GRANT_TYPE,
-            name: "Grant Type",
+            setting_id: GRANT_TYPE,
+            display_name: "Grant Type",
             description: "The OAuth grant type to use, default is Client Credentials.",
             default_value: "Client Credentials",
             options: GrantTypeNames.All);
         connection_settings.AddTextSetting(
-            key: TOKEN_ENDPOINT,
-            name: "Token Endpoint",
+            setting_id: TOKEN_ENDPOINT,
+            display_name: "Token Endpoint",
             description: "The token endpoint of the authorisation server");
         connection_settings.AddTextSetting(
-            key: CLIENT_ID,
-            name: "Client ID",
+            setting_id: CLIENT_ID,
+            display_name: "Client ID",
             description: "Client ID of the client registered in the authorisation server");
         connection_settings.AddPasswordSetting(
-            key: CLIENT_SECRET,
-            name: "Client Secret",
+            setting_id: CLIENT_SECRET,
+            display_name: "Client Secret",
             description: "Secret for the client registered in the authorisation server");
         connection_settings.AddCheckBoxSetting(
-            key: IGNORE_SSL_CERT_ERRORS,
-            name: "Ignore SSL Certificate Errors",
+            setting_id: IGNORE_SSL_CERT_ERRORS,
+            display_name: "Ignore SSL Certificate Errors",
             description: "Do not use this unless you know what you are doing",
-            checked_mode: "true",
-            unchecked_mode: "false",
+            checked_value: "true",
+            unchecked_value: "false",
             default_value: false);
         // Both handlers keep the visible set in step with the authentication type: once when the
         // editor opens and again whenever the type changes.
@@ -310,11 +310,11 @@ public class Connector : IConnector, IAuthenticationFeature, IConnectionTestFeat
         // runs retry only twice so the user is not kept waiting.
         if (context.RoutingMode || context.RunningAsService)
         {
-            return new WaitAndRetryStrategy(retries: 10);
+            return new WaitAndRetryStrategy(max_retry_attempts: 10);
         }
         else
         {
-            return new WaitAndRetryStrategy(retries: 2);
+            return new WaitAndRetryStrategy(max_retry_attempts: 2);
         }
     }
 

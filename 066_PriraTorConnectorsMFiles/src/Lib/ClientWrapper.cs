@@ -57,7 +57,7 @@ namespace PriraTor.Connectors.MFiles.Lib
         /// <summary>
         /// Get the object classes list limited by the base type
         /// </summary>
-        public IEnumerable<ObjectClass> GetObjectClasses(int object_type_id)
+        public IReadOnlyCollection<ObjectClass> GetObjectClasses(int object_type_id)
         {
             _logger.LogInformation($"Getting object classes: ObjectTypeId={object_type_id}");
             return Client.Get<ObjectClass[]>($"structure/classes?objtype={object_type_id}");

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Microsoft.Extensions.DependencyInjection;
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions;
 using PriraTor.Connectors.Sdk.Core;
@@ -150,7 +151,7 @@ namespace PriraTor.Connectors.Xero.Client
                                 new int[0], 
                                 false, 
                                 out var result, 
-                                owner_window: owner_window) == ActionResult.Success)
+                                owner: owner_window) == ActionResult.Success)
                             {
                                 var tenant = tenants[result.First()];
                                 // Stored as the tenant's string form, which CreateApiClient reads
@@ -171,7 +172,7 @@ namespace PriraTor.Connectors.Xero.Client
         }
 
 
-        public void RegisterActions(IContext context, IConnectorActions actions)
+        public void RegisterActions(IBasicContext context, IConnectorActions actions)
         {
             actions.RegsiterType<IKfiBrowse, DefaultKfiBrowseProvider>(() => new DefaultKfiBrowseProvider(this));
             actions.RegsiterType<IValidation, DefaultValidationProvider>(() => new DefaultValidationProvider(this));
@@ -183,18 +184,18 @@ namespace PriraTor.Connectors.Xero.Client
         }
 
 
-        public ActionResult Load(IContext context)
+        public ActionResult Load(IBasicContext context, IServiceCollection service_collection)
         {
             _sessions = new Dictionary<SessionKey, SessionData>();
             return ActionResult.Success;
         }
 
-        public ActionResult Heartbeat(IContext context)
+        public ActionResult Heartbeat(IBasicContext context)
         {
             return ActionResult.Success;
         }
 
-        public ActionResult Unload(IContext context)
+        public ActionResult Unload(IBasicContext context)
         {
             _sessions.Clear();
             return ActionResult.Success;

@@ -31,7 +31,7 @@ namespace PriraTor.Connectors.Xero.Library
         /// <param name="use_cache">Caching - the cache holds the last list received from Xero and so reduces the amount transferred</param>
 
         /// <returns>List of <see cref="Contact"/>s, The maximum number of items is limited by <see cref="max_results"/></returns>
-        public Task<List<Contact>> GetContactsAsync(string linq_where_clause, int max_results, bool use_cache)
+        public Task<List<Contact>> GetContactsAsync(string linq_where_clause = "", int max_results = 0, bool use_cache = false)
         {
             return QueryItemsWithCaching<Contact>(
                 "Contacts",
@@ -71,7 +71,7 @@ namespace PriraTor.Connectors.Xero.Library
         /// <param name="max_results"> Parameter: max_results limits the number of objects returned from a GET call.This is useful for environments with large sets of data where downloading the entire set is unnecessary.</param>
         /// <param name="use_cache">Caching - the cache holds the last list received from Xero and so reduces the amount transferred</param>
         /// <returns>List of <see cref="Account"/>s, The maximum number of items is limited by <see cref="max_results"/></returns>
-        public Task<List<Account>> GetAccountsAsync(string linq_where_clause, int max_results, bool use_cache)
+        public Task<List<Account>> GetAccountsAsync(string linq_where_clause = "", int max_results = 0, bool use_cache = false)
         {
             return QueryItemsWithCaching<Account>(
                 "Accounts",
@@ -106,7 +106,7 @@ namespace PriraTor.Connectors.Xero.Library
         /// <param name="max_results"> Parameter: max_results limits the number of objects returned from a GET call.This is useful for environments with large sets of data where downloading the entire set is unnecessary.</param>
         /// <param name="use_cache">Caching - the cache holds the last list received from Xero and so reduces the amount transferred</param>
         /// <returns>List of <see cref="Item"/>s, The maximum number of items is limited by <see cref="max_results"/></returns>
-        public Task<List<Item>> GetItemsAsync(string linq_where_clause, int max_results, bool use_cache)
+        public Task<List<Item>> GetItemsAsync(string linq_where_clause = "", int max_results = 0, bool use_cache = false)
         {
             return QueryItemsWithCaching<Item>(
                 "Items",
@@ -141,7 +141,7 @@ namespace PriraTor.Connectors.Xero.Library
         /// <param name="max_results"> Parameter: max_results limits the number of objects returned from a GET call.This is useful for environments with large sets of data where downloading the entire set is unnecessary.</param>
         /// <param name="use_cache">Caching - the cache holds the last list received from Xero and so reduces the amount transferred</param>
         /// <returns>List of <see cref="Currency"/>s, The maximum number of items is limited by <see cref="max_results"/></returns>
-        public Task<List<Currency>> GetCurrenciesAsync(string linq_where_clause, int max_results, bool use_cache)
+        public Task<List<Currency>> GetCurrenciesAsync(string linq_where_clause = "", int max_results = 0, bool use_cache = false)
         {
             return QueryItemsWithCaching<Currency>(
                  "Currencies",
@@ -176,7 +176,7 @@ namespace PriraTor.Connectors.Xero.Library
         /// <param name="max_results"> Parameter: max_results limits the number of objects returned from a GET call.This is useful for environments with large sets of data where downloading the entire set is unnecessary.</param>
         /// <param name="use_cache">Caching - the cache holds the last list received from Xero and so reduces the amount transferred</param>
         /// <returns>List of <see cref="TaxRate"/>s, The maximum number of items is limited by <see cref="max_results"/></returns>
-        public Task<List<TaxRate>> GetTaxRatesAsync(string linq_where_clause, int max_results, bool use_cache)
+        public Task<List<TaxRate>> GetTaxRatesAsync(string linq_where_clause = "", int max_results = 0, bool use_cache = false)
         {
             return QueryItemsWithCaching<TaxRate>(
                  "TaxRates",

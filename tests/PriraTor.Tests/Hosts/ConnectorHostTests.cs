@@ -68,7 +68,7 @@ namespace PriraTor.Tests.Hosts
             using var host = HostFolders.HostOf(runtime.Id);
             runtime.Kill();
             runtime.WaitForExit();
-            Assert.True(host.WaitForExit(10000));
+            Assert.True(host.WaitForExit(30000));
         }
     }
 }

@@ -100,7 +100,7 @@ namespace PriraTor.Connectors.PriraTorServer.Client.Actions
 								selected_queue_indexes,
 								false,
 								out var selected_queue_indexes_out,
-								owner: e.Context.OwnerWindowHandle);
+								owner_handle: e.Context.OwnerWindowHandle);
 
 						if (form_result == Sdk.Client.ActionResult.Ok)
 						{
@@ -291,7 +291,7 @@ namespace PriraTor.Connectors.PriraTorServer.Client.Actions
 			var base_path = Path.GetFullPath(
 				string.IsNullOrEmpty(folder) ? Environment.CurrentDirectory : folder);
 
-			if (!Path.EndsInDirectorySeparator(base_path))
+			if (!base_path.EndsWith(Path.DirectorySeparatorChar.ToString()))
 			{
 				base_path += Path.DirectorySeparatorChar;
 			}

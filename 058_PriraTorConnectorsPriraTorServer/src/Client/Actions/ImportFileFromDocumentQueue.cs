@@ -5,8 +5,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using PriraTor.Connectors.PriraTorServer.Client.Actions;
-using PriraTor.Connectors.PriraTorServer.Client.Ioc;
-using PriraTor.Connectors.PriraTorServer.Client.UI.PullQueueSettingsControl;
 using PriraTor.Connectors.PriraTorServer.UI.Wpf.ImportQueueDocumentDialog;
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions;
@@ -420,7 +418,7 @@ internal class ImportFileFromDocumentQueue :
         var base_path = Path.GetFullPath(string.IsNullOrEmpty(folder) ? "." : folder);
         // The trailing separator stops a sibling folder that shares the prefix, such as "C:\in2"
         // against "C:\in", from passing the StartsWith test.
-        if (!Path.EndsInDirectorySeparator(base_path))
+        if (!base_path.EndsWith(Path.DirectorySeparatorChar.ToString()))
         {
             base_path += Path.DirectorySeparatorChar;
         }

@@ -7,7 +7,7 @@ using PriraTor.Connectors.PriraTorServer.Client.Extensions;
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions;
 using PriraTor.Connectors.Sdk.UI;
-using PriraTor.Server.Api.Contracts.Common;
+using PriraTor.Connectors.Sdk.Core;
 using PriraTor.Server.Api.Contracts.Models;
 using PriraTor.Server.Api.Contracts.Requests;
 

@@ -6,6 +6,7 @@ using System.Linq;
 using PriraTor.Connectors.PriraTorServer.Client.Extensions;
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions;
+using PriraTor.Connectors.Sdk.Core;
 using PriraTor.Connectors.Sdk.UI;
 using PriraTor.Server.Api.Client;
 

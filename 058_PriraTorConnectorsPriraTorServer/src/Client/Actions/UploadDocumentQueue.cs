@@ -20,6 +20,7 @@ using PriraTor.Server.Api.Contracts.Requests;
 
 using ApiClientDocumentQueue = PriraTor.Server.Api.Contracts.Models.DocumentQueue;
 using ApiClientDocumentQueueItem = PriraTor.Server.Api.Contracts.Models.DocumentQueueItem;
+using FileInfo = System.IO.FileInfo;
 
 
 /// <summary>
@@ -54,7 +55,7 @@ internal class UploadDocumentQueue : IAsyncUploadDocument
             "Also upload the index file",
             "true",
             "false",
-            check_state: true
+            default_value: true
         );
 
         return true;
@@ -70,8 +71,8 @@ internal class UploadDocumentQueue : IAsyncUploadDocument
     {
         // Read-only, so its value comes only from the browse picker below as a serialised queue
         // reference, never from free typing.
-        upload_field_set.AddField(name: QUEUE, value: "", when_empty_required: true, available_field_types: FIELD_TYPES, field_type: STRING_FIELD_TYPE, min_occurances: 0, max_occurances: 0, value_required: ValueRequiredTypes.WhenRequired, is_read_only: true);
-        upload_field_set.AddField(name: SUBJECT, value: "", when_empty_required: false, available_field_types: FIELD_TYPES, field_type: STRING_FIELD_TYPE, min_occurances: 0, max_occurances: 0);
+        upload_field_set.AddField(fieldName: QUEUE, defaultValue: "", ignored: true, fieldTypes: FIELD_TYPES, defaultType: STRING_FIELD_TYPE, minLength: 0, maxLength: 0, value_required: ValueRequiredTypes.WhenRequired, browse_value: true);
+        upload_field_set.AddField(fieldName: SUBJECT, defaultValue: "", ignored: false, fieldTypes: FIELD_TYPES, defaultType: STRING_FIELD_TYPE, minLength: 0, maxLength: 0);
         upload_field_set.AvailableFieldTypes = FIELD_TYPES;
         upload_field_set.AllowArbitraryFieldNameEntry = false;
         return ActionResult.Success;
@@ -119,7 +120,7 @@ internal class UploadDocumentQueue : IAsyncUploadDocument
                     }
                 }
 
-                if (context.GetService<IFormTools>().ShowChooseFromListForm("Document Queues", "", queues, selected_indices, false, out var selectedIndices, owner_hwnd: context.OwnerWindowHandle) == ActionResult.Success)
+                if (context.GetService<IFormTools>().ShowChooseFromListForm("Document Queues", "", queues, selected_indices, false, out var selectedIndices, owner_handle: context.OwnerWindowHandle) == ActionResult.Success)
                 {
                     // Selection indices refer to positions in document_queues, which holds the
                     // same order as the names shown.

@@ -46,7 +46,7 @@ internal class UploadRouteImport : IAsyncUploadDocument
             "Also upload the index file",
             "true",
             "false",
-            check_state: true
+            default_value: true
         );
 
         return true;
@@ -62,7 +62,7 @@ internal class UploadRouteImport : IAsyncUploadDocument
     {
         // Read-only, so its value comes only from the browse picker as a serialised route
         // reference.
-        upload_field_set.AddField(name: ROUTE, value: "", when_empty_required: true, available_field_types: FIELD_TYPES, field_type: STRING_FIELD_TYPE, min_occurances: 0, max_occurances: 0, value_required: ValueRequiredTypes.WhenRequired, is_read_only: true);
+        upload_field_set.AddField(fieldName: ROUTE, defaultValue: "", ignored: true, fieldTypes: FIELD_TYPES, defaultType: STRING_FIELD_TYPE, minLength: 0, maxLength: 0, value_required: ValueRequiredTypes.WhenRequired, browse_value: true);
         upload_field_set.AvailableFieldTypes = FIELD_TYPES;
         upload_field_set.AllowArbitraryFieldNameEntry = false;
         return ActionResult.Success;
@@ -108,7 +108,7 @@ internal class UploadRouteImport : IAsyncUploadDocument
                     }
                 }
 
-                if (context.GetService<IFormTools>().ShowChooseFromListForm("PriraTor Server Routes", "", display_field_values, selected_indices, false, out var selectedIndices, owner_hwnd: context.OwnerWindowHandle) == ActionResult.Success)
+                if (context.GetService<IFormTools>().ShowChooseFromListForm("PriraTor Server Routes", "", display_field_values, selected_indices, false, out var selectedIndices, owner_handle: context.OwnerWindowHandle) == ActionResult.Success)
                 {
                     // Selection indices line up with routes, which has the same order as the
                     // displayed names.

@@ -17,18 +17,18 @@ internal static class IDocumentReferenceCollectionExtensions
         // The item id is InputOutput while the queue id is only a Reference; both use the default
         // GUID text format.
         document_references.Add(
-            key: "ItemId",
-            name: "Item ID",
-            value: item_id_string,
-            routing_value: item_id_string,
-            document_value: item_id_string,
-            type: DocumentReferenceTypes.InputOutput);
+            name: "ItemId",
+            display_name: "Item ID",
+            display_value: item_id_string,
+            internal_value: item_id_string,
+            barcode_value: item_id_string,
+            reference_type: DocumentReferenceTypes.InputOutput);
         document_references.Add(
-            key: "QueueId",
-            name: "Queue ID",
-            value: queue_id_string,
-            routing_value: queue_id_string,
-            document_value: queue_id_string,
-            type: DocumentReferenceTypes.Reference);
+            name: "QueueId",
+            display_name: "Queue ID",
+            display_value: queue_id_string,
+            internal_value: queue_id_string,
+            barcode_value: queue_id_string,
+            reference_type: DocumentReferenceTypes.Reference);
     }
 }

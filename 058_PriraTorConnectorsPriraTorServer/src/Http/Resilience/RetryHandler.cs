@@ -57,7 +57,7 @@ sealed class RetryHandler : DelegatingHandler
                         return null;
                     }
                     break;
-                case HttpStatusCode.TooManyRequests:
+                case (HttpStatusCode)429:
                     if (ShouldRetry(retry_context, RetryReason.TooManyRequests))
                     {
                         response.Dispose();

@@ -1,5 +1,4 @@
 using PriraTor.Connectors.MFiles.Lib;
-using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Core;
 using PriraTor.Connectors.Sdk.Service;
 using PriraTor.Connectors.Sdk.Service.Actions;
@@ -141,7 +140,8 @@ namespace PriraTor.Connectors.MFiles.Service.Actions
             // Each sub object is a child field set created from this template, with its own Object
             // Type and Class.
             var subobjects_field_set = upload_field_set.AddFieldSet(SUB_OBJECTS, FIELD_TYPES, true, ValueRequiredTypes.No);
-            var subobject_template = subobjects_field_set.Templates.AddFieldSet(SUB_OBJECT_TEMPLATE, FIELD_TYPES, true, ValueRequiredTypes.No);
+            var subobject_template = subobjects_field_set.Templates.AddFieldSet(SUB_OBJECT_TEMPLATE, FIELD_TYPES);
+            subobject_template.AllowArbitraryFieldNameEntry = true;
             // Sub object templates have no default type or class, so each one must be configured.
             subobject_template.AddField(OBJECT_TYPE, "", true, STRING_INTEGER_FIELD_TYPES, STRING_FIELD_TYPE, 0, 0, ValueRequiredTypes.Yes);
             subobject_template.AddField(CLASS, "", true, STRING_INTEGER_FIELD_TYPES, STRING_FIELD_TYPE, 0, 0, ValueRequiredTypes.Yes);

@@ -102,7 +102,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Rest.Service.Actions
             // when their definition is user custom.
             upload_field_set.AvailableFieldTypes = UPLOAD_FIELD_TYPES;
 
-            return System.Threading.Tasks.Task.FromResult(new ActionResult(StatusCodes.Success, null));
+            return System.Threading.Tasks.Task.FromResult(new ActionResult(StatusCodes.Success));
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Rest.Service.Actions
                         }
                     }
 
-                    return new ActionResult(StatusCodes.Success, null);
+                    return new ActionResult(StatusCodes.Success);
                 }
             }
             catch (Exception ex)
@@ -257,7 +257,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Rest.Service.Actions
 
                                         profile.AdditionalProperties.Add("DEFAULT_RIGHTS", "1");
 
-                                        profile.NewProfileData.Security = ParseDocumentTrustees(context, field.Value);
+                                        profile.NewProfileData.Security = ParseDocumentTrustees(new ContextLogger(context), field.Value);
                                     }
                                     break;
 
@@ -286,7 +286,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Rest.Service.Actions
                                     {
                                         // Converted according to the type the user selected, which
                                         // may differ from the column's server type.
-                                        var field_value = FormatProfileColumnValue(context, field.Value, field.SelectedType);
+                                        var field_value = FormatProfileColumnValue(new ContextLogger(context), field.Value, field.SelectedType);
 
                                         profile.AdditionalProperties.Add(field.Name, field_value);
                                     }
@@ -519,7 +519,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Rest.Service.Actions
                         document_references.Add("VersionId", "Version ID", version_id, version_id, version_id, DocumentReferenceTypes.Detail);
                     }
 
-                    return new ActionResult(StatusCodes.Success, null);
+                    return new ActionResult(StatusCodes.Success);
                 }
             }
             catch (Exception ex)

@@ -63,6 +63,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
             line_item_template.AddField(LineFields.ItemCode, "", false, STRING_FIELD_TYPES, STRING_FIELD_TYPE, 0, 0, ValueRequiredTypes.Optional, true);
             line_item_template.AddField(LineFields.TaxRate, "", false, STRING_FIELD_TYPES, STRING_FIELD_TYPE, 0, 0, ValueRequiredTypes.Optional, true);
             line_item_template.AddField(LineFields.Total, "", false, CURRENCY_FIELD_TYPES, CURRENCY_FIELD_TYPE, 0, 0, ValueRequiredTypes.Optional, false);
+            line_item_template.AddFieldSet(LineFields.TrackingCategories, FIELD_TYPES, true, ValueRequiredTypes.Optional);
             // One starter line item. Its name sorts first under the natural ordering used at
             // upload.
             line_item_set.AddFieldSet("Line Item 1", line_item_template, ValueRequiredTypes.Optional);
@@ -115,7 +116,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
                             // enumerated again by ElementAt, which sorts again.
                             var contacts = client.GetContactsAsync().GetAwaiter().GetResult().OrderBy(c => c.Name);
                             var contactNames = contacts.Select(c => c.Name);
-                            var result = context.FormTools.ShowChooseFromListForm("Select Contact", "", contactNames, null, false, out var contactIndices, null, context.OwnerWindow);
+                            var result = context.FormTools.ShowChooseFromListForm("Select Contact", "", contactNames, null, false, out IEnumerable<int> contactIndices, null, context.OwnerWindow);
                             if (result == ActionResult.OK)
                             {
                                 var selectedContact = contacts.ElementAt(contactIndices.First());
@@ -137,7 +138,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
                         {
                             var accounts = client.GetAccountsAsync().GetAwaiter().GetResult().OrderBy(i => i.Code);
                             var accountCodeNames = accounts.Select(i => i.Code + " - " + i.Name);
-                            var result = context.FormTools.ShowChooseFromListForm("Select Account", "", accountCodeNames, null, false, out var indices, null, context.OwnerWindow);
+                            var result = context.FormTools.ShowChooseFromListForm("Select Account", "", accountCodeNames, null, false, out IEnumerable<int> indices, null, context.OwnerWindow);
                             if (result == ActionResult.OK)
                             {
                                 var selectedItem = accounts.ElementAt(indices.First());
@@ -159,7 +160,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
                         {
                             var accounts = client.GetAccountsAsync().GetAwaiter().GetResult().OrderBy(i => i.Code);
                             var accountCodeNames = accounts.Select(i => i.Code + " - " + i.Name);
-                            var result = context.FormTools.ShowChooseFromListForm("Select Account", "", accountCodeNames, null, false, out var indices, null, context.OwnerWindow);
+                            var result = context.FormTools.ShowChooseFromListForm("Select Account", "", accountCodeNames, null, false, out IEnumerable<int> indices, null, context.OwnerWindow);
                             if (result == ActionResult.OK)
                             {
                                 var selectedItem = accounts.ElementAt(indices.First());
@@ -174,7 +175,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
                         {
                             var item = client.GetItemsAsync().GetAwaiter().GetResult().OrderBy(i => i.Description);
                             var itemNames = item.Select(i => i.Description);
-                            var result = context.FormTools.ShowChooseFromListForm("Select Item", "", itemNames, null, false, out var itemIndices, null, context.OwnerWindow);
+                            var result = context.FormTools.ShowChooseFromListForm("Select Item", "", itemNames, null, false, out IEnumerable<int> itemIndices, null, context.OwnerWindow);
                             if (result == ActionResult.OK)
                             {
                                 var selectedItem = item.ElementAt(itemIndices.First());
@@ -189,7 +190,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
                         {
                             var taxRates = client.GetTaxRatesAsync().GetAwaiter().GetResult().OrderBy(i => i.Name);
                             var taxRateNames = taxRates.Select(i => i.Name);
-                            var result = context.FormTools.ShowChooseFromListForm("Select Tax Rate", "", taxRateNames, null, false, out var indices, null, context.OwnerWindow);
+                            var result = context.FormTools.ShowChooseFromListForm("Select Tax Rate", "", taxRateNames, null, false, out IEnumerable<int> indices, null, context.OwnerWindow);
                             if (result == ActionResult.OK)
                             {
                                 var selectedItem = taxRates.ElementAt(indices.First());

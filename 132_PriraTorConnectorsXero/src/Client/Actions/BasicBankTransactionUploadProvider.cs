@@ -104,40 +104,40 @@ namespace PriraTor.Connectors.Xero.Client.Actions
             upload_field_set.AvailableFieldTypes = FIELD_TYPES;
 
             // Defaults to RECEIVE. It is required unless linked to a document value.
-            upload_field_set.AddField(TYPE_FIELD_NAME, value: "RECEIVE", allow_browse_static_value: true, field_types: STRING_FIELD_TYPES, field_type: STRING_FIELD_TYPE, required_type: ValueRequiredTypes.Unless_Link_Value, allow_arbitrary_field_name_entry: true);
+            upload_field_set.AddField(TYPE_FIELD_NAME, defaultValue: "RECEIVE", ignored: true, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Unless_Link_Value, browse_value: true);
             // 38 characters fits a GUID in "B" format: 32 hex digits, 4 hyphens and 2 braces. That
             // is the form the contact browser writes.
-            upload_field_set.AddField(CONTACT_ID_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: GUID_FIELD_TYPES, field_type: GUID_FIELD_TYPE, max_length: 38, required_type: ValueRequiredTypes.Optional, allow_arbitrary_field_name_entry: true);
-            upload_field_set.AddField(BANK_ACCOUNT_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: STRING_FIELD_TYPES, field_type: STRING_FIELD_TYPE, required_type: ValueRequiredTypes.Optional, allow_arbitrary_field_name_entry: true);
-            upload_field_set.AddField(IS_RECONCILED_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: BOOLEAN_FIELD_TYPES, field_type: BOOLEAN_FIELD_TYPE, required_type: ValueRequiredTypes.Optional);
-            upload_field_set.AddField(DATE_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: DATE_FIELD_TYPES, field_type: "Date", required_type: ValueRequiredTypes.Optional);
-            upload_field_set.AddField(REFERENCE_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: STRING_FIELD_TYPES, field_type: STRING_FIELD_TYPE, required_type: ValueRequiredTypes.Optional);
-            upload_field_set.AddField(CURRENCY_CODE_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: STRING_FIELD_TYPES, field_type: STRING_FIELD_TYPE, required_type: ValueRequiredTypes.Optional, allow_arbitrary_field_name_entry: true);
-            upload_field_set.AddField(CURRENCY_RATE_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: DECIMAL_FIELD_TYPES, field_type: DECIMAL_FIELD_TYPE, required_type: ValueRequiredTypes.Optional);
-            upload_field_set.AddField(URL_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: STRING_FIELD_TYPES, field_type: STRING_FIELD_TYPE, required_type: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(CONTACT_ID_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: GUID_FIELD_TYPES, defaultType: GUID_FIELD_TYPE, maxLength: 38, value_required: ValueRequiredTypes.Optional, browse_value: true);
+            upload_field_set.AddField(BANK_ACCOUNT_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Optional, browse_value: true);
+            upload_field_set.AddField(IS_RECONCILED_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: BOOLEAN_FIELD_TYPES, defaultType: BOOLEAN_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(DATE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: DATE_FIELD_TYPES, defaultType: "Date", value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(REFERENCE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(CURRENCY_CODE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Optional, browse_value: true);
+            upload_field_set.AddField(CURRENCY_RATE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: DECIMAL_FIELD_TYPES, defaultType: DECIMAL_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(URL_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
 
             // Defaults to AUTHORISED. The browser offers AUTHORISED and DELETED.
-            upload_field_set.AddField(STATUS_CODE_FIELD_NAME, value: "AUTHORISED", allow_browse_static_value: true, field_types: STRING_FIELD_TYPES, field_type: STRING_FIELD_TYPE, required_type: ValueRequiredTypes.Unless_Link_Value, allow_arbitrary_field_name_entry: true);
+            upload_field_set.AddField(STATUS_CODE_FIELD_NAME, defaultValue: "AUTHORISED", ignored: true, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Unless_Link_Value, browse_value: true);
 
-            upload_field_set.AddField(IS_TAX_INCLUSIVE_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: BOOLEAN_FIELD_TYPES, field_type: BOOLEAN_FIELD_TYPE, required_type: ValueRequiredTypes.Optional);
-            upload_field_set.AddField(NET_TOTAL_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: CURRENCY_FIELD_TYPES, field_type: CURRENCY_FIELD_TYPE, required_type: ValueRequiredTypes.Optional);
-            upload_field_set.AddField(TAX_TOTAL_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: CURRENCY_FIELD_TYPES, field_type: CURRENCY_FIELD_TYPE, required_type: ValueRequiredTypes.Optional);
-            upload_field_set.AddField(GROSS_TOTAL_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: CURRENCY_FIELD_TYPES, field_type: CURRENCY_FIELD_TYPE, required_type: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(IS_TAX_INCLUSIVE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: BOOLEAN_FIELD_TYPES, defaultType: BOOLEAN_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(NET_TOTAL_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: CURRENCY_FIELD_TYPES, defaultType: CURRENCY_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(TAX_TOTAL_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: CURRENCY_FIELD_TYPES, defaultType: CURRENCY_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(GROSS_TOTAL_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: CURRENCY_FIELD_TYPES, defaultType: CURRENCY_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
 
             // Defaults to Yes, so the document is attached unless the user changes it.
-            upload_field_set.AddField(ATTACH_DOCUMENT, value: "Yes", allow_browse_static_value: true, field_types: BOOLEAN_FIELD_TYPES, field_type: BOOLEAN_FIELD_TYPE);
+            upload_field_set.AddField(ATTACH_DOCUMENT, defaultValue: "Yes", ignored: true, fieldTypes: BOOLEAN_FIELD_TYPES, defaultType: BOOLEAN_FIELD_TYPE);
 
             // Path of a CSV file whose rows become line items. When it is blank, a single line is
             // built from the "Line:" fields.
-            upload_field_set.AddField(LINE_ITEMS_INDEX_PATH_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: STRING_FIELD_TYPES, field_type: STRING_FIELD_TYPE, max_length: 255);
+            upload_field_set.AddField(LINE_ITEMS_INDEX_PATH_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, maxLength: 255);
 
-            upload_field_set.AddField(LINE_DESCRIPTION_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: STRING_FIELD_TYPES, field_type: STRING_FIELD_TYPE);
-            upload_field_set.AddField(LINE_QUANTITY_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: DECIMAL_FIELD_TYPES, field_type: DECIMAL_FIELD_TYPE);
-            upload_field_set.AddField(LINE_UNIT_AMOUNT_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: CURRENCY_FIELD_TYPES, field_type: CURRENCY_FIELD_TYPE);
-            upload_field_set.AddField(LINE_ACCOUNT_CODE_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: STRING_FIELD_TYPES, field_type: STRING_FIELD_TYPE, allow_arbitrary_field_name_entry: true);
-            upload_field_set.AddField(LINE_ITEM_CODE_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: STRING_FIELD_TYPES, field_type: STRING_FIELD_TYPE, allow_arbitrary_field_name_entry: true);
-            upload_field_set.AddField(LINE_TAX_RATE_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: STRING_FIELD_TYPES, field_type: STRING_FIELD_TYPE, allow_arbitrary_field_name_entry: true);
-            upload_field_set.AddField(LINE_TOTAL_FIELD_NAME, value: "", allow_browse_static_value: false, field_types: CURRENCY_FIELD_TYPES, field_type: CURRENCY_FIELD_TYPE);
+            upload_field_set.AddField(LINE_DESCRIPTION_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE);
+            upload_field_set.AddField(LINE_QUANTITY_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: DECIMAL_FIELD_TYPES, defaultType: DECIMAL_FIELD_TYPE);
+            upload_field_set.AddField(LINE_UNIT_AMOUNT_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: CURRENCY_FIELD_TYPES, defaultType: CURRENCY_FIELD_TYPE);
+            upload_field_set.AddField(LINE_ACCOUNT_CODE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, browse_value: true);
+            upload_field_set.AddField(LINE_ITEM_CODE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, browse_value: true);
+            upload_field_set.AddField(LINE_TAX_RATE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, browse_value: true);
+            upload_field_set.AddField(LINE_TOTAL_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: CURRENCY_FIELD_TYPES, defaultType: CURRENCY_FIELD_TYPE);
 
             return ActionResult.Success;
         }
@@ -196,7 +196,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
                         var examples = sorted_rows.Select(c => c.Name);
 
                         IEnumerable<int> choices;
-                        var result = context.FormTools.ShowChooseFromListForm("Select Contact", "", examples, out choices);
+                        var result = context.FormTools.ShowChooseFromListForm("Select Contact", "", examples, null, false, out choices);
                         if (result == ActionResult.Yes)
                         {
                             // Only the first selected index is used.
@@ -236,7 +236,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
                         var examples = sorted_rows.Select(i => i.Code + " - " + i.Name);
 
                         IEnumerable<int> choices;
-                        var result = context.FormTools.ShowChooseFromListForm("Select Account", "", examples, out choices);
+                        var result = context.FormTools.ShowChooseFromListForm("Select Account", "", examples, null, false, out choices);
                         if (result == ActionResult.Yes)
                         {
                             var row = sorted_rows.ElementAt(choices.First());
@@ -260,7 +260,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
                         var examples = sorted_rows.Select(i => i.Code + " - " + i.Name);
 
                         IEnumerable<int> choices;
-                        var result = context.FormTools.ShowChooseFromListForm("Select Account", "", examples, out choices);
+                        var result = context.FormTools.ShowChooseFromListForm("Select Account", "", examples, null, false, out choices);
                         if (result == ActionResult.Yes)
                         {
                             var row = sorted_rows.ElementAt(choices.First());
@@ -285,7 +285,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
                         var examples = sorted_rows.Select(i => i.Description);
 
                         IEnumerable<int> choices;
-                        var result = context.FormTools.ShowChooseFromListForm("Select Item", "", examples, out choices);
+                        var result = context.FormTools.ShowChooseFromListForm("Select Item", "", examples, null, false, out choices);
                         if (result == ActionResult.Yes)
                         {
                             var row = sorted_rows.ElementAt(choices.First());
@@ -309,7 +309,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
                         var examples = sorted_rows.Select(i => i.Name);
 
                         IEnumerable<int> choices;
-                        var result = context.FormTools.ShowChooseFromListForm("Select Tax Rate", "", examples, out choices);
+                        var result = context.FormTools.ShowChooseFromListForm("Select Tax Rate", "", examples, null, false, out choices);
                         if (result == ActionResult.Yes)
                         {
                             var row = sorted_rows.ElementAt(choices.First());

@@ -147,7 +147,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
 							var contacts = client.GetContactsAsync().GetAwaiter().GetResult().OrderBy(c => c.Name);
 
 							var source_list = contacts.Select(c => c.Name);
-							ActionResult result = context.FormTools.ShowChooseFromListForm("Select Contact", "", source_list, null, false, out var indicies, owner: context.OwnerWindow);
+							ActionResult result = context.FormTools.ShowChooseFromListForm("Select Contact", "", source_list, null, false, out IEnumerable<int> indicies, owner: context.OwnerWindow);
 							if (result == ActionResult.Success)
 							{
 								var contact = contacts.ElementAt(indicies.First());
@@ -181,7 +181,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
 							var accounts = client.GetAccountsAsync().GetAwaiter().GetResult().OrderBy(i => i.Code);
 
 							var source_list = accounts.Select(i => i.Code + " - " + i.Name);
-							ActionResult result = context.FormTools.ShowChooseFromListForm("Select Account", "", source_list, null, false, out var indicies, owner: context.OwnerWindow);
+							ActionResult result = context.FormTools.ShowChooseFromListForm("Select Account", "", source_list, null, false, out IEnumerable<int> indicies, owner: context.OwnerWindow);
 							if (result == ActionResult.Success)
 							{
 								var item = accounts.ElementAt(indicies.First());
@@ -194,7 +194,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
 							var items = client.GetItemsAsync().GetAwaiter().GetResult().OrderBy(i => i.Description);
 
 							var source_list = items.Select(i => i.Description);
-							ActionResult result = context.FormTools.ShowChooseFromListForm("Select Item", "", source_list, null, false, out var indicies, owner: context.OwnerWindow);
+							ActionResult result = context.FormTools.ShowChooseFromListForm("Select Item", "", source_list, null, false, out IEnumerable<int> indicies, owner: context.OwnerWindow);
 							if (result == ActionResult.Success)
 							{
 								var item = items.ElementAt(indicies.First());
@@ -210,7 +210,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
 							var tax_rates = client.GetTaxRatesAsync().GetAwaiter().GetResult().OrderBy(i => i.Name);
 
 							var source_list = tax_rates.Select(i => i.Name);
-							ActionResult result = context.FormTools.ShowChooseFromListForm("Select Tax Rate", "", source_list, null, false, out var indicies, owner: context.OwnerWindow);
+							ActionResult result = context.FormTools.ShowChooseFromListForm("Select Tax Rate", "", source_list, null, false, out IEnumerable<int> indicies, owner: context.OwnerWindow);
 							if (result == ActionResult.Success)
 							{
 								var item = tax_rates.ElementAt(indicies.First());
@@ -232,10 +232,10 @@ namespace PriraTor.Connectors.Xero.Client.Actions
 					// Only bank accounts or accounts that accept payments are offered. Both
 					// Account Code and Account Id are filled from this list, and both receive the
 					// account GUID in "D" form.
-					var accounts = client.GetAccountsAsync("Type == \"BANK\" OR EnablePaymentsToAccount == true", 0, summary_only: true).GetAwaiter().GetResult().OrderBy(i => i.Code);
+					var accounts = client.GetAccountsAsync("Type == \"BANK\" OR EnablePaymentsToAccount == true", 0, use_cache: true).GetAwaiter().GetResult().OrderBy(i => i.Code);
 
 					var source_list = accounts.Select(i => i.Code + " - " + i.Name);
-					ActionResult result = context.FormTools.ShowChooseFromListForm("Select Account", "", source_list, null, false, out var indicies, owner: context.OwnerWindow);
+					ActionResult result = context.FormTools.ShowChooseFromListForm("Select Account", "", source_list, null, false, out IEnumerable<int> indicies, owner: context.OwnerWindow);
 					if (result == ActionResult.Success)
 					{
 						var item = accounts.ElementAt(indicies.First());

@@ -14,4 +14,7 @@ public class FieldSet
     public List<TargetField> Fields { get; set; }
 
     public List<FieldSet> FieldSets { get; set; }
+
+    /// <summary>The template a field set added by the user was made from; null for others.</summary>
+    public string TemplateName { get; set; }
 }

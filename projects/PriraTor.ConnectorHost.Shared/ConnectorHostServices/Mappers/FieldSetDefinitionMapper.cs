@@ -23,7 +23,18 @@ public static class FieldSetDefinitionMapper
         }
         foreach (var field_set in definition.FieldSets ?? Enumerable.Empty<FieldSetDefinition>())
         {
-            MapTo(field_set, target.AddFieldSet(field_set.Name, field_set.AvailableFieldTypes, field_set.Repeating, field_set.ValueRequired));
+            if (field_set.TemplateName == null)
+            {
+                MapTo(field_set, target.AddFieldSet(field_set.Name, field_set.AvailableFieldTypes, field_set.Repeating, field_set.ValueRequired));
+                continue;
+            }
+            // An instance of a template: templates do not travel, so the template is made again from its first instance.
+            var template = target.Templates.FieldSets[field_set.TemplateName];
+            if (template == null)
+            {
+                MapTo(field_set, template = target.Templates.AddFieldSet(field_set.TemplateName, field_set.AvailableFieldTypes, field_set.Repeating, field_set.ValueRequired));
+            }
+            target.AddFieldSet(field_set.Name, template, field_set.ValueRequired);
         }
     }
 

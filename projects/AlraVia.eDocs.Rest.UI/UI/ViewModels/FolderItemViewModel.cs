@@ -1,0 +1,24 @@
+using System;
+using PriraTor.Connectors.Sdk.UI.BrowseWindow.ViewModels;
+using PriraTor.Connectors.Sdk.UI.Shared.Common;
+
+namespace PriraTor.Connectors.AlraVia.eDocs.Rest.UI.ViewModels
+{
+    /// <summary>A folder: a container whose contents are listed by its id. Its name is its DOCNAME.</summary>
+    public class FolderItemViewModel : ViewerItemViewModel<Item>
+    {
+        public FolderItemViewModel(Item item) : base(item)
+        {
+        }
+
+        public override void Initialise()
+        {
+            BaseObject.AdditionalProperties.TryGetValue("DOCNAME", out var name);
+            Id = BaseObject.Id;
+            Name = Convert.ToString(name);
+            Tag = BrowseTypes.FOLDER;
+            ContainerType = ContainerTypes.Folder;
+            CanSelect = true;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace PriraTor.Connectors.PriraTorServer.Authentication;
+
+public enum AuthenticationTypes
+{
+    None,
+    ApiKey,
+    OpenIdConnect,
+}

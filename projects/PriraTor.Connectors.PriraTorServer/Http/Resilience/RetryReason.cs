@@ -1,0 +1,9 @@
+namespace PriraTor.Connectors.PriraTorServer.Http.Resilience;
+
+enum RetryReason
+{
+    RequestTimeout,
+    TooManyRequests,
+    ServiceUnavailable,
+    ConnectFailure,
+}

@@ -1,0 +1,19 @@
+// Stands in for Microsoft.Graph.ServiceException of the Microsoft Graph .NET SDK v4: Graph refused a request.
+using System;
+using System.Net;
+
+namespace Microsoft.Graph
+{
+    public class ServiceException : Exception
+    {
+        public ServiceException(Error error, HttpStatusCode statusCode) : base(error?.Message)
+        {
+            Error = error;
+            StatusCode = statusCode;
+        }
+
+        public Error Error { get; }
+
+        public HttpStatusCode StatusCode { get; }
+    }
+}
