@@ -276,8 +276,8 @@ namespace PriraTor.Interfaces
             }
 
             // GetTypes is outside the try block, so an assembly whose types cannot be loaded still
-            // throws here.
-            System.Type[] types = DLL.GetTypes();   
+            // throws here (under Mono, only one whose types fail for more than WPF).
+            System.Type[] types = LoadableTypes(DLL);   
             
             //Iterate through all the classes in the assembly to find the one we are intersted in
             foreach (System.Type t in types)
@@ -314,7 +314,7 @@ namespace PriraTor.Interfaces
             System.Reflection.Assembly DLL = System.Reflection.Assembly.LoadFrom(dll_path);
             // Unlike CheckDLL, a load failure here is not caught and reaches the caller as an
             // exception.
-            System.Type[] types = DLL.GetTypes();
+            System.Type[] types = LoadableTypes(DLL);
 
             //Iterate through all the classes in the assembly to find the one we are intersted in
             foreach (System.Type t in types)
@@ -335,6 +335,19 @@ namespace PriraTor.Interfaces
 
             // When this returns false, dotnet_connection keeps whatever value it had before.
             return false;
+        }
+
+        /// <summary>The assembly's types; under Mono, which lacks WPF, those that load (a plugin's WPF windows don't).</summary>
+        private static System.Type[] LoadableTypes(System.Reflection.Assembly dll)
+        {
+            try
+            {
+                return dll.GetTypes();
+            }
+            catch (System.Reflection.ReflectionTypeLoadException ex) when (Type.GetType("Mono.Runtime") != null && Array.TrueForAll(ex.LoaderExceptions, e => e.Message.Contains("PresentationFramework")))
+            {
+                return Array.FindAll(ex.Types, t => t != null);
+            }
         }
         #endregion
     }

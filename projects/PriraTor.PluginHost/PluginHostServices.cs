@@ -144,7 +144,7 @@ internal sealed class PluginHostServices : IPluginService, IImportService, IBrow
             var display_values = request.DisplayValues ?? new string[0];
             var hidden_values = request.HiddenValues ?? new string[0];
             var status = Handler(plugin.KFIHandler).BrowseField(ref parameters, ref display_values, ref hidden_values);
-            return new BrowseFieldResult { Status = status, DisplayValues = display_values, HiddenValues = hidden_values, UserErrorMessages = _host.UserErrorMessages.ToArray() };
+            return new BrowseFieldResult { Status = status, DisplayValues = Texts(display_values), HiddenValues = Texts(hidden_values), UserErrorMessages = _host.UserErrorMessages.ToArray() };
         });
     }
 
@@ -309,6 +309,9 @@ internal sealed class PluginHostServices : IPluginService, IImportService, IBrow
     private UploadTargetField[] Fields(GrpcField[] fields) => _fieldMapper.FromGrpc(fields ?? new GrpcField[0]);
 
     private GrpcField[] Grpc(UploadTargetField[] fields) => _fieldMapper.ToGrpc(fields ?? new UploadTargetField[0]);
+
+    /// <summary>The values with an unset one as empty: gRPC carries no null string.</summary>
+    private static string[] Texts(string[] values) => values == null ? null : Array.ConvertAll(values, v => v ?? "");
 
     /// <summary>Runs one request on the plugin, with the request's dialog mode and a fresh list of user error messages.</summary>
     private Result<T> Run<T>(RequestContext context, Func<IConnection, T> call)

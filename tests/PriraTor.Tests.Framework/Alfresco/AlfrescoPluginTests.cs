@@ -19,7 +19,9 @@ namespace PriraTor.Tests.Framework.Alfresco
 
     /// <summary>
     /// 007's Alfresco plugin as a host drives it (Initialise, Connect, then its handlers), against the CMIS
-    /// stand-in (stubs/CmisServer) on a repository made here; its dialogs are driven as a user would.
+    /// stand-in (stubs/CmisServer) on a repository made here; its dialogs are driven as a user would. Only the jobs
+    /// that show a dialog are here (the PluginHost runs without one): the others run through it in
+    /// tests/PriraTor.Tests/Plugins/Alfresco.
     /// </summary>
     [Collection(FormsCollection.Name)]
     public sealed class AlfrescoPluginTests : IDisposable
@@ -30,7 +32,6 @@ namespace PriraTor.Tests.Framework.Alfresco
         private readonly string _pdf = Path.Combine(TestPaths.NewFolder(), "scan.pdf");
         private readonly Process _server;
         private readonly string _url;
-        private readonly List<string> _userErrors = new List<string>();
 
         public AlfrescoPluginTests()
         {
@@ -50,79 +51,6 @@ namespace PriraTor.Tests.Framework.Alfresco
             _server.BeginOutputReadLine();
             listening.Wait(TimeSpan.FromSeconds(30));
             _url = $"http://127.0.0.1:{port}/alfresco/cmisws";
-        }
-
-        [Fact]
-        public void Connect_ToTheServer_Succeeds()
-        {
-            Assert.True(Connect(out var connection));
-        }
-
-        [Fact]
-        public void Connect_WithAnFtpUrl_IsRefused()
-        {
-            Assert.False(Connect(out var connection, "ftp://127.0.0.1/alfresco/cmisws"));
-            Assert.Contains("Unable to connect - Connect failed: Service uri scheme is not supported: ftp", _userErrors);
-        }
-
-        [Fact]
-        public void Upload_IntoAFolder_StoresTheFileWithItsProperties()
-        {
-            Connect(out var connection);
-
-            Assert.True(Upload(connection, ("Parent Folder", "folder:/Invoices"), ("Name", "inv-77.pdf"), ("Title", "Invoice 77"), ("Description", "Stationery"),
-                ("Aspects", "P:cm:countable"), ("cm:hits", "42")));
-
-            Assert.Equal("doc:/Invoices/inv-77.pdf;1.0", RecentDocumentId(connection));
-            Assert.Equal(File.ReadAllBytes(_pdf), File.ReadAllBytes(Path.Combine(_repository, "Invoices", "inv-77.pdf")));
-            var properties = ServerProperties("doc:/Invoices/inv-77.pdf;1.0");
-            Assert.Equal(new[] { "Invoice 77", "Stationery", "42", "application/pdf" },
-                new[] { properties["cm:title"], properties["cm:description"], properties["cm:hits"], properties["cmis:contentStreamMimeType"] });
-        }
-
-        [Fact]
-        public void Upload_ToAParentDocument_AddsAMajorVersion()
-        {
-            Connect(out var connection);
-
-            Assert.True(Upload(connection, ("Parent Document", Seed), ("Comment", "rescanned")));
-
-            Assert.Equal("doc:/Invoices/seed.pdf;2.0", RecentDocumentId(connection));
-            Assert.Equal(File.ReadAllBytes(_pdf), File.ReadAllBytes(Path.Combine(_repository, "Invoices", "seed.pdf")));
-            Assert.Equal("rescanned", ServerProperties("doc:/Invoices/seed.pdf;2.0")["cmis:checkinComment"]);
-        }
-
-        [Fact]
-        public void Upload_WithoutAParent_IsRefused()
-        {
-            Connect(out var connection);
-
-            Assert.False(Upload(connection, ("Name", "inv-78.pdf")));
-            Assert.Contains("Unable to upload document! No parent has been specified.", _userErrors);
-        }
-
-        [Fact]
-        public void Upload_ToAParentFolderThatIsADocument_IsRefused()
-        {
-            Connect(out var connection);
-
-            Assert.False(Upload(connection, ("Parent Folder", Seed), ("Name", "inv-79.pdf")));
-            Assert.Contains("This upload is unable to upload to parent type 'Document'", _userErrors);
-        }
-
-        [Fact]
-        public void GetCustomUploadFields_ListsTheAspectsReadWriteProperties_ButNotTheBuiltInOnes()
-        {
-            Connect(out var connection);
-            var fields = new[] { new UploadTargetField { FieldName = "Aspects", Value = "P:cm:titled || P:cm:countable || P:cm:versionable" } };
-            UserConfigurableParameter[] parameters = null;
-            UploadTargetField[] custom = null;
-
-            Assert.Equal((int)CWSReturnCode.CWS_RC_SUCCESS, connection.UploadHandler.GetCustomUploadFields(ref fields, ref parameters, ref custom));
-
-            // cm:title and cm:description are the Title and Description fields; cm:versionLabel is read-only.
-            Assert.Equal(new[] { "cm:hits Int", "cm:counter Int", "cm:initialVersion Boolean", "cm:autoVersion Boolean" }, custom.Select(f => f.FieldName + " " + f.SelectedType));
-            Assert.All(custom, f => Assert.True(f.isUserCustom));
         }
 
         [Fact]
@@ -205,44 +133,19 @@ namespace PriraTor.Tests.Framework.Alfresco
             Assert.Equal(File.ReadAllBytes(_pdf), File.ReadAllBytes(Path.Combine(_repository, "Invoices", "seed.pdf")));
         }
 
-        [Fact]
-        public void Output_WhenNotConnected_AsksForALogin()
-        {
-            Connect(out var connection, "ftp://127.0.0.1/");
-            UserConfigurableParameter[] parameters = null;
-
-            Assert.Equal((int)CWSReturnCode.CWS_RC_FAILURE_USER_LOGIN_NEEDED, connection.OutputHandler.OutputDocument(_pdf, ref parameters, ""));
-        }
-
         /// <summary>Creates the plugin's connection as the host does, initialises it and connects with the server's address and login.</summary>
-        private bool Connect(out IConnection connection, string url = null)
+        private bool Connect(out IConnection connection)
         {
             connection = (IConnection)Activator.CreateInstance(typeof(BrowseFolders_Form).Assembly.GetType("AlfrescoPlugin.Plugin.Connection"));
             ISystemSettings settings = null;
-            ILogging log = new Log(_userErrors);
+            ILogging log = new Log();
             connection.Initialise(ref settings, ref log);
             var parameters = connection.ConnectionParameters.Select(p =>
             {
-                p.Value = p.ID == "ServerURL" ? url ?? _url : p.ID == "Username" ? User : Password;
+                p.Value = p.ID == "ServerURL" ? _url : p.ID == "Username" ? User : Password;
                 return p;
             }).ToArray();
             return connection.Connect(ref parameters);
-        }
-
-        /// <summary>Uploads the test PDF with the built-in fields named, the others as Int custom fields.</summary>
-        private bool Upload(IConnection connection, params (string Name, string Value)[] values)
-        {
-            UploadTargetField[] fields = null;
-            connection.UploadHandler.GetBuiltinUploadFields(ref fields);
-            fields = fields.Select(f =>
-            {
-                f.Value = values.FirstOrDefault(v => v.Name == f.FieldName).Value ?? "";
-                return f;
-            }).Concat(values.Where(v => !fields.Any(f => f.FieldName == v.Name))
-                .Select(v => new UploadTargetField { FieldName = v.Name, Value = v.Value, SelectedType = "Int", isUserCustom = true })).ToArray();
-            UserConfigurableParameter[] parameters = null;
-            IStatusProvider status = null;
-            return connection.UploadHandler.UploadDocument(_pdf, "", ref fields, ref parameters, ref status);
         }
 
         /// <summary>Outputs the test PDF: in the save dialog the user browses to the node at this path and saves.</summary>
@@ -343,16 +246,9 @@ namespace PriraTor.Tests.Framework.Alfresco
 
         private sealed class Log : ILogging
         {
-            private readonly List<string> _userErrors;
-
-            public Log(List<string> user_errors)
-            {
-                _userErrors = user_errors;
-            }
-
             public void LogPluginMessage(string log_message, PluginDebugLevel log_level) { }
 
-            public void LogUserErrorMessage(string error_message) => _userErrors.Add(error_message);
+            public void LogUserErrorMessage(string error_message) { }
         }
 
         public void Dispose()

@@ -16,7 +16,9 @@ namespace PriraTor.Tests.Framework.Authority
 
     /// <summary>
     /// The Authority plugin on the AuthDRIX stand-ins, as the host runs it. Its enquiries and forms are answered by a
-    /// user thread; AUTHDRIX_DATA is the process's, so these tests run alone with the other form tests.
+    /// user thread; AUTHDRIX_DATA is the process's, so these tests run alone with the other form tests. Only the jobs
+    /// that show a window are here (the PluginHost runs without one): the others run through it in
+    /// tests/PriraTor.Tests/Plugins/Authority.
     /// </summary>
     [Collection(FormsCollection.Name)]
     public class AuthorityPluginTests
@@ -39,10 +41,10 @@ namespace PriraTor.Tests.Framework.Authority
             public new void LogPluginMessage(string log_message, PluginDebugLevel log_level) => Log.Add(log_message);
         }
 
-        /// <summary>The connect job: initialise, then connect with this connection type and SDK bitness.</summary>
-        private bool Connect(string connection_type = "6.10 and above", string sdk_bitness = "32-bit")
+        /// <summary>The connect job: initialise, then connect to the 6.10 client in 32-bit.</summary>
+        private bool Connect()
         {
-            return _host.Start(_connection, "ConnectionType", connection_type, "SdkBitness", sdk_bitness);
+            return _host.Start(_connection, "ConnectionType", "6.10 and above", "SdkBitness", "32-bit");
         }
 
         /// <summary>The browse job: connect, then browse a field holding value and hidden with the field parameters given by ID.</summary>
@@ -104,61 +106,6 @@ namespace PriraTor.Tests.Framework.Authority
             });
         }
 
-        [Theory]
-        [InlineData("6.10 and above")]
-        [InlineData("6.5 and above")]
-        public void ConnectsIn32BitToEachClient(string connection_type)
-        {
-            Assert.True(Connect(connection_type));
-
-            Assert.Equal("AUTHSRV01", _connection.Authority.ServerName);
-            Assert.Equal(Environment.UserName, _connection.Authority.UserName);
-        }
-
-        [Fact]
-        public void The65ClientRefuses64Bit()
-        {
-            Assert.False(Connect("6.5 and above", "64-bit"));
-
-            Assert.Equal(new[] { "Authority client does not support 64-bit" }, _host.UserMessages);
-        }
-
-        [Fact]
-        public void AClientWithoutItsDataIsNotConnectedAndBrowsingAsksForAConnection()
-        {
-            Environment.SetEnvironmentVariable("AUTHDRIX_DATA", Path.Combine(TestPaths.NewFolder(), "none.xml"));
-            string value = "", hidden = "";
-
-            Assert.False(Connect());
-            Assert.Equal(new[] { "Authority client is not connected." }, _host.UserMessages);
-            Assert.Equal((int)IKFI.BrowseResults.Connect, Browse(ref value, ref hidden, "EnquiryFunction", "Lookup Value"));
-            Assert.Equal((int)IKFI.BrowseResults.Connect, Edit("LinkModules", out _));
-        }
-
-        [Fact]
-        public void LookupValueSetsTheFieldToTheValueTheQueryFinds()
-        {
-            _host.Placeholders["Parcel"] = "87";
-            string value = "", hidden = "";
-
-            Assert.Equal(1, Browse(ref value, ref hidden, "EnquiryFunction", "Lookup Value", "LookupQuery", "AUPRPARC.PCL_NUM={Parcel}", "ReturnField", "ASS_NUM"));
-
-            Assert.Equal("A-0087", value);
-            Assert.Contains("Executing GetModuleData. LookupQuery='AUPRPARC.PCL_NUM=87' ReturnField='ASS_NUM'", _host.Log);
-        }
-
-        [Fact]
-        public void LookupValueNeedsItsQueryAndReportsAQueryThatFindsNothing()
-        {
-            string value = "old", hidden = "";
-
-            Assert.Equal(-1, Browse(ref value, ref hidden, "EnquiryFunction", "Lookup Value", "ReturnField", "ASS_NUM"));
-            Assert.Equal(-1, Browse(ref value, ref hidden, "EnquiryFunction", "Lookup Value", "LookupQuery", "AUPRPARC.PCL_NUM=99", "ReturnField", "ASS_NUM"));
-
-            Assert.Equal(new[] { "Lookup Query parameter must have a value.", "Lookup Value failed: No record found for AUPRPARC.PCL_NUM=99" }, _host.UserMessages);
-            Assert.Equal("old", value);
-        }
-
         [Fact]
         public void ChooseNarLinkSetsThePersonPickedAsDescriptionAndNrKey()
         {
@@ -208,16 +155,6 @@ namespace PriraTor.Tests.Framework.Authority
 
             Assert.Equal("Old link || A-0087 1 High St", value);
             Assert.Equal("A-0001,A-0087,", hidden);
-        }
-
-        [Fact]
-        public void ChooseLinksNeedsValidLinkModules()
-        {
-            string value = "", hidden = "";
-
-            Assert.Equal(-1, Browse(ref value, ref hidden, "EnquiryFunction", "Choose Links", "LinkModules", "<Modules><Module Name=\"Property\" /></Modules>"));
-
-            Assert.Equal(new[] { "Link Modules parameter is invalid: Module 'Property' needs a program alias and a data field" }, _host.UserMessages);
         }
 
         [Fact]

@@ -18,7 +18,9 @@ namespace PriraTor.Tests.Framework.DorsaRix
 
     /// <summary>
     /// The DorsaRix plugin's jobs as the host runs them, with the connector stand-in beside the plugin and the server
-    /// stand-in (stubs/DorsaRixServer) on a copy of its sample library; dialogs are answered as a user would.
+    /// stand-in (stubs/DorsaRixServer) on a copy of its sample library; dialogs are answered as a user would. Only the
+    /// jobs that show a dialog are here (the PluginHost runs without one): the others run through it in
+    /// tests/PriraTor.Tests/Plugins/DorsaRix.
     /// </summary>
     [Collection(FormsCollection.Name)]
     public sealed class DorsaRixTests : IDisposable
@@ -26,15 +28,8 @@ namespace PriraTor.Tests.Framework.DorsaRix
         private readonly string _library = TestPaths.NewFolder();
         private readonly Process _server;
         private readonly string _url;
-        private readonly LoggingHost _host = new LoggingHost();
+        private readonly TestPluginHost _host = new TestPluginHost();
         private readonly Connection_Class _connection = new Connection_Class();
-
-        /// <summary>The host's log as well as its user messages.</summary>
-        private class LoggingHost : TestPluginHost, ILogging
-        {
-            public readonly List<string> Log = new List<string>();
-            public void LogPluginMessage(string log_message, PluginDebugLevel log_level) => Log.Add(log_message);
-        }
 
         public DorsaRixTests()
         {
@@ -63,12 +58,8 @@ namespace PriraTor.Tests.Framework.DorsaRix
         }
 
         /// <summary>The connect job: initialise, then connect with the host, user and password.</summary>
-        private bool Connect(string host = null, string password = "scan") =>
-            _host.Start(_connection, "host", host ?? _url, "AuthenticationType", "Credentials", "username", "scanner", "password", password);
-
-        private XElement Document(string folder, string name) =>
-            XDocument.Load(Path.Combine(_library, "library.xml")).Descendants("folder").Single(f => (string)f.Attribute("Name") == folder)
-                .Elements("document").Single(d => (string)d.Attribute("Name") == name);
+        private bool Connect() =>
+            _host.Start(_connection, "host", _url, "AuthenticationType", "Credentials", "username", "scanner", "password", "scan");
 
         /// <summary>A KFI browse of the given type with the other parameters given as id, value...; values_out as it ends.</summary>
         private int Browse(string type, ref string[] values_out, params string[] id_values)
@@ -148,76 +139,6 @@ namespace PriraTor.Tests.Framework.DorsaRix
         });
 
         #endregion
-
-        [Fact]
-        public void Connect_LoadsTheConnectorBesideThePlugin_AndReusesItForTheSameHostAndUser()
-        {
-            var values = new string[1];
-            Assert.True(Connect());
-            Assert.Equal(1, Browse("Document Type", ref values, "DisplayAsList", "CheckBox:Checked"));
-            Assert.True(Connect());
-
-            Assert.Contains("Reusing existing connection", _host.Log);
-            Assert.Empty(_host.UserMessages);
-        }
-
-        [Fact]
-        public void Connect_RefusesAHostThatIsNoUrl_AndAWrongPasswordFailsTheFirstCall()
-        {
-            var values = new string[1];
-            Assert.False(Connect("not a url"));
-            Assert.True(Connect(password: "wrong"));
-            Assert.Equal(-1, Browse("Document Type", ref values, "DisplayAsList", "CheckBox:Checked"));
-
-            Assert.Equal(new[] { "Host is not a valid URI: not a url", "Get document types failed - Login failed for user 'scanner'" }, _host.UserMessages);
-        }
-
-        [Fact]
-        public void Upload_StoresTheFileWithItsNameTypeAndPropertyValues()
-        {
-            Connect();
-            var scan = Path.Combine(TestPaths.NewFolder(), "scan.pdf");
-            File.WriteAllText(scan, "%PDF-1.4 april");
-
-            Assert.True(_host.Upload(_connection, scan, "", TestPluginHost.Fields("Folder", @"\Sales\Invoices", "Document Name", "April",
-                "Document Type", "Invoice::12", "Amount::Invoice Props::0", "12.50", "Supplier::Invoice Props::0", "A01")));
-
-            var document = Document("Invoices", "April.pdf");
-            Assert.Equal("12", (string)document.Attribute("DocumentTypeID"));
-            Assert.Equal(new[] { "Amount=12.50", "Supplier=A01" }, document.Element("propertyset").Elements("field").Select(f => f.Attribute("Name").Value + "=" + f.Value));
-            Assert.Equal("%PDF-1.4 april", File.ReadAllText(Path.Combine(_library, (string)document.Element("version").Attribute("File"))));
-            Assert.Equal((int)document.Attribute("DocumentID"), _connection.LastDocumentId);
-        }
-
-        [Fact]
-        public void Upload_WithoutARequiredPropertyTheServerRefusesTheMetadata_AndTheLastIdStays()
-        {
-            Connect();
-            var scan = Path.Combine(TestPaths.NewFolder(), "scan.pdf");
-            File.WriteAllText(scan, "%PDF-1.4");
-
-            Assert.False(_host.Upload(_connection, scan, "", TestPluginHost.Fields("Folder", @"\Sales\Invoices", "Document Name", "March",
-                "Supplier::Invoice Props::0", "A01")));
-
-            // The content went up first, beside the March.pdf already there, under a free name.
-            Assert.Null(Document("Invoices", "March (2).pdf").Element("propertyset"));
-            Assert.Equal(new[] { "Field Amount of property set Invoice Props is required" }, _host.UserMessages);
-            Assert.Equal(0, _connection.LastDocumentId);
-        }
-
-        [Fact]
-        public void GetCustomUploadFields_GivesOneFieldAPropertyOfTheSet()
-        {
-            Connect();
-            var fields = TestPluginHost.Fields("Property Set", "Invoice Props");
-            UserConfigurableParameter[] parameters = null;
-            UploadTargetField[] custom = null;
-
-            Assert.Equal(1, _connection.UploadHandler.GetCustomUploadFields(ref fields, ref parameters, ref custom));
-
-            Assert.Equal(new[] { "Amount::Invoice Props::0 NUMBER True", "Supplier::Invoice Props::0 CHAR False" },
-                custom.Select(f => $"{f.FieldName} {f.SelectedType} {f.UserMandatoryDefault}"));
-        }
 
         [Fact]
         public void Import_DownloadsTheChosenDocumentIntoTheImportFolder()
@@ -311,13 +232,11 @@ namespace PriraTor.Tests.Framework.DorsaRix
         }
 
         [Fact]
-        public void Output_DefaultPathIsChosenInTheFolderDialog_NotConnectedItReturns2()
+        public void Output_DefaultPathIsChosenInTheFolderDialog()
         {
             // OutputDocument shows a WPF window, which Mono lacks: the rest of the job is followed through the code.
             var parameters = _connection.OutputHandler.OutputParameters;
             string path = null;
-            Assert.Equal(2, _connection.OutputHandler.EditCustomParameter("default path", ref parameters, ref path));
-
             Connect();
             ChooseInTree("Sales", "Invoices");
 

@@ -18,6 +18,8 @@ namespace PriraTor.Tests.Framework.LivelinkECM
     /// <summary>
     /// The LivelinkECM plugin (118) as the PluginHost drives it, with each connector DLL (111: V10.0, 112: V10.5),
     /// against the CWS stand-in (stubs/CwsServer) on a free loopback port. Its dialogs run with the other form tests.
+    /// Only the jobs that show a dialog are here (the PluginHost runs without one): the others run through it in
+    /// tests/PriraTor.Tests/Plugins/LivelinkECM.
     /// </summary>
     [Collection(FormsCollection.Name)]
     public sealed class LivelinkECMTests : IDisposable
@@ -53,27 +55,11 @@ namespace PriraTor.Tests.Framework.LivelinkECM
         }
 
         /// <summary>The Connect job: the plugin initialised by the host and connected to the stand-in with this server version.</summary>
-        private bool Connect(Connection connection, string version, string username = "scanner", string password = "scan") =>
-            _pluginHost.Start(connection, "Host", _host, "Username", username, "Password", password, "AuthenticationMode", "Credentials", "ServerVersion", version);
-
         private Connection Connected(string version)
         {
             var connection = new Connection();
-            Assert.True(Connect(connection, version));
+            Assert.True(_pluginHost.Start(connection, "Host", _host, "Username", "scanner", "Password", "scan", "AuthenticationMode", "Credentials", "ServerVersion", version));
             return connection;
-        }
-
-        /// <summary>The Upload job: the scan.pdf made here filed by the fields given as name, value...; Amount is an Integer attribute.</summary>
-        private bool Upload(Connection connection, string update_existing, params string[] name_values)
-        {
-            string pdf = Path.Combine(_folder, "scan.pdf");
-            File.WriteAllText(pdf, "%PDF-1.4 " + Guid.NewGuid());
-            var fields = TestPluginHost.Fields(name_values);
-            for (int i = 0; i < fields.Length; i++)
-            {
-                fields[i].SelectedType = fields[i].FieldName.EndsWith("::Amount") ? "Integer" : "String";
-            }
-            return _pluginHost.Upload(connection, pdf, "", fields, "UpdateExistingDocuments", update_existing);
         }
 
         /// <summary>The stand-in's record of a node (store/id.xml).</summary>
@@ -81,9 +67,6 @@ namespace PriraTor.Tests.Framework.LivelinkECM
 
         private int StoredId(string name) => (int)Directory.GetFiles(Path.Combine(_folder, "store"), "*.xml")
             .Select(XElement.Load).Single(n => (string)n.Attribute("name") == name).Attribute("id");
-
-        private static string Value(XElement node, string attribute) =>
-            node.Element("category").Elements("attribute").Single(a => (string)a.Attribute("name") == attribute).Element("value").Value;
 
         /// <summary>Waits (up to 30 s) for the dialog shown next and does to it, on its thread, what a user would.</summary>
         private static void WhenShown<TForm>(Action<TForm> user) where TForm : Form
@@ -153,108 +136,6 @@ namespace PriraTor.Tests.Framework.LivelinkECM
             value = values[0];
             hidden = hidden_values[0];
             return result;
-        }
-
-        [Theory]
-        [InlineData("V10.0")]
-        [InlineData("V10.5")]
-        public void Connect_SignsInWithTheVersionsConnector(string version)
-        {
-            var connection = new Connection();
-
-            Assert.True(Connect(connection, version));
-            Assert.True(connection.IsConnected);
-            Assert.Empty(_pluginHost.UserMessages);
-        }
-
-        [Fact]
-        public void Connect_To97_IsNoLongerSupported()
-        {
-            Assert.False(Connect(new Connection(), "V9.7.1"));
-
-            Assert.Equal(new[] { "Livelink 9.7.X is no longer supported." }, _pluginHost.UserMessages);
-        }
-
-        [Fact]
-        public void Connect_WrongPassword_ReportsTheServersMessage()
-        {
-            Assert.False(Connect(new Connection(), "V10.0", password: "wrong"));
-
-            Assert.Equal(new[] { "Unable to connect to Content Server - ConnectionV10_Class: Invalid username/password specified." }, _pluginHost.UserMessages);
-        }
-
-        [Theory]
-        [InlineData("V10.0")]
-        [InlineData("V10.5")]
-        public void Upload_StoresThePdfWithItsCategory_ThenAsANewVersion(string version)
-        {
-            var connection = Connected(version);
-            string[] fields = { "Document/Folder", "2100||-2000", "Title", "INV-42", "Description", "Invoice 42", "5000::1::Invoice Number", "INV-42", "5000::1::Amount", "42" };
-
-            Assert.True(Upload(connection, "Disabled", fields));
-            int id = StoredId("INV-42");
-            Assert.Equal(File.ReadAllBytes(Path.Combine(_folder, "scan.pdf")), File.ReadAllBytes(Path.Combine(_folder, "store", id.ToString(), "1", "scan.pdf")));
-            Assert.True(Upload(connection, "Enabled", fields));
-
-            var stored = Stored(id);
-            Assert.Equal("2100", (string)stored.Attribute("parentId"));
-            Assert.Equal("Invoice 42", (string)stored.Attribute("comment"));
-            Assert.Equal(new[] { "1", "2" }, stored.Elements("version").Select(v => (string)v.Attribute("number")));
-            Assert.Equal("INV-42", Value(stored, "Invoice Number"));
-            Assert.Equal("42", Value(stored, "Amount"));
-            Assert.Equal(id.ToString(), Recent(connection));
-        }
-
-        [Fact]
-        public void Upload_AgainWithoutUpdatingExistingDocuments_IsRefused()
-        {
-            var connection = Connected("V10.0");
-
-            Assert.True(Upload(connection, "Disabled", "Document/Folder", "2100||-2000", "Title", "INV-43"));
-            Assert.False(Upload(connection, "Disabled", "Document/Folder", "2100||-2000", "Title", "INV-43"));
-
-            Assert.Equal("Unable to create the document - ConnectionV10_Class: An item with the name 'INV-43' already exists.", _pluginHost.UserMessages.Single());
-        }
-
-        [Fact]
-        public void Upload_CreatesMissingSubFoldersWithTheirCategories()
-        {
-            var connection = Connected("V10.5");
-
-            Assert.True(_pluginHost.Upload(connection, Path.Combine(_folder, "contract.pdf"), "", TestPluginHost.Fields("Document/Folder", "2100||-2000",
-                "SubFolder1", "2026", "SubFolder2", "March", "[SubFolder2]5000::1::Invoice Number", "BATCH-3"), "CreateMissingFolders", "Yes"));
-
-            var march = Stored(StoredId("March"));
-            Assert.Equal(StoredId("2026"), (int)march.Attribute("parentId"));
-            Assert.Equal("BATCH-3", Value(march, "Invoice Number"));
-            Assert.Equal((int)march.Attribute("id"), (int)Stored(StoredId("contract.pdf")).Attribute("parentId"));
-        }
-
-        [Theory]
-        [InlineData("V10.0")]
-        [InlineData("V10.5")]
-        public void Upload_ClassifiesMarksSecuresAndStartsTheWorkflow(string version)
-        {
-            var connection = Connected(version);
-
-            Assert.True(Upload(connection, "Disabled", "Document/Folder", "2100||-2000", "Title", "INV-44", "Classification", "7002", "RMSubject", "Stationery",
-                "MarkOfficial", "Yes", "SecurityLevel", "1", "SupplementalMarkings", "FIN", "WorkflowMap", "2102||-2000"));
-
-            var stored = Stored(StoredId("INV-44"));
-            Assert.Equal("7002", (string)stored.Element("classification").Attribute("id"));
-            Assert.Equal("Stationery", (string)stored.Element("Records").Element("Subject"));
-            Assert.Equal(("true", "1", "FIN"), ((string)stored.Attribute("official"), (string)stored.Attribute("securityLevel"), (string)stored.Element("suppMark")));
-            Assert.Equal("2102", (string)stored.Element("workflow").Attribute("map"));
-        }
-
-        [Fact]
-        public void Upload_UnknownFieldName_StopsTheUpload()
-        {
-            var connection = Connected("V10.0");
-
-            Assert.False(Upload(connection, "Disabled", "Document/Folder", "2100||-2000", "Colour", "red"));
-
-            Assert.Equal("Unknown field detected - Colour", _pluginHost.UserMessages.Single());
         }
 
         [Theory]

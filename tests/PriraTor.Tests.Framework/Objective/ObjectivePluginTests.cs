@@ -7,13 +7,13 @@ namespace PriraTor.Tests.Framework.Objective
     using System.Threading;
     using System.Windows.Forms;
     using ObjectivePlugin.Plugin;
-    using PriraTor.Interfaces;
     using PriraTor.Tests.Framework.PluginUtils;
     using Xunit;
 
     /// <summary>
-    /// The Objective plugin's jobs as the host runs them, on the objpb stand-in (stubs/objpb, loaded through the plugin's
-    /// dllmap) over a copy of its sample repository; dialogs are answered as a user would.
+    /// The Objective plugin's KFI browses that show a dialog, which the PluginHost (no window, dialogs suppressed) can't
+    /// carry, called directly under xvfb on the objpb stand-in (stubs/objpb, loaded through the plugin's dllmap) over a
+    /// copy of its sample repository; dialogs are answered as a user would. The other jobs: tests/PriraTor.Tests/Plugins/Objective.
     /// </summary>
     [Collection(FormsCollection.Name)]
     public sealed class ObjectivePluginTests : IDisposable
@@ -49,27 +49,9 @@ namespace PriraTor.Tests.Framework.Objective
             File.Delete(Customisations);
         }
 
-        /// <summary>The connect job: initialise, then connect to the server and port as Alice.</summary>
-        private bool Connect(string server = "objective.local", string password = "secret") =>
-            _host.Start(_connection, "Server", server, "Port", "8080", "Login", "alice", "Password", password);
-
-        /// <summary>The stand-in's value of an attribute of an object, null when unset.</summary>
-        private string Attr(string id, string name) =>
-            File.ReadAllLines(Path.Combine(_store, "objects", id)).Where(l => l.StartsWith(name + "=")).Select(l => l.Substring(name.Length + 1)).FirstOrDefault();
-
-        private static string Pdf(string text)
-        {
-            var path = Path.Combine(TestPaths.NewFolder(), "scan.pdf");
-            File.WriteAllText(path, "%PDF-1.4 " + text);
-            return path;
-        }
-
-        private string LastDocumentId()
-        {
-            var id = "";
-            _connection.RecentDocumentProperty(1, ref id);
-            return id;
-        }
+        /// <summary>Initialises, then connects to the server and port as Alice.</summary>
+        private bool Connect() =>
+            _host.Start(_connection, "Server", "objective.local", "Port", "8080", "Login", "alice", "Password", "secret");
 
         /// <summary>A KFI browse in the given mode with the other parameters given as id, value...; value as the field ends.</summary>
         private int Browse(string mode, ref string value, params string[] id_values)
@@ -143,86 +125,6 @@ namespace PriraTor.Tests.Framework.Objective
         });
 
         #endregion
-
-        [Fact]
-        public void Connect_SignsInWithServerPortLoginAndPassword()
-        {
-            Assert.True(Connect());
-            Assert.Empty(_host.UserMessages);
-        }
-
-        [Fact]
-        public void Connect_RefusesABlankServer_AndAWrongPasswordWithTheServersReason()
-        {
-            Assert.False(Connect(server: ""));
-            Assert.False(Connect(password: "wrong"));
-
-            Assert.Equal(new[] { "Server name is required to connect to Objective ECM", "Error -103: Invalid user name or password for 'alice'" }, _host.UserMessages);
-        }
-
-        [Fact]
-        public void Upload_FilesThePdfWithItsCatalogueValuesAndKeywords()
-        {
-            Connect();
-            var pdf = Pdf("invoice");
-
-            Assert.True(_host.Upload(_connection, pdf, "", TestPluginHost.Fields("Parent Folder", "Invoices 2024 -obj$ID fA3", "Name", "Invoice 1001",
-                "Document Type", "Report", "Invoice Details||Invoice Number", "INV-1001", "Amount", "250", "Keywords", "Finance/Invoices -obj$ID kA2")));
-
-            var id = LastDocumentId();
-            Assert.Equal(new[] { "Invoice 1001", "fA3", "dotdA100", "INV-1001", "250", "kA2" },
-                new[] { "name", "id_parent", "id_type_definition", "cat.cA1.Invoice Number", "cat.cA1.Amount", "keywords" }.Select(a => Attr(id, a)));
-            Assert.Equal("%PDF-1.4 invoice", File.ReadAllText(Path.Combine(_store, "content", id + "_1.pdf")));
-        }
-
-        [Fact]
-        public void Upload_ToAParentDocumentAddsAVersion()
-        {
-            Connect();
-
-            Assert.True(_host.Upload(_connection, Pdf("second"), "", TestPluginHost.Fields("Parent Document", "Existing Report -obj$ID A5")));
-
-            Assert.Equal("2", Attr("A5", "id_version_current"));
-            Assert.Equal("%PDF-1.4 second", File.ReadAllText(Path.Combine(_store, "content", "A5_2.pdf")));
-            Assert.Equal("A5", LastDocumentId());
-        }
-
-        [Fact]
-        public void Upload_LinksTheNewDocumentToTheLinkToDocument()
-        {
-            Connect();
-
-            Assert.True(_host.Upload(_connection, Pdf("letter"), "", TestPluginHost.Fields("Parent Folder", "fA3", "Name", "Letter", "Document Type", "Report",
-                "Link To", "Existing Report -obj$ID A5")));
-
-            Assert.Equal("A5:1", Attr(LastDocumentId(), "links"));
-        }
-
-        [Fact]
-        public void Upload_AFieldTheCatalogueLacksFailsTheUpload_AndTheNewDocumentIsDeleted()
-        {
-            Connect();
-            var before = Directory.GetFiles(Path.Combine(_store, "objects")).Length;
-
-            Assert.False(_host.Upload(_connection, Pdf("colour"), "", TestPluginHost.Fields("Parent Folder", "fA3", "Name", "Colour", "Document Type", "Report",
-                "Invoice Details||Colour", "Red")));
-
-            Assert.Contains("Update catalogue field 'Colour' failed - Error -302: Catalogue 'cA1' has no field 'Colour'", _host.UserMessages);
-            Assert.Equal(before, Directory.GetFiles(Path.Combine(_store, "objects")).Length);
-        }
-
-        [Fact]
-        public void GetCustomUploadFields_GivesTheFieldsOfTheDocumentTypesCatalogues()
-        {
-            Connect();
-            var fields = TestPluginHost.Fields("Document Type", "Report");
-            UserConfigurableParameter[] parameters = null;
-            UploadTargetField[] custom = null;
-
-            Assert.Equal(1, _connection.UploadHandler.GetCustomUploadFields(ref fields, ref parameters, ref custom));
-            Assert.Equal(new[] { "Invoice Details||Invoice Number String", "Invoice Details||Amount Number", "Invoice Details||Region String" },
-                custom.Select(f => f.FieldName + " " + f.SelectedType));
-        }
 
         [Fact]
         public void Kfi_FoldersAndFiles_ReturnsThePickedFolder()
@@ -307,16 +209,6 @@ namespace PriraTor.Tests.Framework.Objective
             Assert.Equal(1, Browse("Field Lookup", ref value, "Lookup List Field", "Region -obj$ID tA3"));
             Assert.Equal(new[] { "North", "South", "East", "West" }, shown);
             Assert.Equal("East", value);
-        }
-
-        [Fact]
-        public void Kfi_LookupValue_SearchesAndFillsTheReturnFormat()
-        {
-            Connect();
-            var value = "";
-
-            Assert.Equal(1, Browse("Lookup Value", ref value, "Lookup Query", "Report/Invoice Number/INV-0005", "Return Format", "{TITLE} ({cA1:Amount})"));
-            Assert.Equal("Existing Report (120)", value);
         }
 
         [Fact]

@@ -16,8 +16,9 @@ namespace PriraTor.Tests.Framework.T1Financials
     using Xunit;
 
     /// <summary>
-    /// The T1 Financials plugin (042 + 128's Connection_Class) as the PluginHost drives it, against the stand-in
-    /// (stubs/T1FinancialsServer) on a free loopback port. It shows a form, so it runs with the other form tests.
+    /// The T1 Financials plugin (042 + 128's Connection_Class) against the stand-in (stubs/T1FinancialsServer) on a
+    /// free loopback port, called directly for what the PluginHost can't carry: the account form (a dialog, under
+    /// xvfb) and the thread principal's name (the host's own); the other jobs: tests/PriraTor.Tests/Plugins/T1Financials.
     /// </summary>
     [Collection(FormsCollection.Name)]
     public sealed class T1FinancialsPluginTests : IDisposable
@@ -26,10 +27,8 @@ namespace PriraTor.Tests.Framework.T1Financials
             + " { \"config\": \"FINTEST\", \"userId\": \"winuser\", \"password\": \"\" } ],"
             + " \"charts\": [ { \"name\": \"GL\", \"accounts\": ["
             + " { \"Accnbri\": \"6200\", \"EdAccnbr\": \"6-200\", \"Descr\": \"Expenses  Office stationery\", \"Sdescr\": \"Office stationery\", \"Status\": \"A\" },"
-            + " { \"Accnbri\": \"6300\", \"EdAccnbr\": \"6-300\", \"Descr\": \"Expenses  Rent\", \"Sdescr\": \"Rent\", \"Status\": \"C\" } ] },"
-            + " { \"name\": \"CRED\", \"accounts\": [ { \"Accnbri\": \"C1001\", \"EdAccnbr\": \"C1001\", \"Descr\": \"Creditors  Acme Office Supplies\", \"Status\": \"A\" } ] } ],"
-            + " \"ledgers\": [ { \"name\": \"GL\", \"chart\": \"GL\" }, { \"name\": \"CRED\", \"chart\": \"CRED\" } ],"
-            + " \"processingGroups\": { \"GENCA\": { \"GL\": \"GL\", \"AP\": \"CRED\" } } }";
+            + " { \"Accnbri\": \"6300\", \"EdAccnbr\": \"6-300\", \"Descr\": \"Expenses  Rent\", \"Sdescr\": \"Rent\", \"Status\": \"C\" } ] } ],"
+            + " \"ledgers\": [ { \"name\": \"GL\", \"chart\": \"GL\" } ], \"processingGroups\": { \"GENCA\": { \"GL\": \"GL\" } } }";
 
         private readonly string _folder = TestPaths.NewFolder();
         private readonly Process _server;
@@ -73,16 +72,6 @@ namespace PriraTor.Tests.Framework.T1Financials
             Browse(connection, ref values, out _, new[] { "BrowseMode", "Validate Account Number" }.Concat(id_values).ToArray());
 
         [Fact]
-        public void Connect_SendsNothing_SoWrongCredentialsShowAtTheFirstCall()
-        {
-            var connection = Connect(password: "wrong");
-
-            var values = new[] { "6200" };
-            Assert.Equal(-1, Validate(connection, ref values));
-            Assert.Equal("Login failed for user 'scanner' in config 'FINTEST' [ErrorType=Security, ErrorCode=LoginFailed]", _host.UserMessages.Single());
-        }
-
-        [Fact]
         public void Connect_WithoutUserId_SendsTheThreadPrincipalsNameAndNoPassword()
         {
             var principal = Thread.CurrentPrincipal;
@@ -99,81 +88,6 @@ namespace PriraTor.Tests.Framework.T1Financials
             {
                 Thread.CurrentPrincipal = principal;
             }
-        }
-
-        [Fact]
-        public void Upload_StoresThePdfInItsFolder_AndRecordsTheInvoice()
-        {
-            var connection = Connect();
-            string pdf = Path.Combine(_folder, "INV-0042.pdf");
-            File.WriteAllBytes(pdf, new byte[] { 37, 80, 68, 70, 45, 49, 46, 52 });
-            var fields = TestPluginHost.Fields("Import Name", "F1.APINV", "Creditor Number", "C1001", "Invoice Number", "INV-0042",
-                "Invoice Date", "2026-03-05", "Invoice Amount", "110.5", "Ledger Code", "AP", "Image Folder Name", "ATT_RTS");
-
-            Assert.True(_host.Upload(connection, pdf, null, fields));
-
-            Assert.Equal(File.ReadAllBytes(pdf), File.ReadAllBytes(Path.Combine(_folder, "ServerFiles", "ATT_RTS", "INV-0042.pdf")));
-            string invoice = File.ReadAllLines(Path.Combine(_folder, "invoices.jsonl")).Single();
-            foreach (var value in new[] { "\"ImportName\":\"F1.APINV\"", "\"DocumentRef1\":\"INV-0042\"", "\"ImageFileName\":\"INV-0042.pdf\"",
-                "\"ImageServerFolder\":\"ATT_RTS\"", "\"LedgerCode\":\"AP\"", "\"AccountNbr\":\"C1001\"", "\"BaseAmount\":\"-110.5\"", "\"BaseAmount\":\"110.5\"" })
-            {
-                Assert.Contains(value, invoice);
-            }
-        }
-
-        [Fact]
-        public void Upload_InvoiceTheServerRefuses_ReturnsFalseAndShowsTheServersMessage()
-        {
-            var connection = Connect();
-            string pdf = Path.Combine(_folder, "INV-0043.pdf");
-            File.WriteAllBytes(pdf, new byte[] { 37, 80, 68, 70 });
-
-            Assert.False(_host.Upload(connection, pdf, null, TestPluginHost.Fields("Creditor Number", "C9999", "Ledger Code", "AP", "Image Folder Name", "ATT_RTS")));
-
-            Assert.False(File.Exists(Path.Combine(_folder, "invoices.jsonl")));
-            Assert.Equal(new[] { "Insert document file failed with error(s).", "-- Account 'C9999' does not exist in chart 'CRED'" }, _host.UserMessages);
-        }
-
-        [Fact]
-        public void LookupChartAccountDetails_BuildsTheValuesFromTheChartAccount()
-        {
-            var connection = Connect();
-            string[] values = null;
-
-            Assert.Equal(1, Browse(connection, ref values, out var hidden, "BrowseMode", "Lookup Chart Account Details", "AccountNumber", "6200",
-                "DisplayValueFormat", "{Account Number} {Short Description} ({status})", "HiddenValueFormat", "{Formatted Account Number}"));
-
-            Assert.Equal(new[] { "6200 Office stationery (A)" }, values);
-            Assert.Equal(new[] { "6-200" }, hidden);
-        }
-
-        [Fact]
-        public void ValidateAccountNumber_KeepsAKnownAccount_ClearsAnUnknownOneWithTheServersMessage()
-        {
-            var connection = Connect();
-            var known = new[] { "6-200" };
-            var unknown = new[] { "9999" };
-
-            Assert.Equal(1, Validate(connection, ref known));
-            Assert.Null(_host.ValidationErrorMessage);
-            Assert.Equal(1, Validate(connection, ref unknown));
-
-            Assert.Equal(new[] { "6-200" }, known);
-            Assert.Equal(new[] { "" }, unknown);
-            Assert.Equal("Account '9999' does not exist in chart 'GL' [ErrorType=Validation, ErrorCode=NotFound]", _host.ValidationErrorMessage);
-        }
-
-        [Fact]
-        public void ValidateAccountNumber_LedgerCodeNotInTheGroup_IsAnErrorNotAValidationFailure()
-        {
-            var connection = Connect();
-            var values = new[] { "6200" };
-
-            Assert.Equal(-1, Validate(connection, ref values, "LedgerCode", "XX"));
-
-            Assert.Equal(new[] { "6200" }, values);
-            Assert.Null(_host.ValidationErrorMessage);
-            Assert.Equal("Ledger code 'XX' is not in processing group 'GENCA' [ErrorType=Validation, ErrorCode=NotFound]", _host.UserMessages.Single());
         }
 
         [Fact]

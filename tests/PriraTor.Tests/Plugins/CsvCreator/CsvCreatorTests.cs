@@ -1,24 +1,32 @@
-namespace PriraTor.Tests.Framework.CsvCreator
+namespace PriraTor.Tests.Plugins.CsvCreator
 {
+    using System;
     using System.IO;
     using PriraTor.Interfaces;
     using Xunit;
 
-    public class CsvCreatorTests
+    /// <summary>The CSV Creator plugin's upload job, run through the runtime and the PluginHost.</summary>
+    public sealed class CsvCreatorTests : IDisposable
     {
         private const string Checked = "CheckBox:Checked";
 
-        private readonly string _folder = TestPaths.NewFolder();
-        private readonly TestPluginHost _host = new TestPluginHost();
+        private readonly HostedPlugin _host = new("CsvCreatorPlugin");
+        private readonly string _folder;
 
-        /// <summary>The upload job as the host runs it: initialise, connect (no parameters), upload a document made here.</summary>
+        public CsvCreatorTests()
+        {
+            _folder = _host.NewFolder("documents");
+        }
+
+        public void Dispose() => _host.Dispose();
+
+        /// <summary>The upload job: connect (no parameters), upload a document made here.</summary>
         private bool Upload(UploadTargetField[] fields, params string[] parameters)
         {
-            var connection = new CsvCreatorPlugin.Connection();
-            Assert.True(_host.Start(connection));
+            Assert.True(_host.Connect());
             var document = Path.Combine(_folder, "scan.pdf");
             File.WriteAllText(document, "%PDF-1.4");
-            return _host.Upload(connection, document, "", fields, parameters);
+            return _host.Upload(document, "", fields, parameters);
         }
 
         private string[] Lines(string name) => File.ReadAllLines(Path.Combine(_folder, name));
@@ -27,7 +35,7 @@ namespace PriraTor.Tests.Framework.CsvCreator
         public void HeaderAndLineFieldsMakeAQuotedCsv()
         {
             var output = Path.Combine(_folder, "out");
-            Assert.True(Upload(TestPluginHost.Fields("Header[1]:Column[2]", "Amount", "Line[1]:Column[2]", "12.50",
+            Assert.True(Upload(HostedPlugin.Fields("Header[1]:Column[2]", "Amount", "Line[1]:Column[2]", "12.50",
                     "Header[1]:Column[1]", "Invoice", "Line[1]:Column[1]", "INV-\"1\""),
                 "CreateHeader", Checked, "OutputFolder", output, "OutputBaseFilename", "invoices", "OutputFileExtension", "csv", "OutputTextEncoding", "UTF8"));
 
@@ -38,16 +46,16 @@ namespace PriraTor.Tests.Framework.CsvCreator
         public void OtherFieldNamesMakeOneLineNamedByTheFieldsInTheDocumentsFolder()
         {
             // Blank folder, base name and extension: the document's folder and base name, and csv.
-            Assert.True(Upload(TestPluginHost.Fields("Customer", "Acme", "Line[1]:Column[1]:Total", "5"), "CreateHeader", Checked));
+            Assert.True(Upload(HostedPlugin.Fields("Customer", "Acme", "Line[1]:Column[1]:Total", "5"), "CreateHeader", Checked));
 
             Assert.Equal(new[] { "\"Customer\",\"Total\"", "\"Acme\",\"5\"" }, Lines("scan.csv"));
         }
 
         [Fact]
-        public void PlaceholdersInTheOutputPathAreReplacedByTheHost()
+        public void PlaceholdersInTheOutputPathAreReplacedByTheApplication()
         {
             _host.Placeholders["batch"] = "B7";
-            Assert.True(Upload(TestPluginHost.Fields("Customer", "Acme"), "OutputBaseFilename", "{batch}-index", "OutputFileExtension", ".txt"));
+            Assert.True(Upload(HostedPlugin.Fields("Customer", "Acme"), "OutputBaseFilename", "{batch}-index", "OutputFileExtension", ".txt"));
 
             Assert.Equal(new[] { "\"Acme\"" }, Lines("B7-index.txt"));
         }
@@ -57,17 +65,17 @@ namespace PriraTor.Tests.Framework.CsvCreator
         {
             File.WriteAllText(Path.Combine(_folder, "scan.csv"), "\"old\"\r\n");
 
-            Assert.True(Upload(TestPluginHost.Fields("Customer", "Acme"), "AppendToExistingCsv", Checked, "CreateHeader", Checked));
+            Assert.True(Upload(HostedPlugin.Fields("Customer", "Acme"), "AppendToExistingCsv", Checked, "CreateHeader", Checked));
             Assert.Equal(new[] { "\"old\"", "\"Acme\"" }, Lines("scan.csv"));
 
-            Assert.True(Upload(TestPluginHost.Fields("Customer", "Zenith"), "CreateHeader", Checked));
+            Assert.True(Upload(HostedPlugin.Fields("Customer", "Zenith"), "CreateHeader", Checked));
             Assert.Equal(new[] { "\"Customer\"", "\"Zenith\"" }, Lines("scan.csv"));
         }
 
         [Fact]
         public void CopyDocumentPutsItBesideTheCsvUnderTheCsvsName()
         {
-            Assert.True(Upload(TestPluginHost.Fields("Customer", "Acme"), "CopyDocument", Checked, "OutputFolder", Path.Combine(_folder, "out"), "OutputBaseFilename", "acme"));
+            Assert.True(Upload(HostedPlugin.Fields("Customer", "Acme"), "CopyDocument", Checked, "OutputFolder", Path.Combine(_folder, "out"), "OutputBaseFilename", "acme"));
 
             Assert.Equal("%PDF-1.4", File.ReadAllText(Path.Combine(_folder, "out", "acme.pdf")));
             Assert.True(File.Exists(Path.Combine(_folder, "out", "acme.csv")));
@@ -78,7 +86,7 @@ namespace PriraTor.Tests.Framework.CsvCreator
         {
             Assert.False(Upload(new UploadTargetField[0]));
 
-            Assert.Equal(new[] { "CSV Creator requires one or more upload fields to be defined." }, _host.UserMessages);
+            Assert.Equal(new[] { "CSV Creator requires one or more upload fields to be defined." }, _host.UserErrorMessages);
             Assert.False(File.Exists(Path.Combine(_folder, "scan.csv")));
         }
     }
