@@ -60,6 +60,9 @@ public class ConnectorLoadContext : AssemblyLoadContext, IConnectorLoadContext
         }
         // Null lets the runtime continue default resolution.
         string? assemblyPath = _resolver.ResolveAssemblyToPath(assembly_name);
+        // The WCF client makes its channel proxies in the load context of its own assembly (DispatchProxy), where two
+        // connectors' like-named contracts clash: each connector loads its own copy of the application's.
+        assemblyPath ??= assembly_name.Name.StartsWith("System.ServiceModel") ? Default.LoadFromAssemblyName(assembly_name).Location : null;
         return assemblyPath is null ? null : LoadFromAssemblyPath(assemblyPath);
     }
 

@@ -1,5 +1,6 @@
 using PriraTor.Connectors.Sdk.Core;
 using Microsoft.Extensions.Logging;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 
 namespace PriraTor.Connectors.MelriDex.Common
 {

@@ -4,6 +4,7 @@ using System.IO;
 using PriraTor.Connectors.Sdk.Core;
 using System.Text.RegularExpressions;
 using Microsoft.Extensions.Logging;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.Linq;
@@ -76,7 +77,7 @@ namespace PriraTor.Connectors.MelriDex.Common
             // carry it; this also alters the caller's properties object.
             properties.DocumentName += Path.GetExtension(document_path);
 
-            var remote_file_path = Path.Combine(server_folder_path, properties.DocumentName);
+            var remote_file_path = Path.Combine(server_folder_path, properties.DocumentName).Replace(Path.DirectorySeparatorChar, '\\');
 
             logger.LogInformation("Uploading file content to server");
             UploadFileResult file_info;
@@ -95,7 +96,7 @@ namespace PriraTor.Connectors.MelriDex.Common
             {
                 // When the server renamed the document on upload, the returned name is used for
                 // the association and metadata calls so they reach the stored file.
-                remote_file_path = Path.Combine(server_folder_path, file_info.DocumentName);
+                remote_file_path = Path.Combine(server_folder_path, file_info.DocumentName).Replace(Path.DirectorySeparatorChar, '\\');
                 properties.DocumentName = file_info.DocumentName;
             }
 

@@ -149,7 +149,7 @@ namespace PriraTor.Connectors.MelriDex.Service
                         return (new ActionResult(libraries.StatusCode, libraries.ErrorMessage));
                 }
 
-                return (new ActionResult(StatusCodes.Success, null));
+                return (new ActionResult(StatusCodes.Success, (string)null));
             }
             catch (Exception exception)
             {

@@ -25,6 +25,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("M-Files")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.ObjectiveWebTalk")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.MelriDex")]
+[assembly: InternalsVisibleTo("MelriDex")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.SharePoint2013")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.WorkSite")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.Leap")]

@@ -140,7 +140,7 @@ namespace PriraTor.Connectors.MelriDex.Client.Actions
 
                         // Passing the stored position lets the window manager restore and remember
                         // the dialog placement between uses.
-                        var result = context.GetService<IWindowManager>().ShowDialog(form, position, owner: context.OwnerWindowHandle);
+                        var result = context.GetService<IWindowManager>().ShowDialog(form, position, owner_handle: context.OwnerWindowHandle);
                         if (result == System.Windows.Forms.DialogResult.OK)
                         {
                             // The lists are cleared only on OK, so a cancelled or failed browse

@@ -134,7 +134,7 @@ namespace PriraTor.Connectors.MelriDex.Client.Actions
                     {
                         context.Logger.LogInformation("Showing ChooseFolder_Form");
                         var position = import_document_settings[BROWSE_FORM_POSITION];
-                        var result = context.GetService<IWindowManager>().ShowDialog(form, position, owner: context.OwnerWindowHandle);
+                        var result = context.GetService<IWindowManager>().ShowDialog(form, position, owner_handle: context.OwnerWindowHandle);
                         if (result != System.Windows.Forms.DialogResult.OK)
                         {
                             context.Logger.LogInformation("User cancelled document selection");

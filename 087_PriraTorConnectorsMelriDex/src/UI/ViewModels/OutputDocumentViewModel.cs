@@ -257,7 +257,7 @@ namespace PriraTor.Connectors.MelriDex.UI.ViewModels
                     // gets a valid owner even before the WPF window has one.
                     var helper = new System.Windows.Interop.WindowInteropHelper(_window);
                     var result = _context.GetService<IWindowManager>().ShowDialog(dialog, BrowseFormPosition, helper.EnsureHandle());
-                    if (result == Forms.DialogResult.OK)
+                    if (result == Forms::DialogResult.OK)
                     {
                         // Only an OK result replaces the folder; on cancel the previous path is
                         // kept.
@@ -293,7 +293,7 @@ namespace PriraTor.Connectors.MelriDex.UI.ViewModels
                 {
                     var helper = new System.Windows.Interop.WindowInteropHelper(_window);
                     var result = _context.GetService<IWindowManager>().ShowDialog(dialog, BrowseFormPosition, helper.EnsureHandle());
-                    if (result == Forms.DialogResult.OK)
+                    if (result == Forms::DialogResult.OK)
                     {
                         // If the chosen path cannot be resolved on the server, both path and id
                         // are cleared so CanSave cannot pass on a stale document.

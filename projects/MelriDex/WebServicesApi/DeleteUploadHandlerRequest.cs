@@ -1,0 +1,14 @@
+using System.ServiceModel;
+
+namespace WebServicesApi {
+
+    [MessageContract(WrapperName = "DeleteUploadHandler", WrapperNamespace = "http://tempuri.org/", IsWrapped = true)]
+    internal class DeleteUploadHandlerRequest {
+
+        [MessageBodyMember(Namespace = "http://tempuri.org/", Order = 0)]
+        public string AuthenticationTicket;
+
+        [MessageBodyMember(Namespace = "http://tempuri.org/", Order = 1)]
+        public string UploadHandler;
+    }
+}
