@@ -1,16 +1,20 @@
 namespace PriraTor.Tests.Framework
 {
     using System;
+    using System.Collections.Generic;
     using System.Linq;
     using PriraTor.Interfaces;
     using PriraTor.PluginUtils.Common;
 
     /// <summary>
-    /// What the PluginHost gives a classic plugin (its settings and log), and its calls, for the plugin tests of the
-    /// jobs that show dialogs, which the PluginHost runs without.
+    /// What the PluginHost gives a classic plugin (settings with its placeholder service, the log, the upload
+    /// status), and its calls, for the plugin tests until the PluginHost runs them.
     /// </summary>
-    internal class TestPluginHost : ISystemSettings, IPluginHostSettings, ILogging
+    internal class TestPluginHost : ISystemSettings, IPluginHostSettings, ILogging, IStatusProvider
     {
+        public readonly Dictionary<string, string> Placeholders = new Dictionary<string, string>();
+        public readonly List<string> UserMessages = new List<string>();
+
         /// <summary>Initialises the plugin with this host's settings and log, then connects with the values given by ID.</summary>
         public bool Start(IConnection connection, params string[] id_values)
         {
@@ -19,6 +23,14 @@ namespace PriraTor.Tests.Framework
             connection.Initialise(ref settings, ref log);
             var parameters = Values(connection.ConnectionParameters, id_values);
             return connection.Connect(ref parameters);
+        }
+
+        /// <summary>Uploads with the plugin's upload parameters at their defaults but for the values given by ID.</summary>
+        public bool Upload(IConnection connection, string document_path, string index_file_path, UploadTargetField[] fields, params string[] id_values)
+        {
+            var parameters = Values(connection.UploadHandler.UploadParameters, id_values);
+            IStatusProvider status = this;
+            return connection.UploadHandler.UploadDocument(document_path, index_file_path, ref fields, ref parameters, ref status);
         }
 
         /// <summary>The parameters with their default values, and the values given as id, value, id, value...</summary>
@@ -32,7 +44,17 @@ namespace PriraTor.Tests.Framework
             }).ToArray();
         }
 
-        public string ReplacePlaceholders(string input_text, bool include_secure_placeholders) => input_text;
+        /// <summary>Upload fields given as name, value, name, value...</summary>
+        public static UploadTargetField[] Fields(params string[] name_values)
+        {
+            return Enumerable.Range(0, name_values.Length / 2)
+                .Select(i => new UploadTargetField { FieldName = name_values[2 * i], Value = name_values[2 * i + 1] }).ToArray();
+        }
+
+        public string ReplacePlaceholders(string input_text, bool include_secure_placeholders)
+        {
+            return Placeholders.Aggregate(input_text, (text, p) => text.Replace("{" + p.Key + "}", p.Value));
+        }
 
         public bool MergeDocuments(string source_file, string target_file) => false;
         public bool IsServiceMode => true;
@@ -40,7 +62,17 @@ namespace PriraTor.Tests.Framework
         public string ValidationErrorMessage { get; set; }
 
         public void LogPluginMessage(string log_message, PluginDebugLevel log_level) { }
-        public void LogUserErrorMessage(string error_message) { }
+        public void LogUserErrorMessage(string error_message) => UserMessages.Add(error_message);
+
+        public int ProgessIncrements { get; set; }
+        public int ProgressPosition { get; set; }
+        public string StatusMessage { get; private set; }
+        public void IncrementStatus(string status_message) => SetStatus(status_message, ProgressPosition + 1);
+        public void SetStatus(string status_message, int progress_position)
+        {
+            StatusMessage = status_message;
+            ProgressPosition = progress_position;
+        }
 
         public string StringSetting(string key_path, string default_value) => default_value;
         public void SaveStringSetting(string key_path, string new_value) { }
