@@ -9,7 +9,7 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
 	/// writes none of these properties.
 	/// </summary>
 	[DataContract]
-	public class ClassificationInfo : IClassificationInfo
+	public partial class ClassificationInfo : IClassificationInfo
 	{
 		public int Uri { get; private set; }
 		public string Name { get; set; }

@@ -9,7 +9,7 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
 	/// No member carries DataMember, so DataContract serialization sends none of these values.
 	/// </summary>
 	[DataContract]
-	public class LocationInfo : ILocationInfo
+	public partial class LocationInfo : ILocationInfo
 	{
 		#region Constructors
 

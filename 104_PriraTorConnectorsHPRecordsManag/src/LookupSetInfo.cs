@@ -6,7 +6,7 @@ using Interop.TRIMSDK;
 namespace PriraTor.Connectors.HPRecordsManager.Library
 {
 	[DataContract]
-	public class LookupSetInfo : ILookupSetInfo
+	public partial class LookupSetInfo : ILookupSetInfo
 	{
 		#region Constructors
 

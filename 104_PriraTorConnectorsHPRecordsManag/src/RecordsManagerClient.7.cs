@@ -784,7 +784,7 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
 		public bool SearchForLocations(List<SearchFilter> search_filters, int max_results,
 			out List<ILocationInfo> search_results, out string error_message)
 		{
-			if(SearchForLocations(search_filters, max_results, out var locations, out error_message))
+			if(SearchForLocations(search_filters, max_results, out List<Interop.TRIMSDK.Location> locations, out error_message))
 			{
 				// search_results is null whenever the inner search fails.
 				search_results = locations.Select(record => LocationInfo.FromLocation(record)).Cast<ILocationInfo>().ToList();

@@ -27,11 +27,6 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
 
 		bool _isDisposed = false;
 
-		public bool IsConnected
-		{
-			get;
-		}
-
 		public RecordsManagerClient()
 		{
             _debugLog = new Logging_Class();
@@ -341,7 +336,7 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
                     // Unlike AttachVersion, this path neither requires an electronic record nor
                     // sets a new main document; the file goes in through ApplyRecordNotes as a
                     // rendition.
-                    ApplyRecordNotes(parent_handle, document_path, rec, useRendition:true, description: rendition_description, notes_options: notes_options);
+                    ApplyRecordNotes(parent_handle, document_path, rec, is_rendition: true, rendition_description: rendition_description, options: notes_options);
 
                     _debugLog.LogInfoNormalMessage("Saving record changes");
 					rec.Save();
@@ -430,7 +425,7 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
 				{
                     _debugLog.LogInfoNormalMessage("Applying record notes");
                     // Record notes are applied before the new document is set on the record.
-                    ApplyRecordNotes(parent_handle, document_path, rec, useRendition: false, description: "", notes_options: notes_options);
+                    ApplyRecordNotes(parent_handle, document_path, rec, is_rendition: false, rendition_description: "", options: notes_options);
 
                     _debugLog.LogInfoNormalMessage("Document.SetAsFile " + document_path);
                     Interop.TRIMSDK.InputDocument inputdoc = (Interop.TRIMSDK.InputDocument)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("8A35454E-6BCB-11D3-B273-00A0C9FC3DC0")));
@@ -673,7 +668,7 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
 				if ((success == true) && (string.IsNullOrEmpty(document_path) == false))
 				{
                     _debugLog.LogInfoNormalMessage("Applying record notes");
-                    ApplyRecordNotes(parent_handle, document_path, new_record, useRendition: false, description: "", notes_options: options.RecordNotesOptions);
+                    ApplyRecordNotes(parent_handle, document_path, new_record, is_rendition: false, rendition_description: "", options: options.RecordNotesOptions);
 
                     // The document is attached only when the file exists; record notes above are
                     // applied either way.

@@ -8,7 +8,7 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
 	/// Has no DataMember members, so serialization carries no values.
 	/// </summary>
 	[DataContract]
-	public class SecurityLevelInfo : ISecurityLevelInfo
+	public partial class SecurityLevelInfo : ISecurityLevelInfo
 	{
 		#region Constructors
 

@@ -7,8 +7,6 @@ namespace Microsoft.Graph
 
         public string Name { get; set; }
 
-        public string ContentType { get; set; }
-
         public int? Size { get; set; }
 
         public bool? IsInline { get; set; }

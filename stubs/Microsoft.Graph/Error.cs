@@ -3,8 +3,6 @@ namespace Microsoft.Graph
 {
     public class Error
     {
-        public string Code { get; set; }
-
         public string Message { get; set; }
     }
 }

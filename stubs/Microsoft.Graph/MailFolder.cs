@@ -9,8 +9,6 @@ namespace Microsoft.Graph
 
         public string ParentFolderId { get; set; }
 
-        public int? ChildFolderCount { get; set; }
-
         public int? TotalItemCount { get; set; }
     }
 }

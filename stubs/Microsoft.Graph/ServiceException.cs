@@ -8,11 +8,8 @@ namespace Microsoft.Graph
     {
         public ServiceException(Error error, HttpStatusCode statusCode) : base(error?.Message)
         {
-            Error = error;
             StatusCode = statusCode;
         }
-
-        public Error Error { get; }
 
         public HttpStatusCode StatusCode { get; }
     }

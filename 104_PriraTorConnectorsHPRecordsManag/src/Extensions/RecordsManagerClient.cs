@@ -1,3 +1,4 @@
+using Logging;
 using Interop.TRIMSDK;
 using Interop.TRIMSDK51;
 using PriraTor.Connectors.HPRecordsManager.Library.Extensions;

@@ -13,6 +13,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PriraTor.Connectors.iManageWork")]
 [assembly: InternalsVisibleTo("iManage Work")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.Microsoft.Office365.Outlook")]
+[assembly: InternalsVisibleTo("Microsoft.Office365.Outlook")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.VelviNix.Financials")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.ObjectiveWebTalkPlus")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.RaisersEdgeNxt")]

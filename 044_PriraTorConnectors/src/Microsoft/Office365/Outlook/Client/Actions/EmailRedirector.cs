@@ -123,26 +123,26 @@ namespace PriraTor.Connectors.Microsoft.Office365.Outlook.Client.Actions
 			import_documents_settings.SettingBrowsing += OnBrowseSetting;
 
 			import_documents_settings.AddTextSetting(
-				id: MAILBOX,
+				setting_id: MAILBOX,
 				display_name: MAILBOX,
 				description: 
 					"The user id or user principal name (e.g. invoices@company.example) of the mailbox " +
 					"to search for emails to redirect. Or leave blank for the authenticated user's mailbox (not available when using application permissions)");
 
 			import_documents_settings.AddBrowseSetting(
-				id: SOURCE_MAILBOX_FOLDER,
+				setting_id: SOURCE_MAILBOX_FOLDER,
 				display_name: "Source folder",
 				description: "Select the mailbox folder to search for emails to redirect");
 
 			import_documents_settings.AddBrowseSetting(
-				id: MOVE_TO_MAILBOX_FOLDER,
+				setting_id: MOVE_TO_MAILBOX_FOLDER,
 				display_name: "Move to folder",
 				description: "Redirect matched emails to this mailbox folder");
 
 			// The options shown in the list must stay in step with the keys of _redirectModeMap,
 			// because LoadSettings looks up the chosen text there.
 			import_documents_settings.AddListSetting(
-				id: REDIRECT_MODE,
+				setting_id: REDIRECT_MODE,
 				display_name: "Redirect Mode",
 				description: "Redirect emails using this mode",
 				options: REDIRECT_MODES,
@@ -150,20 +150,20 @@ namespace PriraTor.Connectors.Microsoft.Office365.Outlook.Client.Actions
 
 			// Add settings related to search and filter
 			import_documents_settings.AddTextSetting(
-				id: FILTER_EXPRESSION,
+				setting_id: FILTER_EXPRESSION,
 				display_name: "Filter Expression",
 				description: "Also filter emails in the mailbox folder using this custom expression. For example, '{from} contains {o365mc@microsoft.com}'",
 				default_value: string.Empty);
 
 			import_documents_settings.AddTextSetting(
-				id: INCLUDE_ATTACHMENTS_FILTER,
+				setting_id: INCLUDE_ATTACHMENTS_FILTER,
 				display_name: "Include attachments filter",
 				description:
 				"Only redirect emails that have one or more attachments matching this filter. For example, '*.pdf;*.tif' for PDF and TIF files",
 				default_value: "*.*");
 
 			import_documents_settings.AddTextSetting(
-				id: EXCLUDE_ATTACHMENTS_FILTER,
+				setting_id: EXCLUDE_ATTACHMENTS_FILTER,
 				display_name: "Exclude attachments filter",
 				description: "Skip emails that have one or more attachments matching this filter. For example, '*.txt' for TXT files",
 				default_value: string.Empty);
@@ -171,7 +171,7 @@ namespace PriraTor.Connectors.Microsoft.Office365.Outlook.Client.Actions
 			// The count limit is stored as text. NumericOnly validation limits it to digits, and
 			// LoadSettings reads it back as an integer.
 			import_documents_settings.AddTextSetting(
-				id: REDIRECT_COUNT_LIMIT,
+				setting_id: REDIRECT_COUNT_LIMIT,
 				display_name: "Redirect count limit",
 				description: "Stop searching after this many emails have been redirected, default is 0 for unlimited",
 				validations: ConnectorTextBoxValidations.NumericOnly,

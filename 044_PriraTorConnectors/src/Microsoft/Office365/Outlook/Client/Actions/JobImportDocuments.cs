@@ -150,7 +150,7 @@ internal class JobImportDocuments(Connector connector) : IJobImportDocuments
                     var mailboxIds = folders.Select(x => x.Id).ToList();
                     var mailbox_names = folders.Select(x => x.DisplayName).ToList();
 
-                    if (context.GetService<IFormTools>().ShowChooseFromListForm("Select Subfolder", "", mailbox_names, null, false, out var selected_indices, "", context.OwnerWindowHandle) == ActionResult.Ok)
+                    if (context.GetService<IFormTools>().ShowChooseFromListForm("Select Subfolder", "", mailbox_names, (IEnumerable<int>)null, false, out var selected_indices, "", context.OwnerWindowHandle) == ActionResult.Ok)
                     {
                         // On Ok, the list form returns at least one index. Because the lists are
                         // built from the same folder sequence, Id and display name share that

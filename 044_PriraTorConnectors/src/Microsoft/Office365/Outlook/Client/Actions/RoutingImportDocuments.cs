@@ -88,7 +88,7 @@ internal class RoutingImportDocuments : IRoutingImportDocuments
             setting_id: "DownloadCountLimit",
             display_name: "Download count limit",
             description: "Specify the maximum number of emails to display/download, default is 0 for unlimited",
-            validation: ConnectorTextBoxValidations.Numeric,
+            validations: ConnectorTextBoxValidations.Numeric,
             default_value: "0");
 
         // settings - document naming
@@ -123,13 +123,13 @@ internal class RoutingImportDocuments : IRoutingImportDocuments
             checked_value: "true",
             unchecked_value: "false",
             default_value: false,
-            visibility_control: "CreateEmailIndexFile");
+            category: "CreateEmailIndexFile");
         // Tags are separated by semicolons, for example "img;br;script".
         import_documents_settings.AddTextSetting(
             setting_id: "HtmlTagsToRemove",
             display_name: "HTML tags to remove",
             description: "Enter the name of the HTML tags to remove when converting the HTML body to XML (for example, \"img;br;script\")",
-            visibility_control: "CreateEmailIndexFile");
+            category: "CreateEmailIndexFile");
 
         // settings - eml file
         import_documents_settings.AddCheckBoxSetting(
@@ -256,7 +256,7 @@ internal class RoutingImportDocuments : IRoutingImportDocuments
             // download
             return (await ClientUtils.DownloadAvailableEmailsAsync(context, mailbox_client, download_options, target_folder, cancellation_token).ConfigureAwait(false)).Result switch
             {
-                ActionResult.Continue => ImportedDocumentsResult.Accept(),
+                ActionResult.Ok => ImportedDocumentsResult.Accept(),
                 ActionResult.Cancel => ImportedDocumentsResult.Cancel(),
                 ActionResult.Unauthorised => ImportedDocumentsResult.Unauthorised(),
                 _ => ImportedDocumentsResult.Error("Download available emails failed")

@@ -1,0 +1,7 @@
+// Stands in for the Databases interface of the Interop.TRIMSDK COM interop (the HP Records Manager SDK): the members 104 calls.
+namespace Interop.TRIMSDK
+{
+    public interface Databases : System.Collections.IEnumerable
+    {
+    }
+}

@@ -1,0 +1,10 @@
+// Stands in for the asAccessControlSettings enum of the Interop.TRIMSDK COM interop (the HP Records Manager SDK): the values 104 uses.
+namespace Interop.TRIMSDK
+{
+    public enum asAccessControlSettings
+    {
+        asInherited,
+        asPrivate,
+        asPublic,
+    }
+}

@@ -1,0 +1,11 @@
+// Stands in for the btyBaseObjectTypes enum of the Interop.TRIMSDK COM interop (the HP Records Manager SDK): the values 104 uses.
+namespace Interop.TRIMSDK
+{
+    public enum btyBaseObjectTypes
+    {
+        btyLocation,
+        btyRecord,
+        btyRecRendition,
+        btyWorkflow,
+    }
+}

@@ -1,0 +1,9 @@
+// Stands in for the nuNotesUpdateType enum of the Interop.TRIMSDK COM interop (the HP Records Manager SDK): the values 104 uses.
+namespace Interop.TRIMSDK
+{
+    public enum nuNotesUpdateType
+    {
+        nuAppendWithNewLine,
+        nuAppendWithUserStamp,
+    }
+}

@@ -1,0 +1,8 @@
+// Stands in for the wasActivityStates enum of the Interop.TRIMSDK COM interop (the HP Records Manager SDK): the values 104 uses.
+namespace Interop.TRIMSDK
+{
+    public enum wasActivityStates
+    {
+        wasReadyToStart,
+    }
+}
