@@ -7,7 +7,7 @@ using PriraTor.Connectors.RaisersEdge.Library.Utilities;
 using PriraTor.Connectors.RaisersEdge.Library.Wrappers;
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Common;
-using PriraTor.Connectors.Sdk.Core;
+using Microsoft.Extensions.Logging;
 
 namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
 {
@@ -17,7 +17,7 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
     /// </summary>
     internal class FundQuery
     {
-        private readonly IContext _applicationContext;
+        private readonly ILogger _logger;
         private readonly RESession _session;
 
         #region Property helpers
@@ -135,9 +135,9 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
 
         #endregion
 
-        public FundQuery(IContext context, RESession session)
+        public FundQuery(ILogger logger, RESession session)
         {
-            _applicationContext = context;
+            _logger = logger;
             _session = session;
         }
 
@@ -185,7 +185,7 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
                         {
                             // ProcessMatch runs inside the using block so fields are read before
                             // the wrapper is disposed.
-                            using (var fund = new Fund(_applicationContext, _session))
+                            using (var fund = new Fund(_logger, _session))
                             {
                                 fund.LoadById(valuePart.Value);
                                 return ProcessMatch(fund.DataObject as CFund, query);
@@ -223,7 +223,7 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
                             }
 
                             // No match is logged only at debug level and gives an empty result.
-                            _applicationContext.LogDebugMessage(LogLevel.Debug,
+                            _logger.LogDebug(
                                 $"Fund value '{valuePart.Value}' not matched");
                             return Enumerable.Empty<LookupResult>();
                         }
@@ -252,7 +252,7 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
                 {
                     case SubQueries.Appeal:
                         // Branch off to querying appeal objects
-                        var appealQuery = new AppealQuery(_applicationContext, _session);
+                        var appealQuery = new AppealQuery(_logger, _session);
                         // The appeal query consumes the remaining parts against this fund's linked
                         // appeals.
                         return appealQuery.Execute(query, fund.Appeals.UICollectionToList<CAppeal>());
@@ -270,7 +270,7 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
         {
             if (fund == null)
             {
-                _applicationContext.LogDebugMessage(LogLevel.Warning,"Fund is null");
+                _logger.LogWarning("Fund is null");
                 return null;
             }
 
@@ -317,7 +317,7 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
                     }
 
                     object id = null;
-                    _applicationContext.LogDebugMessage(LogLevel.Debug, $"Lookup up Appeal ID using description '{description}'");
+                    _logger.LogDebug($"Lookup up Appeal ID using description '{description}'");
                     // GetAppealID writes the result into the ref argument; a non-string result
                     // becomes null.
                     _session.UtilityCode.GetAppealID(description, false, true, ref id);
@@ -343,7 +343,7 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
                     }
 
                     object cid = null;
-                    _applicationContext.LogDebugMessage(LogLevel.Debug, $"Lookup up Campaign ID using description '{campaignDescription}'");
+                    _logger.LogDebug($"Lookup up Campaign ID using description '{campaignDescription}'");
                     _session.UtilityCode.GetCampaignID(campaignDescription, false, true, ref cid);
                     return cid as string;
                 case Properties.StartDate:

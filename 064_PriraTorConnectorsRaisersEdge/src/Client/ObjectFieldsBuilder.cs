@@ -36,8 +36,8 @@ namespace PriraTor.Connectors.RaisersEdge.Client
                     , string selected_type
                     , int system_max_length
                     , int user_max_length_default
-                    , ValueRequiredTypes value_required_default
-                    , bool is_custom_lookup
+                    , ValueRequiredTypes value_required_default = ValueRequiredTypes.None
+                    , bool is_custom_lookup = false
                         )
         {
             _fields.Add(name, new ObjectFieldMapping(name, data_field, default_value, default_to_static_value, field_types, selected_type, system_max_length, user_max_length_default, value_required_default, is_custom_lookup));

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reflection;
-using BBInterfaces = Eltelix.PIA.RE7.BBInterfaces;
-using BBREAPI7 = Eltelix.PIA.RE7.BatchData;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.DependencyInjection;
 using System.Windows;
@@ -222,7 +220,7 @@ namespace PriraTor.Connectors.RaisersEdge.Library
             /*
              * Required for IEnumerable<T>
              */
-            public IEnumerator GetEnumerator()
+            IEnumerator IEnumerable.GetEnumerator()
             {
                 return ((IEnumerable<Constituent>)this).GetEnumerator();
             }

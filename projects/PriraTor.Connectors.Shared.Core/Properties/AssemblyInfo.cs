@@ -22,6 +22,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PriraTor.Server")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.QuabeVex.ContentManager")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.RaisersEdge")]
+[assembly: InternalsVisibleTo("Raisers Edge")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.MFiles")]
 [assembly: InternalsVisibleTo("M-Files")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.ObjectiveWebTalk")]

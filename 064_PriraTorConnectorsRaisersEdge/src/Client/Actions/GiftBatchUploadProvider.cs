@@ -173,33 +173,33 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
         {
             // Template batch number
             upload_settings.AddTextSetting(
-                parameter_id: TEMPLATE_BATCH_NUMBER_PARAM_ID,
+                setting_id: TEMPLATE_BATCH_NUMBER_PARAM_ID,
                 display_name: "Template Batch Number",
                 description: TEMPLATE_BATCH_NUMBER_DESCRIPTION);
 
             // Output folder
             upload_settings.AddBrowseSetting(
-                parameter_id: OUTPUT_DIRECTORY_PARAM_ID,
+                setting_id: OUTPUT_DIRECTORY_PARAM_ID,
                 default_value: OUTPUT_DIRECTORY_DEFAULT,
                 display_name: "Output Directory",
                 description: OUTPUT_DIRECTORY_DESCRIPTION,
-                browse_button: ConnectorBrowseButtons.OpenFolder);
+                buttons: ConnectorBrowseButtons.OpenFolder);
 
             // Output subfolder
             upload_settings.AddTextSetting(
-                parameter_id: OUTPUT_SUBFOLDER_PARAM_ID,
+                setting_id: OUTPUT_SUBFOLDER_PARAM_ID,
                 default_value: OUTPUT_SUBFOLDER_DEFAULT,
                 display_name: "Output Subfolder",
                 description: OUTPUT_SUBFOLDER_DESCRIPTION);
 
             // Bypass gift upload check
             upload_settings.AddCheckBoxSetting(
-                parameter_id: BYPASS_GIFT_UPLOAD_PARAM_ID,
+                setting_id: BYPASS_GIFT_UPLOAD_PARAM_ID,
                 display_name: "Bypass Gift Upload",
                 description: BYPASS_GIFT_UPLOAD_DESCRIPTION,
-                check_value: "true",
-                uncheck_value: "false",
-                default_checked: false);
+                checked_value: "true",
+                unchecked_value: "false",
+                default_value: false);
 
             return true;
         }
@@ -337,7 +337,7 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
                 ignored: false,
                 fieldTypes: STRING_ONLY_FIELD_TYPES,
                 defaultType: STRING_FIELD_TYPE,
-                trackAvailability: true);
+                browse_value: true);
 
             gift_split_fieldset.AddField(
                 fieldName: SplitFields.CAMPAIGN,
@@ -345,7 +345,7 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
                 ignored: false,
                 fieldTypes: STRING_ONLY_FIELD_TYPES,
                 defaultType: STRING_FIELD_TYPE,
-                trackAvailability: true);
+                browse_value: true);
 
             gift_split_fieldset.AddField(
                 fieldName: SplitFields.FUND,
@@ -353,7 +353,7 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
                 ignored: false,
                 fieldTypes: STRING_ONLY_FIELD_TYPES,
                 defaultType: STRING_FIELD_TYPE,
-                trackAvailability: true);
+                browse_value: true);
 
             gift_split_fieldset.AddField(
                 fieldName: SplitFields.PACKAGE,
@@ -361,7 +361,7 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
                 ignored: false,
                 fieldTypes: STRING_ONLY_FIELD_TYPES,
                 defaultType: STRING_FIELD_TYPE,
-                trackAvailability: true);
+                browse_value: true);
 
             // One concrete split derived from the template is created up front. More splits are
             // added from the same template, and ParseGiftSplits reads only sets derived from it.
@@ -380,7 +380,7 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
                 ignored: false,
                 fieldTypes: STRING_ONLY_FIELD_TYPES,
                 defaultType: STRING_FIELD_TYPE,
-                trackAvailability: true);
+                browse_value: true);
 
             new_constituent_set.AddField(
                 fieldName: ConstituentFields.FIRST_NAME,
@@ -1031,7 +1031,7 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
                             GiftBatchUtil.SplitChequeMicr(
                                 logger: context.Logger,
                                 country_code: cheque_country_code,
-                                micr: upload_field.Value,
+                                micr_value: upload_field.Value,
                                 cheque_number: out string split_cheque_number,
                                 bank_code: out bank_code,
                                 account_number: out account_number);
@@ -1115,18 +1115,18 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
                     document_references.Add(
                         name: "RecordId",
                         display_name: "Record ID",
-                        id: constituent.Id.ToString(),
-                        value: constituent.Id.ToString(),
+                        barcode_value: constituent.Id.ToString(),
+                        internal_value: constituent.Id.ToString(),
                         display_value: constituent.Id.ToString(),
-                        type: Sdk.Core.DocumentReferenceTypes.None);
+                        reference_type: Sdk.Core.DocumentReferenceTypes.None);
 
                     document_references.Add(
                         name: "ConstituentId",
                         display_name: "Constituent ID",
-                        id: constituent.ConstituentId,
-                        value: constituent.ConstituentId,
+                        barcode_value: constituent.ConstituentId,
+                        internal_value: constituent.ConstituentId,
                         display_value: constituent.ConstituentId,
-                        type: Sdk.Core.DocumentReferenceTypes.GiftBatchConstituentId);
+                        reference_type: Sdk.Core.DocumentReferenceTypes.GiftBatchConstituentId);
                 }
                 else
                 {
@@ -1176,34 +1176,34 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
                     // The template batch number is passed as the batch type, so new batches take
                     // their layout from the template batch.
                     if (session.AddGiftBatch(
-                        batchNumber: batch_number,
-                        batchType: template_batch_number,
-                        batchIncludedForDeposit: batch_included_for_deposit,
+                        batch_number: batch_number,
+                        template_batch_number: template_batch_number,
+                        included_for_deposit: batch_included_for_deposit,
                         constituent: constituent,
-                        bankAccount: bank_account,
-                        headerValues: header_values,
-                        gifts: gift_splits,
-                        softCredits: soft_credits,
-                        solicitors: solicitors,
+                        financial: bank_account,
+                        fields: header_values,
+                        gift_splits: gift_splits,
+                        soft_credits: soft_credits,
+                        solicitor_credits: solicitors,
                         tributes: tributes,
-                        checkForOutstandingRecurringGifts: check_for_outstanding_recurring_gifts,
-                        errorMessage: ref error_message))
+                        check_for_outstanding_recurring_gifts: check_for_outstanding_recurring_gifts,
+                        error_message: ref error_message))
                     {
                         document_references.Add(
                             name: "RecordId",
                             display_name: "Record ID",
-                            id: constituent.Id.ToString(),
-                            value: constituent.Id.ToString(),
+                            barcode_value: constituent.Id.ToString(),
+                            internal_value: constituent.Id.ToString(),
                             display_value: constituent.Id.ToString(),
-                            type: Sdk.Core.DocumentReferenceTypes.None);
+                            reference_type: Sdk.Core.DocumentReferenceTypes.None);
 
                         document_references.Add(
                             name: "ConstituentId",
                             display_name: "Constituent ID",
-                            id: constituent.ConstituentId,
-                            value: constituent.ConstituentId,
+                            barcode_value: constituent.ConstituentId,
+                            internal_value: constituent.ConstituentId,
                             display_value: constituent.ConstituentId,
-                            type: Sdk.Core.DocumentReferenceTypes.GiftBatchConstituentId);
+                            reference_type: Sdk.Core.DocumentReferenceTypes.GiftBatchConstituentId);
 
                         // The document references are added only after AddGiftBatch reports
                         // success. A failed batch row returns Error with no references.

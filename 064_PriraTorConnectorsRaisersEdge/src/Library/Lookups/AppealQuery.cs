@@ -130,7 +130,7 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
                 using (var appeal = new Wrappers.Appeal(_logger, _session))
                 {
                     appeal.LoadById(queryPart2.Value);
-                    return ProcessMatch(appeal.DataObject, query);
+                    return ProcessMatch(appeal.DataObject as CAppeal, query);
                 }
             }
 

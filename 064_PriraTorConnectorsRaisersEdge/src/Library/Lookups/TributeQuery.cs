@@ -5,14 +5,14 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using MS = Microsoft.Extensions.Logging;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 
 namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
 {
     internal class TributeQuery
     {
         private const string ENTITY_TYPE_NAME = "Tribute";
-        private readonly MS.ILogger _logger;
+        private readonly ILogger _logger;
         private readonly RESession _session;
 
         internal enum Properties
@@ -59,7 +59,7 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
             }
         }
 
-        public TributeQuery(MS.ILogger logger, RESession session)
+        public TributeQuery(ILogger logger, RESession session)
         {
             _logger = logger;
             _session = session;

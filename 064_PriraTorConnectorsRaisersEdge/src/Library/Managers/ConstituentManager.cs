@@ -8,6 +8,7 @@ using BBREAPI7;
 using PriraTor.Connectors.RaisersEdge.Common;
 using PriraTor.Connectors.RaisersEdge.Library.Wrappers;
 using PriraTor.Connectors.Shared.Core;
+using StringConverter = PriraTor.Connectors.Shared.Core.StringConverter;
 
 namespace PriraTor.Connectors.RaisersEdge.Library.Managers
 {

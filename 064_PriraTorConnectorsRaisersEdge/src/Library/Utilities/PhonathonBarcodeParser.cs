@@ -1,6 +1,7 @@
 using PriraTor.Connectors.RaisersEdge.Library.Types;
 using PriraTor.Connectors.Sdk.Client;
 using System;
+using Microsoft.Extensions.Logging;
 
 namespace PriraTor.Connectors.RaisersEdge.Library.Utilities
 {

@@ -11,7 +11,7 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Utilities
         /// <typeparam name="ItemType">Strong type of the item items to store in the List</typeparam>
         /// <param name="ui_collection">The collection object to iterate over</param>
         /// <returns>A List of the UICollection items</returns>
-        internal static IList<ItemType> UICollectionToList<ItemType>(object ui_collection)
+        internal static IList<ItemType> UICollectionToList<ItemType>(this object ui_collection)
         {
             var items = new List<ItemType>();
 

@@ -10,7 +10,7 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Wrappers
     /// the finalizer.
     /// </summary>
     [Obfuscation(Exclude = true)]
-    internal class RecordFinder : IDisposable
+    internal partial class RecordFinder : IDisposable
     {
         private readonly ILogger _logger;
         private RESession _session;

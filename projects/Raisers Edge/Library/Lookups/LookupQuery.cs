@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
+{
+    [Obfuscation(Exclude = true)]
+    internal class LookupQuery
+    {
+        /// <summary>
+        /// The parts are copied into a queue in order (as strings; LookupManager types them); each query stage
+        /// dequeues its own steps, so one instance is used up by a single run.
+        /// </summary>
+        public LookupQuery(IEnumerable<string> query_parts, int max_items, string display_value_format, string hidden_value_format)
+        {
+            QueryParts = new Queue<object>(query_parts);
+            MaxItems = max_items;
+            DisplayValueFormat = display_value_format;
+            HiddenValueFormat = hidden_value_format;
+        }
+
+        public Queue<object> QueryParts { get; }
+        public int MaxItems { get; }
+        public string DisplayValueFormat { get; }
+        public string HiddenValueFormat { get; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Reflection;
+
+namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
+{
+    [Obfuscation(Exclude = true)]
+    internal class LookupResult
+    {
+        public string DisplayValue { get; set; }
+        public string HiddenValue { get; set; }
+    }
+}

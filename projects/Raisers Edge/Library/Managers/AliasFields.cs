@@ -1,0 +1,11 @@
+using System.Reflection;
+
+namespace PriraTor.Connectors.RaisersEdge.Library.Managers
+{
+    [Obfuscation(Exclude = true)]
+    internal enum AliasFields
+    {
+        Alias,
+        Type,
+    }
+}

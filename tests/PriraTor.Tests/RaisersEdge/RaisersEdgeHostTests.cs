@@ -1,0 +1,207 @@
+namespace PriraTor.Tests.RaisersEdge
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
+    using System.Runtime.CompilerServices;
+    using System.Threading;
+    using System.Threading.Tasks;
+    using System.Xml.Linq;
+    using Microsoft.Extensions.Logging.Abstractions;
+    using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
+    using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Mappers;
+    using PriraTor.Connectors.Sdk.Client;
+    using PriraTor.Connectors.Sdk.Client.Actions;
+    using PriraTor.Integrations;
+    using PriraTor.Integrations.Connectors.Client;
+    using PriraTor.Integrations.Connectors.Client.Extensions;
+    using PriraTor.Tests.Hosts;
+    using PriraTor.Tests.Integrations;
+    using Xunit;
+    using ActionResult = PriraTor.Connectors.Sdk.Client.ActionResult;
+
+    /// <summary>
+    /// The Raiser's Edge 7 connector ("Raisers Edge.dll", .NET Framework) as the desktop runs it: in the ConnectorHost,
+    /// through the runtime's connector, against the RE7 API stand-in (stubs/Eltelix.PIA.RE7), whose database 1 is the
+    /// file each test writes into the folder RE7_DATA names. No licence is installed, so the tests begin behind the
+    /// manager's licence check.
+    /// </summary>
+    public sealed class RaisersEdgeHostTests : IDisposable
+    {
+        private const string ASSEMBLY = "Raisers Edge";
+
+        private readonly HostFolders _folders = new HostFolders("Connectors", $"projects/{ASSEMBLY}/bin/Debug/net48/{ASSEMBLY}.dll", ASSEMBLY);
+        private readonly HostCallContext _context = new HostCallContext();
+        private readonly IConnectorAdapter _connector;
+        private readonly IOperationContext _operation;
+        private readonly SettingCollection _connection = new SettingCollection();
+        private readonly string _database;
+
+        /// <summary>
+        /// A database of three funds (one inactive), an appeal with two of them, constituent C-280 and gift batch
+        /// TEMPLATE with the fields Amount and Date; the connector in the ConnectorHost, signed in as Supervisor.
+        /// </summary>
+        public RaisersEdgeHostTests()
+        {
+            var data = _folders.NewFolder("RE7");
+            _database = Path.Combine(data, "database1.xml");
+            new XElement("database", new XAttribute("FundUseShortDesc", "0"), new XAttribute("AppealUseShortDesc", "-1"), new XAttribute("CampaignUseShortDesc", "-1"),
+                new XElement("user", new XAttribute("id", 1), new XAttribute("name", "Supervisor"), new XAttribute("password", "admin")),
+                Fund(2, "GEN", "General Fund"), Fund(3, "BLD", "Building Fund", true), Fund(4, "SCH", "Scholarships"),
+                new XElement("Appeal", new XAttribute("id", 10), new XAttribute("f1", "SPRING24"), new XAttribute("f5", "Spring mailing"),
+                    new XElement("Funds", Fund(11, "GEN", "General Fund"), Fund(12, "SCH", "Scholarships"))),
+                new XElement("Record", new XAttribute("id", 280), new XAttribute("f4", "C-280"), new XAttribute("f8", "Jane"), new XAttribute("f16", "Citizen"), new XAttribute("f14", "-1")),
+                new XElement("Batch", new XAttribute("id", 30), new XAttribute("f2", "TEMPLATE"), new XAttribute("f5", "0"),
+                    new XElement("BatchFields", BatchField("Amount", 1), BatchField("Date", 2)))).Save(_database);
+            Environment.SetEnvironmentVariable("RE7_DATA", data);
+
+            var built = Path.Combine(Checkout(), "projects", ASSEMBLY, "bin", "Debug", "net48");
+            foreach (var file in Directory.GetFiles(built, "*.dll"))
+                File.Copy(file, Path.Combine(_folders.IntegrationsFolder, ASSEMBLY, Path.GetFileName(file)), true);
+            var logger = new ListLogger();
+            var catalogue = new CatalogueFile(_folders.CataloguePath, false, logger);
+            catalogue.RefreshConnectorAssemblies(_folders.IntegrationsFolder);
+            var assembly = catalogue.ConnectorAssemblies.Single();
+            var services = new TestServices(IntegrationFolders.NoModules());
+            _connector = new ConnectorFactory(services, services, null, null, logger).Create(assembly, assembly.ClientConnectors.Single());
+            _operation = _connector.GetOperationContext();
+            _operation.ConnectionSettings(_context, _connection);
+            _connection["Username"].Value = "Supervisor";
+            _connection["Password"].Value = "admin";
+            _connection["DatabaseNumber"].Value = "1";
+        }
+
+        private static XElement Fund(int id, string fund_id, string description, bool inactive = false) =>
+            new XElement("Fund", new XAttribute("id", id), new XAttribute("f7", fund_id), new XAttribute("f5", description), inactive ? new XAttribute("inactive", "true") : null);
+
+        // A visible gift field (meta object bbmoGIFT) of the batch.
+        private static XElement BatchField(string name, int number) =>
+            new XElement("BatchField", new XAttribute("f10", name), new XAttribute("f4", number), new XAttribute("f3", 1), new XAttribute("f6", 0));
+
+        private static string Checkout([CallerFilePath] string source = null)
+        {
+            var folder = new DirectoryInfo(Path.GetDirectoryName(source));
+            while (!File.Exists(Path.Combine(folder.FullName, "PriraTor.sln")))
+                folder = folder.Parent;
+            return folder.FullName;
+        }
+
+        /// <summary>The KFI browse's field values with these settings; the result, display and hidden values.</summary>
+        private (ActionResult Result, List<string> Display, List<string> Hidden) FieldValues(string action_id, params (string Id, string Value)[] values)
+        {
+            var browse = _operation.GetActionProviderById<IAsyncKfiBrowse>(action_id);
+            var settings = new SettingCollection();
+            browse.SettingDefinitions(_context, settings);
+            foreach (var (id, value) in values)
+                settings[id].Value = value;
+            var (display, hidden) = (new List<string>(), new List<string>());
+            // The runtime's browse offers GetFieldValuesAsync, which no SDK interface declares.
+            var result = ((Task<ActionResult>)browse.GetType().GetMethod("GetFieldValuesAsync").Invoke(browse, new object[] { _context, _connection, settings, display, hidden, CancellationToken.None })).Result;
+            return (result, display, hidden);
+        }
+
+        private static TargetField Field(string name, string value) => new TargetField { Name = name, Value = value, SelectedType = "String" };
+
+        /// <summary>Uploads a scan through the basic gift batch upload, with template batch TEMPLATE and these fields.</summary>
+        private ActionResult UploadGift(params TargetField[] fields)
+        {
+            var upload = _operation.GetActionProviderById<IAsyncUploadDocument>("GiftBatchBasic");
+            var settings = new SettingCollection();
+            upload.SettingDefinitions(_context, settings);
+            settings["TemplateBatchNumber"].Value = "TEMPLATE";
+            settings["OutputDirectory"].Value = "";
+            var scan = Path.Combine(_folders.Root, "scan.pdf");
+            File.WriteAllText(scan, "%PDF-1.4\n%%EOF\n");
+            var references = DocumentReferenceMapper.Map(Array.Empty<DocumentReference>());
+            return upload.UploadDocumentAsync(_context, _connection, settings, FieldSetMapper.Map(new FieldSet { Name = "Root", Fields = fields.ToList() }, null), scan, null, references, null, CancellationToken.None).Result;
+        }
+
+        [Fact]
+        public void FundList_ListsTheFundsTheDatabaseHolds_AndActiveOnlyDropsTheInactiveOne()
+        {
+            var all = FieldValues("BrowseFunds", ("DisplayAsList", "true"), ("Active Only", "false"));
+            var active = FieldValues("BrowseFunds", ("DisplayAsList", "true"), ("Active Only", "true"));
+
+            Assert.Equal(ActionResult.Success, all.Result);
+            Assert.Equal(new[] { "", "BLD", "GEN", "SCH" }, all.Display);
+            Assert.Equal(new[] { "", "GEN", "SCH" }, active.Display);
+        }
+
+        [Fact]
+        public void Lookup_AnAppealsFundSubQuery_GivesTheMatchingFundOfTheAppeal()
+        {
+            var (result, display, hidden) = FieldValues("LookupValues", ("LookupQuery", "Appeal/Id/Equals/SPRING24/Fund/Id/Equals/SCH"),
+                ("DisplayValueFormat", "{Id} - {Description}"), ("HiddenValueFormat", "{Id}"));
+
+            Assert.Equal(ActionResult.Success, result);
+            Assert.Equal(("SCH - Scholarships", "SCH"), (display.Single(), hidden.Single()));
+        }
+
+        [Fact]
+        public void GiftBatch_MakesTheBatchFromTheTemplate_AndHoldsTheGift()
+        {
+            var result = UploadGift(Field("Batch Number", "B-1"), Field("Constituent ID", "C-280"), Field("Amount", "25.50"), Field("Date", "2024-03-01"),
+                Field("Split1:Amount", "25.50"), Field("Split1:Fund", "SCH"));
+
+            Assert.Equal((ActionResult.Success, ""), (result, string.Join(" ", _context.UserErrorMessages)));
+            var batch = XElement.Load(_database).Elements("Batch").Single(b => (string)b.Attribute("f2") == "B-1");
+            Assert.Equal(new[] { "Amount", "Date" }, batch.Element("BatchFields").Elements().Select(f => (string)f.Attribute("f10")));
+            var record = batch.Element("TempRecords").Elements().Single();
+            var gift = record.Element("Gift");
+            var split = gift.Element("Splits").Elements().Single();
+            Assert.Equal(("25.50", "2024-03-01", "280", "Scholarships", "25.50"),
+                ((string)record.Attribute("f1"), (string)record.Attribute("f2"), (string)gift.Attribute("f8"), (string)split.Attribute("f3"), (string)split.Attribute("f5")));
+        }
+
+        [Fact]
+        public void GiftBatch_AValueNamingNoFieldOfTheBatch_FailsAndAddsNoRecord()
+        {
+            var result = UploadGift(Field("Batch Number", "TEMPLATE"), Field("Constituent ID", "C-280"), Field("Reference", "R-9"));
+
+            Assert.Equal((ActionResult.Failure, "Add gift batch failed: Gift batch has no field 'Reference'"), (result, _context.UserErrorMessages.Single()));
+            Assert.Null(XElement.Load(_database).Elements("Batch").Single().Element("TempRecords")?.Elements().SingleOrDefault());
+        }
+
+        [Fact]
+        public void ADatabaseNumberThatIsNoNumber_FailsBeforeAnyLogin()
+        {
+            _connection["DatabaseNumber"].Value = "1a";
+
+            var (result, _, _) = FieldValues("BrowseFunds", ("DisplayAsList", "true"));
+
+            Assert.Equal((ActionResult.Failed, "A valid database number is required to connect to Raiser's Edge"), (result, _context.UserErrorMessages.Single()));
+        }
+
+        [Fact]
+        public void AppealPackages_WithoutAParentAppeal_FailsWithTheMessage()
+        {
+            var (result, display, _) = FieldValues("BrowseAppealPackages", ("DisplayAsList", "true"), ("ParentAppeal", ""));
+
+            Assert.Equal(ActionResult.Failed, result);
+            Assert.Equal("Parent Appeal is required for browsing packages", _context.UserErrorMessages.Single());
+            Assert.Empty(display);
+        }
+
+        public void Dispose()
+        {
+            _operation.Dispose();
+            _connector.Unload();
+            _folders.Dispose();
+        }
+
+        /// <summary>The caller's context: the user error messages the host sends back join its own.</summary>
+        private sealed class HostCallContext : ActionContext, IAppendUserErrorMessages
+        {
+            public HostCallContext() : base(NullLogger.Instance)
+            {
+            }
+
+            public void AppendAll(IReadOnlyList<string> messages)
+            {
+                foreach (var message in messages)
+                    LogUserErrorMessage(message);
+            }
+        }
+    }
+}
