@@ -1,4 +1,4 @@
-using Microsoft.Extensions.Logging; using PriraTor.Connectors.Sdk.Client; using PriraTor.Connectors.VelviNix.Financials.Common; using VelviNix.FinancialsApis; using VelviNix.FinancialsApis.Search; using VelviNix.FinancialsApis.Search.SearchFields; namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions {
+using System; using Microsoft.Extensions.Logging; using PriraTor.Connectors.Sdk.Client; using PriraTor.Connectors.VelviNix.Financials.Common; using VelviNix.FinancialsApis; using VelviNix.FinancialsApis.Search; using VelviNix.FinancialsApis.Search.SearchFields; namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions {
 /// <summary>
 /// Goods receipt handler: the amount is parsed to a decimal here, unlike the CI variant, which
 /// sends it as text.

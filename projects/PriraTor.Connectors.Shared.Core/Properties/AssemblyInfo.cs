@@ -32,3 +32,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PriraTor.Connectors.WorkSite")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.Leap")]
 [assembly: InternalsVisibleTo("PriraTor.Tests")]
+[assembly: InternalsVisibleTo("VelviNix Financials")]

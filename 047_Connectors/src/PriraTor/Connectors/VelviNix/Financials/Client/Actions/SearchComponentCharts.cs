@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading;
 using PriraTor.Connectors.Sdk.Client;
-using PriraTor.Connectors.Sdk.Service;
 using PriraTor.Connectors.VelviNix.Financials.Common;
 using PriraTor.Connectors.VelviNix.Financials.Localisation;
 using PriraTor.Connectors.VelviNix.Financials.UI.Presenters;
@@ -98,7 +97,7 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
     /// Opens a modal search dialog seeded with the given options and results. The localisation
     /// parameter is not used here.
     /// </summary>
-    public (ActionResult action_result, IComponentChartDetails selected_item) ShowSearchWindow(
+    public (ActionResult, IComponentChartDetails) ShowSearchWindow(
         IContext context
       , IFinancialsClient client
       , LocalisationHelper localisation

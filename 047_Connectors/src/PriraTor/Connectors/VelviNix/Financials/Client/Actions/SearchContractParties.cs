@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading;
 using PriraTor.Connectors.Sdk.Client;
-using PriraTor.Connectors.Sdk.Service;
 using PriraTor.Connectors.VelviNix.Financials.Common;
 using PriraTor.Connectors.VelviNix.Financials.Localisation;
 using PriraTor.Connectors.VelviNix.Financials.UI.Presenters;
@@ -78,7 +77,7 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
     /// Shows the party search dialog. It returns RecordSelected with the presenter's choice only
     /// when the dialog result is true.
     /// </summary>
-    public (ActionResult action_result, IContractPartyDetails selected_item) ShowSearchWindow(
+    public (ActionResult, IContractPartyDetails) ShowSearchWindow(
         IContext context
       , IFinancialsClient client
       , LocalisationHelper localisation

@@ -113,7 +113,7 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
         /// Returns Success with the presenter's chosen item only when the dialog result is true; a
         /// false or null result counts as Cancel with no item.
         /// </summary>
-        public (ActionResult action_result, IGoodsReceiptDetailsCI selected_item) ShowSearchWindow(IContext context,
+        public (ActionResult, IGoodsReceiptDetailsCI) ShowSearchWindow(IContext context,
             IFinancialsClient client, LocalisationHelper localisation, ISetting form_position, IEnumerable<string> display_fields,
             GoodsReceiptCISearchOptions search_params, List<IGoodsReceiptDetailsCI> initial_search_results)
         {

@@ -131,7 +131,7 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
         /// Success returns the item picked in the presenter; any other dialog outcome gives Cancel
         /// with a null item.
         /// </summary>
-        public (ActionResult action_result, IPurchaseInvoiceDetails selected_item) ShowSearchWindow(IContext context,
+        public (ActionResult, IPurchaseInvoiceDetails) ShowSearchWindow(IContext context,
             IFinancialsClient client, LocalisationHelper localisation, ISetting form_position, IEnumerable<string> display_fields,
             PurchaseInvoiceSearchOptions search_params, List<IPurchaseInvoiceDetails> initial_search_results)
         {

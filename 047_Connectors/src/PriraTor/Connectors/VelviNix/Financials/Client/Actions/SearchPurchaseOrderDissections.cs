@@ -106,7 +106,7 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
         /// Success carries the presenter's selection only when the dialog returns true; otherwise
         /// Cancel and null.
         /// </summary>
-        public (ActionResult action_result, IPurchaseOrderDissectionDetails selected_item) ShowSearchWindow(IContext context,
+        public (ActionResult, IPurchaseOrderDissectionDetails) ShowSearchWindow(IContext context,
             IFinancialsClient client, LocalisationHelper localisation, ISetting form_position, IEnumerable<string> display_fields,
             PurchaseOrderDissectionSearchOptions search_params, List<IPurchaseOrderDissectionDetails> initial_search_results)
         {

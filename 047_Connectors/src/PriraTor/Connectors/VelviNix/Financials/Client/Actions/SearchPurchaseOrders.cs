@@ -45,7 +45,7 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
                 PURCHASING_SYSTEM,
                 "Purchasing System",
                 "The document register to search.",
-                defaultValue: "CAUP");
+                default_value: "CAUP");
 
             setting_definitions.AddTextSetting(
                 SUPPLIER_ACCOUNT_NUMBER,

@@ -50,7 +50,7 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
                 "Use the filter expression during searches with the search window",
                 checked_value: "true",
                 unchecked_value: "false",
-                default_checkbox_state: false);
+                default_value: false);
 
             // The key doubles as the display label.
             setting_definitions.AddTextSetting(

@@ -123,7 +123,7 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
         /// Returns Success together with the selected record only when the dialog returns true. A
         /// false or null result (closed or cancelled) returns Cancelled with a null record.
         /// </summary>
-        public (ActionResult result, IChartAccountDetails details) ShowSearchWindow(IContext context, IFinancialsClient client, LocalisationHelper localisation, ISetting form_position, IEnumerable<string> display_fields, SupplierSearchOptions search_params, List<IChartAccountDetails> initial_search_results)
+        public (ActionResult, IChartAccountDetails) ShowSearchWindow(IContext context, IFinancialsClient client, LocalisationHelper localisation, ISetting form_position, IEnumerable<string> display_fields, SupplierSearchOptions search_params, List<IChartAccountDetails> initial_search_results)
         {
             SearchView view = new SearchView();
             // The presenter is given the initial results, so the dialog opens already filled

@@ -58,7 +58,7 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
             return client.SearchUserListAsync(search_element, option, cancellation_token);
         }
 
-        public (ActionResult result, IUserDetails details) ShowSearchWindow(IContext context, IFinancialsClient client, LocalisationHelper localisation, ISetting form_position, IEnumerable<string> display_fields, UserSearchOptions search_params, List<IUserDetails> initial_search_results)
+        public (ActionResult, IUserDetails) ShowSearchWindow(IContext context, IFinancialsClient client, LocalisationHelper localisation, ISetting form_position, IEnumerable<string> display_fields, UserSearchOptions search_params, List<IUserDetails> initial_search_results)
         {
             SearchView view = new SearchView();
             // Unlike the supplier presenter, this presenter is not given the localisation helper.

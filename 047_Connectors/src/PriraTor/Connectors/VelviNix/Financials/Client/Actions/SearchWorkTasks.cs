@@ -85,7 +85,7 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
             return client.SearchTaskListAsync(search_element, option, cancellation_token);
         }
 
-        public (ActionResult result, IWorkTaskDetails details) ShowSearchWindow(IContext context, IFinancialsClient client, LocalisationHelper localisation, ISetting form_position, IEnumerable<string> display_fields, WorkTaskSearchOptions search_params, List<IWorkTaskDetails> initial_search_results)
+        public (ActionResult, IWorkTaskDetails) ShowSearchWindow(IContext context, IFinancialsClient client, LocalisationHelper localisation, ISetting form_position, IEnumerable<string> display_fields, WorkTaskSearchOptions search_params, List<IWorkTaskDetails> initial_search_results)
         {
             SearchView view = new SearchView();
             // Seeded with the initial results so the dialog opens filled.

@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Logging;
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.VelviNix.Financials.Common;
 using System.Threading;

@@ -1,0 +1,13 @@
+namespace PriraTor.Connectors.VelviNix.Financials.Common
+{
+    /// <summary>
+    /// The criteria of a ContractParty search, read from the action's settings.
+    /// </summary>
+    internal class ContractPartySearchOptions
+    {
+        public string FilterExpression { get; set; }
+        public bool UseFilterExpressionInSearchWindow { get; set; }
+        public string ContractSystem { get; set; }
+        public string ContractNumber { get; set; }
+    }
+}

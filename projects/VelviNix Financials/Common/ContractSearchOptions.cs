@@ -1,0 +1,14 @@
+namespace PriraTor.Connectors.VelviNix.Financials.Common
+{
+    /// <summary>
+    /// The criteria of a Contract search, read from the action's settings.
+    /// </summary>
+    internal class ContractSearchOptions
+    {
+        public string FilterExpression { get; set; }
+        public bool UseFilterExpressionInSearchWindow { get; set; }
+        public string ContractSystem { get; set; }
+        public string ContractNumber { get; set; }
+        public string StatusCode { get; set; }
+    }
+}
