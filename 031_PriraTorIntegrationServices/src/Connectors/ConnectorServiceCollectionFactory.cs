@@ -51,6 +51,7 @@ namespace PriraTor.IntegrationServices.Connectors
 
             // Scoped, so each scope gets its own combiner from the factory.
             services.AddScoped<IDocumentCombiner>(_ => _documentCombinerFactory.Create());
+            services.AddScoped<PriraTor.Connectors.Sdk.Core.IDocumentToolsBase>(provider => new ServiceDocumentTools(() => provider.GetRequiredService<IDocumentCombiner>()));
 
             return services;
         }

@@ -7,6 +7,7 @@ using PriraTor.Connectors.Sdk.OAuth;
 using System.Collections.Generic;
 using PriraTor.Connectors.FinancialEdgeNxt.Client.Actions;
 using PriraTor.Connectors.FinancialEdgeNxt.SkyApi;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace PriraTor.Connectors.FinancialEdgeNxt.Client
 {
@@ -35,7 +36,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Client
     /// </summary>
     private Dictionary<SessionKey, SessionData> _sessions;
 
-    public void RegisterActions(IContext context, IConnectorActions actions)
+    public void RegisterActions(IBasicContext context, IConnectorActions actions)
     {
       actions.RegsiterType<IKfiBrowse, KfiBrowseAccounts>(() => new KfiBrowseAccounts(this));
       actions.RegsiterType<IKfiBrowse, KfiBrowseInvoices>(() => new KfiBrowseInvoices(this));
@@ -213,18 +214,18 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Client
       return (THttpClientApi)Activator.CreateInstance(typeof(THttpClientApi), session);
     }
 
-    public ActionResult Heartbeat(IContext context)
+    public ActionResult Heartbeat(IBasicContext context)
     {
       return ActionResult.Success;
     }
 
-    public ActionResult Load(IContext context)
+    public ActionResult Load(IBasicContext context, IServiceCollection service_collection)
     {
       _sessions = new Dictionary<SessionKey, SessionData>();
       return ActionResult.Success;
     }
 
-    public ActionResult Unload(IContext context)
+    public ActionResult Unload(IBasicContext context)
     {
       // Dropping sessions discards every cached lookup; the null check covers Unload without a
       // prior Load.

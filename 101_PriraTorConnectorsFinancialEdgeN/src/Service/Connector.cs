@@ -7,6 +7,7 @@ using PriraTor.Connectors.Sdk.Service.Authorisation;
 using PriraTor.Connectors.FinancialEdgeNxt.Service.Actions;
 using PriraTor.Connectors.Sdk.Service.Actions;
 using Action = System.Action;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace PriraTor.Connectors.FinancialEdgeNxt.Service
 {
@@ -42,7 +43,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Service
 
     #region Actions
 
-    public void RegisterActions(IContext context, IConnectorActions actions)
+    public void RegisterActions(IBasicContext context, IConnectorActions actions)
     { 
       // == Lookup
 
@@ -158,7 +159,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Service
       return true;                     
     }
 
-    public bool Heartbeat(IContext context)
+    public bool Heartbeat(IBasicContext context)
     {
       return true;
     }
@@ -201,12 +202,12 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Service
       }
     }
 
-    public bool Load(IContext context)
+    public bool Load(IBasicContext context, IServiceCollection service_collection)
     {
       return true;
     }
 
-    public bool Unload(IContext context)
+    public bool Unload(IBasicContext context)
     {
       return true;
     }

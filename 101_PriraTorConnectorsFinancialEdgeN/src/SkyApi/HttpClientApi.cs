@@ -65,7 +65,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.SkyApi
 		{
 			var token = await Session.GetTokenAsync().ConfigureAwait(false);
 
-			var client = new HttpClient();
+			var client = new HttpClient(SkyApiServer.Handler());
 			client.DefaultRequestHeaders.Add("bb-api-subscription-key", PRIMARY_SUBSCRIPTION_KEY);
 			client.DefaultRequestHeaders.Add("Authorization", $"Bearer {token}");
 			return client;

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Microsoft.Extensions.DependencyInjection;
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions;
 using PriraTor.Connectors.Sdk.Core;
@@ -78,7 +79,7 @@ namespace PriraTor.Connectors.Google.Drive.Client
                 setting_definitions.AddListSetting(OAUTH_REGISTRATION, "OAuth Registration", "OAuth Registration for the connection to use. A custom registration is required if a different Redirect Uri is needed.", ConnectorEditModes.AddAndEdit, INBUILT, OAUTH_REGISTRATIONS);
                 setting_definitions.AddTextSetting(CLIENT_ID, "Client ID", "Client ID of the OAuth application registered for Google Drive");
                 setting_definitions.AddTextSetting(CLIENT_SECRET, "Client Secret", "Client Secret of the OAuth application registered for Google Drive");
-                setting_definitions.AddTextSetting(REDIRECT_URI, "Redirect URI", "Redirect URI (localhost only)", defaultValue: DriveConstants.REDIRECT_URL);
+                setting_definitions.AddTextSetting(REDIRECT_URI, "Redirect URI", "Redirect URI (localhost only)", default_value: DriveConstants.REDIRECT_URL);
                 setting_definitions.AddBrowseSetting(AUTHORISATION_TOKEN, "OAuth Sign-In", "Sign-in and store authorisation token. User will be prompted to login again once authorisation expires (except for when running PriraTor Server).");
                 setting_definitions.AddTextSetting(FORM_POSITION, "Authorisation Form Position", "Stores the Authorisation Form size and position");
                 (setting_definitions[FORM_POSITION]).Visible = false;
@@ -88,7 +89,7 @@ namespace PriraTor.Connectors.Google.Drive.Client
         }
         
         /// <inheritdoc />
-        public void RegisterActions(IContext context, IConnectorActions actions)
+        public void RegisterActions(IBasicContext context, IConnectorActions actions)
         {
             actions.RegsiterType<IJobImportDocument, JobImportDocumentProvider>(() => new JobImportDocumentProvider(this));
             actions.RegsiterType<IJobImportDocuments, JobImportDocumentsProvider>(() => new JobImportDocumentsProvider(this));
@@ -113,19 +114,19 @@ namespace PriraTor.Connectors.Google.Drive.Client
         }
 
         /// <inheritdoc />
-        ActionResult IConnector.Heartbeat(IContext context)
+        ActionResult IConnector.Heartbeat(IBasicContext context)
         {
             return ActionResult.Ok;
         }
 
         /// <inheritdoc />
-        ActionResult IConnector.Load(IContext context)
+        ActionResult IConnector.Load(IBasicContext context, IServiceCollection service_collection)
         {
             return ActionResult.Ok;
         }
 
         /// <inheritdoc />
-        ActionResult IConnector.Unload(IContext context)
+        ActionResult IConnector.Unload(IBasicContext context)
         {
             return ActionResult.Ok;
         }

@@ -6,6 +6,7 @@ using PriraTor.Connectors.Sdk.Service.Actions;
 using PriraTor.Connectors.Sdk.Service.Authorisation;
 using System;
 using System.Net;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace PriraTor.Connectors.Google.Drive.Service
 {
@@ -21,7 +22,7 @@ namespace PriraTor.Connectors.Google.Drive.Service
 
         public string Description { get; } = "Google Drive Connector";
 
-        public void RegisterActions(IContext context, IConnectorActions actions)
+        public void RegisterActions(IBasicContext context, IConnectorActions actions)
         {
             actions.RegsiterType<IDownload, DocumentDownloadProvider>(() => new DocumentDownloadProvider(this));
             actions.RegsiterType<IBrowse, DocumentAndFolderBrowseProvider>(() => new DocumentAndFolderBrowseProvider(this));
@@ -70,7 +71,7 @@ namespace PriraTor.Connectors.Google.Drive.Service
 
                 context.LogDebugMessage(Sdk.Core.LogLevel.Debug, $"Creating session: ClientId='{oAuthClient.ClientId}'");
                 var session = new ServiceSession(context, oAuthClient, token_store);
-                client = new DriveClient(context, session, true);
+                client = new DriveClient(new Sdk.Core.ContextLogger(context), session, true);
 
                 // Blocks on the async connect because this method is synchronous; callers run it
                 // even from async browse methods.
@@ -156,17 +157,17 @@ namespace PriraTor.Connectors.Google.Drive.Service
         }
 
 
-        public bool Heartbeat(IContext context)
+        public bool Heartbeat(IBasicContext context)
         {
             return true;
         }
 
-        public bool Load(IContext context)
+        public bool Load(IBasicContext context, IServiceCollection service_collection)
         {
             return true;
         }
 
-        public bool Unload(IContext context)
+        public bool Unload(IBasicContext context)
         {
             return true;
         }

@@ -272,7 +272,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Client.Actions
                     var request = client.SearchAccountAsync(offset, limit, search_text);
                     var result = request.GetAwaiter().GetResult();
                     return new PageResult<AccountSummary>(result.Count, result.Value);
-                }, maxResults: max_results);
+                }, max_results: max_results);
             }
         }
 

@@ -50,7 +50,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Client.Actions
                     // Offers every public property name of InvoiceSummary, sorted, as a
                     // placeholder candidate.
                     var members = typeof(InvoiceSummary).GetProperties().Select(member => member.Name).OrderBy(name => name);
-                    if (e.Context.FormTools.ShowChooseFromListForm("Invoice Summary Properties", "Select a Property", members, null, true, out var selected_members, "", e.Context.OwnerWindow) == ActionResult.Success)
+                    if (e.Context.FormTools.ShowChooseFromListForm("Invoice Summary Properties", "Select a Property", members, null, true, out IEnumerable<string> selected_members, "", e.Context.OwnerWindow) == ActionResult.Success)
                     {
                         var select_value = selected_members.Select(name => "{" + name + "}");
                         // Appends to any text already in the setting, so repeated browsing
@@ -154,7 +154,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Client.Actions
                     return SearchInvoices(context, client, filter_value, max_results);
                 };
 
-                if (search_form.ShowDialog(context, null, context.OwnerWindow, "Search for Invoice", search, false, null, out var selected_item) == System.Windows.Forms.DialogResult.OK)
+                if (search_form.ShowDialog<InvoiceSummary>(context, null, context.OwnerWindow, "Search for Invoice", search, false, null, out var selected_item) == System.Windows.Forms.DialogResult.OK)
                 {
                     return selected_item;
                 }

@@ -6,11 +6,11 @@ using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions;
 using PriraTor.Connectors.Sdk.Common;
 using PriraTor.Connectors.Sdk.Core;
-using SkyApi = PriraTor.Connectors.FinancialEdgeNxt.SkyApi.AccountsPayable;
 
 
 namespace PriraTor.Connectors.FinancialEdgeNxt.Client.Actions
 {
+	using SkyApi = PriraTor.Connectors.FinancialEdgeNxt.SkyApi.AccountsPayable;
 	[ActionDescriptor( "BrowseTransactionCodeValues", "Browse for Transaction Code Value", Description = "Browse for an Transaction Code Value." )]
 	class KfiBrowseTransactionCodeValues : IKfiBrowse
 	{

@@ -9,11 +9,11 @@ using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions;
 using PriraTor.Connectors.Sdk.Common;
 using PriraTor.Connectors.Sdk.Core;
-using SkyApi = PriraTor.Connectors.FinancialEdgeNxt.SkyApi.AccountsPayable;
 
 
 namespace PriraTor.Connectors.FinancialEdgeNxt.Client.Actions
 {
+	using SkyApi = PriraTor.Connectors.FinancialEdgeNxt.SkyApi.AccountsPayable;
 	[ActionDescriptor( "BrowseTransactionCodes", "Browse for Transaction Code", Description = "Browse for an Transaction Code." )]
 	class KfiBrowseTransactionCodes : IKfiBrowse
 	{
@@ -58,7 +58,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Client.Actions
 						.Select( member => member.Name )
 						.OrderBy( name => name );
 					// The overload with true allows several properties to be picked at once.
-					if( e.Context.FormTools.ShowChooseFromListForm( "Transaction Code Properties", "Select a Property", transaction_code_member_names, null, true, out var selected_transaction_code_member_names,
+					if( e.Context.FormTools.ShowChooseFromListForm( "Transaction Code Properties", "Select a Property", transaction_code_member_names, null, true, out IEnumerable<string> selected_transaction_code_member_names,
 						owner: e.Context.OwnerWindow ) == ActionResult.Success ) {
 
 						IEnumerable<string> transaction_code_placeholder_names = selected_transaction_code_member_names.Select(

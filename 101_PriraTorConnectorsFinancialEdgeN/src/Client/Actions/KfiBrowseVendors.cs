@@ -61,7 +61,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Client.Actions
                 {
                     e.Context.LogDebugMessage(LogLevel.DebugLow, "Getting VendorSummary member names");
                     var names = typeof(VendorSummary).GetProperties().Select(member => member.Name).OrderBy(name => name);
-                    if (e.Context.FormTools.ShowChooseFromListForm("Vendor Summary Properties", "Select a Property", names, null, true, out var chosen_names, "", e.Context.OwnerWindow) == ActionResult.Success)
+                    if (e.Context.FormTools.ShowChooseFromListForm("Vendor Summary Properties", "Select a Property", names, null, true, out IEnumerable<string> chosen_names, "", e.Context.OwnerWindow) == ActionResult.Success)
                     {
                         var placeholders = chosen_names.Select(name => "{" + name + "}");
                         // += appends to the existing format instead of replacing it, so repeated

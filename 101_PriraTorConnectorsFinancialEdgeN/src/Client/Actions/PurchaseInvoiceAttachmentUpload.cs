@@ -143,7 +143,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Client.Actions
 					return ActionResult.Error;
 				}
 
-				var info = new FileInfo(document_path);
+				var info = new System.IO.FileInfo(document_path);
 				// The MIME type comes from the file extension alone, so a file with a wrong
 				// extension is sent with the matching wrong type.
 				var content_type = context.DocumentTools.ExtensionToMimeType(info.Extension);

@@ -411,7 +411,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Client.Actions
                 else
                 {
                     // Post Attachments
-                    var info = new FileInfo(document_path);
+                    var info = new System.IO.FileInfo(document_path);
                     var content_type = context.DocumentTools.ExtensionToMimeType(info.Extension);
                     // RecordId is nullable; .Value throws if the create response has no ID. In
                     // that case the invoice already exists but no reference is recorded.

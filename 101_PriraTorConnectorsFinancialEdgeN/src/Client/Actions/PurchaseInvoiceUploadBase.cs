@@ -11,6 +11,7 @@ using PriraTor.Connectors.Sdk.Cache;
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.Client.Actions.Upload;
 using PriraTor.Connectors.Sdk.Core;
+using FileInfo = System.IO.FileInfo;
 
 namespace PriraTor.Connectors.FinancialEdgeNxt.Client.Actions
 {

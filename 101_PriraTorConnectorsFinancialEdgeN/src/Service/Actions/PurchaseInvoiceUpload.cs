@@ -219,13 +219,13 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Service.Actions
 
                     context.LogDebugMessage(LogLevel.Trace, $"Processing distribution fields");
                     create_invoice.Distributions = upload_field_set.FieldSets["Distributions"]
-                        .ReadAsObjectCollection<Distribution>(context, "Distribution",
+                        .ReadAsObjectCollection<Distribution>(new ContextLogger(context), "Distribution",
                         (log, source) =>
                             DistributionFromFields(log, client, source));
 
                     context.LogDebugMessage(LogLevel.Trace, $"Processing custom fields");
                     create_invoice.CustomFields = upload_field_set.FieldSets["Custom Fields"]
-                        .ReadAsObjectCollection<CreateCustomField>(context, "Custom Field",
+                        .ReadAsObjectCollection<CreateCustomField>(new ContextLogger(context), "Custom Field",
                         (log, source) =>
                             CustomFieldFromFields(log, source));
 
@@ -459,7 +459,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Service.Actions
                     var file = new System.IO.FileInfo(document_path);
                     attachment.File = new SkyApi.Shared.FileInfo();
                     attachment.File.FileName = file.Name;
-                    attachment.File.ContentType = context.DocumentTools.ExtensionToMimeType(file.Extension);
+                    attachment.File.ContentType = context.GetService<IDocumentToolsBase>().ExtensionToMimeType(file.Extension);
                     // Convert.ToInt32 throws OverflowException for files larger than
                     // Int32.MaxValue bytes, about 2 GB.
                     attachment.File.ContentLength = Convert.ToInt32(file.Length);

@@ -40,7 +40,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Service.Actions
 						// so paging can stop once everything has been read.
 						return new PageResult<VendorSummary>(list.Count, list.Value);
 					},
-					maxItems: max_results);
+					max_results: max_results);
 
 				return await task.ConfigureAwait(false);
 			}

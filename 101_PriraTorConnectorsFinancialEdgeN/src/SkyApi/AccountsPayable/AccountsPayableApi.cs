@@ -292,7 +292,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.SkyApi.AccountsPayable
         /// <param name="limit">Number of vendors to return, from offset. Blank defaults to the tenant configuration API limit, which you can set from "Configuration Tool -&gt; Global Parameters -&gt; Service Assembly Parameters"</param>
         /// <param name="vendor_name">Search string for vendor name and shortname.</param>
         /// <param name="ui_vendor_id">Lookup ID for the vendor (PAMASTER.PAM_UI_VENDOR).</param>
-        public System.Threading.Tasks.Task<ApiCollectionOfVendorSummary> VendorListAsync(int? offset, int? limit, string vendor_name, Status? status, string ui_vendor_id)
+        public System.Threading.Tasks.Task<ApiCollectionOfVendorSummary> VendorListAsync(int? offset, int? limit, string vendor_name = null, Status? status = null, string ui_vendor_id = null)
         {
             return VendorListAsync(offset, limit, vendor_name, status, ui_vendor_id, System.Threading.CancellationToken.None);
         }

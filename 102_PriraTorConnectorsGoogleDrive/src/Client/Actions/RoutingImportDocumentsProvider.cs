@@ -87,7 +87,7 @@ namespace PriraTor.Connectors.Google.Drive.Client.Actions
             }
             catch (Exception ex)
             {
-                e.Context.LogException(LogLevel.Error, ex, logLogicalErrorAsError: false);
+                e.Context.LogException(LogLevel.Error, ex, false);
                 e.Context.LogUserErrorMessage("OnBrowseSetting Ex: " + ex.Message);
             }
             // Covers a closed window, an unhandled setting id and exceptions alike.
@@ -128,7 +128,7 @@ namespace PriraTor.Connectors.Google.Drive.Client.Actions
                     , files_to_download
                     , files_to_be_deleted
                     , target_folder
-                    , deleteOnDownload: settings.DeleteOnDownload, maxFileCount: settings.FileCountLimit).GetAwaiter().GetResult();
+                    , delete_server_file: settings.DeleteOnDownload, file_count_limit: settings.FileCountLimit).GetAwaiter().GetResult();
 
                 if (downloadFilesResult.Success)
                 {
@@ -144,7 +144,7 @@ namespace PriraTor.Connectors.Google.Drive.Client.Actions
 
             catch (Exception ex)
             {
-                context.LogException(LogLevel.Error, ex, logLogicalErrorAsError: false);
+                context.LogException(LogLevel.Error, ex, false);
                 context.LogUserErrorMessage("ImportDocuments Ex: " + ex.Message);
                 return ActionResult.Error;
             }
@@ -168,7 +168,7 @@ namespace PriraTor.Connectors.Google.Drive.Client.Actions
                 ImportFolder = action_settings[IMPORT_FOLDER_PROPERTY_ID].Value;
                 // A blank or non-numeric value becomes 0, which the setting text describes as
                 // unlimited.
-                FileCountLimit = action_settings[FILE_LIMIT_PROPERTY_ID].ValueAsInt32(defaultValue: 0);
+                FileCountLimit = action_settings[FILE_LIMIT_PROPERTY_ID].ValueAsInt32(default_value: 0);
                 DeleteOnDownload = action_settings[DELETE_ON_DOWNLOAD_PARAM_ID].Checked;
             }
 

@@ -151,7 +151,7 @@ namespace PriraTor.Connectors.Google.Drive.Service.Actions
 
                 List<BrowseNode> items = null;
                 var display_properties = new List<NodeProperty>();
-                Library.ClientResult<IList<Google.Apis.Drive.v3.Data.File>> browse_result = null;
+                Library.ClientResult<IList<global::Google.Apis.Drive.v3.Data.File>> browse_result = null;
 
                 // Checked first so a document id gives "Path was not a folder" rather than a
                 // listing error.
@@ -211,7 +211,7 @@ namespace PriraTor.Connectors.Google.Drive.Service.Actions
         /// Selection follows the item's kind: folders by BrowseFolders, everything else by
         /// BrowseDocuments.
         /// </summary>
-        private static bool DetermineSelect(Settings settings, Google.Apis.Drive.v3.Data.File file)
+        private static bool DetermineSelect(Settings settings, global::Google.Apis.Drive.v3.Data.File file)
         {
             if (DriveClient.IsDirectory(file))
             {
@@ -241,7 +241,7 @@ namespace PriraTor.Connectors.Google.Drive.Service.Actions
         /// Folders are always marked as having children, without asking the drive, so an empty
         /// folder still shows as expandable.
         /// </summary>
-        private BrowseNode MakeBrowseNode(Google.Apis.Drive.v3.Data.File file, bool can_select = false)
+        private BrowseNode MakeBrowseNode(global::Google.Apis.Drive.v3.Data.File file, bool can_select = false)
         {
             var is_directory = DriveClient.IsDirectory(file);
 

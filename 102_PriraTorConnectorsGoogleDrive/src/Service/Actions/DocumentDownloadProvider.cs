@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
+using Authorisation = PriraTor.Connectors.Sdk.Service.Authorisation;
 
 namespace PriraTor.Connectors.Google.Drive.Service.Actions
 {
