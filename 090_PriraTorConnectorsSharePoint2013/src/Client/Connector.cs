@@ -81,8 +81,8 @@ namespace PriraTor.Connectors.SharePoint2013.Client
             // The server name / domain to connect to
             connection_settings.AddTextSetting(SITE_URL, "SharePoint Site URL", "The URL (or server name) of the SharePoint site to connect to");
 
-            connection_settings.AddListSetting(AUTHENTICATION_METHOD, "Authentication Method", "Select the authentication method required for this connection. SharePoint Online Credentials can only be used with SharePoint Online sites that have legacy authentication enabled.", hide_edit_modes: ConnectorEditModes.ReadOnly, DEFAULT_AUTHENTICATION, AUTHENTICATION_METHODS);
-            connection_settings.AddListSetting(OAUTH_REGISTRATION, "OAuth Registration", "OAuth Registration for the connection to use. A custom registration is required if a different Redirect Uri is needed.", hide_edit_modes: ConnectorEditModes.ReadOnly, INBUILT, OAUTH_REGISTRATIONS );
+            connection_settings.AddListSetting(AUTHENTICATION_METHOD, "Authentication Method", "Select the authentication method required for this connection. SharePoint Online Credentials can only be used with SharePoint Online sites that have legacy authentication enabled.", edit_mode: ConnectorEditModes.ReadOnly, DEFAULT_AUTHENTICATION, AUTHENTICATION_METHODS);
+            connection_settings.AddListSetting(OAUTH_REGISTRATION, "OAuth Registration", "OAuth Registration for the connection to use. A custom registration is required if a different Redirect Uri is needed.", edit_mode: ConnectorEditModes.ReadOnly, INBUILT, OAUTH_REGISTRATIONS );
 			connection_settings.AddTextSetting(CLIENT_ID, "Client ID", "Client ID of the OAuth application registered for SharePoint");
             connection_settings.AddPasswordSetting(CLIENT_SECRET, "Client Secret", "Client Secret of the OAuth application registered for SharePoint");
             // This default only applies to a custom registration; the inbuilt registration forces
@@ -331,7 +331,7 @@ namespace PriraTor.Connectors.SharePoint2013.Client
                 ClientSecret = connection_settings.OAuthOptions.ClientSecret,
                 DesktopRedirectUri = connection_settings.OAuthOptions.RedirectUri,
 
-                Scope = AzureAppRegistration.GetDelegatedScopes(connection_settings.SiteUrl)
+                Scope = string.Join(" ", AzureAppRegistration.GetDelegatedScopes(connection_settings.SiteUrl))
             };
         }
 
@@ -339,7 +339,7 @@ namespace PriraTor.Connectors.SharePoint2013.Client
         /// Runs synchronously and wraps the result; the cancellation token is not consulted, and
         /// cancellation thrown by connection creation is rethrown.
         /// </summary>
-        public Task<(bool success, string response)> TestConnection(IContext context, ISettings connection_settings, CancellationToken cancellation_token)
+        public Task<(bool success, string message)> TestConnection(IContext context, ISettings connection_settings, CancellationToken cancellation_token)
         {
             try
             {

@@ -248,7 +248,7 @@ class Connector : IConnector
                 TokenEndpointAdditionalParameters = new() { { "tenant", (string)azure_ad_tenant } },
                 ClientId = connection_details.OAuthOptions!.ClientId,
                 ClientSecret = connection_details.OAuthOptions!.ClientSecret,
-                RedirectUri = connection_details.OAuthOptions.RedirectUri,
+                RedirectUri = new Uri(connection_details.OAuthOptions.RedirectUri),
                 Scope = string.Join(" ", scopes)
             };
         }

@@ -15,6 +15,9 @@ public class ActionDescriptorRegistrar : IConnectorActions
     {
         if (factory == null)
             throw new ArgumentNullException(nameof(factory));
+        // An empty description takes the provider's [ActionDescriptor], as RegsiterType does.
+        if (string.IsNullOrEmpty(description?.Id) && typeof(TProvider).GetCustomAttribute<ActionDescriptorAttribute>() is { } attribute)
+            description = new ActionDescription(attribute.Id, attribute.Name, attribute.Description);
         _items.Add(new Descriptor(description?.Id ?? string.Empty, description?.DisplayName ?? string.Empty, description?.Description ?? string.Empty,
             typeof(TAction), () => factory()));
     }

@@ -29,6 +29,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PriraTor.Connectors.MelriDex")]
 [assembly: InternalsVisibleTo("MelriDex")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.SharePoint2013")]
+[assembly: InternalsVisibleTo("SharePoint 2013")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.WorkSite")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.Leap")]
 [assembly: InternalsVisibleTo("PriraTor.Tests")]

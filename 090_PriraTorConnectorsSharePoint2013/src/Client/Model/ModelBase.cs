@@ -10,7 +10,7 @@ namespace PriraTor.Connectors.SharePoint2013.Client.Model
 	// Note: We could raise out the salient Key Parsing aspects to a parser method on the action itself.
 	// However we leave it here because there will be times that we need to pack a model up with a custom
 	// parser. E.g. initiation parameters, for which we handle the packing using all of the keys available.
-	internal abstract class ModelBase<ObjectFields> where ObjectFields : Enum
+	internal abstract class ModelBase<ObjectFields> where ObjectFields : struct, Enum
 	{
 		#region Fields
 
