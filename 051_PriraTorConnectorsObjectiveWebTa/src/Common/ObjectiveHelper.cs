@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using PriraTor.Connectors.ObjectiveWebTalkPlus.Common;
 using PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Common;
-using PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Core;
 using PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Forms;
 using PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Forms.Settings;
 using PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Resources;
@@ -19,6 +18,7 @@ using PriraTor.ObjectiveEcmApi.Models.Options;
 using PriraTor.ObjectiveEcmApi.Models.Requests;
 using PriraTor.ObjectiveEcmApi.Models.Responses;
 using Microsoft.Extensions.Logging;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 
 namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Common
 {

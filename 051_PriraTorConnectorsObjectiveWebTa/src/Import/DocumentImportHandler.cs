@@ -83,7 +83,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Import
             // Delete is requested so the stream can be marked for deletion on close when the
             // import fails.
             const FileSystemRights access_rights = FileSystemRights.Read | FileSystemRights.Write |
-                                                   FileSystemRights.Append |
+                                                   FileSystemRights.AppendData |
                                                    FileSystemRights.ReadExtendedAttributes |
                                                    FileSystemRights.WriteExtendedAttributes |
                                                    FileSystemRights.ReadAttributes | FileSystemRights.WriteAttributes |

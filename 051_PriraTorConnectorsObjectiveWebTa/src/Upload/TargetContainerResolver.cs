@@ -51,7 +51,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Upload
         /// Finds a folder of the configured type anywhere the advanced search reaches, not only
         /// under parent_id. parent_id is used only as the parent of a newly created folder.
         /// </summary>
-        public async Task<(bool success, string id, string error)> SearchForFolder(
+        public async Task<(bool IsSuccess, string FolderId, string ErrorMessage)> SearchForFolder(
             CreateParentFolderOptions parent_options, 
             string parent_id
         )
@@ -177,7 +177,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Upload
         /// Same flow as SearchForFolder but for physical files. file_series_id and file_number are
         /// used only when a new file is created, never in the search.
         /// </summary>
-        public async Task<(bool success, string id, string error)> SearchForPhysicalFile(
+        public async Task<(bool IsSuccess, string FolderId, string ErrorMessage)> SearchForPhysicalFile(
             CreateParentFileOptions parent_options, 
             string parent_id, 
             string file_series_id,
@@ -423,7 +423,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Upload
         /// Looks only among the direct children of parent_folder_id, by exact name, and creates the
         /// folder there when allowed.
         /// </summary>
-        public async Task<(bool success, string target_folder_id, string error)> GetOrCreateFolderByNameInContainer(
+        public async Task<(bool IsSuccess, string FolderId, string ErrorMessage)> GetOrCreateFolderByNameInContainer(
             CreateSubFolderOptions folder_options, 
             string parent_folder_id, 
             CancellationToken cancellation_token
@@ -518,7 +518,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Upload
         /// and creates one when allowed. Unlike SearchForPhysicalFile, the file number comes from
         /// create_options.
         /// </summary>
-        public async Task<(bool success, string target_file_id, string error)> GetOrCreatePhysicalFileByNameOnContainer(
+        public async Task<(bool IsSuccess, string FolderId, string ErrorMessage)> GetOrCreatePhysicalFileByNameOnContainer(
             string parent_folder_id, 
             string file_series_id,
             CreateSubFileOptions create_options, 

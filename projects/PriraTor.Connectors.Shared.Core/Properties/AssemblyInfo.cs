@@ -33,4 +33,5 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PriraTor.Connectors.WorkSite")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.Leap")]
 [assembly: InternalsVisibleTo("PriraTor.Tests")]
+[assembly: InternalsVisibleTo("Objective.WebTalkPlus")]
 [assembly: InternalsVisibleTo("VelviNix Financials")]

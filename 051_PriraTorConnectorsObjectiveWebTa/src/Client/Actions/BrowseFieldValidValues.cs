@@ -178,7 +178,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Client.Actions
                     var docTypeResult = ObjectiveHelper.ShowDocumentTypesForm(e.Context, apiClient, formSettings, ReturnValueTypeEnum.ObjectIdString);
                     if (docTypeResult.result == ActionResult.Success)
                     {
-                        e.NewValue = docTypeResult.objectIdString;
+                        e.NewValue = docTypeResult.result_value;
                         return;
                     }
 

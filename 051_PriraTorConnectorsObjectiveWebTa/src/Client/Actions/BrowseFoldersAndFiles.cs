@@ -182,7 +182,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Client.Actions
 
                     if (folderResult.result == ActionResult.Success)
                     {
-                        e.NewValue = folderResult.objectIdNameString;
+                        e.NewValue = folderResult.result_value;
                         return;
                     }
 

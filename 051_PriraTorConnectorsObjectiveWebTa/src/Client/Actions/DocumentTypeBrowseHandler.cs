@@ -8,7 +8,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Client.Actions
 {
     internal class DocumentTypeBrowseHandler : IDocumentTypeBrowseHandler
     {
-        public (ActionResult result, string selected_document_type) ShowDialog(IContext context, EcmHttpClient client, DocumentTypeBrowseSettings browse_settings)
+        public (ActionResult DialogResult, string DialogResultValue) ShowDialog(IContext context, EcmHttpClient client, DocumentTypeBrowseSettings browse_settings)
         {
             // BrowseMode is fixed to DocumentTypes; only expansion, position and root types come
             // from the caller's settings.

@@ -169,25 +169,25 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Client.Actions
                             // The document, its version and its revision number are recorded only
                             // after the XML is serialised, so a serialisation failure adds no
                             // references.
-                            document_references.Add(reference_id: "DocumentId",
-                                                    reference_name: "Document Id",
-                                                    string_value: document_info.Id,
+                            document_references.Add(name: "DocumentId",
+                                                    display_name: "Document Id",
                                                     display_value: document_info.Id,
-                                                    reference_data_name: "",
+                                                    internal_value: document_info.Id,
+                                                    barcode_value: "",
                                                     DocumentReferenceTypes.DocumentVersion);
 
-                            document_references.Add(reference_id: "VersionId",
-                                                    reference_name: "Version Id",
-                                                    string_value: latest_version.Id,
+                            document_references.Add(name: "VersionId",
+                                                    display_name: "Version Id",
                                                     display_value: latest_version.Id,
-                                                    reference_data_name: "",
+                                                    internal_value: latest_version.Id,
+                                                    barcode_value: "",
                                                     DocumentReferenceTypes.CustomSystemData);
 
-                            document_references.Add(reference_id: "VersionNumber",
-                                                    reference_name: "VersionNumber",
-                                                    string_value: latest_version.Revision.ToString(),
+                            document_references.Add(name: "VersionNumber",
+                                                    display_name: "VersionNumber",
                                                     display_value: latest_version.Revision.ToString(),
-                                                    reference_data_name: "",
+                                                    internal_value: latest_version.Revision.ToString(),
+                                                    barcode_value: "",
                                                     DocumentReferenceTypes.CustomSystemData);
 
                             return ActionResult.Success;

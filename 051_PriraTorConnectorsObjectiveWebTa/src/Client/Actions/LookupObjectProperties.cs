@@ -44,7 +44,7 @@ internal class LookupObjectProperties : IAsyncKfiBrowse
             OBJECT_TYPE,
             "Object Type",
             "Type of object to search for (e.g. document)",
-            defaultValue: "document");
+            default_value: "document");
 
         kfi_field_settings.AddTextSetting(
             METADATA_QUERY,
@@ -61,7 +61,7 @@ internal class LookupObjectProperties : IAsyncKfiBrowse
             "Search Result Limit",
             "Limit for the number of results the search query can find",
             ConnectorTextBoxValidations.Numerical,
-            defaultValue: "200");
+            default_value: "200");
 
         // Only the Object Type setting reacts to browsing; other settings pass through
         // OnSettingBrowsing unchanged.

@@ -1,6 +1,5 @@
 using PriraTor.Connectors.ObjectiveWebTalkPlus.Client.Actions;
 using PriraTor.Connectors.Sdk.Client.Actions;
-using PriraTor.Connectors.ObjectiveWebTalkPlus.Client.Settings;
 using PriraTor.Connectors.ObjectiveWebTalkPlus.Upload;
 using PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Wpf.BrowseObjectDefinitions;
 using PriraTor.Connectors.Sdk.Client;
@@ -10,14 +9,13 @@ using PriraTor.Connectors.Shared.Core.Environment;
 using PriraTor.ObjectiveEcmApi;
 using PriraTor.ObjectiveEcmApi.Models.Requests;
 using PriraTor.ObjectiveEcmApi.Models.Responses;
-using PriraTor.ObjectiveEcmApi.Models.Responses.Extended;
-using PriraTor.ObjectiveEcmApi.Models.Responses.TypeDefinitions;
 using Microsoft.Extensions.Logging;
 using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using PriraTor.Connectors.Sdk.Core;
 
 namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Client.Actions
 {
@@ -108,14 +106,14 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Client.Actions
             // Name, Parent ID and Document Type are required by value. Document Type defaults to
             // "document", which must exist as a type name on the server for the lookup during
             // upload to succeed.
-            upload_field_set.AddField( NAME,                        defaultValue: string.Empty, true,  allowedTypes: UploadFieldTypes.StringOnly,   defaultType: "String",  minLength: 0, maxLength: 0, ValueRequiredTypes.Both,    false );
-            upload_field_set.AddField( PARENT_ID,                   defaultValue: string.Empty, true,  allowedTypes: UploadFieldTypes.StringOnly,   defaultType: "String",  minLength: 0, maxLength: 0, ValueRequiredTypes.Both,    false );
-            upload_field_set.AddField( DOCUMENT_TYPE,               defaultValue: "document",   true,  allowedTypes: UploadFieldTypes.StringOnly,   defaultType: "String",  minLength: 0, maxLength: 0, ValueRequiredTypes.Both,    true  );
-            upload_field_set.AddField( CATALOGUE_ID,                defaultValue: string.Empty, false, allowedTypes: UploadFieldTypes.StringOnly,   defaultType: "String",  minLength: 0, maxLength: 0, ValueRequiredTypes.Neither, true  );
-            upload_field_set.AddField( CLASSIFICATION,              defaultValue: string.Empty, false, allowedTypes: UploadFieldTypes.NumberOnly,   defaultType: "Number",  minLength: 0, maxLength: 0, ValueRequiredTypes.Neither, false );
-            upload_field_set.AddField( COMMENT,                     defaultValue: string.Empty, false, allowedTypes: UploadFieldTypes.StringOnly,   defaultType: "String",  minLength: 0, maxLength: 0, ValueRequiredTypes.Neither, false );
-            upload_field_set.AddField( CORPORATE_VALUE,             defaultValue: string.Empty, false, allowedTypes: UploadFieldTypes.BooleanOnly,  defaultType: "Boolean", minLength: 0, maxLength: 0, ValueRequiredTypes.Neither, false );
-            upload_field_set.AddField( STATUS,                      defaultValue: string.Empty, false, allowedTypes: UploadFieldTypes.StringOnly,   defaultType: "String",  minLength: 0, maxLength: 0, ValueRequiredTypes.Neither, false );
+            upload_field_set.AddField( NAME,                        defaultValue: string.Empty, true,  fieldTypes: UploadFieldTypes.StringOnly,   defaultType: "String",  minLength: 0, maxLength: 0, ValueRequiredTypes.Both,    false );
+            upload_field_set.AddField( PARENT_ID,                   defaultValue: string.Empty, true,  fieldTypes: UploadFieldTypes.StringOnly,   defaultType: "String",  minLength: 0, maxLength: 0, ValueRequiredTypes.Both,    false );
+            upload_field_set.AddField( DOCUMENT_TYPE,               defaultValue: "document",   true,  fieldTypes: UploadFieldTypes.StringOnly,   defaultType: "String",  minLength: 0, maxLength: 0, ValueRequiredTypes.Both,    true  );
+            upload_field_set.AddField( CATALOGUE_ID,                defaultValue: string.Empty, false, fieldTypes: UploadFieldTypes.StringOnly,   defaultType: "String",  minLength: 0, maxLength: 0, ValueRequiredTypes.Neither, true  );
+            upload_field_set.AddField( CLASSIFICATION,              defaultValue: string.Empty, false, fieldTypes: UploadFieldTypes.NumberOnly,   defaultType: "Number",  minLength: 0, maxLength: 0, ValueRequiredTypes.Neither, false );
+            upload_field_set.AddField( COMMENT,                     defaultValue: string.Empty, false, fieldTypes: UploadFieldTypes.StringOnly,   defaultType: "String",  minLength: 0, maxLength: 0, ValueRequiredTypes.Neither, false );
+            upload_field_set.AddField( CORPORATE_VALUE,             defaultValue: string.Empty, false, fieldTypes: UploadFieldTypes.BooleanOnly,  defaultType: "Boolean", minLength: 0, maxLength: 0, ValueRequiredTypes.Neither, false );
+            upload_field_set.AddField( STATUS,                      defaultValue: string.Empty, false, fieldTypes: UploadFieldTypes.StringOnly,   defaultType: "String",  minLength: 0, maxLength: 0, ValueRequiredTypes.Neither, false );
 
             // Arbitrary field names are allowed so that catalogue fields can be added as custom
             // fields alongside the fixed builtin set.

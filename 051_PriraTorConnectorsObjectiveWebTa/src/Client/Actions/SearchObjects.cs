@@ -199,7 +199,7 @@ internal class SearchObjects : IKfiBrowse
 
 
                         if (e.Context.GetService<IFormTools>().ShowChooseFromListForm("Select a Field",
-                            "Fields", field_definition_names, null, false, out var selected_indexes, null, e.Context.OwnerWindowHandle)
+                            "Fields", field_definition_names, (IEnumerable<int>)null, false, out var selected_indexes, null, e.Context.OwnerWindowHandle)
                             == ActionResult.OK)
                         {
                             // Indexes map back into field_definitions because the names array was
@@ -228,7 +228,7 @@ internal class SearchObjects : IKfiBrowse
                         var search_operator_names = search_operators.Select(x => x.Label).ToArray(); ;
 
                         if (e.Context.GetService<IFormTools>().ShowChooseFromListForm("Select a Field Comparison",
-                            "Field Comparisons", search_operator_names, null, false, out var selected_indexes_2, null, e.Context.OwnerWindowHandle)
+                            "Field Comparisons", search_operator_names, (IEnumerable<int>)null, false, out var selected_indexes_2, null, e.Context.OwnerWindowHandle)
                             == ActionResult.OK)
                         {
                             // The operator label is stored, not an id, and is what the search form

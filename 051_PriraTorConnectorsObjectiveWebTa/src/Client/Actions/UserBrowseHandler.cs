@@ -1,5 +1,6 @@
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.ObjectiveEcmApi;
+using PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Forms.Settings;
 
 namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Client.Actions
 {
@@ -10,7 +11,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Client.Actions
     internal class UserBrowseHandler : IMemberBrowseHandler
     {
         /// <inheritdoc />
-        public (ActionResult result, string value) ShowDialog(IContext context, EcmHttpClient client, MemberBrowseSettings browse_settings)
+        public (ActionResult action_result, string value) ShowDialog(IContext context, EcmHttpClient client, MemberBrowseSettings browse_settings)
         {
             var form_settings = new UI.Forms.Settings.GroupUserBrowseFormSettings()
             {

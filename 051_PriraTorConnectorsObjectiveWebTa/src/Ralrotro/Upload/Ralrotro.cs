@@ -6,11 +6,9 @@ using JetBrains.Annotations;
 using Microsoft.Extensions.Logging;
 using PriraTor.ObjectiveEcmApi;
 using PriraTor.ObjectiveEcmApi.Extensions;
-using PriraTor.ObjectiveEcmApi.Models.FormsModel;
 using PriraTor.ObjectiveEcmApi.Models.Requests;
 using PriraTor.ObjectiveEcmApi.Models.Responses;
 using PriraTor.ObjectiveEcmApi.Params;
-using PriraTor.Connectors.ObjectiveWebTalkPlus.Ralrotro.Ofc.Forms;
 using PriraTor.Connectors.ObjectiveWebTalkPlus.Ralrotro.Exceptions;
 
 namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Ralrotro.Upload;
@@ -73,7 +71,7 @@ internal class RalrotroWorkgroupDistribution
     /// Returns the allocation folder and the formatted document name. Any lookup failure, or a
     /// missing create privilege, throws before a name is built.
     /// </summary>
-    public async Task<(ResponseRef, string)> Execute(RalrotroWorkgroupDistributionOptions options, CancellationToken cancellation_token)
+    public async Task<(ResponseRef ref_workgroup, string document_name)> Execute(RalrotroWorkgroupDistributionOptions options, CancellationToken cancellation_token)
     {
         _logger.LogDebug("Looking for workgroup with name '{Name}'", options.WorkgroupName);
         // The workgroup is looked up among the children of the batch's ManagedBy container, not

@@ -93,10 +93,10 @@ internal class LookupObjectProperties : ILookup
                             // A new replacer per hit, because both placeholder handlers are bound
                             // to that hit's object id; reusing one would fill every pair from the
                             // same object.
-                            var replacer = new ObjectPropertyPlaceholderReplacer(context.Logger,
+                            var replacer = new ObjectPropertyPlaceholderReplacer(context.Logger, new IPlaceholderHandler[] {
                                 new ObjectPropertyPlaceholderHandler(context.Logger, client, object_result.Id),
                                 new CatalogueFieldPlaceholderHandler(context.Logger, client, object_result.Id)
-                            );
+                            });
 
                             result.Add(new LookupValue()
                             {

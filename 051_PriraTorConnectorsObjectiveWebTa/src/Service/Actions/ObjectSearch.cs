@@ -1,3 +1,4 @@
+using PriraTor.Connectors.Sdk.Service;
 using PriraTor.Connectors.Sdk.Service.Actions;
 using PriraTor.Connectors.Sdk.Service.Actions.Search;
 using PriraTor.ObjectiveEcmApi;
@@ -48,7 +49,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Service.Actions
                 name: PARENT_ID,
                 title: "Parent Id",
                 label: "Enter the id of the file or folder to search within",
-                textboxValidations: Sdk.Service.TextBoxValidations.None,
+                validations: Sdk.Service.TextBoxValidations.None,
                 defaultValue: "");
 
 
@@ -56,7 +57,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Service.Actions
                 OBJECT_TYPES,
                 title: "Object Types",
                 label: "List of object types to search for (i.e. document,folder,file,eobject)",
-                textboxValidations: Sdk.Service.TextBoxValidations.None,
+                validations: Sdk.Service.TextBoxValidations.None,
                 defaultValue: "document,folder,file");
 
 
@@ -64,7 +65,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Service.Actions
                 MAX_RESULTS,
                 title: "Max Results",
                 label: "Specify the maximum number of results that search can return",
-                textboxValidations: Sdk.Service.TextBoxValidations.Integer,
+                validations: Sdk.Service.TextBoxValidations.Integer,
                 defaultValue: "200");
 
             return true;

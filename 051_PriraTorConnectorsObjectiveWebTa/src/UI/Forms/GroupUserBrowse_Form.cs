@@ -57,7 +57,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Forms
                 _parentGroupId = string.IsNullOrEmpty(settings.ParentGroupId) ? ROOT_GROUP_ID : settings.ParentGroupId;
 
                 var dialog_result = _windowManager.ShowDialog(this, settings.FormPosition, owner_handle, WindowStartupLocation.CenterOwner,
-                    setup_function: SetupForm);
+                    pre_show_event: SetupForm);
 
                 // The selection is returned only on OK. Close/Cancel, or any other result, gives
                 // null, so a choice left over from an earlier SelectCurrentItemAndClose is not

@@ -1,5 +1,4 @@
 using PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Forms.Settings;
-using PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Helpers;
 using PriraTor.Connectors.Sdk.UI;
 using PriraTor.Connectors.Shared.Core.IO;
 using PriraTor.ObjectiveEcmApi;
@@ -111,7 +110,7 @@ internal class Search_Form : Form
                 _usingCustomObjectTypes = true;
             }
 
-            var result = _windowManager.ShowDialog(this, settings.FormPosition, owner_handle, WindowStartupLocation.CenterOwner, setup_function: SetupForm);
+            var result = _windowManager.ShowDialog(this, settings.FormPosition, owner_handle, WindowStartupLocation.CenterOwner, pre_show_event: SetupForm);
 
             // The selection is returned only for OK; every other result returns null.
             return result == DialogResult.OK

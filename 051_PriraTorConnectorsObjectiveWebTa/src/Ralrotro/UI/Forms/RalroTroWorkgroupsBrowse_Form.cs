@@ -43,11 +43,11 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Ralrotro.UI.Forms
         {
             var dialog_result = _windowManager.ShowDialog(
                 form: this,
-                window_position: _windowPosition,
+                position: _windowPosition,
                 owner_handle: owner_handle,
-                startup_location: WindowStartupLocation.CenterOwner,
-                default_bounds: default,
-                before_show_func: SetupForm);
+                fallback_startup_location: WindowStartupLocation.CenterOwner,
+                manual_position: default,
+                pre_show_event: SetupForm);
 
             if (dialog_result == DialogResult.OK)
             {

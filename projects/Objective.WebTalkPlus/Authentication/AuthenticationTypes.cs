@@ -1,0 +1,11 @@
+
+namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Authentication
+{
+    public enum AuthenticationTypes
+    {
+        Basic,
+        OpenIdConnect,
+        Windows,
+        WindowsPassThrough
+    }
+}

@@ -1,0 +1,9 @@
+
+namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Import
+{
+    public enum ModifierTypes
+    {
+        BeforeSearch,
+        AfterSearch
+    }
+}

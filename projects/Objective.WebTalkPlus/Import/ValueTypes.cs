@@ -1,0 +1,10 @@
+
+namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Import
+{
+    public enum ValueTypes
+    {
+        Text,
+        Date,
+        DateTime
+    }
+}

@@ -1,0 +1,10 @@
+
+namespace PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Forms.Settings
+{
+    public enum GroupUserBrowseModeEnum
+    {
+        GroupsAndUsers,
+        GroupsOnly,
+        UsersOnly
+    }
+}

@@ -1,0 +1,11 @@
+
+namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Upload
+{
+    internal enum UploadStatus
+    {
+        Success,
+        Error,
+        Unauthorised,
+        Cancelled
+    }
+}

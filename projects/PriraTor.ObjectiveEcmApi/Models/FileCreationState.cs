@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace PriraTor.ObjectiveEcmApi.Models
+{
+    public enum FileCreationState
+    {
+        ElectronicFile,
+        PhysicalFile
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace PriraTor.ObjectiveEcmApi.Models.Requests
+{
+    public class RequestCorporateValue
+    {
+        public bool CorporateValue { get; set; }
+    }
+}

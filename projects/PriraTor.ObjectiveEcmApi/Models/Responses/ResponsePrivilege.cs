@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace PriraTor.ObjectiveEcmApi.Models.Responses
+{
+    public class ResponsePrivilege : ResponseRef
+    {
+        public bool CanSee { get; set; }
+        public bool CanCreate { get; set; }
+    }
+}

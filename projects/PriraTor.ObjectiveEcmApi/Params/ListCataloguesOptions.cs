@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using PriraTor.ObjectiveEcmApi.Models.Options;
+
+namespace PriraTor.ObjectiveEcmApi.Params
+{
+    public class ListCataloguesOptions : ExpandOptions
+    {
+        public string Name { get; set; }
+    }
+}
