@@ -71,8 +71,8 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Library
                                 // An unquoted start is read by ReadConditions, which keeps reading
                                 // conditions until end of string, so a flat query collapses into
                                 // this one entry.
-                                var expression_type = ReadConditions(query_reader, logical_operator);
-                                expression_types.Add(expression_type);
+                                var sub_expression = ReadConditions(query_reader, logical_operator);
+                                expression_types.Add(sub_expression);
                                 comparison_expected = true;
                             }
                             break;

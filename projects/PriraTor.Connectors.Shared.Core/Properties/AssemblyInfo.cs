@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 
 // Every type here is internal, as in the copies each connector once compiled: these are the assemblies that use them.
-[assembly: InternalsVisibleTo("RenlaRen")]
 [assembly: InternalsVisibleTo("FentaZo")]
 [assembly: InternalsVisibleTo("PriraTor.Connectors.AlraVia.eDocs.Legacy")]
 [assembly: InternalsVisibleTo("AlraVia.eDocs.Legacy")]
@@ -35,3 +34,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PriraTor.Tests")]
 [assembly: InternalsVisibleTo("Objective.WebTalkPlus")]
 [assembly: InternalsVisibleTo("VelviNix Financials")]
+[assembly: InternalsVisibleTo("Objective WebTalk")]

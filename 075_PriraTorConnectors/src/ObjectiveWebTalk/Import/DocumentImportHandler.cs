@@ -85,7 +85,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Import
                     _logger.LogInformation("Inspecting document " + document_info.Id);
 
                     // NOTE: We populate the filetype here because we only know the extension of the file that got downloaded
-                    var inspect_result = _client.InspectDocument(document_info.Id, includeCatalogues: true, includePages: true);
+                    var inspect_result = _client.InspectDocument(document_info.Id, get_version_info: true, get_metadata: true);
                     // The file type comes from the downloaded file's extension without the leading
                     // dot.
                     inspect_result.Version.FileType = Path.GetExtension(document_stream.Name).TrimStart('.');
@@ -113,6 +113,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Import
                             throw;
                         }
                     }
+                    document_stream.Dispose();
                 }
                 catch
                 {

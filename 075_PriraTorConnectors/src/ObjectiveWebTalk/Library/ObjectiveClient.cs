@@ -14,7 +14,6 @@ using ReadStream = PriraTor.Connectors.ObjectiveWebTalk.WebTalk.ReadStream;
 using OpenStream = PriraTor.Connectors.ObjectiveWebTalk.WebTalk.OpenStream;
 using UpdateMetadata = PriraTor.Connectors.ObjectiveWebTalk.WebTalk.UpdateMetadata;
 using Search = PriraTor.Connectors.ObjectiveWebTalk.WebTalk.Search;
-using ListsService = PriraTor.Connectors.ObjectiveWebTalk.WebTalk.ListsService;
 using FetchService = PriraTor.Connectors.ObjectiveWebTalk.WebTalk.FetchService;
 using PriraTor.Connectors.ObjectiveWebTalk.Utils;
 using PriraTor.Connectors.Sdk.Service.Actions.Search;

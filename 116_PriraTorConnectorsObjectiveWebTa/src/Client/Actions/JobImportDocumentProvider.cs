@@ -57,7 +57,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Client.Actions
 
                 using (var search_form = new Search_Form())
                 {
-                    var client = new Library.ObjectiveClient(session, context);
+                    var client = new Library.ObjectiveClient(session, context.Logger);
                     var properties = new List<string> { Library.ObjectAttributes.Name, Library.ObjectAttributes.ObjectId };
                     var behaviours = new List<Library.ObjectBehaviour> { Library.ObjectBehaviours.ClassName, Library.ObjectBehaviours.IdObject };
                     var inspect_result = client.InspectObject(Library.BaseObjectTypeIds.DOCUMENT,
@@ -79,9 +79,9 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Client.Actions
                         var version = document.Version;
                         // A false return falls through to the warning and a Failed result; an
                         // exception goes to the outer catch instead.
-                        if (client.DownloadDocument(context.ProgressItems, context.OwnerWindow,
-                                document_id, version.Label, version.FileSize,
-                                target_folder, document.Name, out var stream))
+                        var stream = client.DownloadDocumentAsync(document_id, version.Label, version.FileSize,
+                                target_folder, document.Name, null).GetAwaiter().GetResult();
+                        if (stream != null)
                         {
                             try
                             {
@@ -100,7 +100,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Client.Actions
                                         // before the metadata is written.
                                         document.Version.FileType = System.IO.Path.GetExtension(stream.Name).TrimStart('.');
                                         context.LogDebugMessage(LogLevel.Trace, $"Writing document metadata to XML '{return_xml_path}'");
-                                        Import.DocumentImporter.WriteDocumentFieldsToXml(context, document, xml_stream);
+                                        new Import.MetadataXmlSerialiser(context.Logger).Serialise(document, xml_stream);
                                         // The document id is the only reference added as Primary;
                                         // the version id and number are secondary.
                                         document_references.Add("DocumentId", "Document Id", document.Id, document.Id, "", DocumentReferenceTypes.Primary);

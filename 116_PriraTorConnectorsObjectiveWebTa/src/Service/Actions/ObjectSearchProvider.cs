@@ -80,9 +80,9 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Service.Actions
                 // Text that is not a valid Int32, including values out of range, throws here and
                 // is returned as an Error result by the catch below.
                 int max_results = Convert.ToInt32(search_settings[MAX_RESULTS].Value);
-                var client = new ObjectiveClient(session, context);
+                var client = new ObjectiveClient(session, context.Logger);
 
-                var items = client.SearchObjects(parent_id, search_query, max_results);
+                var items = await client.SearchObjectsAsync(parent_id, search_query, max_results).ConfigureAwait(false);
 
                 // These keys must match the keys added to each item's Properties below.
                 var properties = new List<NodeProperty> { new NodeProperty("title", "Title", NodePropertyTypes.String), new NodeProperty("objectId", "Object Id", NodePropertyTypes.String) };

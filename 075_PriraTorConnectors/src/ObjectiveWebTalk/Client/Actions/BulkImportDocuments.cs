@@ -12,6 +12,7 @@ using PriraTor.Connectors.Sdk.Client.Actions;
 using PriraTor.Connectors.Sdk.Client.Actions.Import;
 using PriraTor.Connectors.Sdk.Extensions;
 using PriraTor.Connectors.Shared.Core.Json;
+using Microsoft.Extensions.Logging;
 
 namespace PriraTor.Connectors.ObjectiveWebTalk.Client.Actions
 {
@@ -180,7 +181,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Client.Actions
 
                             context.Logger.LogInformation("Saving changes to search variables");
                             import_documents_settings[SEARCH_VARIABLES].Value =
-                                JsonSerializer.Serialize(search_variables.ToArray());
+                                JsonSerializer.Serialize<SearchVariable[]>(search_variables.ToArray());
                         }
 
                         break;
@@ -277,7 +278,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Client.Actions
                 // Update the settings
                 e.ActionSettings[TEXT_QUERY].Value = settings.TextQuery;
                 e.ActionSettings[METADATA_QUERY].Value = settings.MetadataQuery;
-                e.ActionSettings[SEARCH_VARIABLES].Value = JsonSerializer.Serialize(settings.Variables.ToArray());
+                e.ActionSettings[SEARCH_VARIABLES].Value = JsonSerializer.Serialize<SearchVariable[]>(settings.Variables.ToArray());
 
                 // Return the new value to the application
                 switch (e.CurrentSetting.Id)

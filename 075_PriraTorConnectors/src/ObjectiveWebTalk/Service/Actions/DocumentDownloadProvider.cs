@@ -68,7 +68,9 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Service.Actions
 
 				// The stream is opened with Delete rights and no sharing; the Delete right is what
 				// allows the file to be marked for deletion on close.
-				FileStream file_stream = new FileStream(
+				// 031 runs this half on .NET, which has no FileStream constructor taking FileSystemRights (a separate method, compiled only when called).
+				FileStream file_stream = Environment.Version.Major >= 5 ? new FileStream(temp_file_path, FileMode.Create, FileAccess.ReadWrite, FileShare.None, 4096, FileOptions.None) : OpenWithRights();
+				FileStream OpenWithRights() => new FileStream(
 					temp_file_path,
 					FileMode.Create,
 					System.Security.AccessControl.FileSystemRights.ReadData |

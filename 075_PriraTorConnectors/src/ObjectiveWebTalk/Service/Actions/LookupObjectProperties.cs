@@ -102,7 +102,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Service.Actions
 				{
 					// The range is inclusive and zero-based, so 5 results are fetched as items 0
 					// to 4 in a single page.
-					var searchResultPage = await searchResultFetcher.GetRangeAsync(new ItemRange(0, searchResult.numberOfResults - 1)).ConfigureAwait(false);
+					var searchResultPage = await searchResultFetcher.GetRangeAsync(new ItemRange(0, searchResult.numberOfResults - 1), false).ConfigureAwait(false);
 					var lookupValues = new System.Collections.Generic.List<LookupValue>();
 
 					foreach (var objectInfo in searchResultPage.Items)
@@ -129,7 +129,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Service.Actions
 				{
 					// The purge call releases the server-side result set even when building lookup
 					// values fails; it runs for every search that reported at least one result.
-					await searchResultFetcher.GetRangeAsync(new ItemRange(0, 0), purge: true).ConfigureAwait(continueOnCapturedContext: true);
+					await searchResultFetcher.GetRangeAsync(new ItemRange(0, 0), close_result_set: true).ConfigureAwait(continueOnCapturedContext: true);
 				}
 			}
 			catch (Exception e)
