@@ -15,7 +15,7 @@ public class ActionDescriptorRegistrar : IConnectorActions
     {
         if (factory == null)
             throw new ArgumentNullException(nameof(factory));
-        // An empty description takes the provider's [ActionDescriptor], as RegsiterType does.
+        // An empty description (RegsiterType gives none) takes the provider's [ActionDescriptor].
         if (string.IsNullOrEmpty(description?.Id) && typeof(TProvider).GetCustomAttribute<ActionDescriptorAttribute>() is { } attribute)
             description = new ActionDescription(attribute.Id, attribute.Name, attribute.Description);
         _items.Add(new Descriptor(description?.Id ?? string.Empty, description?.DisplayName ?? string.Empty, description?.Description ?? string.Empty,
@@ -24,8 +24,7 @@ public class ActionDescriptorRegistrar : IConnectorActions
 
     public void RegsiterType<TAction, TProvider>(Func<TProvider> factory) where TProvider : TAction
     {
-        var attribute = typeof(TProvider).GetCustomAttribute<ActionDescriptorAttribute>();
-        RegisterType<TAction, TProvider>(factory, new ActionDescription(attribute?.Id ?? string.Empty, attribute?.Name ?? string.Empty, attribute?.Description));
+        RegisterType<TAction, TProvider>(factory, null);
     }
 
     sealed class Descriptor : IActionDescriptor
