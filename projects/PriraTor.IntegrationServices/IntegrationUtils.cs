@@ -7,14 +7,15 @@ using PriraTor.IntegrationServices.Services;
 namespace PriraTor.IntegrationServices;
 
 /// <summary>
-/// Upload plugin commands run in a program of their own and documents are merged by the product's
-/// imaging; neither is in this tree, so asking for them fails.
+/// Upload plugin details and commands come through the runtime's Plugin and its PluginHost.
+/// Documents are merged by the product's imaging, which is not in this tree, so asking for a
+/// combiner fails.
 /// </summary>
 internal sealed class IntegrationUtils : IIntegrationUtils, IDocumentCombinerFactory
 {
-    public IUploadPluginDetails GetPluginDetails(Plugin plugin) => throw new NotSupportedException("No upload command program is installed");
+    public IUploadPluginDetails GetPluginDetails(Plugin plugin) => new UploadPluginDetails(plugin);
 
-    public IUploadCommandProcessFactory UploadCommandProcessFactory => throw new NotSupportedException("No upload command program is installed");
+    public IUploadCommandProcessFactory UploadCommandProcessFactory { get; set; }
 
     public IDocumentCombinerFactory DocumentCombinerFactory => this;
 

@@ -1,5 +1,6 @@
 using System.Runtime.InteropServices;
 using PriraTor.Integrations.Licensing;
+using PriraTor.IntegrationServices.Plugins;
 using PriraTor.WebServices;
 using PriraTor.WebServices.Core;
 using PriraTor.WebServices.Hosting;
@@ -50,10 +51,13 @@ public static class Program
         };
         // The server serves its static files from here; none are in the tree.
         Directory.CreateDirectory(configuration.WebContentFolder);
+        var integration_utils = new IntegrationUtils();
+        integration_utils.UploadCommandProcessFactory = new UploadCommandProcessFactory(Path.Combine(Folder("IntegrationsFolder"), "Integrations.json"),
+            license_provider, integration_utils, logger_factory.CreateLogger<UploadCommandProcess>());
 
         return new Startup(
             logger_factory.CreateLogger<Startup>(),
-            new IntegrationUtils(),
+            integration_utils,
             new FileSystemUtil(),
             configuration,
             license_provider,

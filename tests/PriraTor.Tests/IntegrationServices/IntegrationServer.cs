@@ -18,20 +18,24 @@ namespace PriraTor.Tests.IntegrationServices
     using PriraTor.Integrations.Connectors.Service;
     using PriraTor.Integrations.Connectors.Service.Extensions;
     using PriraTor.Integrations.Licensing;
+    using PriraTor.Integrations.Plugins;
     using PriraTor.IntegrationServices;
     using PriraTor.IntegrationServices.Connectors;
+    using PriraTor.IntegrationServices.Plugins;
+    using PriraTor.IntegrationServices.Services;
     using PriraTor.Tests.Integrations;
     using PriraTor.WebServices.Hosting;
 
     /// <summary>
     /// The integration services started as Program starts them (its settings, Startup and WebServiceHost) on a free
     /// loopback port, in a folder made for the test (Integrations/Connectors holds the catalogue's connectors), with
-    /// the service API key "test-key". No licence is installed: when the test hands in connectors, they take the place
-    /// of the ConnectorsManager's (which keeps only licensed ones), as the Connector objects the manager would keep.
+    /// the service API key "test-key". No licence is installed: when the test hands in connectors and upload plugins,
+    /// they take the place of the managers' (which keep only licensed ones), as the objects the managers would keep.
     /// </summary>
     internal sealed class IntegrationServer : IDisposable
     {
         private readonly WebServiceHost _host;
+        private readonly List<Plugin> _plugins = new();
 
         public IntegrationServer(IApplicationLicenseProvider license_provider, bool hand_in_connectors = false, params string[] catalogue_connectors)
         {
@@ -70,7 +74,10 @@ namespace PriraTor.Tests.IntegrationServices
                 // MVC looks for the controllers and pages in the entry assembly, which here is the test host's.
                 services.AddControllers().AddApplicationPart(typeof(Startup).Assembly);
                 if (hand_in_connectors)
+                {
                     services.AddSingleton<IConnectorsManager>(Connectors);
+                    services.AddSingleton<IUploadPluginsManager>(UploadPlugins);
+                }
             }, app =>
             {
                 Services = app.ApplicationServices;
@@ -89,6 +96,8 @@ namespace PriraTor.Tests.IntegrationServices
         public LogProvider Log { get; } = new LogProvider();
 
         public HandedConnectors Connectors { get; } = new HandedConnectors();
+
+        public HandedUploadPlugins UploadPlugins { get; } = new HandedUploadPlugins();
 
         /// <summary>
         /// Puts the connector file (and the files beside it that it needs) in a connectors folder of its own, reads it
@@ -109,6 +118,29 @@ namespace PriraTor.Tests.IntegrationServices
                 Services.GetRequiredService<IConnectorServiceCollectionFactory>(), logger);
             Connectors.Add(connector);
             return connector;
+        }
+
+        /// <summary>
+        /// Puts the classic plugin's project output in the server's Plugins folder, brings the server's catalogue up to
+        /// date with it (the manifest is read in a PluginHost) and hands in the upload plugin the manager would keep.
+        /// </summary>
+        public UploadPlugin HandInPlugin(string project)
+        {
+            var output = Path.Combine(RepositoryRoot, "projects", project, "bin", "Debug", "net48");
+            foreach (var file in Directory.GetFiles(output, "*", SearchOption.AllDirectories))
+            {
+                var copy = Path.Combine(Root, "Integrations", "Plugins", project, Path.GetRelativePath(output, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            var catalogue = Services.GetRequiredService<CatalogueFile>();
+            catalogue.RefreshPluginAssemblies(Path.Combine(Root, "Integrations", "Core"), Path.Combine(Root, "Integrations", "Plugins"));
+            catalogue.Save();
+            var info = catalogue.PluginAssemblies.Single();
+            _plugins.Add(new Plugin(info.FilePath, info.AssemblyVersion, info.Plugin, new PluginLicenseQuery(IntegrationFolders.NoModules(), info.FilePath), null, new ListLogger()));
+            var plugin = new UploadPlugin(_plugins.Last(), Services.GetRequiredService<IIntegrationUtils>());
+            UploadPlugins.Add(plugin);
+            return plugin;
         }
 
         /// <summary>
@@ -151,6 +183,7 @@ namespace PriraTor.Tests.IntegrationServices
             Client.Dispose();
             _host.Dispose();
             Connectors.ForEach(connector => connector.Dispose());
+            _plugins.ForEach(plugin => plugin.Dispose());
             Directory.Delete(Root, true);
         }
 
@@ -160,6 +193,14 @@ namespace PriraTor.Tests.IntegrationServices
             public Connector this[string id] => this.Single(connector => connector.Id == id);
 
             public bool ContainsId(string id) => this.Any(connector => connector.Id == id);
+        }
+
+        /// <summary>The upload plugins handed to the server in place of the UploadPluginsManager's.</summary>
+        internal sealed class HandedUploadPlugins : List<UploadPlugin>, IUploadPluginsManager
+        {
+            public UploadPlugin this[string id] => this.Single(plugin => plugin.Id == id);
+
+            public bool ContainsId(string id) => this.Any(plugin => plugin.Id == id);
         }
 
         /// <summary>The server's log lines.</summary>

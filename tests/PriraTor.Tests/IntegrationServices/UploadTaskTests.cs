@@ -4,70 +4,127 @@ namespace PriraTor.Tests.IntegrationServices
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
+    using System.Net;
+    using System.Net.Http;
+    using System.Net.Http.Headers;
+    using System.Net.Sockets;
     using System.Text;
     using System.Threading;
     using System.Threading.Tasks;
+    using Microsoft.AspNetCore.Mvc;
     using Microsoft.Extensions.DependencyInjection;
+    using Newtonsoft.Json;
+    using Newtonsoft.Json.Linq;
     using PriraTor.IntegrationServices;
-    using PriraTor.IntegrationServices.Converters;
+    using PriraTor.IntegrationServices.Contracts.V1.Models;
+    using PriraTor.IntegrationServices.Contracts.V1.Models.Types;
+    using PriraTor.IntegrationServices.Controllers.V1;
     using PriraTor.IntegrationServices.UploadTasks;
-    using PriraTor.IntegrationServices.UploadTasks.DataModels;
     using PriraTor.Tests.DocuWare;
     using Xunit;
 
     /// <summary>
-    /// An asynchronous upload task on the started server, through the DocuWare connector (handed in) to its stand-in:
-    /// the task and its file are stored (SQLite and the file store), a worker uploads it, and its state is read back.
+    /// Asynchronous upload tasks on the started server (api/uploadTasks), through the DocuWare connector (handed in) to
+    /// its stand-in: the task and its file are stored (SQLite and the file store), a worker uploads it, and its state is
+    /// read back. No licence is installed, so the server refuses to add a task: it is added behind that check by the
+    /// controller's own code, and the rest runs through the routes.
     /// </summary>
     public sealed class UploadTaskTests
     {
         private static readonly byte[] Pdf = Encoding.Latin1.GetBytes("%PDF-1.4\n1 0 obj << /Type /Catalog >> endobj\n%%EOF\n");
 
-        private static UploadField Field(string name, string value, string type, bool custom) => new UploadField
+        /// <summary>A task as a caller sends it, with a PDF to upload.</summary>
+        internal static UploadTask NewTask(string integration_id, string action_id, Setting[] connection_settings, Setting[] upload_settings, params string[] custom_name_values)
         {
-            FieldName = name, Value = value, SelectedType = type, FieldTypes = new[] { type }, IsUserCustom = custom, StaticValueDefault = "",
-            DefaultToStaticValue = false, SystemMandatory = false, UserMandatoryDefault = false, Mandatory = false, SystemMaximumLength = 0,
-            UserMaximumLengthDefault = 0, MaximumLength = 0, IsIgnored = false
-        };
+            return new UploadTask
+            {
+                IntegrationId = integration_id, ActionId = action_id, ConnectionSettings = connection_settings, UploadSettings = upload_settings,
+                BuiltinFields = integration_id == "DocuWare" ? Fields(false, "File Cabinet", "Invoices") : Array.Empty<UploadField>(),
+                CustomFields = Fields(true, custom_name_values),
+                Files = new[] { new UploadFile { Name = "invoice.pdf", Size = Pdf.Length, Type = UploadFileTypes.Document } }
+            };
+        }
 
-        private static UploadSetting Connection(string id, string value, SettingEditorTypes editor = SettingEditorTypes.Text) => new UploadSetting
+        /// <summary>Text fields given as name, value, name, value...</summary>
+        internal static UploadField[] Fields(bool custom, params string[] name_values) => Enumerable.Range(0, name_values.Length / 2)
+            .Select(i => new UploadField { FieldName = name_values[2 * i], Value = name_values[2 * i + 1], SelectedType = "Text", FieldTypes = new[] { "Text" }, IsUserCustom = custom }).ToArray();
+
+        internal static Setting Setting(string id, string value, SettingEditors editor = SettingEditors.Text) => new() { Id = id, DisplayName = id, Value = value, SettingEditor = editor };
+
+        /// <summary>A DocuWare task at the address, the password Base64 encoded as callers send it.</summary>
+        private static UploadTask DocuWareTask(string url, string password) => NewTask("DocuWare", "UploadDocument",
+            new[] { Setting("ServerUrl", url), Setting("UserName", "scanner"), Setting("Password", Convert.ToBase64String(Encoding.UTF8.GetBytes(password)), SettingEditors.Password) },
+            Array.Empty<Setting>(), "SUPPLIER", "Acme Pty Ltd", "AMOUNT", "1250");
+
+        /// <summary>Adds the task behind the licence check, writes and validates its file and starts it: its id.</summary>
+        internal static async Task<long> AddAndStart(IntegrationServer server, UploadTask task)
         {
-            SettingId = id, Value = value, DefaultValue = "", EditorType = editor, Category = SettingCategories.Connection, DisplayName = id,
-            Tooltip = "", CheckedValue = "", UncheckedValue = "", ListValues = Array.Empty<string>()
-        };
+            var added = ActivatorUtilities.CreateInstance<UploadTasksController>(server.Services).AddLicensedTask(task);
+            var id = ((UploadTask)Assert.IsType<OkObjectResult>(added).Value).Id;
+            var content = new ByteArrayContent(Pdf) { Headers = { ContentType = new MediaTypeHeaderValue("application/octet-stream") } };
+            (await server.Client.PutAsync($"api/uploadTasks/{id}/files/invoice.pdf", content)).EnsureSuccessStatusCode();
+            (await server.Client.PostAsync($"api/uploadTasks/{id}/files/invoice.pdf/validate", null)).EnsureSuccessStatusCode();
+            (await server.Client.PostAsync($"api/uploadTasks/{id}/start", null)).EnsureSuccessStatusCode();
+            return id.Value;
+        }
+
+        /// <summary>The task as the server gives it, once its status is no longer one of those given.</summary>
+        internal static async Task<JObject> ReadWhile(IntegrationServer server, long id, params string[] statuses)
+        {
+            var watch = Stopwatch.StartNew();
+            while (true)
+            {
+                var task = JObject.Parse(await server.Client.GetStringAsync($"api/uploadTasks/{id}"));
+                if (!statuses.Contains((string)task["statusCode"]) || watch.Elapsed > TimeSpan.FromSeconds(60))
+                    return task;
+                await Task.Delay(100);
+            }
+        }
 
         [Fact]
-        public async Task UploadTask_IsStored_UploadsTheDocumentWithTwoFieldValues_AndReadsBackCompleted()
+        public async Task UploadTask_UploadsTheDocumentWithTwoFieldValues_IsReadBackCompleted_OrFailedWithAWrongPassword_AndListedByChangeTime()
         {
             using var stand_in = new DocuWareStandIn();
             using var server = new IntegrationServer(new ApplicationLicenseProvider(), true);
             server.HandIn(Path.Combine(AppContext.BaseDirectory, "DocuWare.dll"));
-            var tasks = server.Services.GetRequiredService<IUploadTaskService>();
 
-            var task = new UploadTask
-            {
-                TaskId = 0, IntegrationId = "DocuWare", ActionId = "UploadDocument", StatusCode = StatusCodes.Created, StatusMessage = null,
-                CreatedOn = DateTime.Now, ModifiedOn = DateTime.Now, IsDeleted = false, DeletedOn = null,
-                UploadSettings = new[] { Connection("ServerUrl", stand_in.Url), Connection("UserName", "scanner"), Connection("Password", "scan", SettingEditorTypes.Password) },
-                UploadFields = new[] { Field("File Cabinet", "Invoices", "Text", false), Field("SUPPLIER", "Acme Pty Ltd", "Text", true), Field("AMOUNT", "1250", "Number", true) },
-                UploadFiles = new[] { new UploadFile { Name = "invoice.pdf", Size = Pdf.Length, Type = UploadFileTypes.Document } }
-            };
-            tasks.AddTask(task);
-            tasks.WriteTaskFile(task.TaskId, "invoice.pdf", new MemoryStream(Pdf), false);
-            tasks.ValidateTaskFile(task.TaskId, "invoice.pdf");
-            tasks.StartTask(task.TaskId);
-            var watch = Stopwatch.StartNew();
-            while (tasks.GetTask(task.TaskId).StatusCode is StatusCodes.Waiting or StatusCodes.Running && watch.Elapsed < TimeSpan.FromSeconds(30))
-                Thread.Sleep(100);
+            var refused = await server.Client.PostAsync("api/uploadTasks", new StringContent(JsonConvert.SerializeObject(DocuWareTask(stand_in.Url, "scan")), Encoding.UTF8, "application/json"));
+            var completed = await ReadWhile(server, await AddAndStart(server, DocuWareTask(stand_in.Url, "scan")), "Waiting", "Running");
+            var since = DateTime.UtcNow;
+            Thread.Sleep(1100);
+            var failed = await ReadWhile(server, await AddAndStart(server, DocuWareTask(stand_in.Url, "wrong")), "Waiting", "Running");
+            var changed = JArray.Parse(await server.Client.GetStringAsync($"api/uploadTasks?modified_after={since:o}"));
 
-            var stored = UploadTaskConverter.ToApiModel(tasks.GetTask(task.TaskId));
             var document = stand_in.Documents.Single();
-            Assert.Equal(PriraTor.IntegrationServices.Contracts.V1.Models.UploadTaskStatus.Completed, stored.StatusCode);
-            Assert.Equal(("DOCID", (string)document.Attribute("Id")), stored.DocumentReferences.Select(x => (x.Name, x.Value)).Single());
+            Assert.Equal(HttpStatusCode.Forbidden, refused.StatusCode);
+            Assert.Equal(("Completed", "DOCID", (string)document.Attribute("Id")), ((string)completed["statusCode"], (string)completed["documentReferences"][0]["name"], (string)completed["documentReferences"][0]["value"]));
             Assert.Equal(Pdf, stand_in.Content(document));
             Assert.Equal(new[] { "SUPPLIER Acme Pty Ltd", "AMOUNT 1250" }, document.Descendants("Field").Select(x => $"{x.Attribute("FieldName").Value} {x.Value}"));
-            Assert.Equal("scan", tasks.GetTask(task.TaskId).UploadSettings.Single(x => x.SettingId == "Password").Value);
-            Assert.True(File.Exists(Path.Combine(server.Root, "UploadTasks", "uploadtasks.db")));
+            Assert.Equal("scan", server.Services.GetRequiredService<IUploadTaskService>().GetTask((long)completed["id"]).UploadSettings.Single(x => x.SettingId == "Password").Value);
+            Assert.Equal("Failed", (string)failed["statusCode"]);
+            Assert.StartsWith("Logon failed", (string)failed["statusMessage"]);
+            Assert.Equal((long)failed["id"], (long)Assert.Single(changed)["id"]);
+        }
+
+        [Fact]
+        public async Task RunningUploadTask_IsCancelled_AndDeleted()
+        {
+            // A DocuWare server that takes the connection and never answers, until it stops.
+            var silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            using var server = new IntegrationServer(new ApplicationLicenseProvider(), true);
+            server.HandIn(Path.Combine(AppContext.BaseDirectory, "DocuWare.dll"));
+
+            var id = await AddAndStart(server, DocuWareTask($"http://127.0.0.1:{((IPEndPoint)silent.LocalEndpoint).Port}", "scan"));
+            await ReadWhile(server, id, "Waiting");
+            var cancel = await server.Client.PostAsync($"api/uploadTasks/{id}/cancel", null);
+            silent.Stop();
+            var cancelled = await ReadWhile(server, id, "Running");
+            var delete = await server.Client.DeleteAsync($"api/uploadTasks/{id}");
+            var deleted = JObject.Parse(await server.Client.GetStringAsync($"api/uploadTasks/{id}"));
+
+            Assert.Equal((HttpStatusCode.OK, HttpStatusCode.OK), (cancel.StatusCode, delete.StatusCode));
+            Assert.Equal(("Cancelled", true), ((string)cancelled["statusCode"], (bool)deleted["isDeleted"]));
         }
     }
 }

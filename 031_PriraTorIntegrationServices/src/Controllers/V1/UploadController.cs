@@ -237,15 +237,17 @@ namespace PriraTor.IntegrationServices.Controllers.V1
                 },
                 plugin_callback: plugin =>
                 {
-                    // The plugin's settings are overwritten in place with decoded request values
-                    // before the update call.
-                    plugin.ConnectionSettings.Populate(request.ConnectionSettings, IntegrationPasswordTransform.Base64Decode);
-                    plugin.UploadSettings.Populate(request.UploadSettings, IntegrationPasswordTransform.Base64Decode);
+                    // The plugin's settings (a copy on each read) are overwritten in place with
+                    // decoded request values before the update call.
+                    var connection_settings = plugin.ConnectionSettings;
+                    var upload_settings = plugin.UploadSettings;
+                    connection_settings.Populate(request.ConnectionSettings, IntegrationPasswordTransform.Base64Decode);
+                    upload_settings.Populate(request.UploadSettings, IntegrationPasswordTransform.Base64Decode);
 
                     var response = plugin.UpdateUploadProperties(new()
                     {
-                        ConnectionSettings = plugin.ConnectionSettings,
-                        UploadSettings = plugin.UploadSettings,
+                        ConnectionSettings = connection_settings,
+                        UploadSettings = upload_settings,
                         BuiltinFields = request.BuiltinFields,
                         CustomFields = request.CustomFields,
                         GetCustomUploadFields = request.GetCustomUploadFields
