@@ -5,7 +5,8 @@ internal static class ReturnUrlHelper
     // Allows local paths only
     public static string ToLocalRedirectUrl(string return_url)
     {
-        if (!Uri.TryCreate(return_url, UriKind.RelativeOrAbsolute, out var uri))
+        // A relative URL is read against a placeholder host, as GetComponents needs an absolute URI.
+        if (!Uri.TryCreate(new Uri("http://localhost/"), return_url, out var uri))
         {
             // Unparsable input falls back to the app root.
             return "~/";

@@ -16,6 +16,11 @@ namespace PriraTor.WebServices.Identity
 
         Task<SignInResult> ExternalLoginSignInAsync(User user, string login_provider);
 
+        /// <summary>
+        /// Signs a local user in with the application cookie when the user manager knows the password.
+        /// </summary>
+        Task<SignInResult> PasswordSignInAsync(string username, string password);
+
         Task<SignOutResult> SignOutAsync(string return_url);
     }
 }

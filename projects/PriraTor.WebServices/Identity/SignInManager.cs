@@ -17,11 +17,13 @@ namespace PriraTor.WebServices.Identity
 
         private readonly IHttpContextAccessor _httpContextAccessor;
         private readonly IAuthenticationSchemeProvider _schemes;
+        private readonly IUserManager _userManager;
 
-        public SignInManager(IHttpContextAccessor http_context_accessor, IAuthenticationSchemeProvider schemes)
+        public SignInManager(IHttpContextAccessor http_context_accessor, IAuthenticationSchemeProvider schemes, IUserManager user_manager)
         {
             _httpContextAccessor = http_context_accessor;
             _schemes = schemes;
+            _userManager = user_manager;
         }
 
         private HttpContext Context => _httpContextAccessor.HttpContext;
@@ -58,6 +60,28 @@ namespace PriraTor.WebServices.Identity
             }, IdentityConstants.ApplicationScheme);
 
             await Context.SignOutAsync(IdentityConstants.ExternalScheme);
+            await Context.SignInAsync(IdentityConstants.ApplicationScheme, new ClaimsPrincipal(identity));
+
+            return SignInResult.Success;
+        }
+
+        /// <summary>
+        /// An application cookie holding the name and role of the user whose password the user manager knows.
+        /// </summary>
+        public async Task<SignInResult> PasswordSignInAsync(string username, string password)
+        {
+            var user = _userManager.FindUser(username, password);
+            if (user is null)
+            {
+                return SignInResult.Failed;
+            }
+
+            var identity = new ClaimsIdentity(new[]
+            {
+                new Claim(ClaimTypes.Name, user.Username),
+                new Claim(ClaimTypes.Role, user.Role)
+            }, IdentityConstants.ApplicationScheme);
+
             await Context.SignInAsync(IdentityConstants.ApplicationScheme, new ClaimsPrincipal(identity));
 
             return SignInResult.Success;

@@ -19,5 +19,15 @@ namespace PriraTor.WebServices.Identity
             // Identity providers may send the name as "preferred_username" only.
             return principal.Identity?.Name ?? principal.FindFirst("preferred_username")?.Value;
         }
+
+        public User FindUser(string username, string password)
+        {
+            if (username is null || !_users.TryGetValue(username, out var user) || user.Password != password)
+            {
+                return null;
+            }
+
+            return new User { Username = username, Role = user.Role };
+        }
     }
 }

@@ -55,7 +55,7 @@ namespace PriraTor.Tests.RouteServer
         }
 
         [Fact]
-        public void SignInRedirectsToTheProviderWhoseAnswerGivesTheProfileAToken()
+        public void SignInRedirectsToTheProviderWhoseAnswerGivesTheProfileATokenWhichSignOutDrops()
         {
             using var provider = new OAuthProvider();
             using var run = new RouteServerRun(provider.Url);
@@ -66,11 +66,14 @@ namespace PriraTor.Tests.RouteServer
             var callback = browser.GetAsync(authorize).Result.Headers.Location;
             var returned = browser.GetAsync(callback).Result;
             var info = run.Json(HttpMethod.Get, "api/connection-profiles/profile-1/authentication-info");
+            var sign_out = run.Send(HttpMethod.Get, "api/connection-profiles/profile-1/sign-out?return_url=/x");
 
             Assert.Equal(HttpStatusCode.Redirect, sign_in.StatusCode);
             Assert.StartsWith(provider.Url + "authorize?response_type=code&client_id=route-server&redirect_uri=" + Uri.EscapeDataString(run.Client.BaseAddress + "api/integrations/oAuthCallback"), authorize.AbsoluteUri);
             Assert.Equal("/done", returned.Headers.Location.OriginalString);
             Assert.Equal((true, true, false, false), ((bool)info["signInSupported"], (bool)info["hasToken"], (bool)info["hasExpired"], (bool)info["hasError"]));
+            Assert.Equal("/x", sign_out.Headers.Location.OriginalString);
+            Assert.False((bool)run.Json(HttpMethod.Get, "api/connection-profiles/profile-1/authentication-info")["hasToken"]);
         }
     }
 }

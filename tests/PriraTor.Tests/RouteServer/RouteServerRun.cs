@@ -18,17 +18,18 @@ namespace PriraTor.Tests.RouteServer
 
     /// <summary>
     /// The route server started as its program starts it (Program.Start) on a free loopback port, on a settings file made
-    /// for the run in a new folder: service API key "key-1"; route "Inbox" (uid route-1, disabled) with its import,
-    /// errors and "Exceptions" rule folders in the run folder; connection profile "Archive" (uid profile-1) of the
-    /// OAuthArchive connector, signing in at the given provider. The catalogue's connectors are refused here (no licence
-    /// is installed), so the test connector is given to the runtime as a built-in connector.
+    /// for the run in a new folder (older_file may then make it an older one): service API key "key-1", administrator
+    /// password "admin-1"; route "Inbox" (uid route-1, disabled) with its import, errors and "Exceptions" rule folders in
+    /// the run folder; connection profile "Archive" (uid profile-1) of the OAuthArchive connector, signing in at the given
+    /// provider. The catalogue's connectors are refused here (no licence is installed), so the test connector is given to
+    /// the runtime as a built-in connector.
     /// </summary>
     internal sealed class RouteServerRun : IDisposable
     {
         private readonly WebServiceHost _host;
         private readonly ConnectorsManager _connectors;
 
-        public RouteServerRun(string oauth_provider = "http://127.0.0.1:1/")
+        public RouteServerRun(string oauth_provider = "http://127.0.0.1:1/", Action<ConfigFile> older_file = null)
         {
             Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "routeserver-" + Guid.NewGuid().ToString("N"))).FullName;
             var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -38,7 +39,7 @@ namespace PriraTor.Tests.RouteServer
 
             var meta = new PrimaryMetaSettings { BuildVersion = PrimaryMetaSettings.CurrentBuildVersion };
             var settings = new ApplicationConfiguration { Meta = meta };
-            settings.ServerSettings = new ServerSettings { Meta = meta, Name = "Test server", BaseAddress = base_address, ServiceApiKey = "key-1" };
+            settings.ServerSettings = new ServerSettings { Meta = meta, Name = "Test server", BaseAddress = base_address, ServiceApiKey = "key-1", AdminPassword = new SecretSetting("admin-1") };
             settings.Routes.Add(new RouteConfiguration
             {
                 Meta = new PrimaryMetaSettings { BuildVersion = meta.BuildVersion, Uid = "route-1" },
@@ -61,6 +62,7 @@ namespace PriraTor.Tests.RouteServer
             settings.ConnectionProfiles.Add(profile);
             var config_file = new ConfigFile(SettingsPath);
             new IniSerialiser(config_file, NullLogger.Instance).Serialise(settings);
+            older_file?.Invoke(config_file);
             config_file.Save();
 
             var licences = new UnlicensedConnectors();

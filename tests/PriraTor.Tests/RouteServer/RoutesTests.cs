@@ -18,9 +18,13 @@ namespace PriraTor.Tests.RouteServer
         }
 
         [Fact]
-        public void RoutesAreListedAndEnablingOrDisablingOneIsSaved()
+        public void RoutesAreListedAndEnablingOrDisablingOneIsSavedWithoutTheKeysTheSettingsUpgradeRemoved()
         {
-            using var run = new RouteServerRun();
+            using var run = new RouteServerRun(older_file: file =>
+            {
+                file.SaveSetting("Settings", "BuildVersion", 3000);
+                file.SaveSetting("Settings", "DocuSharePassword", "clear-text");
+            });
 
             var routes = run.Json(HttpMethod.Get, "api/routes")["routes"];
             Assert.Equal(("route-1", "Inbox", false), ((string)routes.Single()["uid"], (string)routes.Single()["name"], (bool)routes.Single()["enabled"]));
@@ -29,6 +33,7 @@ namespace PriraTor.Tests.RouteServer
             Assert.True(run.SavedSettings().Routes.Single().Enabled);
             Assert.False((bool)run.Json(HttpMethod.Post, "api/routes/route-1/disable")["enabled"]);
             Assert.False(run.SavedSettings().Routes.Single().Enabled);
+            Assert.DoesNotContain("DocuSharePassword", File.ReadAllText(run.SettingsPath));
         }
 
         [Fact]
@@ -64,7 +69,7 @@ namespace PriraTor.Tests.RouteServer
             Directory.CreateDirectory(Path.Combine(run.ErrorsFolder, "batch"));
             File.WriteAllText(Path.Combine(run.ErrorsFolder, "batch", "doc.pdf"), "unreadable");
 
-            var root = run.Json(HttpMethod.Get, "api/routes/route-1/error-files?root_folder=Root&path=/");
+            var root = run.Json(HttpMethod.Get, "api/routes/route-1/error-files?root_folder=Root&path=");
             var batch = run.Json(HttpMethod.Get, "api/routes/route-1/error-files?root_folder=Root&path=batch");
             var content = run.Client.GetStringAsync("api/routes/route-1/error-files/content?root_folder=Root&path=batch/doc.pdf").Result;
             var moved = run.Json(HttpMethod.Post, "api/routes/route-1/error-files/move-to-import?root_folder=Root",

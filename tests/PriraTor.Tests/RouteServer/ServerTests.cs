@@ -1,5 +1,8 @@
 namespace PriraTor.Tests.RouteServer
 {
+    using System.IO;
+    using System.IO.Compression;
+    using System.Linq;
     using System.Net;
     using System.Net.Http;
     using Xunit;
@@ -31,6 +34,18 @@ namespace PriraTor.Tests.RouteServer
 
             Assert.True(run.Terminated);
             Assert.Equal("Stopped", (string)run.Json(HttpMethod.Get, "api/admin/server/status"));
+        }
+
+        [Fact]
+        public void TheLogFolderIsDownloadedAsAZip()
+        {
+            using var run = new RouteServerRun();
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(run.Folder, "Logs")).FullName, "20260101.log"), "started");
+
+            using var zip = new ZipArchive(run.Send(HttpMethod.Get, "api/admin/logs/downloadZip").Content.ReadAsStreamAsync().Result);
+
+            Assert.Equal("20260101.log", zip.Entries.Single().Name);
+            Assert.Equal("started", new StreamReader(zip.Entries.Single().Open()).ReadToEnd());
         }
 
         [Fact]

@@ -1,4 +1,3 @@
-using System.Security.AccessControl;
 using PriraTor.IO;
 using PriraTor.Server.Api.Contracts.Models;
 using PriraTor.Server.Api.Contracts.Requests;
@@ -146,11 +145,7 @@ public class AdminController : ControllerBase
         var zip_file_name = Path.GetTempFileName();
         try
         {
-            var access_rights = FileSystemRights.ListDirectory | FileSystemRights.CreateFiles | FileSystemRights.AppendData |
-                                FileSystemRights.ReadExtendedAttributes | FileSystemRights.WriteExtendedAttributes | FileSystemRights.ReadAttributes | FileSystemRights.WriteAttributes
-                                | FileSystemRights.Delete | FileSystemRights.ReadPermissions;
-            var file_info = new FileInfo(zip_file_name);
-            var file_stream = file_info.Create(FileMode.Open, access_rights, FileShare.None, 4096, FileOptions.DeleteOnClose, null);
+            var file_stream = new FileStream(zip_file_name, FileMode.Open, FileAccess.ReadWrite, FileShare.None, 4096, FileOptions.DeleteOnClose);
             try
             {
                 using (var zip = new System.IO.Compression.ZipArchive(file_stream, System.IO.Compression.ZipArchiveMode.Create, leaveOpen: true))

@@ -25,7 +25,7 @@ public class GetErrorFilesRequest
     public required RouteErrorFolders RootFolder { get; init; }
 
     [FromQuery(Name = "path")]
-    public required string Path { get; init; }
+    public required string? Path { get; init; }
 }
 
 public class GetErrorFiles : EndpointBaseSync.WithRequest<GetErrorFilesRequest>.WithActionResult
