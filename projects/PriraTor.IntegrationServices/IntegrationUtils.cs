@@ -8,8 +8,7 @@ namespace PriraTor.IntegrationServices;
 
 /// <summary>
 /// Upload plugin details and commands come through the runtime's Plugin and its PluginHost.
-/// Documents are merged by the product's imaging, which is not in this tree, so asking for a
-/// combiner fails.
+/// Documents are merged by the runtime's DocumentCombiner.
 /// </summary>
 internal sealed class IntegrationUtils : IIntegrationUtils, IDocumentCombinerFactory
 {
@@ -19,5 +18,5 @@ internal sealed class IntegrationUtils : IIntegrationUtils, IDocumentCombinerFac
 
     public IDocumentCombinerFactory DocumentCombinerFactory => this;
 
-    public IDocumentCombiner Create() => throw new NotSupportedException("No document combiner is installed");
+    public IDocumentCombiner Create() => new DocumentCombiner();
 }

@@ -33,8 +33,8 @@ namespace GalmeVik.StartupAndExit
             catalogue.Save();
 
             var services = new IntegrationServices();
-            var connectors = new ConnectorsManager(logger, new ConnectorFactory(services, services, null, null, logger), services);
-            var plugins = new PluginsManager(logger, services, null);
+            var connectors = new ConnectorsManager(logger, new ConnectorFactory(services, services, new DocumentCombiner(), null, logger), services);
+            var plugins = new PluginsManager(logger, services, new DocumentCombiner());
             connectors.LoadInternalConnectors(Array.Empty<IConnector>());
             connectors.LoadFromCatalogue(catalogue.ConnectorAssemblies);
             plugins.LoadFromCatalogue(catalogue.PluginAssemblies);

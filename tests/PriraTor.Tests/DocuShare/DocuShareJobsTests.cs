@@ -7,12 +7,19 @@ namespace PriraTor.Tests.DocuShare
     using System.Text;
     using System.Threading;
     using System.Threading.Tasks;
+    using BitMiracle.LibTiff.Classic;
+    using Microsoft.Extensions.Logging.Abstractions;
+    using PdfSharp.Drawing;
+    using PdfSharp.Pdf;
+    using PdfSharp.Pdf.IO;
     using PriraTor.Connectors.Sdk.Service;
     using PriraTor.Connectors.Sdk.Service.Actions;
     using PriraTor.Connectors.Sdk.Service.Actions.Search;
     using PriraTor.Integrations;
     using PriraTor.Integrations.Connectors.Service;
     using PriraTor.Integrations.Connectors.Service.Extensions;
+    using PriraTor.IntegrationServices;
+    using PriraTor.IntegrationServices.Connectors;
     using PriraTor.Tests.DocuWare;
     using PriraTor.Tests.Integrations;
     using Xunit;
@@ -20,8 +27,8 @@ namespace PriraTor.Tests.DocuShare
     /// <summary>
     /// The DocuShare connector's service actions as the runtime runs them for 031 against the stand-in: the catalogue
     /// reads DocuShare.dll (the .NET Framework build) from a connectors folder and loads the service connector in
-    /// process. No licence is installed, so the tests begin behind the licence check, with the Connector the manager
-    /// would keep.
+    /// process, with the services 031 gives it (its document tools merge with the runtime's DocumentCombiner). No licence
+    /// is installed, so the tests begin behind the licence check, with the Connector the manager would keep.
     /// </summary>
     public sealed class DocuShareJobsTests : IDisposable
     {
@@ -51,7 +58,8 @@ namespace PriraTor.Tests.DocuShare
                 catalogue.RefreshConnectorAssemblies(Path.Combine(_root, "Connectors"));
                 var assembly_info = catalogue.ConnectorAssemblies.Single();
                 var services = new TestServices(IntegrationFolders.NoModules());
-                _connector = new Connector(assembly_info, assembly_info.ServiceConnectors.Single(), services.License, services, logger);
+                _connector = new Connector(assembly_info, assembly_info.ServiceConnectors.Single(), services.License,
+                    new ConnectorServiceCollectionFactory(NullLoggerFactory.Instance, new IntegrationUtils()), logger);
                 _operation = _connector.GetOperationContext();
                 _context = new Context(_connector.GetLogger(), _connector.ServiceProvider);
             }
@@ -68,11 +76,14 @@ namespace PriraTor.Tests.DocuShare
         }
 
         /// <summary>Uploads the test PDF with the built-in field values given (in the order of Builtin; the rest blank) and the custom fields.</summary>
-        private Task<ActionResult> Upload(string[] builtin, params Field[] custom)
+        private Task<ActionResult> Upload(string[] builtin, params Field[] custom) => Upload("invoice-41.pdf", Pdf, builtin, custom);
+
+        /// <summary>Uploads that content as a file of that name.</summary>
+        private Task<ActionResult> Upload(string name, byte[] content, string[] builtin, params Field[] custom)
         {
             var upload = Action<IUpload>("UploadDocument", out var settings);
-            string pdf = Path.Combine(_root, "invoice-41.pdf");
-            File.WriteAllBytes(pdf, Pdf);
+            string pdf = Path.Combine(_root, name);
+            File.WriteAllBytes(pdf, content);
             var fields = new FieldSet(Builtin.Select((name, i) => new Field(name, i < builtin.Length ? builtin[i] : "")).ToArray(), custom);
             return upload.UploadDocumentAsync(_context, _connection, null, settings, fields, pdf, null, null, CancellationToken.None);
         }
@@ -145,6 +156,91 @@ namespace PriraTor.Tests.DocuShare
 
             Assert.Equal((StatusCodes.Error, "Root collection in upload path doesn't exist!"), (missing.Status, missing.Errors.Single()));
             Assert.Equal((StatusCodes.Error, "Invalid DocuShare Folder/File argument syntax"), (no_path.Status, no_path.Errors.Single()));
+        }
+
+        /// <summary>A PDF whose pages are as wide (in points) as given.</summary>
+        internal static byte[] PdfPages(params int[] widths)
+        {
+            using var document = new PdfDocument();
+            foreach (var width in widths)
+                document.AddPage().Width = XUnit.FromPoint(width);
+            using var stream = new MemoryStream();
+            document.Save(stream);
+            return stream.ToArray();
+        }
+
+        internal static int[] PdfWidths(byte[] pdf) =>
+            PdfReader.Open(new MemoryStream(pdf), PdfDocumentOpenMode.Import).Pages.Cast<PdfPage>().Select(x => (int)x.Width.Point).ToArray();
+
+        /// <summary>Uploads the existing document (titled after the modifier), then the file given with the modifier onto its number; what is stored then.</summary>
+        private async Task<(ActionResult Result, byte[] Stored)> Amend(string name, byte[] existing, string modifier, byte[] added)
+        {
+            var title = "Invoice " + modifier;
+            await Upload(name, existing, new[] { @"\Invoices", "Document", title });
+            var number = ((string)_standIn.Object(title).Attribute("handle")).Split('-')[1];
+            var result = await Upload(name, added, new[] { $"{title} -{modifier} {number}", "Document", title });
+            return (result, _standIn.Content(_standIn.Object(title)));
+        }
+
+        [Fact]
+        public async Task AppendAndPrepend_ToAStoredTwoPagePdf_PutTheNewPagesAfterAndBeforeIt()
+        {
+            var appended = await Amend("invoice-41.pdf", PdfPages(201, 202), "af", PdfPages(203));
+            var prepended = await Amend("invoice-41.pdf", PdfPages(201, 202), "pf", PdfPages(200));
+
+            Assert.Equal(StatusCodes.OK, appended.Result.Status);
+            Assert.Equal(new[] { 201, 202, 203 }, PdfWidths(appended.Stored));
+            Assert.Equal(new[] { 200, 201, 202 }, PdfWidths(prepended.Stored));
+        }
+
+        [Fact]
+        public async Task Append_ToAStoredTwoPageTiff_AddsThePageAfterIt_ItsPixelsKept()
+        {
+            var (result, stored) = await Amend("invoice-41.tif", TiffPages(21, 22), "af", TiffPages(23));
+
+            File.WriteAllBytes(Path.Combine(_root, "stored.tif"), stored);
+            using var tiff = Tiff.Open(Path.Combine(_root, "stored.tif"), "r");
+            var pages = new System.Collections.Generic.List<(int, byte)>();
+            do
+            {
+                var line = new byte[tiff.ScanlineSize()];
+                tiff.ReadScanline(line, 0);
+                pages.Add((tiff.GetField(TiffTag.IMAGEWIDTH)[0].ToInt(), line[0]));
+            }
+            while (tiff.ReadDirectory());
+            Assert.Equal(StatusCodes.OK, result.Status);
+            Assert.Equal(new[] { (21, (byte)21), (22, (byte)22), (23, (byte)23) }, pages);
+        }
+
+        [Fact]
+        public async Task Append_AWordDocument_IsRefusedAsTheConnectorSaysIt()
+        {
+            var (result, stored) = await Amend("invoice-41.docx", Pdf, "af", Pdf);
+
+            Assert.Equal((StatusCodes.Error, "Document Upload failed - Failed to append pages to file - Invoice af."), (result.Status, result.Errors.Single()));
+            Assert.Equal(Pdf, stored);
+        }
+
+        /// <summary>An LZW grey TIFF whose pages are as wide as given, one row each, every pixel the page's width.</summary>
+        private byte[] TiffPages(params int[] widths)
+        {
+            string file = Path.Combine(_root, "pages.tif");
+            using (var tiff = Tiff.Open(file, "w"))
+            {
+                foreach (var width in widths)
+                {
+                    tiff.SetField(TiffTag.IMAGEWIDTH, width);
+                    tiff.SetField(TiffTag.IMAGELENGTH, 1);
+                    tiff.SetField(TiffTag.BITSPERSAMPLE, 8);
+                    tiff.SetField(TiffTag.SAMPLESPERPIXEL, 1);
+                    tiff.SetField(TiffTag.PHOTOMETRIC, Photometric.MINISBLACK);
+                    tiff.SetField(TiffTag.COMPRESSION, Compression.LZW);
+                    tiff.SetField(TiffTag.ROWSPERSTRIP, 1);
+                    tiff.WriteScanline(Enumerable.Repeat((byte)width, width).ToArray(), 0);
+                    tiff.WriteDirectory();
+                }
+            }
+            return File.ReadAllBytes(file);
         }
 
         [Fact]

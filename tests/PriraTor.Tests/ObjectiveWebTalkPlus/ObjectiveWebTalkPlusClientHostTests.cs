@@ -12,16 +12,18 @@ namespace PriraTor.Tests.ObjectiveWebTalkPlus
     using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Mappers;
     using PriraTor.Connectors.Sdk.Client;
     using PriraTor.Connectors.Sdk.Client.Actions;
+    using PriraTor.Integrations;
     using PriraTor.Integrations.Connectors.Client;
     using PriraTor.Integrations.Connectors.Client.Extensions;
     using PriraTor.Tests.Integrations;
     using Xunit;
     using ActionResult = PriraTor.Connectors.Sdk.Client.ActionResult;
+    using DocuShareJobsTests = PriraTor.Tests.DocuShare.DocuShareJobsTests;
 
     /// <summary>
     /// The Objective WebTalk Plus connector's client upload, new version and KFI lookup as the desktop runs them: in the
     /// ConnectorHost (Objective.WebTalkPlus.dll is a .NET Framework assembly), through the runtime's connector, against the
-    /// stand-in, signed in as scanner. No licence is installed, so the tests begin behind the manager's licence check.
+    /// stand-in, signed in as scanner, with the desktop's DocumentCombiner. No licence is installed, so the tests begin behind the manager's licence check.
     /// </summary>
     public sealed class ObjectiveWebTalkPlusClientHostTests : IDisposable
     {
@@ -37,7 +39,7 @@ namespace PriraTor.Tests.ObjectiveWebTalkPlus
         public ObjectiveWebTalkPlusClientHostTests()
         {
             var services = new TestServices(IntegrationFolders.NoModules());
-            _connector = new ConnectorFactory(services, services, null, null, new ListLogger()).Create(_objective.Assembly, _objective.Assembly.ClientConnectors.Single());
+            _connector = new ConnectorFactory(services, services, new DocumentCombiner(), null, new ListLogger()).Create(_objective.Assembly, _objective.Assembly.ClientConnectors.Single());
             _operation = _connector.GetOperationContext();
             _operation.ConnectionSettings(_context, _connection);
             _connection["ServerUrl"].Value = _objective.Url;
@@ -93,6 +95,19 @@ namespace PriraTor.Tests.ObjectiveWebTalkPlus
             var document = _objective.Object(id);
             Assert.Equal(2, (int)document["currentVersionNumber"]);
             Assert.Equal(Rescanned, _objective.Content((string)document["versions"][1]["id"]));
+        }
+
+        [Fact]
+        public async Task AppendToDocumentUpload_HoldsVersion2WithTheNewPagesAfterTheStoredOnes()
+        {
+            var id = (await Upload("DocumentUpload", DocuShareJobsTests.PdfPages(201, 202), ("Name", "April invoice"), ("Document Type", "document"), ("Parent Folder", "fA1"))).References["DocumentId"];
+
+            var (result, _) = await Upload("DocumentUpload", DocuShareJobsTests.PdfPages(203), ("Append To Document", id));
+
+            Assert.True(result == ActionResult.Success, string.Join(" / ", _context.UserErrorMessages));
+            var document = _objective.Object(id);
+            Assert.Equal(2, (int)document["currentVersionNumber"]);
+            Assert.Equal(new[] { 201, 202, 203 }, DocuShareJobsTests.PdfWidths(_objective.Content((string)document["versions"][1]["id"])));
         }
 
         [Fact]
