@@ -166,7 +166,7 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client
         {
             actions.RegisterType<IJobImportDocument, JobImportDocumentProvider>(() => new JobImportDocumentProvider(this), new ActionDescription("ImportDocument", "Import Document", "Import a document."));
             actions.RegisterType<IJobOutputDocument, JobOutputDocumentProvider>(() => new JobOutputDocumentProvider(this), new ActionDescription("OutputDocument", "Output Document", "Output a document using basic profile form."));
-            actions.RegisterType<IKfiBrowse, AddNoteProvider>(() => new AddNoteProvider(this), new ActionDescription("ChooseAddProfile", "Choose Add Profile", "Choose an add profile."));
+            actions.RegisterType<IKfiBrowse, AddNoteProvider>(() => new AddNoteProvider(this), new ActionDescription("AddNote", "Add Note", "Add a note."));
             actions.RegisterType<IKfiBrowse, ChooseClassProvider>(() => new ChooseClassProvider(this), new ActionDescription("ChooseClass", "Choose Class", "Choose a class."));
             actions.RegisterType<IKfiBrowse, ChooseGroupProvider>(() => new ChooseGroupProvider(this), new ActionDescription("ChooseGroup", "Choose Group", "Choose a group."));
             actions.RegisterType<IKfiBrowse, ChooseCallSiteProvider>(() => new ChooseCallSiteProvider(this), new ActionDescription("ChooseCallSite", "Choose Call Site", "Choose a call site."));

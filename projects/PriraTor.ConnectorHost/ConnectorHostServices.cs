@@ -39,6 +39,7 @@ internal sealed class ConnectorHostServices : IConnectorHostService, IConnectorS
         _assembly = assembly;
         _application = application;
         _logger = logger;
+        UIComposition.AddSharedUIServices(logger);
     }
 
     public Result<ConnectorManifest> GenerateManifest()
@@ -331,6 +332,18 @@ internal sealed class ConnectorHostServices : IConnectorHostService, IConnectorS
         return settings;
     }
 
+    private static readonly Type[] UploadKinds = { typeof(IUploadDocument), typeof(IAsyncUploadDocument) };
+    private static readonly Type[] BrowseKinds = { typeof(IKfiBrowse), typeof(IAsyncKfiBrowse) };
+
+    /// <summary>The kinds of action the upload and KFI browse services' requests are for, by their result (the settings requests all services share name no kind).</summary>
+    private static readonly Dictionary<Type, Type[]> RequestKinds = new()
+    {
+        [typeof(BrowseStaticFieldValueResult)] = UploadKinds, [typeof(GetBuiltInUploadFieldsResult)] = UploadKinds,
+        [typeof(GetCustomUploadFieldsResult)] = UploadKinds, [typeof(UploadDocumentResult)] = UploadKinds,
+        [typeof(FieldReturnsHiddenDataResult)] = BrowseKinds, [typeof(GetKfiFieldTypeResult)] = BrowseKinds,
+        [typeof(GetFieldValuesResult)] = BrowseKinds, [typeof(ShowBrowseDialogResult)] = BrowseKinds,
+    };
+
     /// <summary>A request on the connector (with its connection settings) or, given an action id, on a new provider of that action (with its settings too).</summary>
     private async Task<Result<T>> RunAsync<TAction, T>(RequestContext request, string connector_id, string action_id, List<ConnectorSettingValue> connection_values, List<ConnectorSettingValue> action_values,
         Func<TAction, RequestActionContext, SettingCollection, SettingCollection, Task<T>> call) where TAction : class, IActionProvider
@@ -339,7 +352,9 @@ internal sealed class ConnectorHostServices : IConnectorHostService, IConnectorS
         {
             var connector = Load(connector_id);
             var context = new RequestActionContext(request ?? new RequestContext(), new ConnectorLogger(connector_id, _logger), connector.Services, _application);
-            var action = action_id == null ? null : connector.Actions.First(descriptor => descriptor.Id == action_id).CreateInstance<TAction>();
+            // Found by id and kind: a connector may register actions of different kinds under one id.
+            var kinds = RequestKinds.TryGetValue(typeof(T), out var request_kinds) ? request_kinds : new[] { typeof(TAction) };
+            var action = action_id == null ? null : connector.Actions.First(descriptor => descriptor.Id == action_id && kinds.Any(kind => kind.IsAssignableFrom(descriptor.InterfaceType))).CreateInstance<TAction>();
             return await call(action, context, Settings(connector.Connector.SettingDefinitions, context, connection_values), action == null ? null : Settings(action.SettingDefinitions, context, action_values));
         }
         catch (Exception ex)

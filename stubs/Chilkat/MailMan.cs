@@ -1,7 +1,8 @@
 // Stand-in for Chilkat.MailMan (Chilkat .NET mail library, not served by NuGet): the POP3 members the Pop3 connector
 // calls, on MailKit's Pop3Client. As Chilkat does by default, a call that needs the session begins it when it is
 // not open, and DeleteByUidl commits the deletion at once by ending the session (QUIT); Dispose closes the connection
-// without QUIT. Failures return false/null/-1 and leave their reason in LastErrorText. No unlock code is accepted.
+// without QUIT. Failures return false/null/-1 and leave their reason in LastErrorText. No unlock code is accepted, so,
+// as Chilkat does without a valid code, every mail call fails as not unlocked until a test sets Unlocked.
 using System;
 using System.IO;
 using System.Linq;
@@ -36,14 +37,17 @@ namespace Chilkat
         /// <summary>Seconds.</summary>
         public int ConnectTimeout { get; set; } = 30;
 
-        /// <summary>Always refuses: this stand-in has no unlock codes, and the calls below work without one.</summary>
+        /// <summary>Set by the tests only (no code, setting or file sets it): the mail calls refuse until then.</summary>
+        internal static bool Unlocked { get; set; }
+
+        /// <summary>Always refuses: this stand-in has no unlock codes.</summary>
         public bool UnlockComponent(string unlock_code)
         {
             LastErrorText = "UnlockComponent: unlock code refused (the stand-in accepts none)";
             return false;
         }
 
-        public bool IsUnlocked() => false;
+        public bool IsUnlocked() => Unlocked;
 
         public bool Pop3BeginSession() => Run(() => { Begin(); return true; }, false);
 
@@ -85,6 +89,11 @@ namespace Chilkat
         {
             LastErrorText = "";
             _refusals.Last = null;
+            if (!Unlocked)
+            {
+                LastErrorText = "Component not unlocked: UnlockComponent must succeed before the mail calls";
+                return failed;
+            }
             try
             {
                 return call();

@@ -26,7 +26,8 @@ namespace BBREAPI7
 
         public dynamic this[object field]
         {
-            get => (string)Row.Attribute(Key(field));
+            // As the API does, an unsaved record's id reads -1.
+            get => (string)Row.Attribute(Key(field)) ?? (Key(field) == "id" && Row.Parent == null ? "-1" : null);
             set => Row.SetAttributeValue(Key(field), value is bool b ? (b ? "-1" : "0") : value is Enum ? Convert.ToInt32(value).ToString() : Convert.ToString((object)value, CultureInfo.InvariantCulture));
         }
 
@@ -36,7 +37,7 @@ namespace BBREAPI7
 
         string IBBMetaField.this[int field] => Key(field);
 
-        public void Init(IBBSessionContext context)
+        public virtual void Init(IBBSessionContext context)
         {
             Context = (SessionContext)context;
             Owner = Context.Store.Root;

@@ -33,6 +33,13 @@ namespace BBREAPI7
     {
         internal override int IdField => (int)ERECORDSFields.RECORDS_fld_ID;
         internal override int FieldOf(object unique_field) => (int)ERECORDSFields.RECORDS_fld_CONSTITUENT_ID;
+
+        /// <summary>As the API does, a new record has a preferred address.</summary>
+        public override void Init(IBBSessionContext context)
+        {
+            base.Init(context);
+            Addresses.Add()[(int)ECONSTIT_ADDRESSFields.CONSTIT_ADDRESS_fld_PREFERRED] = true;
+        }
         public CConstitAddresses Addresses => Child<CConstitAddresses, CConstitAddress>("Addresses");
         public CConstitAddress PreferredAddress => Addresses.Cast<CConstitAddress>().FirstOrDefault(a => a[(int)ECONSTIT_ADDRESSFields.CONSTIT_ADDRESS_fld_PREFERRED] == "-1");
         public CAliases Aliases => Child<CAliases, CAlias>("Aliases");

@@ -1,4 +1,4 @@
-// A .NET Framework test connector for the host tests: a client connector with one output action.
+// A .NET Framework test connector for the host tests: a client connector with an output action and a KFI browse under one id.
 using Microsoft.Extensions.DependencyInjection;
 using PriraTor.Connectors.Sdk;
 using PriraTor.Connectors.Sdk.Client;
@@ -19,6 +19,7 @@ namespace PriraTor.Tests.FrameworkConnector
         public void RegisterActions(IBasicContext context, IConnectorActions actions)
         {
             actions.RegisterType<IJobOutputDocument, CopyToFolderAction>(() => new CopyToFolderAction(), new ActionDescription("CopyToFolder", "Copy to folder"));
+            actions.RegisterType<IKfiBrowse, FolderBrowseAction>(() => new FolderBrowseAction(), new ActionDescription("CopyToFolder", "Folder"));
         }
 
         public bool SettingDefinitions(IContext context, ISettings connection_settings)

@@ -172,8 +172,6 @@ namespace PriraTor.Connectors.Dropbox.Service
 
             public void Load( ISettings action_settings )
             {
-                // Settings.SettingDefinitions never defines ClientId, so this value comes from
-                // wherever the host supplies that key.
                 ClientId = action_settings[CLIENT_ID].Value;
                 ClientSecret = action_settings[CLIENT_SECRET].Value;
 
@@ -181,11 +179,11 @@ namespace PriraTor.Connectors.Dropbox.Service
             }
 
             /// <summary>
-            /// Only the secret and redirect URI are declared here. The redirect URI default comes
-            /// from DropboxConstants.REDIRECT_URL.
+            /// The redirect URI default comes from DropboxConstants.REDIRECT_URL.
             /// </summary>
             public static bool SettingDefinitions( IContext context, ISettings setting_definitions )
             {
+                setting_definitions.AddTextSetting( CLIENT_ID, "Client ID", "Client ID of the OAuth application registered for Dropbox", TextBoxValidations.None, "" );
                 setting_definitions.AddTextSetting( CLIENT_SECRET, "Client Secret", "Client Secret of the OAuth application registered for Dropbox", TextBoxValidations.None, "" );
                 setting_definitions.AddTextSetting( REDIRECT_URI, "Redirect URI", "Redirect URI (localhost only)", TextBoxValidations.None, DropboxConstants.REDIRECT_URL);
 

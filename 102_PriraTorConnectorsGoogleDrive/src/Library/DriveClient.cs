@@ -602,7 +602,7 @@ namespace PriraTor.Connectors.Google.Drive.Library
         }
 
         /// <summary>
-        /// Wildcard lists are separated by ';'. A null list means no name filter, so every eligible
+        /// Wildcard lists are separated by '|'. A null list means no name filter, so every eligible
         /// file matches it. Only the first page of up to 10 children is examined.
         /// </summary>
         private async Task<ClientResult<(List<string> download_file_ids, List<string> delete_file_ids)>> GetDownloadFilenames(string folder_id, string download_matching_wildcards, string delete_matching_wildcards, int file_count_limit)
@@ -615,18 +615,12 @@ namespace PriraTor.Connectors.Google.Drive.Library
 
             if (download_filter)
             {
-                download_wildcards = download_matching_wildcards.Split(';').ToList();
-                string pattern = String.Join("|", download_matching_wildcards.Split(';').Select(x => "(" + x + ")").ToArray());
-                var regex = new System.Text.RegularExpressions.Regex(pattern);
-                download_filter = regex.IsMatch("test");
+                download_wildcards = download_matching_wildcards.Split('|').ToList();
             }
 
             if (delete_filter)
             {
-                delete_wildcards = delete_matching_wildcards.Split(';').ToList();
-                string pattern = String.Join("|", delete_matching_wildcards.Split(';').Select(x => "(" + x + ")").ToArray());
-                var regex = new System.Text.RegularExpressions.Regex(pattern);
-                delete_filter = regex.IsMatch("test");
+                delete_wildcards = delete_matching_wildcards.Split('|').ToList();
             }
 
             // Define parameters of request.

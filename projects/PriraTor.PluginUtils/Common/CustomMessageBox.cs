@@ -25,11 +25,15 @@ namespace PriraTor.PluginUtils.Common
 
         /// <summary>
         /// Shows the box with one button a text ("&amp;" marks the access key) and returns the index of the
-        /// button pressed, or -1 when the box is closed without one.
+        /// button pressed, or -1 when the box is closed without one; an icon, if given, stands left of the message.
         /// </summary>
-        public int Show(string title, string message, string[] button_texts)
+        public int Show(string title, string message, string[] button_texts, System.Drawing.Icon icon = null)
         {
             Text = title;
+            if (icon != null)
+            {
+                Controls.Add(new PictureBox { Image = icon.ToBitmap(), Dock = DockStyle.Left, Width = 48, SizeMode = PictureBoxSizeMode.CenterImage });
+            }
             _messageLabel.Text = message;
             _buttons.Controls.Clear();
             for (var i = button_texts.Length - 1; i >= 0; i--)

@@ -158,39 +158,49 @@ namespace PriraTor.Tests.Framework.Aconex
             Assert.Equal((false, "Service URL scheme http is not supported, it must be https"), Test(_aconex.Url.Replace("https", "http"), "scan"));
         }
 
-        /// <summary>In the search form, as a user: enters the document number, searches, selects every result and clicks OK.</summary>
+        /// <summary>
+        /// In the search form, as a user: enters the document number, searches, selects every result and clicks OK. The
+        /// grid is hidden, so Mono's painting of it (which can throw and close the form) is not waited on: the user waits
+        /// for the search's results to be bound. Whatever goes wrong, the user cancels the form and ends, so that the test
+        /// fails rather than waits or dies, and Dispose stops its stand-in.
+        /// </summary>
         private static void SearchAndChooseAll(string number)
         {
             new Thread(() =>
             {
                 Form form = null;
-                while (form == null)
+                try
                 {
-                    Thread.Sleep(100);
-                    form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DocumentSearch_Form" && f.IsHandleCreated && f.Visible);
-                }
-                T Control<T>(string name) where T : Control => (T)form.Controls.Find(name, true).Single();
-                form.Invoke(new Action(() =>
-                {
-                    // Mono's DataGridView can throw while painting row headers, which closes the form under the test.
-                    Control<DataGridView>("Results_DataGridView").RowHeadersVisible = false;
-                    Control<TextBox>("DocumentNumber_TextBox").Text = number;
-                    Control<Button>("Search_Button").PerformClick();
-                }));
-                var grid = Control<DataGridView>("Results_DataGridView");
-                for (int wait = 0; wait < 300 && !(bool)form.Invoke(new Func<bool>(() => grid.RowCount > 0)); wait++)
-                    Thread.Sleep(100);
-                // With no results the user cancels, so that the test fails rather than waits.
-                form.Invoke(new Action(() =>
-                {
-                    if (grid.RowCount == 0)
+                    while (form == null)
                     {
-                        form.Close();
-                        return;
+                        Thread.Sleep(100);
+                        form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DocumentSearch_Form" && f.IsHandleCreated && f.Visible);
                     }
-                    grid.SelectAll();
-                    Control<Button>("OK_Button").PerformClick();
-                }));
+                    T Control<T>(string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+                    var grid = Control<DataGridView>("Results_DataGridView");
+                    form.Invoke(new Action(() =>
+                    {
+                        grid.Visible = false;
+                        Control<TextBox>("DocumentNumber_TextBox").Text = number;
+                        Control<Button>("Search_Button").PerformClick();
+                    }));
+                    for (int wait = 0; wait < 300 && !(bool)form.Invoke(new Func<bool>(() => grid.DataSource != null)); wait++)
+                        Thread.Sleep(100);
+                    // With no results the user cancels, so that the test fails rather than waits.
+                    form.Invoke(new Action(() =>
+                    {
+                        grid.SelectAll();
+                        if (grid.RowCount == 0)
+                            form.Close();
+                        else
+                            Control<Button>("OK_Button").PerformClick();
+                    }));
+                }
+                catch (Exception)
+                {
+                    // The user cancels a form left open; one already closed throws here, which ends the user too.
+                    try { form?.Invoke(new Action(form.Close)); } catch (Exception) { }
+                }
             }) { IsBackground = true }.Start();
         }
     }

@@ -58,19 +58,18 @@ namespace PriraTor.Tests.Framework.DocuShareFlex
             {
                 content.ContentStream.CopyTo(copy);
                 content.ContentStream.Dispose();
-                Assert.Equal(StatusCodes.Ok, content.Status);
+                Assert.Equal((StatusCodes.Ok, "invoice-41.pdf"), (content.Status, content.FileName));
                 Assert.Equal(_standIn.Content("Document-4"), copy.ToArray());
             }
         }
 
         [Fact]
-        public async Task Upload_CreatesTheDocumentWithItsClassAndMixinProperty()
+        public async Task Upload_CreatesTheDocumentWithItsClassAndMixinProperty_FromTheFlatFields031Gives()
         {
             var upload = Action<IUpload>("UploadDocument", out var settings);
             var pdf = Path.Combine(TestPaths.NewFolder(), "invoice-43.pdf");
             File.WriteAllText(pdf, "%PDF-1.4\n% Invoice 43\n%%EOF\n");
-            var fields = new UploadFields("", new Field("Upload Mode", "CreateNew"), new Field("Folder", "Folder-2"), new Field("Document Type", "com.acme.Invoice"), new Field("Name", "Invoice 43"));
-            fields.Sets.Add(new UploadFields("Invoice Data", new Field("region", "West")));
+            var fields = new UploadFields("", new Field("Upload Mode", "CreateNew"), new Field("Folder", "Folder-2"), new Field("Document Type", "com.acme.Invoice"), new Field("Name", "Invoice 43"), new Field("region", "West"));
             var references = PriraTor.ConnectorHost.Shared.ConnectorHostServices.Mappers.DocumentReferenceMapper.Map(new PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts.DocumentReference[0]);
 
             var result = await upload.UploadDocumentAsync(_context, _connection, null, settings, fields, pdf, null, references, CancellationToken.None);
@@ -152,7 +151,7 @@ namespace PriraTor.Tests.Framework.DocuShareFlex
             public bool Contains(string name) => this[name] != null;
         }
 
-        /// <summary>The mapped fields of an upload and its child field sets, as 031 passes them.</summary>
+        /// <summary>The mapped fields of an upload, flat, as 031 passes them.</summary>
         private sealed class UploadFields : View<IFieldObject>, IFieldSet
         {
             public UploadFields(string name, params Field[] fields) : base(x => (x as ITargetField)?.Name)
@@ -163,8 +162,6 @@ namespace PriraTor.Tests.Framework.DocuShareFlex
             }
 
             public View<ITargetField> All { get; } = new View<ITargetField>(x => x.Name);
-
-            public View<IFieldSet> Sets { get; } = new View<IFieldSet>(x => x.Name);
 
             public string Name { get; }
 
@@ -182,7 +179,7 @@ namespace PriraTor.Tests.Framework.DocuShareFlex
 
             public IFieldsView<ITargetField> CustomFields => new View<ITargetField>(x => x.Name);
 
-            public IFieldsView<IFieldSet> FieldSets => Sets;
+            public IFieldsView<IFieldSet> FieldSets => new View<IFieldSet>(x => x.Name);
         }
     }
 }

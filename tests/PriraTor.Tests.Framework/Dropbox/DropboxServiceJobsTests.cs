@@ -32,7 +32,7 @@ namespace PriraTor.Tests.Framework.Dropbox
             connector.Load(new BasicContext(NullLogger.Instance), new ServiceCollection());
             connection = new ServiceSettings();
             connector.SettingDefinitions(_context, connection);
-            connection.Set("ClientId", "app");
+            connection["ClientId"].Value = "app";
             settings = new ServiceSettings();
             var action = id == null ? null : registrar.Items.Single(item => item.Id == id).CreateInstance<T>();
             action?.SettingDefinitions(_context, settings);

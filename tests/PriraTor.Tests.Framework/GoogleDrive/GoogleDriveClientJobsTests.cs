@@ -110,8 +110,6 @@ namespace PriraTor.Tests.Framework.GoogleDrive
 
         // No host calls the multi-document imports through an SDK interface (IJobImportDocuments and
         // IRoutingImportDocuments declare no method): the registered provider's own ImportDocuments is called.
-        // The wildcards pass a regular-expression test in DriveClient first: "*.pdf" is no valid expression and fails the
-        // call, and a filter is applied only if its expression matches "test"; "s*" does both.
 
         [Fact]
         public void JobImportDocuments_BringsTheMatchingFilesIntoTheJobFolder()
@@ -119,7 +117,7 @@ namespace PriraTor.Tests.Framework.GoogleDrive
             var folder = Scans();
             var (import, settings) = Action<IJobImportDocuments>("ImportDocuments", ("ImportFolder", folder));
 
-            Assert.Equal(ActionResult.Success, ((JobImportDocumentsProvider)import).ImportDocuments(_context, _connection, settings, new[] { "s*" }, new string[0], _job, out _, new References()));
+            Assert.Equal(ActionResult.Success, ((JobImportDocumentsProvider)import).ImportDocuments(_context, _connection, settings, new[] { "scan1*", "scan2*" }, new string[0], _job, out _, new References()));
 
             Assert.Equal(new[] { "scan1.pdf", "scan2.pdf" }, Directory.GetFiles(_job).Select(Path.GetFileName).OrderBy(n => n));
             Assert.Equal(3, _drive.Files(folder).Count);
@@ -132,7 +130,7 @@ namespace PriraTor.Tests.Framework.GoogleDrive
             var (import, settings) = Action<IRoutingImportDocuments>("RouteImportDocuments", ("ImportFolder", folder), ("DeleteOnDownload", "true"));
             _context.RoutingMode = true;
 
-            Assert.Equal(ActionResult.Success, ((RoutingImportDocumentsProvider)import).ImportDocuments(_context, _connection, settings, new[] { "s*" }, new string[0], _job, out _, new References()));
+            Assert.Equal(ActionResult.Success, ((RoutingImportDocumentsProvider)import).ImportDocuments(_context, _connection, settings, new[] { "*.pdf" }, new string[0], _job, out _, new References()));
 
             Assert.Equal(new[] { "scan1.pdf", "scan2.pdf" }, Directory.GetFiles(_job).Select(Path.GetFileName).OrderBy(n => n));
             Assert.Equal("invoice.tif", (string)Assert.Single(_drive.Files(folder))["name"]);

@@ -10,7 +10,11 @@ namespace PriraTor.Tests.Framework.MFiles
     using System.Threading;
     using System.Windows.Forms;
     using Microsoft.Extensions.DependencyInjection;
+    using Grpc.Core;
     using Microsoft.Extensions.Logging.Abstractions;
+    using PriraTor.ConnectorHost;
+    using Contracts = PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
+    using PriraTor.Connectors.Manifest;
     using PriraTor.Connectors.MFiles.Client;
     using PriraTor.Connectors.Sdk.Client;
     using PriraTor.Connectors.Sdk.Client.Actions;
@@ -20,9 +24,9 @@ namespace PriraTor.Tests.Framework.MFiles
     using Xunit;
 
     /// <summary>
-    /// The M-Files client jobs that show dialogs, which the ConnectorHost can't carry: the upload's Class browse (the host's
-    /// list form) and the KFI browse's search form, called as a host calls them against the stand-in (stubs/MFilesWebService,
-    /// its sample vault), signed in as scanner; the user answers the dialogs.
+    /// The M-Files client jobs that show dialogs: the upload's Class browse (the host's list form, FormTools, also through the
+    /// ConnectorHost's services in this process) and the KFI browse's search form, called as a host calls them against the
+    /// stand-in (stubs/MFilesWebService, its sample vault), signed in as scanner; the user answers the dialogs.
     /// </summary>
     [Collection(FormsCollection.Name)]
     public sealed class MFilesClientTests : IDisposable
@@ -82,6 +86,46 @@ namespace PriraTor.Tests.Framework.MFiles
             Assert.Equal(ActionResult.Success, result);
             Assert.Equal(new[] { "0 - Unclassified document", "1 - Other document", "2 - Invoice" }, user.Offered);
             Assert.Equal("2 - Invoice", value);
+        }
+
+        [Fact]
+        public void BrowseClass_InTheConnectorHost_ShowsItsListForm_AndGivesThePick()
+        {
+            ChooseFromListFormTests.WhenShown(form =>
+            {
+                form.Controls.OfType<ListView>().Single().Items[2].Selected = true;
+                ((Button)form.AcceptButton).PerformClick();
+            });
+            var host = new ConnectorHostServices(new ConnectorAssembly(new AssemblyLoader(), typeof(Connector).Assembly.Location, NullLogger.Instance),
+                new ApplicationCallbacks(new NoApplication()), NullLogger.Instance);
+            static Contracts.ConnectorSettingValue Setting(string id, string value) => new Contracts.ConnectorSettingValue { Id = id, Value = value };
+
+            var result = host.BrowseStaticFieldValue(new Contracts.BrowseStaticFieldValueRequest
+            {
+                Context = new Contracts.RequestContext { AcceptableDialogs = DialogFilter.User },
+                ConnectorId = "MFiles",
+                ActionId = "UploadDocument",
+                ConnectionSettings = new List<Contracts.ConnectorSettingValue> { Setting("ServerUrl", _url), Setting("Vault", "{6B1B2C3D-0000-4000-8000-00000000F11E}"),
+                    Setting("Username", "scanner"), Setting("Password", "scan") },
+                RootFieldSet = new Contracts.FieldSet { Name = "Root", Fields = new List<Contracts.TargetField> { new Contracts.TargetField { Name = "Object Type", Value = "0 - Document", SelectedType = "String" } } },
+                FieldName = "Class",
+                CurrentValue = ""
+            }).Value;
+            // The host fills the shared UI services once per process: emptied again for the other tests here.
+            SharedUIServiceCollectionExtensions.SharedUIServices.Clear();
+
+            Assert.Equal(Contracts.ActionResult.Success, result.ActionResult);
+            Assert.Equal("2 - Invoice", result.NewValue);
+        }
+
+        /// <summary>The application's side of the host, which the Class browse never calls.</summary>
+        private sealed class NoApplication : CallInvoker
+        {
+            public override TResponse BlockingUnaryCall<TRequest, TResponse>(Method<TRequest, TResponse> method, string host, CallOptions options, TRequest request) => throw new NotSupportedException();
+            public override AsyncUnaryCall<TResponse> AsyncUnaryCall<TRequest, TResponse>(Method<TRequest, TResponse> method, string host, CallOptions options, TRequest request) => throw new NotSupportedException();
+            public override AsyncServerStreamingCall<TResponse> AsyncServerStreamingCall<TRequest, TResponse>(Method<TRequest, TResponse> method, string host, CallOptions options, TRequest request) => throw new NotSupportedException();
+            public override AsyncClientStreamingCall<TRequest, TResponse> AsyncClientStreamingCall<TRequest, TResponse>(Method<TRequest, TResponse> method, string host, CallOptions options) => throw new NotSupportedException();
+            public override AsyncDuplexStreamingCall<TRequest, TResponse> AsyncDuplexStreamingCall<TRequest, TResponse>(Method<TRequest, TResponse> method, string host, CallOptions options) => throw new NotSupportedException();
         }
 
         [Fact]

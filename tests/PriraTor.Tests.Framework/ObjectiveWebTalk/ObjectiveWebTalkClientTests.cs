@@ -3,6 +3,8 @@ namespace PriraTor.Tests.Framework.ObjectiveWebTalk
     using System;
     using System.IO;
     using System.Linq;
+    using System.Threading;
+    using System.Windows.Forms;
     using System.Xml.Linq;
     using Microsoft.Extensions.DependencyInjection;
     using Microsoft.Extensions.Logging.Abstractions;
@@ -27,8 +29,8 @@ namespace PriraTor.Tests.Framework.ObjectiveWebTalk
 
         public void Dispose() => _webtalk.Dispose();
 
-        /// <summary>The bulk import as a host makes it, with these import settings; the connection signs in as user_name.</summary>
-        private (BulkImportDocuments Import, ActionContext Context, SettingCollection Connection, SettingCollection Settings) BulkImport(string user_name, params string[] values)
+        /// <summary>The host's steps before an action runs; the connection signs in as user_name.</summary>
+        private (ActionDescriptorRegistrar Actions, ActionContext Context, SettingCollection Connection) Host(string user_name)
         {
             var connector = new Connector();
             var actions = new ActionDescriptorRegistrar();
@@ -42,6 +44,13 @@ namespace PriraTor.Tests.Framework.ObjectiveWebTalk
             connection["AuthenticationType"].Value = "Basic";
             connection["Username"].Value = user_name;
             connection["Password"].Value = "scan";
+            return (actions, context, connection);
+        }
+
+        /// <summary>The bulk import as a host makes it, with these import settings; the connection signs in as user_name.</summary>
+        private (BulkImportDocuments Import, ActionContext Context, SettingCollection Connection, SettingCollection Settings) BulkImport(string user_name, params string[] values)
+        {
+            var (actions, context, connection) = Host(user_name);
             // No host calls the multi-document imports through an SDK interface: the job is the registered provider's own method.
             var import = (BulkImportDocuments)actions.Items.First(i => i.InterfaceType == typeof(IJobImportDocuments)).CreateInstance<IJobImportDocuments>();
             var settings = new SettingCollection();
@@ -67,6 +76,22 @@ namespace PriraTor.Tests.Framework.ObjectiveWebTalk
         }
 
         [Fact]
+        public void JobImport_DownloadsTheDocumentPickedInTheSearchForm_WithItsMetadataBeside()
+        {
+            var host = Host("scanner");
+            var import = host.Actions.Items.Single(i => i.InterfaceType == typeof(IJobImportDocument)).CreateInstance<IJobImportDocument>();
+            var settings = new SettingCollection();
+            import.SettingDefinitions(host.Context, settings);
+            SearchAndPickFirst("Invoice 100");
+
+            var result = import.ImportDocument(host.Context, host.Connection, settings, new string[0], new string[0], TestPaths.NewFolder(), out var path, new References());
+
+            Assert.True(result == ActionResult.Success, string.Join(" ", host.Context.UserErrorMessages));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(_webtalk.Folder, "content", "A100")), File.ReadAllBytes(path));
+            Assert.Contains("Acme invoice 100", XElement.Load(Path.ChangeExtension(path, ".xml")).ToString());
+        }
+
+        [Fact]
         public void BulkImport_BasicWithoutUserNameUnattended_FailsWithoutPrompting()
         {
             var job = BulkImport("", "MetadataQuery", "fA5 \"is exactly\" New", "SearchVariables", "[]");
@@ -74,6 +99,34 @@ namespace PriraTor.Tests.Framework.ObjectiveWebTalk
             var result = job.Import.ImportDocumentsAsync(job.Context, job.Connection, job.Settings, null, null, TestPaths.NewFolder()).Result;
 
             Assert.Equal((ActionProviderResult.Error, "Cannot prompt for credentials in the current context"), (result.Result, result.ErrorMessage));
+        }
+
+        /// <summary>In the search form, as a user: enters the text, searches, picks the first result and clicks OK; whatever goes wrong, the user cancels the form.</summary>
+        private static void SearchAndPickFirst(string text)
+        {
+            new Thread(() =>
+            {
+                Form form = null;
+                try
+                {
+                    while (form == null)
+                    {
+                        Thread.Sleep(100);
+                        form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "Search_Form" && f.IsHandleCreated && f.Visible);
+                    }
+                    form.Invoke(new Action(() =>
+                    {
+                        form.Controls.OfType<TextBox>().Single().Text = text;
+                        form.Controls.OfType<Button>().Single(b => b.Text == "Search").PerformClick();
+                        form.Controls.OfType<ListView>().Single().Items[0].Selected = true;
+                        form.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                    }));
+                }
+                catch (Exception)
+                {
+                    try { form?.Invoke(new Action(form.Close)); } catch (Exception) { }
+                }
+            }) { IsBackground = true }.Start();
         }
     }
 }

@@ -24,7 +24,7 @@ namespace PriraTor.Tests.Framework.PluginUtils
         }
 
         /// <summary>Waits for the shown list form and does to it what a user would.</summary>
-        private static void WhenShown(Action<ChooseFromList_Form> user)
+        internal static void WhenShown(Action<ChooseFromList_Form> user)
         {
             new Thread(() =>
             {

@@ -20,12 +20,18 @@ namespace PriraTor.Tests.Framework.Pop3
     /// <summary>
     /// The POP3 connector's imports against the POP3 stand-in, called as a host calls them: IJobImportDocuments and
     /// IRoutingImportDocuments declare no method (and the runtime carries neither to the ConnectorHost), so the
-    /// registered provider's own ImportDocuments is called.
+    /// registered provider's own ImportDocuments is called. No Chilkat unlock code is installed: each test unlocks the
+    /// stand-in itself.
     /// </summary>
     public sealed class Pop3ImportTests : IDisposable
     {
         private readonly Pop3StandIn _server = new Pop3StandIn();
         private readonly string _target = TestPaths.NewFolder();
+
+        public Pop3ImportTests()
+        {
+            Chilkat.MailMan.Unlocked = true;
+        }
 
         /// <summary>The connector loaded, its connection set to the stand-in, and the action of that kind with its settings.</summary>
         private T Action<T>(string password, out ActionContext context, out SettingCollection connection, out SettingCollection settings) where T : IActionProvider
@@ -114,6 +120,19 @@ namespace PriraTor.Tests.Framework.Pop3
             Assert.StartsWith("Unable to connect to POP3 server - ", context.UserErrorMessages.Single());
             Assert.Contains("invalid user name or password", context.UserErrorMessages.Single());
             Assert.Equal("", path);
+            Assert.Empty(Targets);
+            Assert.Equal(2, _server.Mails.Length);
+        }
+
+        [Fact]
+        public void NotUnlocked_FailsAsChilkatDoes_AndImportsNothing()
+        {
+            Chilkat.MailMan.Unlocked = false;
+            var import = (RoutingImportDocumentsProvider)Action<IRoutingImportDocuments>("secret", out var context, out var connection, out var settings);
+
+            Assert.Equal(ActionResult.Error, Route(import, context, connection, settings, new string[0], out _));
+
+            Assert.Equal("Unable to connect to POP3 server - Component not unlocked: UnlockComponent must succeed before the mail calls", context.UserErrorMessages.Single());
             Assert.Empty(Targets);
             Assert.Equal(2, _server.Mails.Length);
         }

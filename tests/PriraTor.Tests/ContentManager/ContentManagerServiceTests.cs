@@ -112,21 +112,21 @@ namespace PriraTor.Tests.ContentManager
         }
 
         [Fact]
-        public async Task Download_WritesTheDocumentUnderItsNameInTheWorkingFolder_AndAnswersItsFileName()
+        public async Task Download_AnswersTheDocumentsContentFromATemporaryFile_AndItsFileName()
         {
             var download = Action<IDownload>("DownloadDocument", out var settings);
-            var written = Path.Combine(Environment.CurrentDirectory, "invoice-42.pdf");
             try
             {
                 var result = await download.GetContentStreamAsync(_context, _connection, null, settings, "3", CancellationToken.None);
 
                 Assert.Equal(StatusCodes.OK, result.Status);
                 Assert.Equal("3.pdf", result.FileName);
-                Assert.Equal("%PDF-1.4\n% Invoice 42\n%%EOF\n", File.ReadAllText(written));
+                using var reader = new StreamReader(result.ContentStream);
+                Assert.Equal("%PDF-1.4\n% Invoice 42\n%%EOF\n", reader.ReadToEnd());
             }
             finally
             {
-                File.Delete(written);
+                File.Delete(Path.Combine(Path.GetTempPath(), "invoice-42.pdf"));
             }
         }
 

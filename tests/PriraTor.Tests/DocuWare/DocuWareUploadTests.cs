@@ -43,7 +43,9 @@ namespace PriraTor.Tests.DocuWare
         {
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             var folder = Directory.CreateDirectory(Path.Combine(_root, "Connectors", "DocuWare")).FullName;
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "DocuWare.dll"), Path.Combine(folder, "DocuWare.dll"));
+            // Installed as a user installs it: the connector's build output alone.
+            foreach (var file in Directory.GetFiles(Path.Combine(IntegrationServices.IntegrationServer.RepositoryRoot, "projects", "DocuWare", "bin", "Debug", "netstandard2.0")))
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             var logger = new ListLogger();
             var catalogue = new CatalogueFile(Path.Combine(_root, "Integrations.json"), false, logger);
             catalogue.RefreshConnectorAssemblies(Path.Combine(_root, "Connectors"));

@@ -44,7 +44,9 @@ namespace PriraTor.Tests.EdocsRest
         {
             File.Copy(Path.Combine(IntegrationServer.RepositoryRoot, "stubs", "eDocsRestServer", "sample", "store.json"), Path.Combine(_data, "store.json"));
             _standIn = new StandInServer("eDocsRestServer", _data);
-            _connector = _server.HandIn(Path.Combine(AppContext.BaseDirectory, "AlraVia.eDocs.Rest.dll"), Path.Combine(AppContext.BaseDirectory, "Newtonsoft.Json.dll"));
+            // Installed as a user installs it: the connector's build output alone.
+            var output = Path.Combine(IntegrationServer.RepositoryRoot, "projects", "AlraVia.eDocs.Rest", "bin", "Debug", "netstandard2.0");
+            _connector = _server.HandIn(Path.Combine(output, "AlraVia.eDocs.Rest.dll"), Directory.GetFiles(output).Where(file => Path.GetFileName(file) != "AlraVia.eDocs.Rest.dll").ToArray());
         }
 
         private JsonNode[] Documents => JsonNode.Parse(File.ReadAllText(Path.Combine(_data, "store.json")))["documents"].AsArray().ToArray();

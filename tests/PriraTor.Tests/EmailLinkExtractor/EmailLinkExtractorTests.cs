@@ -62,8 +62,9 @@ namespace PriraTor.Tests.EmailLinkExtractor
         private T Output<T>(out SettingCollection connection_settings, out SettingCollection output_settings) where T : class, IActionProvider
         {
             var folder = Directory.CreateDirectory(Path.Combine(_sites.Folder, "Connectors", "EmailLinkExtractor")).FullName;
-            foreach (var file in new[] { "EmailLinkExtractor.dll", "MimeKit.dll", "BouncyCastle.Cryptography.dll" })
-                File.Copy(Path.Combine(AppContext.BaseDirectory, file), Path.Combine(folder, file));
+            // Installed as a user installs it: the connector's build output alone.
+            foreach (var file in Directory.GetFiles(Path.Combine(IntegrationServices.IntegrationServer.RepositoryRoot, "projects", "EmailLinkExtractor", "bin", "Debug", "netstandard2.0")))
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             var logger = new ListLogger();
             var catalogue = new CatalogueFile(Path.Combine(_sites.Folder, "Integrations.json"), false, logger);
             catalogue.RefreshConnectorAssemblies(Path.Combine(_sites.Folder, "Connectors"));

@@ -68,14 +68,14 @@ namespace PriraTor.Tests.GoogleDrive
         }
 
         [Fact]
-        public async Task Download_ReturnsTheFilesContent()
+        public async Task Download_ReturnsTheFilesContentAndName()
         {
             var file = _drive.Put(GoogleDriveStandIn.ROOT, "inv.pdf", "%PDF-1.4 INV");
             var download = Action<IDownload>("Document", out var settings);
 
             var result = await download.GetContentStreamAsync(_context, _connection, _signedIn, settings, file, CancellationToken.None);
 
-            Assert.Equal(StatusCodes.Success, result.Status);
+            Assert.Equal((StatusCodes.Success, "inv.pdf"), (result.Status, result.FileName));
             using var reader = new StreamReader(result.ContentStream);
             Assert.Equal("%PDF-1.4 INV", reader.ReadToEnd());
         }

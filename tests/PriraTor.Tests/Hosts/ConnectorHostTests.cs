@@ -1,5 +1,6 @@
 namespace PriraTor.Tests.Hosts
 {
+    using System.Collections.Generic;
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
@@ -55,6 +56,10 @@ namespace PriraTor.Tests.Hosts
                 Assert.Equal(ActionResult.OK, result);
                 Assert.Equal("pages", File.ReadAllText(Path.Combine(target, "document.pdf")));
                 Assert.Equal(Path.Combine(target, "document.pdf"), references["Path"].InternalValue);
+                // The browse registered under the same id is found by its kind too.
+                var display_values = new List<string>();
+                Assert.Equal(ActionResult.OK, operation.GetActionProviderById<IAsyncKfiBrowse>("CopyToFolder").ShowBrowseDialogAsync(context, connection_settings, new SettingCollection(), display_values, new List<string>(), default).Result);
+                Assert.Equal("<<Target>>", display_values.Single());
             }
             finally
             {

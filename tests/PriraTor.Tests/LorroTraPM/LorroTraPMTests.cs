@@ -55,8 +55,10 @@ namespace PriraTor.Tests.LorroTraPM
             _server.StandardOutput.ReadLine();
 
             var connectors = Path.Combine(_data, "app", "Connectors");
-            File.Copy(Path.Combine(root.FullName, "projects", "LorroTraPM", "bin", "Debug", "netstandard2.0", "LorroTraPM.dll"),
-                Path.Combine(Directory.CreateDirectory(Path.Combine(connectors, "LorroTraPM")).FullName, "LorroTraPM.dll"));
+            // Installed as a user installs it: the connector's build output alone.
+            var folder = Directory.CreateDirectory(Path.Combine(connectors, "LorroTraPM")).FullName;
+            foreach (var file in Directory.GetFiles(Path.Combine(root.FullName, "projects", "LorroTraPM", "bin", "Debug", "netstandard2.0")))
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             var catalogue = new CatalogueFile(Path.Combine(_data, "app", "Integrations.json"), false, new ListLogger());
             catalogue.RefreshConnectorAssemblies(connectors);
             var assembly = catalogue.ConnectorAssemblies.Single();

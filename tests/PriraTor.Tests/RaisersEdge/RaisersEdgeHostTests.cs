@@ -25,7 +25,8 @@ namespace PriraTor.Tests.RaisersEdge
     /// The Raiser's Edge 7 connector ("Raisers Edge.dll", .NET Framework) as the desktop runs it: in the ConnectorHost,
     /// through the runtime's connector, against the RE7 API stand-in (stubs/Eltelix.PIA.RE7), whose database 1 is the
     /// file each test writes into the folder RE7_DATA names. No licence is installed, so the tests begin behind the
-    /// manager's licence check.
+    /// manager's licence check; no API serial number is valid and no test can unlock the stand-in in the ConnectorHost, so
+    /// the connection fails as it does for a new user (the jobs themselves: tests/PriraTor.Tests.Framework/RaisersEdge).
     /// </summary>
     public sealed class RaisersEdgeHostTests : IDisposable
     {
@@ -101,85 +102,13 @@ namespace PriraTor.Tests.RaisersEdge
             return (result, display, hidden);
         }
 
-        private static TargetField Field(string name, string value) => new TargetField { Name = name, Value = value, SelectedType = "String" };
-
-        /// <summary>Uploads a scan through the basic gift batch upload, with template batch TEMPLATE and these fields.</summary>
-        private ActionResult UploadGift(params TargetField[] fields)
-        {
-            var upload = _operation.GetActionProviderById<IAsyncUploadDocument>("GiftBatchBasic");
-            var settings = new SettingCollection();
-            upload.SettingDefinitions(_context, settings);
-            settings["TemplateBatchNumber"].Value = "TEMPLATE";
-            settings["OutputDirectory"].Value = "";
-            var scan = Path.Combine(_folders.Root, "scan.pdf");
-            File.WriteAllText(scan, "%PDF-1.4\n%%EOF\n");
-            var references = DocumentReferenceMapper.Map(Array.Empty<DocumentReference>());
-            return upload.UploadDocumentAsync(_context, _connection, settings, FieldSetMapper.Map(new FieldSet { Name = "Root", Fields = fields.ToList() }, null), scan, null, references, null, CancellationToken.None).Result;
-        }
-
         [Fact]
-        public void FundList_ListsTheFundsTheDatabaseHolds_AndActiveOnlyDropsTheInactiveOne()
+        public void AsANewUser_TheConnectionFailsWithTheApisInvalidSerialError()
         {
-            var all = FieldValues("BrowseFunds", ("DisplayAsList", "true"), ("Active Only", "false"));
-            var active = FieldValues("BrowseFunds", ("DisplayAsList", "true"), ("Active Only", "true"));
+            var (result, display, _) = FieldValues("BrowseFunds", ("DisplayAsList", "true"));
 
-            Assert.Equal(ActionResult.Success, all.Result);
-            Assert.Equal(new[] { "", "BLD", "GEN", "SCH" }, all.Display);
-            Assert.Equal(new[] { "", "GEN", "SCH" }, active.Display);
-        }
-
-        [Fact]
-        public void Lookup_AnAppealsFundSubQuery_GivesTheMatchingFundOfTheAppeal()
-        {
-            var (result, display, hidden) = FieldValues("LookupValues", ("LookupQuery", "Appeal/Id/Equals/SPRING24/Fund/Id/Equals/SCH"),
-                ("DisplayValueFormat", "{Id} - {Description}"), ("HiddenValueFormat", "{Id}"));
-
-            Assert.Equal(ActionResult.Success, result);
-            Assert.Equal(("SCH - Scholarships", "SCH"), (display.Single(), hidden.Single()));
-        }
-
-        [Fact]
-        public void GiftBatch_MakesTheBatchFromTheTemplate_AndHoldsTheGift()
-        {
-            var result = UploadGift(Field("Batch Number", "B-1"), Field("Constituent ID", "C-280"), Field("Amount", "25.50"), Field("Date", "2024-03-01"),
-                Field("Split1:Amount", "25.50"), Field("Split1:Fund", "SCH"));
-
-            Assert.Equal((ActionResult.Success, ""), (result, string.Join(" ", _context.UserErrorMessages)));
-            var batch = XElement.Load(_database).Elements("Batch").Single(b => (string)b.Attribute("f2") == "B-1");
-            Assert.Equal(new[] { "Amount", "Date" }, batch.Element("BatchFields").Elements().Select(f => (string)f.Attribute("f10")));
-            var record = batch.Element("TempRecords").Elements().Single();
-            var gift = record.Element("Gift");
-            var split = gift.Element("Splits").Elements().Single();
-            Assert.Equal(("25.50", "2024-03-01", "280", "Scholarships", "25.50"),
-                ((string)record.Attribute("f1"), (string)record.Attribute("f2"), (string)gift.Attribute("f8"), (string)split.Attribute("f3"), (string)split.Attribute("f5")));
-        }
-
-        [Fact]
-        public void GiftBatch_AValueNamingNoFieldOfTheBatch_FailsAndAddsNoRecord()
-        {
-            var result = UploadGift(Field("Batch Number", "TEMPLATE"), Field("Constituent ID", "C-280"), Field("Reference", "R-9"));
-
-            Assert.Equal((ActionResult.Failure, "Add gift batch failed: Gift batch has no field 'Reference'"), (result, _context.UserErrorMessages.Single()));
-            Assert.Null(XElement.Load(_database).Elements("Batch").Single().Element("TempRecords")?.Elements().SingleOrDefault());
-        }
-
-        [Fact]
-        public void ADatabaseNumberThatIsNoNumber_FailsBeforeAnyLogin()
-        {
-            _connection["DatabaseNumber"].Value = "1a";
-
-            var (result, _, _) = FieldValues("BrowseFunds", ("DisplayAsList", "true"));
-
-            Assert.Equal((ActionResult.Failed, "A valid database number is required to connect to Raiser's Edge"), (result, _context.UserErrorMessages.Single()));
-        }
-
-        [Fact]
-        public void AppealPackages_WithoutAParentAppeal_FailsWithTheMessage()
-        {
-            var (result, display, _) = FieldValues("BrowseAppealPackages", ("DisplayAsList", "true"), ("ParentAppeal", ""));
-
-            Assert.Equal(ActionResult.Failed, result);
-            Assert.Equal("Parent Appeal is required for browsing packages", _context.UserErrorMessages.Single());
+            // The session manager tells the API's error; the connector then adds its own, empty, message.
+            Assert.Equal((ActionResult.Failed, "Invalid API serial number"), (result, _context.UserErrorMessages.First()));
             Assert.Empty(display);
         }
 

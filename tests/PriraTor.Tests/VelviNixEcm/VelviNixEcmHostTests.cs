@@ -84,11 +84,12 @@ namespace PriraTor.Tests.VelviNixEcm
         }
 
         [Fact]
-        public void DasTestConnection_WithoutAServer_FailsBeforeAnyClientIsMade()
+        public void DasTestConnection_WithoutAServer_FailsBeforeAnyClientIsMade_AndItsAddNoteIsOfferedAsTheCmisOneIs()
         {
             var operation = Connect("VelviNix.Ecm.Das", out var connection);
 
             Assert.Equal((false, "No server was specified"), operation.TestConnection(_context, connection, CancellationToken.None).Result);
+            Assert.Equal("Add Note", operation.ActionDescriptors.Single(d => d.Id == "AddNote").Name);
         }
 
         [Fact]

@@ -28,7 +28,7 @@ namespace PriraTor.Tests.iManageWork
         public iManageWorkServiceUploadTests()
         {
             var output = Path.Combine(IntegrationServer.RepositoryRoot, "projects", "iManage Work.Service", "bin", "Debug", "netstandard2.0");
-            _server.HandIn(Path.Combine(output, "iManage Work.dll"), Path.Combine(output, "PriraTor.Connectors.Shared.Core.dll"));
+            _server.HandIn(Path.Combine(output, "iManage Work.dll"), Directory.GetFiles(output).Where(file => Path.GetFileName(file) != "iManage Work.dll").ToArray());
         }
 
         /// <summary>Uploads the PDF as invoice.pdf with these connection settings, upload settings and fields; the task as stored after.</summary>

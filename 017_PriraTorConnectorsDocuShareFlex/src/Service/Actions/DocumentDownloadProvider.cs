@@ -75,8 +75,8 @@ namespace PriraTor.Connectors.DocuShare.Flex.Service.Actions
 
                 string downloadedFile = tryDownload.Value;
 
-                // The returned value is treated as a name relative to the temp directory and
-                // combined with it.
+                // The returned value is the file's full path in the temp directory; combining
+                // keeps it as it is.
                 string downloadedFilePath = Path.Combine(tmp_file, downloadedFile);
                 context.LogDebugMessage(LogLevel.Trace, "Downloaded file from Dropbox: " + node_id);
 
@@ -94,7 +94,7 @@ namespace PriraTor.Connectors.DocuShare.Flex.Service.Actions
                 {
                     Status = StatusCodes.Ok,
 
-                    FileName = FileSystemUtil.GenerateVersionedFilePath(downloadedFile, 0),
+                    FileName = Path.GetFileName(downloadedFile),
 
                     ContentLength = result_stream.Length,
                     ContentStream = result_stream

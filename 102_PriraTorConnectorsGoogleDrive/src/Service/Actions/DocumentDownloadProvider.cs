@@ -52,7 +52,7 @@ namespace PriraTor.Connectors.Google.Drive.Service.Actions
                 var temp_path = Path.GetTempPath();
 
                 // The client is told whether to remove the document from the store. On success,
-                // Value is a file name relative to the temporary folder, not a full path.
+                // Value is the full path of the file written in the temporary folder.
                 var result = await drive_client.DownloadFileAsync(node_id, temp_path, settings.DeleteOnDownload).ConfigureAwait(false);
                 if (!result.Success)
                 {
@@ -92,7 +92,7 @@ namespace PriraTor.Connectors.Google.Drive.Service.Actions
                 return new GetContentStreamResult
                 {
                     Status = StatusCodes.Success,
-                    FileName = FileSystemUtil.GenerateVersionedFilePath(file_name),
+                    FileName = Path.GetFileName(file_name),
                     ContentLength = file_stream.Length,
                     ContentStream = file_stream
                 };

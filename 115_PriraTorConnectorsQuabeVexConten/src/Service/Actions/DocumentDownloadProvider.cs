@@ -59,8 +59,8 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Service.Actions
 
                 FileData fileData = client.DownloadDocumentAsync(new FileDataV2 { Uri = Int32.Parse(node_id) }).Result;
                 // GetFileName keeps only the last path segment, so a server name like
-                // "a\b\doc.pdf" becomes "doc.pdf", relative to the current working directory.
-                string outputPath = Path.GetFileName(fileData.FileName);
+                // "a\b\doc.pdf" becomes "doc.pdf", in the temporary folder.
+                string outputPath = Path.Combine(Path.GetTempPath(), Path.GetFileName(fileData.FileName));
                 
                 context.LogDebug($"Writing record document '{record.Number}' to temporary location: '{outputPath}'");
                 // OpenOrCreate does not truncate, so a shorter download over an existing file
@@ -72,7 +72,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Service.Actions
 
                 context.LogDebug($"Completed downloading document: {record.Number}");
 
-                return new GetContentStreamResult(StatusCodes.OK, new DocumentProperties(node_id: node_id, name: null, path: null)
+                return new GetContentStreamResult(StatusCodes.OK, new DocumentProperties(node_id: node_id, name: null, path: outputPath)
                 {
                     Properties =
                     {

@@ -79,8 +79,10 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Client.Actions
                         var version = document.Version;
                         // A false return falls through to the warning and a Failed result; an
                         // exception goes to the outer catch instead.
-                        var stream = client.DownloadDocumentAsync(document_id, version.Label, version.FileSize,
-                                target_folder, document.Name, null).GetAwaiter().GetResult();
+                        System.IO.FileStream stream;
+                        using (var progress_item = context.ProgressItems.CreateItem("Downloading document " + document_id, "Opening stream", 100, 0, context.OwnerWindow))
+                            stream = client.DownloadDocumentAsync(document_id, version.Label, version.FileSize,
+                                target_folder, document.Name, new Progress<int>(value => progress_item.Update("", value))).GetAwaiter().GetResult();
                         if (stream != null)
                         {
                             try

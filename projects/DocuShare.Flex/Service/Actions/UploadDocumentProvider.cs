@@ -18,8 +18,8 @@ namespace PriraTor.Connectors.DocuShare.Flex.Service.Actions
 {
     /// <summary>
     /// Service upload with the client upload's fields: the upload mode, folder, parent document,
-    /// document type, name and revision comment, and one field set for each mixin of the document
-    /// type. Merging modes use the host's IDocumentToolsBase service.
+    /// document type, name and revision comment, and a custom field for each mixin property of the
+    /// document type (031 carries an upload's fields flat). Merging modes use the host's IDocumentToolsBase service.
     /// </summary>
     [ActionDescriptor("UploadDocument", "Upload Document", Description = "Upload a New Document or Revised Document.")]
     internal class UploadDocumentProvider : IUpload
@@ -86,14 +86,10 @@ namespace PriraTor.Connectors.DocuShare.Flex.Service.Actions
                     return new ActionResult(StatusCodes.Error, mixins.ErrorMessage);
                 }
 
-                foreach (var mixin in mixins.Value)
+                foreach (var property in mixins.Value.SelectMany(x => x.Properties))
                 {
-                    var field_set = custom_fields.AddFieldSet(mixin.Label.Value, FIELD_TYPES, false, ValueRequiredTypes.None);
-                    foreach (var property in mixin.Properties)
-                    {
-                        PROPERTY_FIELD_TYPES.TryGetValue(property.Type.Dstype.ToLowerInvariant(), out var field_type);
-                        field_set.AddField(property.Name, "", false, FIELD_TYPES, field_type ?? "String", 0, property.Type.Size ?? 0, ValueRequiredTypes.None);
-                    }
+                    PROPERTY_FIELD_TYPES.TryGetValue(property.Type.Dstype.ToLowerInvariant(), out var field_type);
+                    custom_fields.AddField(property.Name, "", false, FIELD_TYPES, field_type ?? "String", 0, property.Type.Size ?? 0, ValueRequiredTypes.None);
                 }
 
                 return new ActionResult(StatusCodes.Ok);
@@ -171,26 +167,27 @@ namespace PriraTor.Connectors.DocuShare.Flex.Service.Actions
         }
 
         /// <summary>
-        /// The new document: its type, folder and name, and an element for each field set named
-        /// after the mixin whose label the set carries, holding its fields' values.
+        /// The new document: its type, folder and name, and an element for each mixin of its type
+        /// with a field among the upload's fields, holding those fields' values.
         /// </summary>
         private static async Task<Document> LoadDocumentAsync(IFlexClient client, IFieldSet field_set, string folder)
         {
             var document_type = GetFieldValue(field_set, FIELD_NAME_DOCUMENT_TYPE) ?? DOCUMENT_CLASS;
             var mixins = await client.GetClassPropertiesAsync(document_type).ConfigureAwait(false);
-            var names = mixins.Success ? mixins.Value.ToDictionary(x => x.Label.Value, x => x.Name) : new Dictionary<string, string>();
-
             var xml = new XmlDocument();
             var elements = new List<XmlElement>();
-            foreach (var mixin_set in field_set.FieldSets.Where(x => !x.IsIgnored))
+            foreach (var mixin in mixins.Success ? mixins.Value : new List<Mixin>())
             {
-                var element = xml.CreateElement(names.TryGetValue(mixin_set.Name, out var name) ? name : mixin_set.Name, "");
-                foreach (var field in mixin_set.Fields.Where(x => !x.IsIgnored))
+                var element = xml.CreateElement(mixin.Name, "");
+                foreach (var property in mixin.Properties.Where(x => field_set.Fields[x.Name]?.IsIgnored == false))
                 {
-                    element.AppendChild(xml.CreateElement(field.Name)).InnerText = field.Value;
+                    element.AppendChild(xml.CreateElement(property.Name)).InnerText = field_set.Fields[property.Name].Value;
                 }
 
-                elements.Add(element);
+                if (element.HasChildNodes)
+                {
+                    elements.Add(element);
+                }
             }
 
             return new Document

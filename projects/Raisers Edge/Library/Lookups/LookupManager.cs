@@ -54,6 +54,18 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
                             stage = sub.ToString().ToUpperInvariant();
                         }
                         break;
+                    case "CONSTITUENT":
+                        query.QueryParts.Enqueue(new QueryPart<ConstituentQuery.LookupField>(ConstituentQuery.LookupFieldFromString(parts[i])));
+                        query.QueryParts.Enqueue(new QueryPart<ConstituentQuery.LookupFieldOperator>(ConstituentQuery.LookupFieldComparisonFromString(parts.ElementAtOrDefault(i + 1))));
+                        query.QueryParts.Enqueue(new QueryPart<string>(parts.ElementAtOrDefault(i + 2)));
+                        if (i + 3 < parts.Count)
+                        {
+                            var sub = ConstituentQuery.SubQueryFromString(parts[i + 3]);
+                            query.QueryParts.Enqueue(new QueryPart<ConstituentQuery.SubQueries>(sub));
+                            // A constituent's sub items are typed by their own queries, not by the top-level ones.
+                            stage = "CONSTITUENT " + sub.ToString().ToUpperInvariant();
+                        }
+                        break;
                     default:
                         throw new Exception($"Lookup type '{stage}' is not supported at this level");
                 }
@@ -65,6 +77,8 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
                     return new AppealQuery(_logger, _session).Execute(query);
                 case "FUND":
                     return new FundQuery(_logger, _session).Execute(query);
+                case "CONSTITUENT":
+                    return new ConstituentQuery(_logger, _session).Execute(query);
                 default:
                     throw new Exception($"Lookup type '{lookup_type}' is not supported at this level");
             }
