@@ -1,4 +1,5 @@
 using PriraTor.PluginUtils.Common;
+using PriraTor.Plugins.LivelinkECM.Connectors.WebServices.Common;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -98,7 +99,7 @@ namespace T1FinancialsPlugin
 			request.FileName = filename;
 
 			// Execute event.
-			var response = _adfService.ServerFiles_DoUpload(request);
+			var response = ServiceCall.Run(() => _adfService.ServerFiles_DoUpload(request));
 
 			// Validate response.
 			return !response.Errors.IsError;
@@ -238,7 +239,7 @@ namespace T1FinancialsPlugin
 
 			// Execute the insert event.
 			_logger.LogInfoNormal("Posting DocumentFile_DoInsert_Request to F1 service");
-			var response = _f1Service.DocumentFile_DoInsert(request);
+			var response = ServiceCall.Run(() => _f1Service.DocumentFile_DoInsert(request));
 
 			// Check the response.
 			if (!response.Errors.IsError)
@@ -270,7 +271,7 @@ namespace T1FinancialsPlugin
 			request.Auth = (Authentication)GetAuthentication(new Authentication(), "$F1.MGT.CHARTDET.WS");
 
 			request.ChartName = "F1.GL";
-			_f1Service.Chart_DoGetDetails(request);
+			ServiceCall.Run(() => _f1Service.Chart_DoGetDetails(request));
 		}
 
 
@@ -306,7 +307,7 @@ namespace T1FinancialsPlugin
 					request.CriteriaList[0].Value1 = $"%{search_text}%";
 				}
 
-                var response = _f1Service.ChartAccount_DoGetList(request);
+                var response = ServiceCall.Run(() => _f1Service.ChartAccount_DoGetList(request));
 				ThrowIfResponseHasErrors(response);
 
 				items = response.ChartAccounts;
@@ -328,7 +329,7 @@ namespace T1FinancialsPlugin
 
 			request.ChartName = chart_name;
 
-			var response = _f1Service.ChartAccount_DoGetDefaults(request);
+			var response = ServiceCall.Run(() => _f1Service.ChartAccount_DoGetDefaults(request));
 
 			return response.ChartAccountItem;
 		}
@@ -342,7 +343,7 @@ namespace T1FinancialsPlugin
 			request.ChartName = chart_name;
 			request.Account = chart_account_number;
 
-			var response = _f1Service.ChartAccount_DoGetDetails(request);
+			var response = ServiceCall.Run(() => _f1Service.ChartAccount_DoGetDetails(request));
 			ThrowIfResponseHasErrors(response);
 
 			return response.ChartAccountItem;
@@ -370,7 +371,7 @@ namespace T1FinancialsPlugin
 
 			request.AccountNumber = ledger_account_number;
 
-			var response = _f1Service.LedgerAccount_DoGetDetails(request);
+			var response = ServiceCall.Run(() => _f1Service.LedgerAccount_DoGetDetails(request));
 
 			// Validate response.
 			return !response.Errors.IsError;
@@ -390,7 +391,7 @@ namespace T1FinancialsPlugin
 			request.LedgerCode = ledger_code;
 			request.ProcessingGroupName = processing_group;
 
-			var response = _f1Service.ProcessingGroup_DoGetLedgerName(request);
+			var response = ServiceCall.Run(() => _f1Service.ProcessingGroup_DoGetLedgerName(request));
 			ThrowIfResponseHasErrors(response);
 
 			ledger_name = response.LedgerName;
@@ -405,7 +406,7 @@ namespace T1FinancialsPlugin
 
 			request.ChartName = chart_name;
 
-			var response = _f1Service.Chart_DoGetDetails(request);
+			var response = ServiceCall.Run(() => _f1Service.Chart_DoGetDetails(request));
 			ThrowIfResponseHasErrors(response);
 
 			return response.Chart;
@@ -420,7 +421,7 @@ namespace T1FinancialsPlugin
 			request.ChartName = chart_name;
 			request.AccountNumber = account_number;
 
-			var response = _f1Service.ChartAccount_DoValidate(request);
+			var response = ServiceCall.Run(() => _f1Service.ChartAccount_DoValidate(request));
 			ThrowIfResponseHasErrors(response);
 
 			return response.ChartAccount;
@@ -431,7 +432,7 @@ namespace T1FinancialsPlugin
 		{
 			var request = new SelnType_DoGetList_Request();
 			request.Auth = (Authentication)GetAuthentication(new Authentication(), "$F1.MGT.SELTYLST.WS");
-			var response = _f1Service.SelnType_DoGetList(request);
+			var response = ServiceCall.Run(() => _f1Service.SelnType_DoGetList(request));
 			ThrowIfResponseHasErrors(response);
 
 			// ToList throws ArgumentNullException if the response carries no SelnTypes array.
@@ -446,7 +447,7 @@ namespace T1FinancialsPlugin
 
 			request.SelnType = selection_type_name;
 
-			var response = _f1Service.SelnType_DoGetDetails(request);
+			var response = ServiceCall.Run(() => _f1Service.SelnType_DoGetDetails(request));
 			ThrowIfResponseHasErrors(response);
 
 			return response.SelnType;
@@ -470,7 +471,7 @@ namespace T1FinancialsPlugin
 				request.SelnType = selection_type;
 				request.SearchKey = search_key;
 
-				var response = _f1Service.SelnCode_DoGetList(request);
+				var response = ServiceCall.Run(() => _f1Service.SelnCode_DoGetList(request));
 				ThrowIfResponseHasErrors(response);
 
 				items = response.SelnCodes;
@@ -499,7 +500,7 @@ namespace T1FinancialsPlugin
 				var request = new Ledger_DoGetList_Request();
 				request.Auth = (Authentication)GetAuthentication(new Authentication(), "$F1.GL.LEDGRLST.WS");
 
-                var response = _f1Service.Ledger_DoGetList(request);
+                var response = ServiceCall.Run(() => _f1Service.Ledger_DoGetList(request));
 				ThrowIfResponseHasErrors(response);
 
 				items = response.Ledgers;
@@ -530,7 +531,7 @@ namespace T1FinancialsPlugin
 
 				request.LedgerName = ledger_name;
 
-                var response = _f1Service.LedgerAccount_DoGetList(request);
+                var response = ServiceCall.Run(() => _f1Service.LedgerAccount_DoGetList(request));
 				ThrowIfResponseHasErrors(response);
 
 				items = response.LedgerAccounts;

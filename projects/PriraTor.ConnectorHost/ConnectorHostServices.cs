@@ -85,6 +85,13 @@ internal sealed class ConnectorHostServices : IConnectorHostService, IConnectorS
         });
     }
 
+    /// <summary>Asked of the connector as the runtime asks an in-process one (none unless it has the authentication feature).</summary>
+    public Result<AuthenticationOptions> GetAuthenticationOptions(GetAuthenticationOptionsRequest request)
+    {
+        return Run(request.Context, request.ConnectorId, request.ConnectionSettings, (context, settings) =>
+            AuthenticationOptionsMapper.Map((Load(request.ConnectorId).Connector as Integrations.Authentication.IAuthenticationFeature)?.GetAuthenticationOptions(context, settings)));
+    }
+
     public Result<InitialiseConnectionSettingsForEditResult> InitialiseSettingsForEdit(InitialiseConnectionSettingsForEditRequest request)
     {
         return Run(request.Context, request.ConnectorId, request.ConnectionSettings, (context, settings) =>

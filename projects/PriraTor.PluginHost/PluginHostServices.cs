@@ -37,6 +37,13 @@ internal sealed class PluginHostServices : IPluginService, IImportService, IBrow
     {
         _assemblyPath = assembly_path;
         _host = host;
+        // The plugin's dependencies (System.Resources.Extensions for preserialized form resources...) lie in its folder.
+        var folder = Path.GetDirectoryName(Path.GetFullPath(assembly_path));
+        AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+        {
+            var file = Path.Combine(folder, new AssemblyName(e.Name).Name + ".dll");
+            return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+        };
     }
 
     #region Plugin

@@ -4,6 +4,8 @@ using System.Linq;
 using PriraTor.Interfaces;
 using PriraTor.PluginUtils.Common;
 using global::LivelinkECM.Interfaces;
+using global::LivelinkECM.Interfaces.Classes;
+using PriraTor.Plugins.LivelinkECM.Forms;
 
 namespace PriraTor.Plugins.LivelinkECM
 {
@@ -82,9 +84,28 @@ namespace PriraTor.Plugins.LivelinkECM
             return 1;
         }
 
+        /// <summary>
+        /// The attributes of the category the Category field names, as the upload reads them: "ID::Version::Name", and
+        /// in a set "ID::Version::Set::0::Name".
+        /// </summary>
         public int GetCustomUploadFields(ref UploadTargetField[] upload_fields, ref UserConfigurableParameter[] upload_parameters, ref UploadTargetField[] custom_fields)
         {
-            return 0;
+            var category_field = (upload_fields ?? new UploadTargetField[0]).FirstOrDefault(f => f.FieldName == "Category");
+            if (!_connection.IsConnected || string.IsNullOrEmpty(category_field.Value))
+            {
+                return 0;
+            }
+            LivelinkProxy.SplitNodeIdString(category_field.Value, out int category_id, out int category_volume);
+            var category = _connection.LLProxy.Connector.GetCategory(category_volume, category_id, 0);
+            var field_types = FIELD_TYPES;
+            custom_fields = (category.Attributes ?? new AttributeInfo[0])
+                .SelectMany(a => a.Type == AttributeTypes.Set
+                    ? ((RowInfo[])a.Values)[0].Attributes.Select(child => (Name: a.DisplayName + "::0::" + child.DisplayName, Info: child))
+                    : new[] { (Name: a.DisplayName, Info: a) })
+                .Select(a => _connection.PluginHelper.CreateField(category.ID + "::" + category.Version + "::" + a.Name, "", false, ref field_types,
+                    FIELD_TYPES.FirstOrDefault(t => CategoryHelper.ConvertTypeNameToEnum(t) == a.Info.Type) ?? CategoryHelper.ATTRIBUTE_TYPE_STRFIELD,
+                    a.Info.Required, a.Info.Required, 0, 0, false)).ToArray();
+            return 1;
         }
 
         public int EditCustomParameter(string parameter_id, ref UserConfigurableParameter[] upload_parameters, ref string value_out)
@@ -92,9 +113,29 @@ namespace PriraTor.Plugins.LivelinkECM
             return 0;
         }
 
+        /// <summary>The Document/Folder field is browsed for a folder, as the output's default folder is.</summary>
         public int BrowseStaticFieldValue(string field_name, ref string field_value, ref UserConfigurableParameter[] upload_parameters, ref UploadTargetField[] upload_fields)
         {
-            return 0;
+            if (field_name != "Document/Folder" || !_connection.IsConnected)
+            {
+                return 0;
+            }
+            var browse_settings = new BrowseFolders_Form.BrowseSettings();
+            browse_settings.SelectableNodeTypes.Add(NodeTypes.kntFolder);
+            browse_settings.SelectableNodeTypes.Add(NodeTypes.kntProject);
+            browse_settings.VisibleNodeTypes.Add(NodeTypes.kntFolder);
+            browse_settings.VisibleNodeTypes.Add(NodeTypes.kntProject);
+            browse_settings.RootWorkspaces.Add(BrowseFolders_Form.ParentNodeType_Enum.EnterpriseWorkspace);
+            browse_settings.RootWorkspaces.Add(BrowseFolders_Form.ParentNodeType_Enum.PersonalWorkspace);
+            using (var browse_dialog = new BrowseFolders_Form(_connection.Settings, _connection.Logger))
+            {
+                if (browse_dialog.ShowForm(_connection, browse_settings, SettingStores.PluginUpload) != System.Windows.Forms.DialogResult.OK)
+                {
+                    return 0;
+                }
+                field_value = LivelinkProxy.GetNodeIdString(browse_dialog.SelectedNode.ID, browse_dialog.SelectedNode.VolumeId);
+                return 1;
+            }
         }
 
         public bool UploadDocument(string document_path, string index_file_path, ref UploadTargetField[] upload_fields, ref UserConfigurableParameter[] upload_parameters, ref IStatusProvider upload_status)

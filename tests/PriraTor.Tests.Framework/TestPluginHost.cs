@@ -2,7 +2,9 @@ namespace PriraTor.Tests.Framework
 {
     using System;
     using System.Collections.Generic;
+    using System.IO;
     using System.Linq;
+    using System.Reflection;
     using PriraTor.Interfaces;
     using PriraTor.PluginUtils.Common;
 
@@ -14,6 +16,17 @@ namespace PriraTor.Tests.Framework
     {
         public readonly Dictionary<string, string> Placeholders = new Dictionary<string, string>();
         public readonly List<string> UserMessages = new List<string>();
+
+        /// <summary>
+        /// The PluginHost's services (the host beside the runtime) made, as its Main makes them, for the plugin in its
+        /// project's output folder, which holds the plugin's dependencies as an install does (the tests' own folder
+        /// lacks System.Resources.Extensions).
+        /// </summary>
+        public static void InstallInPluginHost(string project)
+        {
+            var host = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PluginHost", "PriraTor.PluginHost.exe"));
+            Activator.CreateInstance(host.GetType("PriraTor.PluginHost.PluginHostServices"), Path.Combine(TestPaths.Root, "projects", project, "bin", "Debug", "net48", project + ".dll"), null);
+        }
 
         /// <summary>Initialises the plugin with this host's settings and log, then connects with the values given by ID.</summary>
         public bool Start(IConnection connection, params string[] id_values)

@@ -210,10 +210,6 @@ namespace ThereforePlugin.Therefore
             return new Category(_server, category);
         }
 
-        /// <summary>
-        /// The selected id is not passed back: case_definition_id always stays 0, only the success
-        /// flag is returned.
-        /// </summary>
         public bool SelectCaseDefinition(out int case_definition_id)
         {
             var result = false;
@@ -222,7 +218,8 @@ namespace ThereforePlugin.Therefore
             try
             {
                 Connection.Logger.LogInfoNormal("Showing SelectCategory dialog");
-                result = _server.ShowCaseDefinitionSelectionDialog() > 0;
+                case_definition_id = _server.ShowCaseDefinitionSelectionDialog();
+                result = case_definition_id > 0;
             }
             catch (Exception ex)
             {

@@ -3,8 +3,10 @@ namespace GalmeVik.StartupAndExit
     using System;
     using System.IO;
     using System.Linq;
+    using System.Reflection;
     using System.Threading;
     using System.Threading.Tasks;
+    using GalmeVik.Common;
     using Microsoft.Extensions.Logging;
     using PriraTor.Connectors.Sdk.Client;
     using PriraTor.Integrations;
@@ -15,15 +17,25 @@ namespace GalmeVik.StartupAndExit
     public static class ApplicationMain
     {
         /// <summary>
-        /// Reads the catalogue (Integrations.json), refreshes it from the Connectors, Core and Plugins folders beside the
-        /// program (every connector read again with -LoadAllConnectors), loads the client connectors and plugins, and
-        /// unloads them at end of input or Ctrl+C. 1 when the catalogue can't be read. Nothing here uses the unlock code
-        /// or isChild.
+        /// Refuses (2) an unlock code other than the one the launcher derives for this version. Reads the catalogue
+        /// (Integrations.json), refreshes it from the Connectors, Core and Plugins folders beside the program (every
+        /// connector read again with -LoadAllConnectors), loads the client connectors and plugins, with the application's
+        /// local settings of each connector kept beside the program, and unloads them at end of input or Ctrl+C. 1 when
+        /// the catalogue can't be read.
         /// </summary>
         public static int Start(string[] args, string unlockCode, bool isChild)
         {
             using var logger_factory = LoggerFactory.Create(builder => builder.AddSimpleConsole(options => options.SingleLine = true).SetMinimumLevel(LogLevel.Debug));
             var logger = logger_factory.CreateLogger("PriraTor");
+            // The launcher's own derivation (PriraTor.Launcher.Program.GenerateUnlockCode), called, not repeated here.
+            var expected = Type.GetType("PriraTor.Launcher.Program, PriraTor.Launcher", true).GetMethod("GenerateUnlockCode", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { "PriraTor", ApplicationInstance.Version.Revision });
+            if (!Equals(unlockCode, expected))
+            {
+                logger.LogError("The unlock code is not this program's: not started");
+                return 2;
+            }
+            // isChild: nothing in the program says what a child start does differently, so it is not used.
             var folder = AppContext.BaseDirectory;
             var catalogue = new CatalogueFile(Path.Combine(folder, "Integrations.json"), args.Contains("-LoadAllConnectors"), logger);
             if (!catalogue.Load() && File.Exists(catalogue.FilePath))
@@ -33,7 +45,8 @@ namespace GalmeVik.StartupAndExit
             catalogue.Save();
 
             var services = new IntegrationServices();
-            var connectors = new ConnectorsManager(logger, new ConnectorFactory(services, services, new DocumentCombiner(), null, logger), services);
+            var settings = new LocalSettingsStoreFactory(folder);
+            var connectors = new ConnectorsManager(logger, new ConnectorFactory(services, services, new DocumentCombiner(), settings, logger), services);
             var plugins = new PluginsManager(logger, services, new DocumentCombiner());
             connectors.LoadInternalConnectors(Array.Empty<IConnector>());
             connectors.LoadFromCatalogue(catalogue.ConnectorAssemblies);

@@ -7,7 +7,7 @@ using ProtoBuf.Grpc.Configuration;
 
 namespace PriraTor.ConnectorHost.Shared.ConnectorHostServices;
 
-/// <summary>A hosted client connector (by ConnectorId): its actions and its connection settings.</summary>
+/// <summary>A hosted client connector (by ConnectorId): its actions, its connection settings and its sign-in.</summary>
 [Service]
 public interface IConnectorService
 {
@@ -19,6 +19,9 @@ public interface IConnectorService
     Result<List<ConnectorSetting>> GetConnectionSettings(GetConnectionSettingDefinitionsRequest request);
 
     Task<Result<TestConnectionResult>> TestConnection(TestConnectionRequest request, CancellationToken cancellation_token);
+
+    /// <summary>How the connector signs in with these connection settings; no value when it needs no OAuth 2 sign-in.</summary>
+    Result<AuthenticationOptions> GetAuthenticationOptions(GetAuthenticationOptionsRequest request);
 
     Result<InitialiseConnectionSettingsForEditResult> InitialiseSettingsForEdit(InitialiseConnectionSettingsForEditRequest request);
 

@@ -33,6 +33,8 @@ namespace PriraTor.Tests.Framework.Alfresco
         private readonly Process _server;
         private readonly string _url;
 
+        static AlfrescoPluginTests() => TestPluginHost.InstallInPluginHost("AlfrescoPlugin");
+
         public AlfrescoPluginTests()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", PluginSettingsTests.AppData);

@@ -64,6 +64,18 @@ namespace PriraTor.Tests.Framework.Box
         }
 
         [Fact]
+        public void SignIn_WhereTheRequestAllowsNoUserDialog_OpensNoWindowAndKeepsTheToken()
+        {
+            Browse("BrowseMetadataType", new ListUser(), out var context, out var connection, out _);
+            var sign_in = new SettingBrowsingEventArgs(context, connection, connection, connection["AuthorisationToken"]);
+
+            connection.OnSettingBrowsing(sign_in);
+
+            Assert.True(sign_in.Cancel);
+            Assert.Empty(context.UserErrorMessages);
+        }
+
+        [Fact]
         public void MetadataSelect_GivesTheChosenOptionKeysOfTheField()
         {
             var single = Browse("BrowseMetadataSingleSelect", new ListUser("Unpaid"), out var context, out var connection, out var settings, ("MetadataType", "invoice"), ("AttributeName", "status"));

@@ -31,6 +31,8 @@ namespace PriraTor.Tests.Framework.DorsaRix
         private readonly TestPluginHost _host = new TestPluginHost();
         private readonly Connection_Class _connection = new Connection_Class();
 
+        static DorsaRixTests() => TestPluginHost.InstallInPluginHost("PriraTor.Plugins.DorsaRix");
+
         public DorsaRixTests()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", PluginSettingsTests.AppData);
@@ -151,7 +153,7 @@ namespace PriraTor.Tests.Framework.DorsaRix
 
             Assert.Equal(1, _connection.ImportHandler.ImportDocument(folder, ref parameters, ref path));
 
-            Assert.Equal(folder, Path.GetDirectoryName(path));
+            Assert.Equal(Path.Combine(folder, "March.pdf"), path);
             Assert.Equal(File.ReadAllText(Path.Combine(_library, "files", "100", "1.pdf")), File.ReadAllText(path));
             Assert.Equal(100, _connection.LastDocumentId);
         }

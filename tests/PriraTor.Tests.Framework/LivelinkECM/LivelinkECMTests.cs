@@ -169,6 +169,22 @@ namespace PriraTor.Tests.Framework.LivelinkECM
         }
 
         [Fact]
+        public void Upload_BrowsesTheFolderField_AndOffersTheCategorysAttributesAsFields()
+        {
+            var connection = Connected("V10.5");
+            WhenShown<BrowseFolders_Form>(form => Pick(form, "Enterprise", "Invoices"));
+            var parameters = connection.UploadHandler.UploadParameters;
+            UploadTargetField[] fields = TestPluginHost.Fields("Category", "5000||-2000"), custom_fields = null;
+            string value = "";
+
+            Assert.Equal(1, connection.UploadHandler.BrowseStaticFieldValue("Document/Folder", ref value, ref parameters, ref fields));
+            Assert.Equal("2100||-2000", value);
+            Assert.Equal(1, connection.UploadHandler.GetCustomUploadFields(ref fields, ref parameters, ref custom_fields));
+            Assert.Equal(new[] { "5000::1::Invoice Number String", "5000::1::Amount Integer", "5000::1::Status String (Popup)", "5000::1::Lines::0::Item String", "5000::1::Lines::0::Quantity Integer" },
+                custom_fields.Select(f => f.FieldName + " " + f.SelectedType));
+        }
+
+        [Fact]
         public void Kfi_FolderBrowse_HidesHiddenItemsUnlessAsked()
         {
             var connection = Connected("V10.0");

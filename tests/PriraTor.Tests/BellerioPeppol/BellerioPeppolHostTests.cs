@@ -4,8 +4,10 @@ namespace PriraTor.Tests.BellerioPeppol
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
+    using System.Net.Http;
     using System.Text.Json.Nodes;
     using System.Threading;
+    using GalmeVik.StartupAndExit;
     using Microsoft.Extensions.Logging.Abstractions;
     using Newtonsoft.Json;
     using PriraTor.Connectors.Sdk.Client;
@@ -15,6 +17,7 @@ namespace PriraTor.Tests.BellerioPeppol
     using PriraTor.Integrations.Connectors.Client;
     using PriraTor.Tests.Hosts;
     using PriraTor.Tests.Integrations;
+    using PriraTor.Tests.RouteServer;
     using Xunit;
 
     /// <summary>
@@ -30,7 +33,7 @@ namespace PriraTor.Tests.BellerioPeppol
 
         private readonly HostFolders _folders = new HostFolders("Connectors", $"projects/{ASSEMBLY}/bin/Debug/net48/{ASSEMBLY}.dll", ASSEMBLY);
         private readonly PeppolStandIn _peppol = new PeppolStandIn();
-        private readonly ApplicationSettings _application = new ApplicationSettings();
+        private readonly ILocalSettingsStore _application;
         private readonly ActionContext _context = new ActionContext(NullLogger.Instance);
         private readonly IConnectorAdapter _connector;
         private readonly IOperationContext _operation;
@@ -48,18 +51,22 @@ namespace PriraTor.Tests.BellerioPeppol
             catalogue.RefreshConnectorAssemblies(_folders.IntegrationsFolder);
             var assembly = catalogue.ConnectorAssemblies.Single();
             var services = new TestServices(IntegrationFolders.NoModules());
-            _connector = new ConnectorFactory(services, services, null, _application, logger).Create(assembly, assembly.ClientConnectors.Single());
+            var settings = new LocalSettingsStoreFactory(_folders.NewFolder("application"));
+            _application = settings.Create(assembly.ClientConnectors.Single().Id);
+            _connector = new ConnectorFactory(services, services, null, settings, logger).Create(assembly, assembly.ClientConnectors.Single());
             _operation = _connector.GetOperationContext();
             _operation.ConnectionSettings(_context, _connection);
             _connection["ServiceUrl"].Value = _peppol.Url;
             _connection["ClientId"].Value = "app";
         }
 
+        private string TokenKey => $"OAuth2Token:{_peppol.Url}oauth2/token|app|AuthorizationCode|global";
+
         /// <summary>The application holds a token the stand-in issued, for the connector's token endpoint, client, grant and scope; its access token.</summary>
         private string SignIn()
         {
             var token = _peppol.SignIn("app", REDIRECT_URI);
-            _application.Values[$"OAuth2Token:{_peppol.Url}oauth2/token|app|AuthorizationCode|global"] = JsonConvert.SerializeObject(token);
+            _application.Set(TokenKey, JsonConvert.SerializeObject(token));
             return token.AccessToken;
         }
 
@@ -71,6 +78,36 @@ namespace PriraTor.Tests.BellerioPeppol
                 ("BulkImportInvoices", typeof(IJobImportDocuments)), ("BulkImportInvoices", typeof(IRoutingImportDocuments)),
                 ("BulkImportPurchaseCreditNotes", typeof(IJobImportDocuments)), ("BulkImportPurchaseCreditNotes", typeof(IRoutingImportDocuments))
             }, _operation.ActionDescriptors.Select(action => (action.Id, action.InterfaceType)));
+        }
+
+        [Fact]
+        public void AuthenticationOptions_AreTheConnectorsOwn_ThroughTheHost()
+        {
+            _connection["RedirectUri"].Value = REDIRECT_URI;
+
+            var options = _operation.GetAuthenticationOptions(_context, _connection);
+
+            Assert.Equal((OAuth2GrantTypes.AuthorizationCode, _peppol.Url + "oauth2/login", _peppol.Url + "oauth2/token", "app", REDIRECT_URI, "global"),
+                (options.GrantType, options.AuthorizationEndpointUri.AbsoluteUri, options.TokenEndpointUri.AbsoluteUri, options.ClientId, options.DesktopRedirectUri, options.Scope));
+        }
+
+        [Fact]
+        public void RouteServerProfile_SignsInAtTheStandIn_WithTheOptionsTheHostGives()
+        {
+            using var run = new RouteServerRun(hosted: _connector, hosted_profile: profile =>
+            {
+                profile.TargetId = ASSEMBLY;
+                profile.ConnectorSettings[ASSEMBLY + ".Connection.ServiceUrl"] = _peppol.Url;
+                profile.ConnectorSettings[ASSEMBLY + ".Connection.ClientId"] = "route-server";
+            });
+            using var browser = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
+
+            var authorize = run.Send(HttpMethod.Get, "api/connection-profiles/profile-1/sign-in?return_url=/done").Headers.Location;
+            var returned = browser.GetAsync(browser.GetAsync(authorize).Result.Headers.Location).Result;
+
+            Assert.StartsWith(_peppol.Url + "oauth2/login?response_type=code&client_id=route-server", authorize.AbsoluteUri);
+            Assert.Equal("/done", returned.Headers.Location.OriginalString);
+            Assert.True((bool)run.Json(HttpMethod.Get, "api/connection-profiles/profile-1/authentication-info")["hasToken"]);
         }
 
         [Fact]
@@ -94,7 +131,7 @@ namespace PriraTor.Tests.BellerioPeppol
             Assert.Equal((true, (string)null), _operation.TestConnection(_context, _connection, CancellationToken.None).Result);
 
             Assert.Equal(new[] { "GET /api/suppliers 401", "POST /oauth2/token 200", "GET /api/suppliers 200" }, _peppol.Store["log"].AsArray().Select(entry => (string)entry));
-            var kept = JsonConvert.DeserializeObject<OAuthToken>(_application.Values.Values.Single());
+            var kept = JsonConvert.DeserializeObject<OAuthToken>(_application.Get(TokenKey));
             Assert.Equal((string)_peppol.Store["accessTokens"][0], kept.AccessToken);
             Assert.NotEqual(access_token, kept.AccessToken);
         }
@@ -116,18 +153,6 @@ namespace PriraTor.Tests.BellerioPeppol
             _connector.Unload();
             _peppol.Dispose();
             _folders.Dispose();
-        }
-
-        /// <summary>The application's local settings of the connector.</summary>
-        private sealed class ApplicationSettings : ILocalSettingsStoreFactory, ILocalSettingsStore
-        {
-            public Dictionary<string, string> Values { get; } = new Dictionary<string, string>();
-
-            public ILocalSettingsStore Create(string connector_id) => this;
-
-            public string Get(string key) => Values.TryGetValue(key, out var value) ? value : null;
-
-            public void Set(string key, string value) => Values[key] = value;
         }
     }
 }

@@ -6,6 +6,7 @@ namespace PriraTor.Tests.FinancialEdgeNxt
     using System.Linq;
     using System.Threading;
     using System.Threading.Tasks;
+    using GalmeVik.StartupAndExit;
     using Microsoft.Extensions.Logging.Abstractions;
     using PriraTor.Connectors.Sdk.Client;
     using PriraTor.Connectors.Sdk.Client.Actions;
@@ -45,7 +46,7 @@ namespace PriraTor.Tests.FinancialEdgeNxt
             catalogue.RefreshConnectorAssemblies(_folders.IntegrationsFolder);
             var assembly = catalogue.ConnectorAssemblies.Single();
             var services = new TestServices(IntegrationFolders.NoModules());
-            _connector = new ConnectorFactory(services, services, null, new ApplicationSettings(), logger).Create(assembly, assembly.ClientConnectors.Single());
+            _connector = new ConnectorFactory(services, services, null, new LocalSettingsStoreFactory(_folders.NewFolder("application")), logger).Create(assembly, assembly.ClientConnectors.Single());
             _operation = _connector.GetOperationContext();
             _operation.ConnectionSettings(_context, _connection);
             var token = sky.Token();
@@ -83,18 +84,6 @@ namespace PriraTor.Tests.FinancialEdgeNxt
             _operation.Dispose();
             _connector.Unload();
             _folders.Dispose();
-        }
-
-        /// <summary>The application's local settings of the connector (this connector keeps its token in its own setting).</summary>
-        private sealed class ApplicationSettings : ILocalSettingsStoreFactory, ILocalSettingsStore
-        {
-            private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
-
-            public ILocalSettingsStore Create(string connector_id) => this;
-
-            public string Get(string key) => _values.TryGetValue(key, out var value) ? value : null;
-
-            public void Set(string key, string value) => _values[key] = value;
         }
     }
 }

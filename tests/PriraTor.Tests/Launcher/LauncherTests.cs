@@ -6,6 +6,7 @@ namespace PriraTor.Tests.Launcher
     using System.Linq;
     using System.Runtime.CompilerServices;
     using System.Threading;
+    using GalmeVik.StartupAndExit;
     using PriraTor.Integrations;
     using PriraTor.Tests.Integrations;
     using Xunit;
@@ -45,6 +46,12 @@ namespace PriraTor.Tests.Launcher
 
             Assert.Contains(output, line => line.StartsWith("fail:") && line.Contains("JsonSerializationException") && line.Contains("CatalogueFile.Load"));
             Assert.Equal(1, exit_code);
+        }
+
+        [Fact]
+        public void Start_WithAnotherUnlockCode_IsRefused()
+        {
+            Assert.Equal(2, ApplicationMain.Start(Array.Empty<string>(), "not-the-code", false));
         }
 
         /// <summary>Copies the launcher's output, lets the test fill it, runs it with its input closed, and reads the catalogue it left.</summary>

@@ -9,6 +9,7 @@ namespace PriraTor.Tests.OneDrive
     using System.Net.Sockets;
     using System.Text;
     using System.Text.Json.Nodes;
+    using GalmeVik.StartupAndExit;
     using Microsoft.Extensions.Logging.Abstractions;
     using Newtonsoft.Json;
     using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
@@ -40,7 +41,7 @@ namespace PriraTor.Tests.OneDrive
         private readonly HostFolders _folders = new HostFolders("Connectors", $"projects/{ASSEMBLY}/bin/Debug/net48/{ASSEMBLY}.dll", ASSEMBLY);
         private readonly string _data;
         private readonly Process _graph;
-        private readonly ApplicationSettings _application = new ApplicationSettings();
+        private readonly ILocalSettingsStore _application;
         private readonly ActionContext _context = new ActionContext(NullLogger.Instance);
         private readonly IConnectorAdapter _connector;
         private readonly IOperationContext _operation;
@@ -69,7 +70,9 @@ namespace PriraTor.Tests.OneDrive
             catalogue.RefreshConnectorAssemblies(_folders.IntegrationsFolder);
             var assembly = catalogue.ConnectorAssemblies.Single();
             var services = new TestServices(IntegrationFolders.NoModules());
-            _connector = new ConnectorFactory(services, services, null, _application, logger).Create(assembly, assembly.ClientConnectors.Single());
+            var settings = new LocalSettingsStoreFactory(_folders.NewFolder("application"));
+            _application = settings.Create(assembly.ClientConnectors.Single().Id);
+            _connector = new ConnectorFactory(services, services, null, settings, logger).Create(assembly, assembly.ClientConnectors.Single());
             _operation = _connector.GetOperationContext();
             _operation.ConnectionSettings(_context, _connection);
             _connection["ClientId"].Value = "app";
@@ -78,8 +81,8 @@ namespace PriraTor.Tests.OneDrive
         /// <summary>The application holds a token for the connector's token endpoint, client, grant and scope.</summary>
         private void SignIn(string access_token)
         {
-            _application.Values["OAuth2Token:https://login.microsoftonline.com/common/oauth2/v2.0/token|app|AuthorizationCode|Files.ReadWrite.All offline_access"] =
-                JsonConvert.SerializeObject(new OAuthToken { AccessToken = access_token, ExpiresAt = DateTimeOffset.MaxValue });
+            _application.Set("OAuth2Token:https://login.microsoftonline.com/common/oauth2/v2.0/token|app|AuthorizationCode|Files.ReadWrite.All offline_access",
+                JsonConvert.SerializeObject(new OAuthToken { AccessToken = access_token, ExpiresAt = DateTimeOffset.MaxValue }));
         }
 
         /// <summary>The items the stand-in keeps in the folder: their names and content.</summary>
@@ -129,18 +132,6 @@ namespace PriraTor.Tests.OneDrive
             _graph.Kill();
             _graph.WaitForExit();
             _folders.Dispose();
-        }
-
-        /// <summary>The application's local settings of the connector.</summary>
-        private sealed class ApplicationSettings : ILocalSettingsStoreFactory, ILocalSettingsStore
-        {
-            public Dictionary<string, string> Values { get; } = new Dictionary<string, string>();
-
-            public ILocalSettingsStore Create(string connector_id) => this;
-
-            public string Get(string key) => Values.TryGetValue(key, out var value) ? value : null;
-
-            public void Set(string key, string value) => Values[key] = value;
         }
     }
 }

@@ -8,6 +8,7 @@ namespace PriraTor.Tests.RaisersEdgeNxt
     using System.Text.Json.Nodes;
     using System.Threading;
     using System.Threading.Tasks;
+    using GalmeVik.StartupAndExit;
     using Microsoft.Extensions.Logging.Abstractions;
     using Newtonsoft.Json;
     using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
@@ -37,7 +38,7 @@ namespace PriraTor.Tests.RaisersEdgeNxt
 
         private readonly SkyApiStandIn _sky;
         private readonly HostFolders _folders = new HostFolders("Connectors", $"projects/{ASSEMBLY}/bin/Debug/net48/{ASSEMBLY}.dll", ASSEMBLY);
-        private readonly ApplicationSettings _application = new ApplicationSettings();
+        private readonly ILocalSettingsStore _application;
         private readonly HostCallContext _context = new HostCallContext();
         private readonly IConnectorAdapter _connector;
         private readonly IOperationContext _operation;
@@ -55,7 +56,9 @@ namespace PriraTor.Tests.RaisersEdgeNxt
             catalogue.RefreshConnectorAssemblies(_folders.IntegrationsFolder);
             var assembly = catalogue.ConnectorAssemblies.Single();
             var services = new TestServices(IntegrationFolders.NoModules());
-            _connector = new ConnectorFactory(services, services, null, _application, logger).Create(assembly, assembly.ClientConnectors.Single());
+            var settings = new LocalSettingsStoreFactory(_folders.NewFolder("application"));
+            _application = settings.Create(assembly.ClientConnectors.Single().Id);
+            _connector = new ConnectorFactory(services, services, null, settings, logger).Create(assembly, assembly.ClientConnectors.Single());
             _operation = _connector.GetOperationContext();
             _operation.ConnectionSettings(_context, _connection);
             _connection["ClientId"].Value = "app";
@@ -67,7 +70,7 @@ namespace PriraTor.Tests.RaisersEdgeNxt
         /// <summary>The application holds a token the stand-in issued, for the connector's token endpoint, client and grant.</summary>
         private void SignIn()
         {
-            _application.Values["OAuth2Token:https://oauth2.sky.eltelix.com/token|app|AuthorizationCode|"] = JsonConvert.SerializeObject(_sky.Token());
+            _application.Set("OAuth2Token:https://oauth2.sky.eltelix.com/token|app|AuthorizationCode|", JsonConvert.SerializeObject(_sky.Token()));
         }
 
         private static TargetField Field(string name, string value) => new TargetField { Name = name, Value = value, SelectedType = "String" };
@@ -187,18 +190,6 @@ namespace PriraTor.Tests.RaisersEdgeNxt
             _operation.Dispose();
             _connector.Unload();
             _folders.Dispose();
-        }
-
-        /// <summary>The application's local settings of the connector.</summary>
-        private sealed class ApplicationSettings : ILocalSettingsStoreFactory, ILocalSettingsStore
-        {
-            public Dictionary<string, string> Values { get; } = new Dictionary<string, string>();
-
-            public ILocalSettingsStore Create(string connector_id) => this;
-
-            public string Get(string key) => Values.TryGetValue(key, out var value) ? value : null;
-
-            public void Set(string key, string value) => Values[key] = value;
         }
 
         /// <summary>The caller's context: the user error messages the host sends back join its own.</summary>

@@ -1,7 +1,9 @@
 namespace PriraTor.Tests.RouteServer
 {
     using System;
+    using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
     using System.Net;
     using System.Net.Http;
     using System.Net.Sockets;
@@ -22,14 +24,15 @@ namespace PriraTor.Tests.RouteServer
     /// password "admin-1"; route "Inbox" (uid route-1, disabled) with its import, errors and "Exceptions" rule folders in
     /// the run folder; connection profile "Archive" (uid profile-1) of the OAuthArchive connector, signing in at the given
     /// provider. The catalogue's connectors are refused here (no licence is installed), so the test connector is given to
-    /// the runtime as a built-in connector.
+    /// the runtime as a built-in connector; or the server is handed a hosted connector (begun behind the licence check),
+    /// which the profile then names.
     /// </summary>
     internal sealed class RouteServerRun : IDisposable
     {
         private readonly WebServiceHost _host;
         private readonly ConnectorsManager _connectors;
 
-        public RouteServerRun(string oauth_provider = "http://127.0.0.1:1/", Action<ConfigFile> older_file = null)
+        public RouteServerRun(string oauth_provider = "http://127.0.0.1:1/", Action<ConfigFile> older_file = null, IConnectorAdapter hosted = null, Action<ConnectionProfileConfiguration> hosted_profile = null)
         {
             Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "routeserver-" + Guid.NewGuid().ToString("N"))).FullName;
             var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -59,6 +62,7 @@ namespace PriraTor.Tests.RouteServer
             profile.ConnectorSettings["OAuthArchive.Connection.Provider"] = oauth_provider;
             profile.ConnectorSettings["OAuthArchive.Connection.ClientId"] = "route-server";
             profile.ConnectorSettings["OAuthArchive.Connection.ClientSecret"] = "s3cret";
+            hosted_profile?.Invoke(profile);
             settings.ConnectionProfiles.Add(profile);
             var config_file = new ConfigFile(SettingsPath);
             new IniSerialiser(config_file, NullLogger.Instance).Serialise(settings);
@@ -68,7 +72,7 @@ namespace PriraTor.Tests.RouteServer
             var licences = new UnlicensedConnectors();
             _connectors = new ConnectorsManager(NullLogger.Instance, new ConnectorFactory(licences, licences, null, null, NullLogger.Instance), licences);
             _connectors.LoadInternalConnectors(new IConnector[] { new OAuthArchiveConnector() });
-            _host = Program.Start(SettingsPath, NullLoggerFactory.Instance, _connectors, () => Terminated = true);
+            _host = Program.Start(SettingsPath, NullLoggerFactory.Instance, hosted == null ? _connectors : new HostedConnectors { hosted }, () => Terminated = true);
             Client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { BaseAddress = new Uri(base_address) };
             Client.DefaultRequestHeaders.Add("X-Api-Key", "key-1");
         }
@@ -110,6 +114,14 @@ namespace PriraTor.Tests.RouteServer
             _connectors.UnloadAll();
             SqliteConnection.ClearAllPools();
             Directory.Delete(Folder, true);
+        }
+
+        /// <summary>The hosted connector handed to the server in place of the ConnectorsManager's.</summary>
+        private sealed class HostedConnectors : List<IConnectorAdapter>, IConnectorsManager
+        {
+            public IConnectorAdapter this[string id] => this.Single(connector => connector.Id == id);
+
+            public bool ContainsId(string id) => this.Any(connector => connector.Id == id);
         }
     }
 }

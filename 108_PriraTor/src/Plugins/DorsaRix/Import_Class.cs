@@ -52,7 +52,7 @@ namespace PriraTor.Plugins.DorsaRix
                         {
                             // Get the selected folder (SelectedPath)
                             string liveDocLocation = form.SelectedPath;
-                            string fileName = Path.GetFileName(liveDocLocation);
+                            string fileName = liveDocLocation.Substring(liveDocLocation.LastIndexOf('\\') + 1);
 
                             // The downloaded file keeps its server name inside the import folder,
                             // e.g. folder "C:\in" and path ".../a.pdf" give "C:\in\a.pdf".

@@ -591,7 +591,7 @@ namespace PriraTor.Plugins.DorsaRix
 						// Whichever of Folder and Parent Document comes later in upload_fields
 						// decides uploadPath. With a parent, the folder is the parent's directory,
 						// so "\Docs\A\old.pdf" gives "\Docs\A".
-						uploadPath = System.IO.Path.GetDirectoryName(wField.Value);
+						uploadPath = wField.Value.Substring(0, Math.Max(0, wField.Value.LastIndexOf('\\')));
 						// Versioning is forced on because the upload reuses the parent's name and
 						// path.
 						allowVersioning = true;
@@ -645,8 +645,8 @@ namespace PriraTor.Plugins.DorsaRix
 			else
 			{
 				//Use the parent document's name (so that the upload will "replace" the parent document)
-				uploadProperties.DocumentName = System.IO.Path.GetFileName(uploadProperties.ParentDocument);
-				wholeUploadPath = System.IO.Path.Combine(uploadPath, uploadProperties.DocumentName);
+				uploadProperties.DocumentName = uploadProperties.ParentDocument.Substring(uploadProperties.ParentDocument.LastIndexOf('\\') + 1);
+				wholeUploadPath = uploadPath + "\\" + uploadProperties.DocumentName;
 			}
 			// This is assigned after the loop so that every property-set field has been added to
 			// the builder first.
@@ -691,7 +691,7 @@ namespace PriraTor.Plugins.DorsaRix
 				//if the name of hte document changed as a result of the upload, modify the destination to account for it
 				if (!string.IsNullOrEmpty(finalizedDocName) && uploadProperties.DocumentName != finalizedDocName)
 				{
-					wholeUploadPath = System.IO.Path.Combine(uploadPath, finalizedDocName);
+					wholeUploadPath = uploadPath + "\\" + finalizedDocName;
 					uploadProperties.DocumentName = finalizedDocName;
 				}
 

@@ -14,7 +14,8 @@ namespace PriraTor.Tests.Plugins.DorsaRix
     /// </summary>
     public sealed class DorsaRixTests : IDisposable
     {
-        private readonly HostedPlugin _host = new("PriraTor.Plugins.DorsaRix");
+        // The host runs without MONO_IOMAP, as the launcher starts it: Mono's Path then does not split '\' server paths.
+        private readonly HostedPlugin _host = new("PriraTor.Plugins.DorsaRix", ("MONO_IOMAP", null));
         private readonly string _library;
         private readonly StandInServer _server;
 
@@ -95,6 +96,15 @@ namespace PriraTor.Tests.Plugins.DorsaRix
             Assert.Equal("12", (string)document.Attribute("DocumentTypeID"));
             Assert.Equal(new[] { "Amount=12.50", "Supplier=A01" }, document.Element("propertyset").Elements("field").Select(f => f.Attribute("Name").Value + "=" + f.Value));
             Assert.Equal("%PDF-1.4 april", File.ReadAllText(Path.Combine(_library, (string)document.Element("version").Attribute("File"))));
+        }
+
+        [Fact]
+        public void UploadOnAParentDocumentAddsItsNextVersion()
+        {
+            Assert.True(Upload("Parent Document", @"\Sales\Invoices\March.pdf", "Amount::Invoice Props::0", "7"));
+
+            var version = Document("Invoices", "March.pdf").Elements("version").Last();
+            Assert.Equal("%PDF-1.4 april", File.ReadAllText(Path.Combine(_library, (string)version.Attribute("File"))));
         }
 
         [Fact]

@@ -96,8 +96,21 @@ namespace PriraTor.Integrations.Connectors.Client.Grpc
 
         public OAuth2AuthenticationOptions? GetAuthenticationOptions(IContext context, ISettings connection_settings)
         {
-            // Not implemented yet!
-            return null;
+            // Asked of the hosted connector; null when it has no OAuth 2 sign-in.
+            using (var scope = _requestScopeFactory.Create(context))
+            {
+                var port = _connectorClient.Create<IConnectorService>();
+
+                var request = new GetAuthenticationOptionsRequest();
+                request.Context = scope.RequestContext;
+                request.ConnectorId = _connectorId;
+                request.ConnectionSettings = _settingMapper.MapToValue(connection_settings);
+
+                var result = port.GetAuthenticationOptions(request);
+                result.ThrowIfFailed();
+
+                return AuthenticationOptionsMapper.Map(result.Value);
+            }
         }
 
         public async Task<(bool, string)> TestConnection(IContext context, ISettings connection_settings, CancellationToken cancellation_token)
