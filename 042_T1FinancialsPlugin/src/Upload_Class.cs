@@ -66,37 +66,37 @@ namespace T1FinancialsPlugin
 
             // Field names are matched by their constant text in UploadDocument, so renaming a
             // constant changes which incoming value each invoice property gets.
-            UploadTargetField field = helper.CreateField(FIELD_IMPORT_NAME, "F1.APINV", false, ref _fieldTypes, "String", false, false, 0, 0, false);
+            UploadTargetField field = helper.CreateField(FIELD_IMPORT_NAME, "F1.APINV", false, ref _fieldTypes, "String", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: false);
             helper.AddField(ref _fields, ref field);
-            field = helper.CreateField(FIELD_DOCUMENT_ID, "", false, ref _fieldTypes, "String", false, false, 0, 0, false);
+            field = helper.CreateField(FIELD_DOCUMENT_ID, "", false, ref _fieldTypes, "String", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: false);
             helper.AddField(ref _fields, ref field);
-            field = helper.CreateField(FIELD_IMAGE_FOLDER_NAME, "ATT_RTS", false, ref _fieldTypes, "String", false, false, 0, 0, false);
+            field = helper.CreateField(FIELD_IMAGE_FOLDER_NAME, "ATT_RTS", false, ref _fieldTypes, "String", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: false);
             helper.AddField(ref _fields, ref field);
-            field = helper.CreateField(FIELD_INVOICE_NARRATIVE, "", false, ref _fieldTypes, "String", false, false, 0, 0, false);
+            field = helper.CreateField(FIELD_INVOICE_NARRATIVE, "", false, ref _fieldTypes, "String", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: false);
             helper.AddField(ref _fields, ref field);
-            field = helper.CreateField(FIELD_CREDITOR_NUMBER, "", false, ref _fieldTypes, "String", false, false, 0, 0, true);
+            field = helper.CreateField(FIELD_CREDITOR_NUMBER, "", false, ref _fieldTypes, "String", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: true);
             helper.AddField(ref _fields, ref field);
-            field = helper.CreateField(FIELD_BUSINESS_REG_NBR, "", false, ref _fieldTypes, "String", false, false, 0, 0, false);
+            field = helper.CreateField(FIELD_BUSINESS_REG_NBR, "", false, ref _fieldTypes, "String", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: false);
             helper.AddField(ref _fields, ref field);
-            field = helper.CreateField(FIELD_INVOICE_NUMBER, "", false, ref _fieldTypes, "String", false, false, 0, 0, false);
+            field = helper.CreateField(FIELD_INVOICE_NUMBER, "", false, ref _fieldTypes, "String", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: false);
             helper.AddField(ref _fields, ref field);
-            field = helper.CreateField(FIELD_INVOICE_DATE, "", false, ref _fieldTypes, "Date", false, false, 0, 0, false);
+            field = helper.CreateField(FIELD_INVOICE_DATE, "", false, ref _fieldTypes, "Date", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: false);
             helper.AddField(ref _fields, ref field);
-            field = helper.CreateField(FIELD_DUE_DATE, "", false, ref _fieldTypes, "Date", false, false, 0, 0, false);
+            field = helper.CreateField(FIELD_DUE_DATE, "", false, ref _fieldTypes, "Date", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: false);
             helper.AddField(ref _fields, ref field);
-            field = helper.CreateField(FIELD_INVOICE_AMOUNT, "", false, ref _fieldTypes, "Decimal", false, false, 0, 0, false);
+            field = helper.CreateField(FIELD_INVOICE_AMOUNT, "", false, ref _fieldTypes, "Decimal", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: false);
             helper.AddField(ref _fields, ref field);
-            field = helper.CreateField(FIELD_LEDGER_CODE, "AP", false, ref _fieldTypes, "String", false, false, 0, 0, true);
+            field = helper.CreateField(FIELD_LEDGER_CODE, "AP", false, ref _fieldTypes, "String", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: true);
             helper.AddField(ref _fields, ref field);
-            field = helper.CreateField(FIELD_CURRENCY_CODE, "AUD", false, ref _fieldTypes, "String", false, false, 0, 0, false);
+            field = helper.CreateField(FIELD_CURRENCY_CODE, "AUD", false, ref _fieldTypes, "String", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: false);
             helper.AddField(ref _fields, ref field);
-            field = helper.CreateField(FIELD_VAT_TYPE, "I", false, ref _fieldTypes, "String", false, false, 0, 0, false);
+            field = helper.CreateField(FIELD_VAT_TYPE, "I", false, ref _fieldTypes, "String", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: false);
             helper.AddField(ref _fields, ref field);
-            field = helper.CreateField(FIELD_VAT_RATE_CODE, "C", false, ref _fieldTypes, "String", false, false, 0, 0, false);
+            field = helper.CreateField(FIELD_VAT_RATE_CODE, "C", false, ref _fieldTypes, "String", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: false);
             helper.AddField(ref _fields, ref field);
-            field = helper.CreateField(FIELD_VAT_RATE_AMOUNT, "0.10", false, ref _fieldTypes, "Decimal", false, false, 0, 0, false);
+            field = helper.CreateField(FIELD_VAT_RATE_AMOUNT, "0.10", false, ref _fieldTypes, "Decimal", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: false);
             helper.AddField(ref _fields, ref field);
-            field = helper.CreateField(PROCESSING_GROUP, "", false, ref _fieldTypes, "String", false, false, 0, 0, false);
+            field = helper.CreateField(PROCESSING_GROUP, "", false, ref _fieldTypes, "String", is_custom_lookup: false, user_mandatory_default: false, system_max_length: 0, user_max_length_default: 0, is_system_mandatory: false);
             helper.AddField(ref _fields, ref field);
         }
 

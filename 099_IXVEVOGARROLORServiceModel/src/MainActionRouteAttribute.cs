@@ -18,7 +18,7 @@ namespace IXVEVO.GARROLOR.ServiceModel
 			Path = path;
 		}
 
-		public MainActionRouteAttribute(string path, bool isGet)
+		public MainActionRouteAttribute(string path, bool isGet = false, bool returnsContent = false)
 		{
 			Path = path;
 			IsGet = isGet;

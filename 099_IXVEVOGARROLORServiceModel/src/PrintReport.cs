@@ -7,7 +7,7 @@ namespace IXVEVO.GARROLOR.ServiceModel
     /// <summary>
     /// Print a Report for a selection of Main Object types.
     /// </summary>
-    [MainActionRoute("PrintToHTML", isGet: true)]
+    [MainActionRoute("PrintToHTML", returnsContent: true)]
     [Api(Description = "Print a Report for a selection of Main Object types.")]
     public class PrintReport : IMainObjectActionRequest, IReturnVoid
     {

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Text.Json.Nodes;
 
 namespace XeroApi
@@ -118,6 +119,15 @@ namespace XeroApi
 
         #region Accounting API
 
+        /// <summary>A where clause of Field == "text" or Field == true/false terms joined by OR; other clauses are refused.</summary>
+        static bool Matches(JsonNode record, string where) => Regex.Split(where, @"\s+OR\s+").Any(term =>
+        {
+            var match = Regex.Match(term.Trim(), "^(\\w+)\\s*==\\s*\"?([^\"]*)\"?$");
+            if (!match.Success)
+                throw new ApiError(400, "ValidationException", "This stand-in filters lists only by Field == value terms joined by OR");
+            return string.Equals(record[match.Groups[1].Value]?.ToString(), match.Groups[2].Value, StringComparison.OrdinalIgnoreCase);
+        });
+
         static JsonArray Records(JsonObject tenant, string collection) => (JsonArray)(tenant[collection] ??= new JsonArray());
 
         public JsonObject List(JsonObject tenant, string collection, string page, string where, string order)
@@ -126,9 +136,9 @@ namespace XeroApi
                 return new JsonObject { ["Organisations"] = new JsonArray(tenant["Organisation"].DeepClone()) };
             if (!Lists.Contains(collection))
                 throw new ApiError(404, "NotFound", $"No list '{collection}'");
-            if (!string.IsNullOrEmpty(where) || !string.IsNullOrEmpty(order))
-                throw new ApiError(400, "ValidationException", "This stand-in does not filter or order lists (where, order)");
-            IEnumerable<JsonNode> records = Records(tenant, collection);
+            if (!string.IsNullOrEmpty(order))
+                throw new ApiError(400, "ValidationException", "This stand-in does not order lists (order)");
+            IEnumerable<JsonNode> records = Records(tenant, collection).Where(record => string.IsNullOrEmpty(where) || Matches(record, where));
             if (PagedLists.Contains(collection) && int.TryParse(page, out int number))
                 records = records.Skip((Math.Max(number, 1) - 1) * PageSize).Take(PageSize);
             return new JsonObject { [collection] = new JsonArray(records.Select(r => r.DeepClone()).ToArray()) };

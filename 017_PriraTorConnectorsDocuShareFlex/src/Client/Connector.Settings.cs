@@ -39,25 +39,37 @@ namespace PriraTor.Connectors.DocuShare.Flex.Client
                     setting_id: SERVICE_URL,
                     display_name: "Service URL",
                     description: "Service URL for DocuShare Server",
-                    validations: ConnectorTextBoxValidations.None);
+                    validations: ConnectorTextBoxValidations.None,
+                    placeholder: "",
+                    tooltip_title: "",
+                    tooltip_message: "");
 
                 setting_definitions.AddTextSetting(
                     setting_id: USER_NAME,
                     display_name: USER_NAME,
                     description: "Username for DocuShare Server",
-                    validations: ConnectorTextBoxValidations.None);
+                    validations: ConnectorTextBoxValidations.None,
+                    placeholder: "",
+                    tooltip_title: "",
+                    tooltip_message: "");
 
                 setting_definitions.AddPasswordSetting(
                     setting_id: PASSWORD,
                     display_name: PASSWORD,
-                    description: "Password for DocuShare Server");
+                    description: "Password for DocuShare Server",
+                    placeholder: "",
+                    tooltip_title: "",
+                    tooltip_message: "");
 
                 // Used to store the position of the Authorisation form
                 setting_definitions.AddTextSetting(
                    setting_id: FORM_POSITION,
                    display_name: "Authorisation Form Position",
                    description: "Stores the Authorisation Form size and position",
-                   validations: ConnectorTextBoxValidations.None);
+                   validations: ConnectorTextBoxValidations.None,
+                   placeholder: "",
+                   tooltip_title: "",
+                   tooltip_message: "");
 
                 // Hidden so users never edit the stored form position by hand; it is still saved
                 // with the other settings.

@@ -71,7 +71,7 @@ namespace PriraTor.Connectors.Xero.Library
         /// <param name="max_results"> Parameter: max_results limits the number of objects returned from a GET call.This is useful for environments with large sets of data where downloading the entire set is unnecessary.</param>
         /// <param name="use_cache">Caching - the cache holds the last list received from Xero and so reduces the amount transferred</param>
         /// <returns>List of <see cref="Account"/>s, The maximum number of items is limited by <see cref="max_results"/></returns>
-        public Task<List<Account>> GetAccountsAsync(string linq_where_clause = "", int max_results = 0, bool use_cache = false)
+        public Task<List<Account>> GetAccountsAsync(string linq_where_clause = "", int max_results = 0, bool use_cache = false, bool summary_only = false)
         {
             return QueryItemsWithCaching<Account>(
                 "Accounts",

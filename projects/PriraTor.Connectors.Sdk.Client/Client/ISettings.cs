@@ -8,11 +8,12 @@ public interface ISettings : ISettingCollectionBase<ISetting>
 {
     ISetting ItemByName(string setting_id);
 
-    ISetting AddTextSetting(string setting_id, string display_name, string description = "", ConnectorTextBoxValidations validations = ConnectorTextBoxValidations.None, string default_value = "", string category = "", string associated_function = "");
+    /// <summary>Adds a text setting; placeholder, tooltip_title, tooltip_message and visibility_control keep the meaning their callers give them.</summary>
+    ISetting AddTextSetting(string setting_id, string display_name, string description = "", ConnectorTextBoxValidations validations = ConnectorTextBoxValidations.None, string default_value = "", string category = "", string associated_function = "", string placeholder = "", string tooltip_title = "", string tooltip_message = "", string visibility_control = "");
 
-    ISetting AddPasswordSetting(string setting_id, string display_name, string description = "", string default_value = "", string category = "", string associated_function = "");
+    ISetting AddPasswordSetting(string setting_id, string display_name, string description = "", string default_value = "", string category = "", string associated_function = "", string placeholder = "", string tooltip_title = "", string tooltip_message = "");
 
-    ISetting AddCheckBoxSetting(string setting_id, string display_name, string description = "", string checked_value = "true", string unchecked_value = "false", bool default_value = false, string category = "", string associated_function = "");
+    ISetting AddCheckBoxSetting(string setting_id, string display_name, string description = "", string checked_value = "true", string unchecked_value = "false", bool default_value = false, string category = "", string associated_function = "", string visibility_control = "");
 
     ISetting AddListSetting(string setting_id, string display_name, string description = "", ConnectorEditModes edit_mode = ConnectorEditModes.Editable, string default_value = "", IEnumerable<string> options = null, string category = "", string associated_function = "");
 

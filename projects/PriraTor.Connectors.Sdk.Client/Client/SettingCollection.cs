@@ -23,17 +23,17 @@ public class SettingCollection : ISettings
 
     public ISetting ItemByName(string setting_id) => this[setting_id];
 
-    public ISetting AddTextSetting(string setting_id, string display_name, string description = "", ConnectorTextBoxValidations validations = ConnectorTextBoxValidations.None, string default_value = "", string category = "", string associated_function = "")
+    public ISetting AddTextSetting(string setting_id, string display_name, string description = "", ConnectorTextBoxValidations validations = ConnectorTextBoxValidations.None, string default_value = "", string category = "", string associated_function = "", string placeholder = "", string tooltip_title = "", string tooltip_message = "", string visibility_control = "")
     {
         return Add(new DefinedSetting(setting_id, display_name, description, SettingKinds.Text, default_value) { Validations = validations }, category, associated_function);
     }
 
-    public ISetting AddPasswordSetting(string setting_id, string display_name, string description = "", string default_value = "", string category = "", string associated_function = "")
+    public ISetting AddPasswordSetting(string setting_id, string display_name, string description = "", string default_value = "", string category = "", string associated_function = "", string placeholder = "", string tooltip_title = "", string tooltip_message = "")
     {
         return Add(new DefinedSetting(setting_id, display_name, description, SettingKinds.Password, default_value), category, associated_function);
     }
 
-    public ISetting AddCheckBoxSetting(string setting_id, string display_name, string description = "", string checked_value = "true", string unchecked_value = "false", bool default_value = false, string category = "", string associated_function = "")
+    public ISetting AddCheckBoxSetting(string setting_id, string display_name, string description = "", string checked_value = "true", string unchecked_value = "false", bool default_value = false, string category = "", string associated_function = "", string visibility_control = "")
     {
         var setting = new DefinedSetting(setting_id, display_name, description, SettingKinds.CheckBox, default_value ? checked_value : unchecked_value)
         {

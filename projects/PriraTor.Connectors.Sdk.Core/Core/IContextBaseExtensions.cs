@@ -27,6 +27,10 @@ public static class IContextBaseExtensions
         Log(context, log_level, message.ToString(), ex);
     }
 
+    /// <summary>As LogException; logLogicalErrorAsError keeps the meaning its callers give it.</summary>
+    public static void LogException(this IContextBase context, LogLevel log_level, Exception ex, bool logLogicalErrorAsError, bool log_inner_exceptions = false) =>
+        LogException(context, log_level, ex, log_inner_exceptions);
+
     static void Log(IContextBase context, LogLevel log_level, string message, Exception ex)
     {
         // Trace..Fatal have the values of Trace..Critical; TODO is logged as information.

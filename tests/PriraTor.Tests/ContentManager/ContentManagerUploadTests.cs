@@ -103,10 +103,14 @@ namespace PriraTor.Tests.ContentManager
         }
 
         [Fact]
-        public void UpdateRecordMetadata_ChangesTheField()
+        public void UpdateRecordMetadata_ChangesTheField_WhoseRecordFieldReachesTheRuntimeAsRequired()
         {
             var result = Upload("UpdateRecordMetadata", Document("scan.pdf", "%PDF-1.4"), out var references,
                 ("Record", "REC-2", "Record Number"), ("Undo Checkout", null, "Boolean"), ("Undo Checkout Comments", null, "String"), ("Finalise", null, "Boolean"), ("OCRStatus", "Done", "String"));
+            var definition = new FieldSetDefinition();
+            _operation.GetActionProviderById<IAsyncUploadDocument>("UpdateRecordMetadata").GetBuiltinUploadFields(_context, new SettingCollection(), new SettingCollection(), FieldSetDefinitionMapper.Map(definition));
+
+            Assert.Equal(new[] { "Record" }, definition.Fields.Where(field => field.Required).Select(field => field.Name));
 
             Assert.Equal(ActionResult.Success, result);
             Assert.Equal(("Done", "INV-41"), ((string)_standIn.Record("REC-2")["Fields"]["OCRStatus"], (string)_standIn.Record("REC-2")["Fields"]["InvoiceNumber"]));

@@ -59,7 +59,7 @@ namespace PriraTor.Tests.MFiles
         }
 
         [Fact]
-        public async Task Upload_CreatesTheDocumentOfTheClass_WithItsPropertyAndFile()
+        public async Task Upload_CreatesTheDocumentOfTheClass_WithItsPropertyFileAndTheUsersSubObjects()
         {
             var upload = _operation.GetActionProviderById<IAsyncUploadDocument>("UploadDocument");
             var settings = new SettingCollection();
@@ -67,13 +67,18 @@ namespace PriraTor.Tests.MFiles
             var pdf = Path.Combine(_mfiles.Data, "scan.pdf");
             File.WriteAllBytes(pdf, Pdf);
             static TargetField Field(string name, string value) => new TargetField { Name = name, Value = value, SelectedType = "String" };
+            // Two rows the user added from the Sub Object template, as the desktop's definition holds them.
+            var rows = new[] { "Acme", "Globex" }.Select((name, i) => new FieldSet { Name = $"Sub Object {i + 1}", TemplateName = "Sub Object",
+                Fields = new List<TargetField> { Field("Object Type", "101 - Customer"), Field("Class", "10 - Customer"), Field("Name or title", name) } }).ToList();
+            var desktop = new FieldSetDefinition { FieldSets = new List<FieldSetDefinition> { new FieldSetDefinition { Name = "Sub Objects",
+                FieldSets = rows.Select(row => new FieldSetDefinition { Name = row.Name, TemplateName = row.TemplateName }).ToList() } } };
             var fields = FieldSetMapper.Map(new FieldSet
             {
                 Name = "Root",
                 Fields = new List<TargetField> { Field("Object Type", "0 - Document"), Field("Class", "1 - Other document"), Field("Create Document", "true"),
                     Field("Parent Document", ""), Field("Single File Document", "true"), Field("Description", "March invoice") },
-                FieldSets = new List<FieldSet> { new FieldSet { Name = "Sub Objects" } }
-            }, null);
+                FieldSets = new List<FieldSet> { new FieldSet { Name = "Sub Objects", FieldSets = rows } }
+            }, FieldSetDefinitionMapper.Map(desktop));
             var references = DocumentReferenceMapper.Map(Array.Empty<DocumentReference>());
 
             var result = await upload.UploadDocumentAsync(_context, _connection, settings, fields, pdf, null, references, null, CancellationToken.None);
@@ -84,6 +89,7 @@ namespace PriraTor.Tests.MFiles
             Assert.Equal(new[] { "100=1", "22=true", "1020=March invoice" },
                 document["Properties"].AsArray().Select(p => $"{p["PropertyDef"]}={p["TypedValue"]["Lookup"]?["Item"] ?? p["TypedValue"]["Value"]}"));
             Assert.Equal(Pdf, _mfiles.Content(document, 1));
+            Assert.Equal(new[] { "101:Acme", "101:Globex" }, _mfiles.Objects.Where(o => (int)o["ObjVer"]["Type"] == 101).Select(o => $"101:{o["Properties"].AsArray().Single(p => (int)p["PropertyDef"] == 0)["TypedValue"]["Value"]}"));
         }
 
         [Fact]

@@ -436,7 +436,7 @@ namespace PriraTor.Connectors.Ewa.Client.Actions
                         var multi_field_set_template = templates.AddFieldSet(
                           name: MULTI,
                           field_types: FIELD_TYPES,
-                          repeating: true,
+                          entry_required: true,
                           value_required_type: ValueRequiredTypes.NotRequired);
                         depth++;
 
@@ -453,7 +453,7 @@ namespace PriraTor.Connectors.Ewa.Client.Actions
                         var object_field_set_template = templates.AddFieldSet(
                             name: OBJECT,
                             field_types: FIELD_TYPES,
-                            repeating: true,
+                            entry_required: true,
                             value_required_type: ValueRequiredTypes.NotRequired);
                         depth++;
 

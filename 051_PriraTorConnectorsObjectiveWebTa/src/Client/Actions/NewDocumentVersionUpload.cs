@@ -122,15 +122,15 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Client.Actions
             ISettings upload_settings,
             IFieldSetDefinition upload_field_set)
         {
-            upload_field_set.AddField(DOCUMENT_ID, string.Empty, ignored: true, value_required: ValueRequiredTypes.Always, fieldTypes: UploadFieldTypes.StringOnly);
+            upload_field_set.AddField(DOCUMENT_ID, string.Empty, required: true, value_required: ValueRequiredTypes.Always, fieldTypes: UploadFieldTypes.StringOnly);
             // The fields are mandatory but their values are optional, so each must be mapped while
             // an empty value is still accepted; UploadDocumentAsync treats empty Comment,
             // Corporate Value and Status as "leave unset".
-            upload_field_set.AddField(CATALOGUE_ID, string.Empty, ignored: true, value_required: ValueRequiredTypes.Never, fieldTypes: UploadFieldTypes.StringOnly);
-            upload_field_set.AddField(REASON, string.Empty, ignored: true, value_required: ValueRequiredTypes.Never, fieldTypes: UploadFieldTypes.StringOnly);
-            upload_field_set.AddField(COMMENT, string.Empty, ignored: true, value_required: ValueRequiredTypes.Never, fieldTypes: UploadFieldTypes.StringOnly);
+            upload_field_set.AddField(CATALOGUE_ID, string.Empty, required: true, value_required: ValueRequiredTypes.Never, fieldTypes: UploadFieldTypes.StringOnly);
+            upload_field_set.AddField(REASON, string.Empty, required: true, value_required: ValueRequiredTypes.Never, fieldTypes: UploadFieldTypes.StringOnly);
+            upload_field_set.AddField(COMMENT, string.Empty, required: true, value_required: ValueRequiredTypes.Never, fieldTypes: UploadFieldTypes.StringOnly);
             upload_field_set.AddField(CORPORATE_VALUE, string.Empty, true, UploadFieldTypes.BooleanOnly, "Boolean", 0, 0, ValueRequiredTypes.Never, false);
-            upload_field_set.AddField(STATUS, string.Empty, ignored: true, value_required: ValueRequiredTypes.Never, fieldTypes: UploadFieldTypes.StringOnly);
+            upload_field_set.AddField(STATUS, string.Empty, required: true, value_required: ValueRequiredTypes.Never, fieldTypes: UploadFieldTypes.StringOnly);
             // Arbitrary field names let catalogue fields be mapped as custom fields, and these are
             // turned into catalogue updates during the upload.
             upload_field_set.AllowArbitraryFieldNameEntry = true;

@@ -71,8 +71,8 @@ internal class UploadDocumentQueue : IAsyncUploadDocument
     {
         // Read-only, so its value comes only from the browse picker below as a serialised queue
         // reference, never from free typing.
-        upload_field_set.AddField(fieldName: QUEUE, defaultValue: "", ignored: true, fieldTypes: FIELD_TYPES, defaultType: STRING_FIELD_TYPE, minLength: 0, maxLength: 0, value_required: ValueRequiredTypes.WhenRequired, browse_value: true);
-        upload_field_set.AddField(fieldName: SUBJECT, defaultValue: "", ignored: false, fieldTypes: FIELD_TYPES, defaultType: STRING_FIELD_TYPE, minLength: 0, maxLength: 0);
+        upload_field_set.AddField(fieldName: QUEUE, defaultValue: "", required: true, fieldTypes: FIELD_TYPES, defaultType: STRING_FIELD_TYPE, min_occurances: 0, max_occurances: 0, value_required: ValueRequiredTypes.WhenRequired, is_read_only: true);
+        upload_field_set.AddField(fieldName: SUBJECT, defaultValue: "", required: false, fieldTypes: FIELD_TYPES, defaultType: STRING_FIELD_TYPE, min_occurances: 0, max_occurances: 0);
         upload_field_set.AvailableFieldTypes = FIELD_TYPES;
         upload_field_set.AllowArbitraryFieldNameEntry = false;
         return ActionResult.Success;

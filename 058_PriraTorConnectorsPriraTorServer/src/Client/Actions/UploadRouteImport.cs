@@ -62,7 +62,7 @@ internal class UploadRouteImport : IAsyncUploadDocument
     {
         // Read-only, so its value comes only from the browse picker as a serialised route
         // reference.
-        upload_field_set.AddField(fieldName: ROUTE, defaultValue: "", ignored: true, fieldTypes: FIELD_TYPES, defaultType: STRING_FIELD_TYPE, minLength: 0, maxLength: 0, value_required: ValueRequiredTypes.WhenRequired, browse_value: true);
+        upload_field_set.AddField(fieldName: ROUTE, defaultValue: "", required: true, fieldTypes: FIELD_TYPES, defaultType: STRING_FIELD_TYPE, min_occurances: 0, max_occurances: 0, value_required: ValueRequiredTypes.WhenRequired, is_read_only: true);
         upload_field_set.AvailableFieldTypes = FIELD_TYPES;
         upload_field_set.AllowArbitraryFieldNameEntry = false;
         return ActionResult.Success;

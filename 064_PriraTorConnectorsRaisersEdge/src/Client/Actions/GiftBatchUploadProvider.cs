@@ -337,7 +337,7 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
                 ignored: false,
                 fieldTypes: STRING_ONLY_FIELD_TYPES,
                 defaultType: STRING_FIELD_TYPE,
-                browse_value: true);
+                trackAvailability: true);
 
             gift_split_fieldset.AddField(
                 fieldName: SplitFields.CAMPAIGN,
@@ -345,7 +345,7 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
                 ignored: false,
                 fieldTypes: STRING_ONLY_FIELD_TYPES,
                 defaultType: STRING_FIELD_TYPE,
-                browse_value: true);
+                trackAvailability: true);
 
             gift_split_fieldset.AddField(
                 fieldName: SplitFields.FUND,
@@ -353,7 +353,7 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
                 ignored: false,
                 fieldTypes: STRING_ONLY_FIELD_TYPES,
                 defaultType: STRING_FIELD_TYPE,
-                browse_value: true);
+                trackAvailability: true);
 
             gift_split_fieldset.AddField(
                 fieldName: SplitFields.PACKAGE,
@@ -361,7 +361,7 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
                 ignored: false,
                 fieldTypes: STRING_ONLY_FIELD_TYPES,
                 defaultType: STRING_FIELD_TYPE,
-                browse_value: true);
+                trackAvailability: true);
 
             // One concrete split derived from the template is created up front. More splits are
             // added from the same template, and ParseGiftSplits reads only sets derived from it.
@@ -380,7 +380,7 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
                 ignored: false,
                 fieldTypes: STRING_ONLY_FIELD_TYPES,
                 defaultType: STRING_FIELD_TYPE,
-                browse_value: true);
+                trackAvailability: true);
 
             new_constituent_set.AddField(
                 fieldName: ConstituentFields.FIRST_NAME,

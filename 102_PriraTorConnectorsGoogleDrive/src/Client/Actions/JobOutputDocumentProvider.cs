@@ -59,7 +59,7 @@ namespace PriraTor.Connectors.Google.Drive.Client.Actions
             }
             catch (Exception ex)
             {
-                context.LogException(LogLevel.Error, ex, false);
+                context.LogException(LogLevel.Error, ex, logLogicalErrorAsError: false);
                 context.LogUserErrorMessage("OutputDocument Ex: " + ex.Message);
                 return ActionResult.Error;
             }
@@ -119,7 +119,7 @@ namespace PriraTor.Connectors.Google.Drive.Client.Actions
             }
             catch (Exception ex)
             {
-                e.Context.LogException(LogLevel.Error, ex, false);
+                e.Context.LogException(LogLevel.Error, ex, logLogicalErrorAsError: false);
                 e.Context.LogUserErrorMessage("OnBrowseSetting Ex: " + ex.Message);
             }
             // Reached after an exception, an unhandled setting, or a dismissed window; in each

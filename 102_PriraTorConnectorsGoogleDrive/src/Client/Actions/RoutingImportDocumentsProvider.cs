@@ -87,7 +87,7 @@ namespace PriraTor.Connectors.Google.Drive.Client.Actions
             }
             catch (Exception ex)
             {
-                e.Context.LogException(LogLevel.Error, ex, false);
+                e.Context.LogException(LogLevel.Error, ex, logLogicalErrorAsError: false);
                 e.Context.LogUserErrorMessage("OnBrowseSetting Ex: " + ex.Message);
             }
             // Covers a closed window, an unhandled setting id and exceptions alike.
@@ -144,7 +144,7 @@ namespace PriraTor.Connectors.Google.Drive.Client.Actions
 
             catch (Exception ex)
             {
-                context.LogException(LogLevel.Error, ex, false);
+                context.LogException(LogLevel.Error, ex, logLogicalErrorAsError: false);
                 context.LogUserErrorMessage("ImportDocuments Ex: " + ex.Message);
                 return ActionResult.Error;
             }

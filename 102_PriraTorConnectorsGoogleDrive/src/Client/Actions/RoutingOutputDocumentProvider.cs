@@ -60,7 +60,7 @@ namespace PriraTor.Connectors.Google.Drive.Client.Actions
             }
             catch (Exception ex)
             {
-                context.LogException(LogLevel.Error, ex, false);
+                context.LogException(LogLevel.Error, ex, logLogicalErrorAsError: false);
                 context.LogUserErrorMessage("OutputDocument Ex: " + ex.Message);
                 return ActionResult.Error;
             }
@@ -117,7 +117,7 @@ namespace PriraTor.Connectors.Google.Drive.Client.Actions
             }
             catch (Exception ex)
             {
-                e.Context.LogException(LogLevel.Error, ex, false);
+                e.Context.LogException(LogLevel.Error, ex, logLogicalErrorAsError: false);
                 e.Context.LogUserErrorMessage("OnBrowseSetting Ex: " + ex.Message);
             }
             // Reached after an exception, another setting id or a dismissed window, so the setting

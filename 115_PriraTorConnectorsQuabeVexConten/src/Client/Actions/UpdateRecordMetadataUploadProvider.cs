@@ -145,28 +145,28 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Client.Actions
             upload_field_set.AddField(
                 fieldName: RECORD,
                 defaultValue: "",
-                ignored: true,
+                required: true,
                 fieldTypes: RECORD_IDENTIFIER_TYPES,
                 defaultType: RECORD_NUMBER_FIELD_TYPE,
                 value_required: Sdk.Client.Actions.Upload.ValueRequiredTypes.Record);
             upload_field_set.AddField(
                 fieldName: UNDO_CHECKOUT,
                 defaultValue: "",
-                ignored: false,
+                required: false,
                 fieldTypes: BOOLEAN_FIELD_TYPES,
                 defaultType: BOOLEAN_FIELD_TYPE,
                 value_required: Sdk.Client.Actions.Upload.ValueRequiredTypes.None);
             upload_field_set.AddField(
                 fieldName: UNDO_CHECKOUT_COMMENTS,
                 defaultValue: "",
-                ignored: false,
+                required: false,
                 fieldTypes: STRING_FIELD_TYPES,
                 defaultType: STRING_FIELD_TYPE,
                 value_required: Sdk.Client.Actions.Upload.ValueRequiredTypes.None);
             upload_field_set.AddField(
                 fieldName: FINALISE,
                 defaultValue: "",
-                ignored: false,
+                required: false,
                 fieldTypes: BOOLEAN_FIELD_TYPES,
                 defaultType: BOOLEAN_FIELD_TYPE,
                 value_required: Sdk.Client.Actions.Upload.ValueRequiredTypes.None);

@@ -104,40 +104,40 @@ namespace PriraTor.Connectors.Xero.Client.Actions
             upload_field_set.AvailableFieldTypes = FIELD_TYPES;
 
             // Defaults to RECEIVE. It is required unless linked to a document value.
-            upload_field_set.AddField(TYPE_FIELD_NAME, defaultValue: "RECEIVE", ignored: true, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Unless_Link_Value, browse_value: true);
+            upload_field_set.AddField(TYPE_FIELD_NAME, defaultValue: "RECEIVE", allow_browse_static_value: true, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Unless_Link_Value, allow_arbitrary_field_name_entry: true);
             // 38 characters fits a GUID in "B" format: 32 hex digits, 4 hyphens and 2 braces. That
             // is the form the contact browser writes.
-            upload_field_set.AddField(CONTACT_ID_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: GUID_FIELD_TYPES, defaultType: GUID_FIELD_TYPE, maxLength: 38, value_required: ValueRequiredTypes.Optional, browse_value: true);
-            upload_field_set.AddField(BANK_ACCOUNT_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Optional, browse_value: true);
-            upload_field_set.AddField(IS_RECONCILED_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: BOOLEAN_FIELD_TYPES, defaultType: BOOLEAN_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
-            upload_field_set.AddField(DATE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: DATE_FIELD_TYPES, defaultType: "Date", value_required: ValueRequiredTypes.Optional);
-            upload_field_set.AddField(REFERENCE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
-            upload_field_set.AddField(CURRENCY_CODE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Optional, browse_value: true);
-            upload_field_set.AddField(CURRENCY_RATE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: DECIMAL_FIELD_TYPES, defaultType: DECIMAL_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
-            upload_field_set.AddField(URL_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(CONTACT_ID_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: GUID_FIELD_TYPES, defaultType: GUID_FIELD_TYPE, maxLength: 38, value_required: ValueRequiredTypes.Optional, allow_arbitrary_field_name_entry: true);
+            upload_field_set.AddField(BANK_ACCOUNT_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Optional, allow_arbitrary_field_name_entry: true);
+            upload_field_set.AddField(IS_RECONCILED_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: BOOLEAN_FIELD_TYPES, defaultType: BOOLEAN_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(DATE_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: DATE_FIELD_TYPES, defaultType: "Date", value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(REFERENCE_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(CURRENCY_CODE_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Optional, allow_arbitrary_field_name_entry: true);
+            upload_field_set.AddField(CURRENCY_RATE_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: DECIMAL_FIELD_TYPES, defaultType: DECIMAL_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(URL_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
 
             // Defaults to AUTHORISED. The browser offers AUTHORISED and DELETED.
-            upload_field_set.AddField(STATUS_CODE_FIELD_NAME, defaultValue: "AUTHORISED", ignored: true, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Unless_Link_Value, browse_value: true);
+            upload_field_set.AddField(STATUS_CODE_FIELD_NAME, defaultValue: "AUTHORISED", allow_browse_static_value: true, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, value_required: ValueRequiredTypes.Unless_Link_Value, allow_arbitrary_field_name_entry: true);
 
-            upload_field_set.AddField(IS_TAX_INCLUSIVE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: BOOLEAN_FIELD_TYPES, defaultType: BOOLEAN_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
-            upload_field_set.AddField(NET_TOTAL_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: CURRENCY_FIELD_TYPES, defaultType: CURRENCY_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
-            upload_field_set.AddField(TAX_TOTAL_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: CURRENCY_FIELD_TYPES, defaultType: CURRENCY_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
-            upload_field_set.AddField(GROSS_TOTAL_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: CURRENCY_FIELD_TYPES, defaultType: CURRENCY_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(IS_TAX_INCLUSIVE_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: BOOLEAN_FIELD_TYPES, defaultType: BOOLEAN_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(NET_TOTAL_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: CURRENCY_FIELD_TYPES, defaultType: CURRENCY_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(TAX_TOTAL_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: CURRENCY_FIELD_TYPES, defaultType: CURRENCY_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
+            upload_field_set.AddField(GROSS_TOTAL_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: CURRENCY_FIELD_TYPES, defaultType: CURRENCY_FIELD_TYPE, value_required: ValueRequiredTypes.Optional);
 
             // Defaults to Yes, so the document is attached unless the user changes it.
-            upload_field_set.AddField(ATTACH_DOCUMENT, defaultValue: "Yes", ignored: true, fieldTypes: BOOLEAN_FIELD_TYPES, defaultType: BOOLEAN_FIELD_TYPE);
+            upload_field_set.AddField(ATTACH_DOCUMENT, defaultValue: "Yes", allow_browse_static_value: true, fieldTypes: BOOLEAN_FIELD_TYPES, defaultType: BOOLEAN_FIELD_TYPE);
 
             // Path of a CSV file whose rows become line items. When it is blank, a single line is
             // built from the "Line:" fields.
-            upload_field_set.AddField(LINE_ITEMS_INDEX_PATH_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, maxLength: 255);
+            upload_field_set.AddField(LINE_ITEMS_INDEX_PATH_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, maxLength: 255);
 
-            upload_field_set.AddField(LINE_DESCRIPTION_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE);
-            upload_field_set.AddField(LINE_QUANTITY_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: DECIMAL_FIELD_TYPES, defaultType: DECIMAL_FIELD_TYPE);
-            upload_field_set.AddField(LINE_UNIT_AMOUNT_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: CURRENCY_FIELD_TYPES, defaultType: CURRENCY_FIELD_TYPE);
-            upload_field_set.AddField(LINE_ACCOUNT_CODE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, browse_value: true);
-            upload_field_set.AddField(LINE_ITEM_CODE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, browse_value: true);
-            upload_field_set.AddField(LINE_TAX_RATE_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, browse_value: true);
-            upload_field_set.AddField(LINE_TOTAL_FIELD_NAME, defaultValue: "", ignored: false, fieldTypes: CURRENCY_FIELD_TYPES, defaultType: CURRENCY_FIELD_TYPE);
+            upload_field_set.AddField(LINE_DESCRIPTION_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE);
+            upload_field_set.AddField(LINE_QUANTITY_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: DECIMAL_FIELD_TYPES, defaultType: DECIMAL_FIELD_TYPE);
+            upload_field_set.AddField(LINE_UNIT_AMOUNT_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: CURRENCY_FIELD_TYPES, defaultType: CURRENCY_FIELD_TYPE);
+            upload_field_set.AddField(LINE_ACCOUNT_CODE_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, allow_arbitrary_field_name_entry: true);
+            upload_field_set.AddField(LINE_ITEM_CODE_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, allow_arbitrary_field_name_entry: true);
+            upload_field_set.AddField(LINE_TAX_RATE_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: STRING_FIELD_TYPES, defaultType: STRING_FIELD_TYPE, allow_arbitrary_field_name_entry: true);
+            upload_field_set.AddField(LINE_TOTAL_FIELD_NAME, defaultValue: "", allow_browse_static_value: false, fieldTypes: CURRENCY_FIELD_TYPES, defaultType: CURRENCY_FIELD_TYPE);
 
             return ActionResult.Success;
         }

@@ -232,7 +232,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
 					// Only bank accounts or accounts that accept payments are offered. Both
 					// Account Code and Account Id are filled from this list, and both receive the
 					// account GUID in "D" form.
-					var accounts = client.GetAccountsAsync("Type == \"BANK\" OR EnablePaymentsToAccount == true", 0, use_cache: true).GetAwaiter().GetResult().OrderBy(i => i.Code);
+					var accounts = client.GetAccountsAsync("Type == \"BANK\" OR EnablePaymentsToAccount == true", 0, summary_only: true).GetAwaiter().GetResult().OrderBy(i => i.Code);
 
 					var source_list = accounts.Select(i => i.Code + " - " + i.Name);
 					ActionResult result = context.FormTools.ShowChooseFromListForm("Select Account", "", source_list, null, false, out IEnumerable<int> indicies, owner: context.OwnerWindow);

@@ -24,4 +24,7 @@ public class FieldDefinition
     public ValueRequiredTypes ValueRequired { get; set; }
 
     public bool BrowseValue { get; set; }
+
+    /// <summary>The field must be mapped (AddField's required).</summary>
+    public bool Required { get; set; }
 }

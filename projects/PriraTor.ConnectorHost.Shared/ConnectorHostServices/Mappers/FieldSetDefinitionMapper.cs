@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
 using PriraTor.Connectors.Sdk.Client.Actions.Upload;
 
@@ -19,7 +20,7 @@ public static class FieldSetDefinitionMapper
         target.AllowArbitraryFieldNameEntry = definition.AllowArbitraryFieldNameEntry;
         foreach (var field in definition.Fields ?? Enumerable.Empty<FieldDefinition>())
         {
-            target.AddField(field.Name, field.DefaultValue ?? string.Empty, field.Ignored, field.FieldTypes, field.DefaultType, field.MinLength, field.MaxLength, field.ValueRequired, field.BrowseValue);
+            target.AddField(field.Name, field.DefaultValue ?? string.Empty, field.Ignored, field.FieldTypes, field.DefaultType, field.MinLength, field.MaxLength, field.ValueRequired, field.BrowseValue, field.Required);
         }
         foreach (var field_set in definition.FieldSets ?? Enumerable.Empty<FieldSetDefinition>())
         {
@@ -47,8 +48,9 @@ public static class FieldSetDefinitionMapper
     /// <summary>Also the custom fields of a GetCustomUploadFields call (ICustomFields offers the same members).</summary>
     private sealed class Definition : IFieldSetDefinition, ICustomFields, IFieldTemplates
     {
+        /// <summary>The templates of each definition, kept with it (a definition is wrapped anew wherever it is read).</summary>
+        private static readonly ConditionalWeakTable<FieldSetDefinition, Definition> _templates = new ConditionalWeakTable<FieldSetDefinition, Definition>();
         private readonly FieldSetDefinition _definition;
-        private Definition _templates;
 
         public Definition(FieldSetDefinition definition)
         {
@@ -73,7 +75,7 @@ public static class FieldSetDefinitionMapper
 
         public string TemplateName => _definition.TemplateName;
 
-        public IFieldTemplates Templates => _templates ??= new Definition(new FieldSetDefinition());
+        public IFieldTemplates Templates => _templates.GetValue(_definition, _ => new Definition(new FieldSetDefinition()));
 
         IFieldsView<IFieldSetDefinition> IFieldTemplates.FieldSets => new FieldSets(_definition.FieldSets);
 
@@ -81,10 +83,15 @@ public static class FieldSetDefinitionMapper
 
         public bool Contains(string name) => this[name] != null;
 
-        public void AddField(string fieldName, string defaultValue = "", bool ignored = false, IEnumerable<string> fieldTypes = null, string defaultType = null, int minLength = 0, int maxLength = 0, ValueRequiredTypes value_required = ValueRequiredTypes.None, bool browse_value = false)
+        public void AddField(string fieldName, string defaultValue = "", bool ignored = false, IEnumerable<string> fieldTypes = null, string defaultType = null, int minLength = 0, int maxLength = 0, ValueRequiredTypes value_required = ValueRequiredTypes.None, bool browse_value = false,
+            bool required = false, bool is_read_only = false, int min_occurances = 0, int max_occurances = 0, bool trackAvailability = false, bool allowAnyValue = false, string displayFormat = null, int maxDisplayLength = 0, bool visible = false,
+            bool allow_browse_static_value = false, bool allow_arbitrary_field_name_entry = false, bool hidden = false)
         {
-            _definition.Fields.Add(new FieldDefinition { Name = fieldName, DefaultValue = defaultValue, Ignored = ignored, FieldTypes = fieldTypes?.ToArray(), DefaultType = defaultType, MinLength = minLength, MaxLength = maxLength, ValueRequired = value_required, BrowseValue = browse_value });
+            _definition.Fields.Add(new FieldDefinition { Name = fieldName, DefaultValue = defaultValue, Ignored = ignored, FieldTypes = fieldTypes?.ToArray(), DefaultType = defaultType, MinLength = minLength, MaxLength = maxLength, ValueRequired = value_required, BrowseValue = browse_value, Required = required });
         }
+
+        void ICustomFields.AddField(string fieldName, string defaultValue, bool ignored, IEnumerable<string> fieldTypes, string defaultType, int minLength, int maxLength, ValueRequiredTypes value_required, bool browse_value) =>
+            AddField(fieldName, defaultValue, ignored, fieldTypes, defaultType, minLength, maxLength, value_required, browse_value);
 
         public void AddField(string fieldName, string defaultValue, bool ignored, IEnumerable<string> fieldTypes, string defaultType, ValueSelectTypes value_select_type, ValueStaticListTypes static_list_type, ValueRequiredTypes value_required, bool browse_value)
         {
@@ -95,6 +102,9 @@ public static class FieldSetDefinitionMapper
         {
             return Add(new FieldSetDefinition { Name = name, AvailableFieldTypes = field_types?.ToArray(), Repeating = repeating, ValueRequired = value_required_type });
         }
+
+        IFieldSetDefinition IFieldTemplates.AddFieldSet(string name, IEnumerable<string> field_types, bool repeating, ValueRequiredTypes value_required_type, bool entry_required) =>
+            AddFieldSet(name, field_types, repeating, value_required_type);
 
         public IFieldSetDefinition AddFieldSet(string name, IFieldSetDefinition derivedFrom, ValueRequiredTypes value_required_type = ValueRequiredTypes.None)
         {

@@ -54,7 +54,7 @@ public static class FieldSetMapper
             Definition = definition;
             Parent = parent;
             var fields = (field_set.Fields ?? new List<TargetField>()).Select(field => (ITargetField)new Field { Name = field.Name, IsIgnored = field.IsIgnored, Value = field.Value, SelectedType = field.SelectedType }).ToList();
-            var field_sets = (field_set.FieldSets ?? new List<FieldSet>()).Select(child => (IFieldSet)new FieldSetObject(child, definition?[child.Name] as IFieldSetDefinition ?? Instance(definition, child.TemplateName), this)).ToList();
+            var field_sets = (field_set.FieldSets ?? new List<FieldSet>()).Select(child => (IFieldSet)new FieldSetObject(child, definition?[child.Name] as IFieldSetDefinition ?? Instance(definition, child), this)).ToList();
             _items = fields.Cast<IFieldObject>().Concat(field_sets).ToList();
             Fields = new View<ITargetField>(fields);
             BuiltinFields = new View<ITargetField>(fields.Where(IsBuiltin));
@@ -64,9 +64,9 @@ public static class FieldSetMapper
             CustomFieldSets = new View<IFieldSet>(field_sets.Where(child => !IsBuiltin(child)));
         }
 
-        /// <summary>A set the definition made from the template (templates don't travel): a user-added set of that template reads as it.</summary>
-        private static IFieldSetDefinition Instance(IFieldSetDefinition definition, string template_name) =>
-            template_name == null ? null : definition?.OfType<IFieldSetDefinition>().FirstOrDefault(field_set => field_set.TemplateName == template_name);
+        /// <summary>A user-added set reads as an instance of the definition's template it was made from.</summary>
+        private static IFieldSetDefinition Instance(IFieldSetDefinition definition, FieldSet child) =>
+            child.TemplateName != null && definition?.Templates.FieldSets[child.TemplateName] is { } template ? FieldSetDefinitionMapper.Map(new FieldSetDefinition()).AddFieldSet(child.Name, template) : null;
 
         private bool IsBuiltin(IFieldObject item) => Definition?.Contains(item.Name) == true;
 

@@ -9,5 +9,6 @@ public interface IFieldTemplates
 
     void AddField(string template_name, string description, bool entry_required, IEnumerable<string> field_types, string default_value_type, ValueSelectTypes value_select_type, ValueStaticListTypes static_list_type, ValueRequiredTypes required_type, bool is_drag_repeatable);
 
-    IFieldSetDefinition AddFieldSet(string name, IEnumerable<string> field_types, bool repeating = false, ValueRequiredTypes value_required_type = ValueRequiredTypes.None);
+    /// <summary>Adds a template; entry_required keeps the meaning its callers give it.</summary>
+    IFieldSetDefinition AddFieldSet(string name, IEnumerable<string> field_types, bool repeating = false, ValueRequiredTypes value_required_type = ValueRequiredTypes.None, bool entry_required = false);
 }

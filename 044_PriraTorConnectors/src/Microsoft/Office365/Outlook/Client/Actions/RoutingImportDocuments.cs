@@ -123,13 +123,13 @@ internal class RoutingImportDocuments : IRoutingImportDocuments
             checked_value: "true",
             unchecked_value: "false",
             default_value: false,
-            category: "CreateEmailIndexFile");
+            visibility_control: "CreateEmailIndexFile");
         // Tags are separated by semicolons, for example "img;br;script".
         import_documents_settings.AddTextSetting(
             setting_id: "HtmlTagsToRemove",
             display_name: "HTML tags to remove",
             description: "Enter the name of the HTML tags to remove when converting the HTML body to XML (for example, \"img;br;script\")",
-            category: "CreateEmailIndexFile");
+            visibility_control: "CreateEmailIndexFile");
 
         // settings - eml file
         import_documents_settings.AddCheckBoxSetting(

@@ -63,17 +63,17 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy.Client.Actions
         public ActionResult GetBuiltinUploadFields (IContext context, ISettings connection_settings, ISettings upload_settings, IFieldSetDefinition upload_field_set)
         {
             upload_field_set.AddField (DOCUMENT_NAME,       "",                             false,  STRING_ONLY, FIELD_TYPE_STRING, value_required: ValueRequiredTypes.Prompt);
-            upload_field_set.AddField (APPLICATION_ID,      ACROBAT_FORMAT_NAME,            true,   STRING_ONLY, FIELD_TYPE_STRING, value_required: ValueRequiredTypes.No);
-            upload_field_set.AddField (AUTHOR_ID,           "",                             false,  STRING_ONLY, FIELD_TYPE_STRING);
-            upload_field_set.AddField (DOCUMENT_TRUSTEES,   "",                             false,  STRING_ONLY, FIELD_TYPE_STRING);
-            upload_field_set.AddField (PARENT_DOCUMENT_NUMBER,"",                           false,  STRING_ONLY, FIELD_TYPE_STRING);
-            upload_field_set.AddField (REPLACE_DOCUMENT,    "",                             false,  STRING_ONLY, FIELD_TYPE_STRING);
-            upload_field_set.AddField (PARENT_FOLDER_NUMBER,"",                             false,  STRING_ONLY, FIELD_TYPE_STRING);
-            upload_field_set.AddField (PROFILE_FORM,        PROPERTY_VALUE_DEFAULT_PROFILE,  false,  STRING_ONLY, FIELD_TYPE_STRING);            upload_field_set.AddField (STORAGE,             "",                             false,  STRING_ONLY, FIELD_TYPE_STRING);
-            upload_field_set.AddField (TYPIST_ID,           "",                             false,  STRING_ONLY, FIELD_TYPE_STRING);
-            upload_field_set.AddField (TYPE_ID,             "",                             false,  STRING_ONLY, FIELD_TYPE_STRING);
+            upload_field_set.AddField (APPLICATION_ID,      ACROBAT_FORMAT_NAME,            true,   STRING_ONLY, FIELD_TYPE_STRING, value_required: ValueRequiredTypes.No, hidden: true);
+            upload_field_set.AddField (AUTHOR_ID,           "",                             false,  STRING_ONLY, FIELD_TYPE_STRING, hidden: true);
+            upload_field_set.AddField (DOCUMENT_TRUSTEES,   "",                             false,  STRING_ONLY, FIELD_TYPE_STRING, hidden: true);
+            upload_field_set.AddField (PARENT_DOCUMENT_NUMBER,"",                           false,  STRING_ONLY, FIELD_TYPE_STRING, hidden: true);
+            upload_field_set.AddField (REPLACE_DOCUMENT,    "",                             false,  STRING_ONLY, FIELD_TYPE_STRING, hidden: true);
+            upload_field_set.AddField (PARENT_FOLDER_NUMBER,"",                             false,  STRING_ONLY, FIELD_TYPE_STRING, hidden: true);
+            upload_field_set.AddField (PROFILE_FORM,        PROPERTY_VALUE_DEFAULT_PROFILE,  false,  STRING_ONLY, FIELD_TYPE_STRING, hidden: true);            upload_field_set.AddField (STORAGE,             "",                             false,  STRING_ONLY, FIELD_TYPE_STRING, hidden: true);
+            upload_field_set.AddField (TYPIST_ID,           "",                             false,  STRING_ONLY, FIELD_TYPE_STRING, hidden: true);
+            upload_field_set.AddField (TYPE_ID,             "",                             false,  STRING_ONLY, FIELD_TYPE_STRING, hidden: true);
             upload_field_set.AddField (VERSION_COMMENT,     "",                             false,  STRING_ONLY, FIELD_TYPE_STRING);
-            upload_field_set.AddField (DOCUMENT_IS_RELATED_TO,"",                           false,  STRING_ONLY, FIELD_TYPE_STRING);
+            upload_field_set.AddField (DOCUMENT_IS_RELATED_TO,"",                           false,  STRING_ONLY, FIELD_TYPE_STRING, hidden: true);
             upload_field_set.AllowArbitraryFieldNameEntry = true;
             upload_field_set.AvailableFieldTypes = UPLOAD_FIELD_TYPES;
             return ActionResult.Success;
