@@ -3,9 +3,11 @@
 // this server's /<api>/v1/:
 //   GET  /oauth2/authorization        signs the one user in at once: redirects to redirect_uri with a code;
 //   POST /oauth2/token                grant_type authorization_code (the code once) or refresh_token;
-//   constituent/v1: constituents (GET one, list by constituent_id, search, POST), constituents/attachments, documents;
+//   constituent/v1: constituents (GET one, list by constituent_id, search, POST), constituents/{id}/phones, phones (POST),
+//                   constituents/attachments, documents;
 //   fundraising/v1: appeals, campaigns, funds, packages (GET one, list);
 //   gift/v1: gifts (GET one, list by constituent_id, POST), gifts/attachments (POST) and gifts/{id}/attachments,
+//            gifts/customfields (POST),
 //            giftbatches/{id}/gifts (POST), documents;
 //   gift-batch/v1: giftbatches (list by batch_number or search_text, POST);
 //   GET /<api>/v1/<list>              a list of values the store holds under "<api>/v1/<list>" (titles, giftsubtypes...);
@@ -68,6 +70,8 @@ namespace RaisersEdgeNxtServer
             app.MapGet("/constituent/v1/constituents", (string constituent_id, int? offset, int? limit) =>
                 Json(Store.Page(_store.All("constituents").Where(c => constituent_id == null || constituent_id.Split(',').Contains((string)c["id"])), offset, limit)));
             app.MapPost("/constituent/v1/constituents", async (HttpRequest request) => Json(_store.Add("constituents", await Body(request)), 201));
+            app.MapGet("/constituent/v1/constituents/{id}/phones", (string id) => Json(Store.Page(_store.All("phones").Where(p => (string)p["constituent_id"] == id), null, null)));
+            app.MapPost("/constituent/v1/phones", async (HttpRequest request) => Json(_store.Add("phones", await Body(request)), 201));
             app.MapPost("/constituent/v1/constituents/attachments", async (HttpRequest request) => Json(_store.Attach("constituents", await Body(request)), 201));
 
             app.MapGet("/fundraising/v1/{kind}", (string kind, string appeal_id, bool? include_inactive, int? offset, int? limit) =>
@@ -80,6 +84,7 @@ namespace RaisersEdgeNxtServer
                 Json(Store.Page(_store.All("gifts").Where(g => constituent_id == null || (string)g["constituent_id"] == constituent_id), offset, limit)));
             app.MapPost("/gift/v1/gifts", async (HttpRequest request) => Json(_store.AddGift(await Body(request)), 201));
             app.MapPost("/gift/v1/gifts/attachments", async (HttpRequest request) => Json(_store.Attach("gifts", await Body(request)), 201));
+            app.MapPost("/gift/v1/gifts/customfields", async (HttpRequest request) => Json(_store.Add("giftcustomfields", await Body(request)), 201));
             app.MapGet("/gift/v1/gifts/{id}/attachments", (string id) => Json(Store.Page(_store.All("attachments").Where(a => (string)a["parent_id"] == id), null, null)));
             app.MapPost("/gift/v1/giftbatches/{id}/gifts", async (string id, HttpRequest request) => Json(_store.AddToBatch(id, await Body(request))));
             app.MapGet("/gift-batch/v1/giftbatches", (string batch_number, string search_text, int? offset, int? limit) =>

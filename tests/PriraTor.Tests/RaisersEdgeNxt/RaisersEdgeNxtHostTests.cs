@@ -80,6 +80,18 @@ namespace PriraTor.Tests.RaisersEdgeNxt
             Name = name, IsIgnored = ignored, Fields = items.OfType<TargetField>().ToList(), FieldSets = items.OfType<FieldSet>().ToList()
         };
 
+        /// <summary>A row the user added from the template.</summary>
+        private static FieldSet Row(string template, string name, params TargetField[] fields) => new FieldSet
+        {
+            Name = name, TemplateName = template, Fields = fields.ToList(), FieldSets = new List<FieldSet>()
+        };
+
+        /// <summary>The desktop's definition of the fields: their sets, those the user added naming their template.</summary>
+        private static FieldSetDefinition Definition(FieldSet set) => new FieldSetDefinition
+        {
+            Name = set.Name, TemplateName = set.TemplateName, FieldSets = set.FieldSets.Select(Definition).ToList()
+        };
+
         /// <summary>Uploads the PDF through the action with these fields; the document references it gives.</summary>
         private (ActionResult Result, IDocumentReferenceCollection References) Upload(string action_id, FieldSet fields)
         {
@@ -87,7 +99,7 @@ namespace PriraTor.Tests.RaisersEdgeNxt
             File.WriteAllBytes(pdf, Pdf);
             var references = DocumentReferenceMapper.Map(Array.Empty<DocumentReference>());
             var result = _operation.GetActionProviderById<IAsyncUploadDocument>(action_id)
-                .UploadDocumentAsync(_context, _connection, new SettingCollection(), FieldSetMapper.Map(fields, null), pdf, null, references, null, CancellationToken.None).Result;
+                .UploadDocumentAsync(_context, _connection, new SettingCollection(), FieldSetMapper.Map(fields, FieldSetDefinitionMapper.Map(Definition(fields))), pdf, null, references, null, CancellationToken.None).Result;
             return (result, references);
         }
 
@@ -155,6 +167,38 @@ namespace PriraTor.Tests.RaisersEdgeNxt
             Assert.Equal(2, gifts.Count);
             Assert.All(gifts, gift => Assert.Equal(("280", 25.5, "7", "Donation"),
                 ((string)gift["constituent_id"], (double)gift["amount"]["value"], (string)gift["gift_splits"][0]["fund_id"], (string)gift["type"])));
+        }
+
+        [Fact]
+        public void UpdateGift_PostsTheUsersCustomFieldRowsToTheGift()
+        {
+            SignIn();
+
+            var (result, _) = Upload("UpdateGift", Set("Root", false, Field("Gift Record Id", "123"),
+                Set("Custom Fields", false, Row("Custom Field", "Custom Field 1", Field("Category", "Source"), Field("Value", "Mail")),
+                    Row("Custom Field", "Custom Field 2", Field("Category", "Campaign"), Field("Value", "Spring")))));
+
+            Assert.Equal(ActionResult.Completed, result);
+            Assert.Equal(new[] { "123:Source=Mail", "123:Campaign=Spring" },
+                _sky.Store["giftcustomfields"].AsArray().Select(f => $"{f["parent_id"]}:{f["category"]}={f["value"]}"));
+        }
+
+        [Fact]
+        public void Constituent_CreatesTheConstituentWithTheUsersPhoneRows()
+        {
+            SignIn();
+
+            var (result, references) = Upload("Constituent", Set("Root", false, Field("Object Action", "Create"), Field("First Name", "Bea"), Field("Last Name", "Ray"),
+                Set("Preferred Address", true), Set("Primary Addressee", true), Set("Primary Salutation", true), Set("Attachment", true),
+                Set("Phones", false, Row("Phone", "Phone 1", Field("Object Action", "Create"), Field("Number", "555-0101"), Field("Type", "Home")),
+                    Row("Phone", "Phone 2", Field("Object Action", "Create"), Field("Number", "555-0102"), Field("Type", "Mobile")))));
+
+            Assert.Equal(ActionResult.Success, result);
+            var id = references["RecordId"].InternalValue;
+            var constituent = _sky.Store["constituents"].AsArray().Single(c => (string)c["id"] == id);
+            Assert.Equal(("Bea", "Ray"), ((string)constituent["first"], (string)constituent["last"]));
+            Assert.Equal(new[] { "Home:555-0101", "Mobile:555-0102" },
+                _sky.Store["phones"].AsArray().Where(p => (string)p["constituent_id"] == id).Select(p => $"{p["type"]}:{p["number"]}"));
         }
 
         [Fact]
