@@ -1,4 +1,3 @@
-using PriraTor.Connectors.Sdk;
 using PriraTor.Integrations;
 using PriraTor.Integrations.Plugins;
 using PriraTor.IntegrationServices.Plugins;
@@ -10,13 +9,11 @@ namespace PriraTor.IntegrationServices;
 /// Upload plugin details and commands come through the runtime's Plugin and its PluginHost.
 /// Documents are merged by the runtime's DocumentCombiner.
 /// </summary>
-internal sealed class IntegrationUtils : IIntegrationUtils, IDocumentCombinerFactory
+internal sealed class IntegrationUtils : IIntegrationUtils
 {
     public IUploadPluginDetails GetPluginDetails(Plugin plugin) => new UploadPluginDetails(plugin);
 
     public IUploadCommandProcessFactory UploadCommandProcessFactory { get; set; }
 
-    public IDocumentCombinerFactory DocumentCombinerFactory => this;
-
-    public IDocumentCombiner Create() => new DocumentCombiner();
+    public IDocumentCombinerFactory DocumentCombinerFactory { get; } = new DocumentCombiner();
 }

@@ -53,7 +53,7 @@ public static class Program
         Directory.CreateDirectory(configuration.WebContentFolder);
         var integration_utils = new IntegrationUtils();
         integration_utils.UploadCommandProcessFactory = new UploadCommandProcessFactory(Path.Combine(Folder("IntegrationsFolder"), "Integrations.json"),
-            license_provider, integration_utils, logger_factory.CreateLogger<UploadCommandProcess>());
+            license_provider, integration_utils.DocumentCombinerFactory, logger_factory.CreateLogger<UploadCommandProcess>());
 
         return new Startup(
             logger_factory.CreateLogger<Startup>(),

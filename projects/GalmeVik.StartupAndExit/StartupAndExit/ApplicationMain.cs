@@ -46,8 +46,9 @@ namespace GalmeVik.StartupAndExit
 
             var services = new IntegrationServices();
             var settings = new LocalSettingsStoreFactory(folder);
-            var connectors = new ConnectorsManager(logger, new ConnectorFactory(services, services, new DocumentCombiner(), settings, logger), services);
-            var plugins = new PluginsManager(logger, services, new DocumentCombiner());
+            var combiner = new DocumentCombiner();
+            var connectors = new ConnectorsManager(logger, new ConnectorFactory(services, services, combiner, settings, logger), services);
+            var plugins = new PluginsManager(logger, services, combiner);
             connectors.LoadInternalConnectors(Array.Empty<IConnector>());
             connectors.LoadFromCatalogue(catalogue.ConnectorAssemblies);
             plugins.LoadFromCatalogue(catalogue.PluginAssemblies);

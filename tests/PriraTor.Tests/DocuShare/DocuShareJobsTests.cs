@@ -59,7 +59,7 @@ namespace PriraTor.Tests.DocuShare
                 var assembly_info = catalogue.ConnectorAssemblies.Single();
                 var services = new TestServices(IntegrationFolders.NoModules());
                 _connector = new Connector(assembly_info, assembly_info.ServiceConnectors.Single(), services.License,
-                    new ConnectorServiceCollectionFactory(NullLoggerFactory.Instance, new IntegrationUtils()), logger);
+                    new ConnectorServiceCollectionFactory(NullLoggerFactory.Instance, new IntegrationUtils().DocumentCombinerFactory), logger);
                 _operation = _connector.GetOperationContext();
                 _context = new Context(_connector.GetLogger(), _connector.ServiceProvider);
             }

@@ -37,24 +37,13 @@ namespace PriraTor.Tests.RaisersEdge
         private readonly IConnectorAdapter _connector;
         private readonly IOperationContext _operation;
         private readonly SettingCollection _connection = new SettingCollection();
-        private readonly string _database;
 
-        /// <summary>
-        /// A database of three funds (one inactive), an appeal with two of them, constituent C-280 and gift batch
-        /// TEMPLATE with the fields Amount and Date; the connector in the ConnectorHost, signed in as Supervisor.
-        /// </summary>
+        /// <summary>A database whose user is Supervisor; the connector in the ConnectorHost, signed in as Supervisor.</summary>
         public RaisersEdgeHostTests()
         {
             var data = _folders.NewFolder("RE7");
-            _database = Path.Combine(data, "database1.xml");
-            new XElement("database", new XAttribute("FundUseShortDesc", "0"), new XAttribute("AppealUseShortDesc", "-1"), new XAttribute("CampaignUseShortDesc", "-1"),
-                new XElement("user", new XAttribute("id", 1), new XAttribute("name", "Supervisor"), new XAttribute("password", "admin")),
-                Fund(2, "GEN", "General Fund"), Fund(3, "BLD", "Building Fund", true), Fund(4, "SCH", "Scholarships"),
-                new XElement("Appeal", new XAttribute("id", 10), new XAttribute("f1", "SPRING24"), new XAttribute("f5", "Spring mailing"),
-                    new XElement("Funds", Fund(11, "GEN", "General Fund"), Fund(12, "SCH", "Scholarships"))),
-                new XElement("Record", new XAttribute("id", 280), new XAttribute("f4", "C-280"), new XAttribute("f8", "Jane"), new XAttribute("f16", "Citizen"), new XAttribute("f14", "-1")),
-                new XElement("Batch", new XAttribute("id", 30), new XAttribute("f2", "TEMPLATE"), new XAttribute("f5", "0"),
-                    new XElement("BatchFields", BatchField("Amount", 1), BatchField("Date", 2)))).Save(_database);
+            new XElement("database", new XElement("user", new XAttribute("id", 1), new XAttribute("name", "Supervisor"), new XAttribute("password", "admin")))
+                .Save(Path.Combine(data, "database1.xml"));
             Environment.SetEnvironmentVariable("RE7_DATA", data);
 
             var built = Path.Combine(Checkout(), "projects", ASSEMBLY, "bin", "Debug", "net48");
@@ -72,13 +61,6 @@ namespace PriraTor.Tests.RaisersEdge
             _connection["Password"].Value = "admin";
             _connection["DatabaseNumber"].Value = "1";
         }
-
-        private static XElement Fund(int id, string fund_id, string description, bool inactive = false) =>
-            new XElement("Fund", new XAttribute("id", id), new XAttribute("f7", fund_id), new XAttribute("f5", description), inactive ? new XAttribute("inactive", "true") : null);
-
-        // A visible gift field (meta object bbmoGIFT) of the batch.
-        private static XElement BatchField(string name, int number) =>
-            new XElement("BatchField", new XAttribute("f10", name), new XAttribute("f4", number), new XAttribute("f3", 1), new XAttribute("f6", 0));
 
         private static string Checkout([CallerFilePath] string source = null)
         {
