@@ -161,7 +161,7 @@ namespace PriraTor.Tests.Framework.Aconex
         /// <summary>
         /// In the search form, as a user: enters the document number, searches, selects every result and clicks OK. The
         /// grid is hidden, so Mono's painting of it (which can throw and close the form) is not waited on: the user waits
-        /// for the search's results to be bound. Whatever goes wrong, the user cancels the form and ends, so that the test
+        /// for the form to enable OK. Whatever goes wrong, the user cancels the form and ends, so that the test
         /// fails rather than waits or dies, and Dispose stops its stand-in.
         /// </summary>
         private static void SearchAndChooseAll(string number)
@@ -184,16 +184,17 @@ namespace PriraTor.Tests.Framework.Aconex
                         Control<TextBox>("DocumentNumber_TextBox").Text = number;
                         Control<Button>("Search_Button").PerformClick();
                     }));
-                    for (int wait = 0; wait < 300 && !(bool)form.Invoke(new Func<bool>(() => grid.DataSource != null)); wait++)
+                    // The form enables OK once the search's results are bound and the first is selected.
+                    var ok = Control<Button>("OK_Button");
+                    for (int wait = 0; wait < 300 && !(bool)form.Invoke(new Func<bool>(() => ok.Enabled)); wait++)
                         Thread.Sleep(100);
-                    // With no results the user cancels, so that the test fails rather than waits.
                     form.Invoke(new Action(() =>
                     {
                         grid.SelectAll();
-                        if (grid.RowCount == 0)
+                        ok.PerformClick();
+                        // Without results OK does nothing, and the user cancels, so that the test fails rather than waits.
+                        if (form.Visible)
                             form.Close();
-                        else
-                            Control<Button>("OK_Button").PerformClick();
                     }));
                 }
                 catch (Exception)

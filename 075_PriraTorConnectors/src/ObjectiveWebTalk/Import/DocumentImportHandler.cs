@@ -85,6 +85,8 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Import
                     _logger.LogInformation("Inspecting document " + document_info.Id);
 
                     // NOTE: We populate the filetype here because we only know the extension of the file that got downloaded
+                    // The client reads the catalogues with the other metadata sections, and the document's pages (file type,
+                    // size) with its version info, which the serialiser needs.
                     var inspect_result = _client.InspectDocument(document_info.Id, get_version_info: true, get_metadata: true);
                     // The file type comes from the downloaded file's extension without the leading
                     // dot.
