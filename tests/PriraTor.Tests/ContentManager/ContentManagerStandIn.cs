@@ -29,13 +29,20 @@ namespace PriraTor.Tests.ContentManager
                 File.Copy(file, copy);
             }
 
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             string server = Path.Combine(stub, "bin", "Debug", "net10.0", "ContentManagerServiceApi.dll");
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port} \"{Data}\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
+            int port;
+            // A port another process takes between the probe and the server's start ends the server: it is tried again.
+            for (int attempt = 0; ; attempt++)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port} \"{Data}\"") { UseShellExecute = false, RedirectStandardOutput = true });
+                if (_server.StandardOutput.ReadLine()?.Contains("listening") == true || attempt == 2)
+                    break;
+                _server.Kill();
+            }
             Url = $"http://127.0.0.1:{port}/CMServiceAPI/";
         }
 

@@ -49,7 +49,7 @@ namespace PriraTor.Tests.Hosts
             {
                 var hosts = Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(pid => pid.All(char.IsDigit))
                     .Where(pid => File.Exists($"/proc/{pid}/cmdline") && File.ReadAllText($"/proc/{pid}/cmdline").Contains(parent)).ToList();
-                if (hosts.Count == 1 || attempt == 100)
+                if (hosts.Count == 1 || attempt == 300)
                     return Process.GetProcessById(int.Parse(hosts.Single()));
                 System.Threading.Thread.Sleep(100);
             }
