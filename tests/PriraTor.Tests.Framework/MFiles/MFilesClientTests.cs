@@ -14,6 +14,7 @@ namespace PriraTor.Tests.Framework.MFiles
     using Microsoft.Extensions.Logging.Abstractions;
     using PriraTor.ConnectorHost;
     using Contracts = PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
+    using PriraTor.ConnectorHost.Shared.ApplicationServices.Contracts;
     using PriraTor.Connectors.Manifest;
     using PriraTor.Connectors.MFiles.Client;
     using PriraTor.Connectors.Sdk.Client;
@@ -97,7 +98,7 @@ namespace PriraTor.Tests.Framework.MFiles
                 ((Button)form.AcceptButton).PerformClick();
             });
             var host = new ConnectorHostServices(new ConnectorAssembly(new AssemblyLoader(), typeof(Connector).Assembly.Location, NullLogger.Instance),
-                new ApplicationCallbacks(new NoApplication()), NullLogger.Instance);
+                new ApplicationCallbacks(new PlainApplication()), NullLogger.Instance);
             static Contracts.ConnectorSettingValue Setting(string id, string value) => new Contracts.ConnectorSettingValue { Id = id, Value = value };
 
             var result = host.BrowseStaticFieldValue(new Contracts.BrowseStaticFieldValueRequest
@@ -118,10 +119,11 @@ namespace PriraTor.Tests.Framework.MFiles
             Assert.Equal("2 - Invoice", result.NewValue);
         }
 
-        /// <summary>The application's side of the host, which the Class browse never calls.</summary>
-        private sealed class NoApplication : CallInvoker
+        /// <summary>The application's side of the host: placeholders stay as written, nothing else is answered.</summary>
+        internal sealed class PlainApplication : CallInvoker
         {
-            public override TResponse BlockingUnaryCall<TRequest, TResponse>(Method<TRequest, TResponse> method, string host, CallOptions options, TRequest request) => throw new NotSupportedException();
+            public override TResponse BlockingUnaryCall<TRequest, TResponse>(Method<TRequest, TResponse> method, string host, CallOptions options, TRequest request) =>
+                request is ReplacePlaceholdersRequest placeholders ? (TResponse)(object)(Result<string>)placeholders.InputText : throw new NotSupportedException();
             public override AsyncUnaryCall<TResponse> AsyncUnaryCall<TRequest, TResponse>(Method<TRequest, TResponse> method, string host, CallOptions options, TRequest request) => throw new NotSupportedException();
             public override AsyncServerStreamingCall<TResponse> AsyncServerStreamingCall<TRequest, TResponse>(Method<TRequest, TResponse> method, string host, CallOptions options, TRequest request) => throw new NotSupportedException();
             public override AsyncClientStreamingCall<TRequest, TResponse> AsyncClientStreamingCall<TRequest, TResponse>(Method<TRequest, TResponse> method, string host, CallOptions options) => throw new NotSupportedException();

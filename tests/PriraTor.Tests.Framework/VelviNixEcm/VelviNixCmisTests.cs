@@ -7,12 +7,22 @@ namespace PriraTor.Tests.Framework.VelviNixEcm
     using System.Linq;
     using System.Net;
     using System.Net.Sockets;
+    using System.Windows.Forms;
     using DotCMIS;
     using DotCMIS.Client;
     using DotCMIS.Client.Impl;
+    using Microsoft.Extensions.Logging.Abstractions;
+    using PriraTor.ConnectorHost;
+    using PriraTor.Connectors.Manifest;
+    using PriraTor.Connectors.Sdk.Client;
+    using PriraTor.Connectors.VelviNix.Ecm.Client;
+    using PriraTor.Tests.Framework.Aconex;
+    using PriraTor.Tests.Framework.PluginUtils;
     using Xunit;
+    using Contracts = PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
 
     /// <summary>The DotCMIS stand-in (stubs/DotCMIS) against the VelviNix ECM CMIS stand-in (stubs/VelviNixCmisServer).</summary>
+    [Collection(FormsCollection.Name)]
     public sealed class VelviNixCmisTests : IDisposable
     {
         private readonly string _repository = Path.Combine(TestPaths.NewFolder(), "repository.json");
@@ -65,6 +75,38 @@ namespace PriraTor.Tests.Framework.VelviNixEcm
             Assert.Equal(new object[] { id.Id }, session.Query("SELECT * FROM t1DocumentType WHERE t1:reference = 'INV-42'", false).Select(r => r.GetPropertyValueById("cmis:objectId")));
             Assert.Empty(session.Query("SELECT * FROM t1DocumentType WHERE t1:reference = 'INV-43'", false));
             Assert.Contains("\"t1:reference\": \"INV-42\"", File.ReadAllText(_repository));
+        }
+
+        [Fact]
+        public void ChooseGroup_InTheConnectorHost_OffersTheActiveMembers_AndGivesThePick()
+        {
+            var offered = new List<string>();
+            ChooseFromListFormTests.WhenShown(form =>
+            {
+                var list = form.Controls.OfType<ListView>().Single();
+                offered.AddRange(list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                list.Items[1].Selected = true;
+                ((Button)form.AcceptButton).PerformClick();
+            });
+            var host = new ConnectorHostServices(new ConnectorAssembly(new AssemblyLoader(), typeof(CmisConnector).Assembly.Location, NullLogger.Instance),
+                new ApplicationCallbacks(new MFiles.MFilesClientTests.PlainApplication()), NullLogger.Instance);
+            static Contracts.ConnectorSettingValue Setting(string id, string value) => new Contracts.ConnectorSettingValue { Id = id, Value = value };
+
+            var result = host.ShowBrowseDialogAsync(new Contracts.ShowBrowseDialogRequest
+            {
+                Context = new Contracts.RequestContext { AcceptableDialogs = DialogFilter.User },
+                ConnectorId = "VelviNix.Ecm.Cmis",
+                ActionId = "ChooseGroup",
+                ConnectionSettings = new List<Contracts.ConnectorSettingValue> { Setting("Server", _url), Setting("Repository", "ecm"),
+                    Setting("Username", "scanner"), Setting("Password", "scan") },
+                BrowseSettings = new List<Contracts.ConnectorSettingValue>(),
+            }, default).Result.Value;
+            // The host fills the shared UI services once per process: emptied again for the other tests here.
+            SharedUIServiceCollectionExtensions.SharedUIServices.Clear();
+
+            Assert.Equal(new[] { "Scanner", "Accounts Payable" }, offered);
+            Assert.Equal(Contracts.ActionResult.Success, result.ActionResult);
+            Assert.Equal(("Accounts Payable", "21"), (result.DisplayValues.Single(), result.HiddenValues.Single()));
         }
 
         public void Dispose()

@@ -16,8 +16,8 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Library.CMIS
     /// The VelviNix ECM client over CMIS (AtomPub binding, DotCMIS): the Server setting is the AtomPub URL and the
     /// Repository setting the repository id. Indexes are t1IndexEntryType items (their t1:view is the view name, the
     /// index id the object id after "indexentry-"), documents t1DocumentType documents found in the "docs" view, and
-    /// DAS URL searches ("view/field/eq/value/and/...") become CMIS queries. Members, tasks, call sites and call
-    /// types are not offered through CMIS.
+    /// DAS URL searches ("view/field/eq/value/and/...") become CMIS queries. The members list is t1MemberType items
+    /// (t1:memberId, t1:userType); finding members, tasks, call sites and call types are not offered through CMIS.
     /// </summary>
     internal class EcmClient : IEcmClient
     {
@@ -366,9 +366,27 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Library.CMIS
             return EcmClientResult<MemberInfo>.Error(NotOffered("Members"));
         }
 
+        /// <summary>Active members are those of user type Users or Groups, as the DAS client asks.</summary>
         public EcmClientResult<IList<MemberInfo>> GetMembers(bool active_members_only)
         {
-            return EcmClientResult<IList<MemberInfo>>.Error(NotOffered("Members"));
+            try
+            {
+                _logger.LogInformation("Querying members");
+                var members = Query($"SELECT * FROM {ObjectTypes.Member}")
+                    .Where(r => !active_members_only || new[] { "Users", "Groups" }.Contains(Convert.ToString(r.GetPropertyValueById("t1:userType"), CultureInfo.InvariantCulture)))
+                    .Select(r => new MemberInfo
+                    {
+                        MemberID = Convert.ToInt32(r.GetPropertyValueById("t1:memberId"), CultureInfo.InvariantCulture),
+                        MemberName = Convert.ToString(r.GetPropertyValueById("cmis:name"), CultureInfo.InvariantCulture),
+                    })
+                    .ToList();
+                return EcmClientResult<IList<MemberInfo>>.Ok(members);
+            }
+            catch (Exception ex)
+            {
+                _logger.LogWarning(ex, ex.ToString());
+                return EcmClientResult<IList<MemberInfo>>.Error(ex.Message);
+            }
         }
 
         public EcmClientResult<string> DownloadDocument(int document_id, string output_folder)

@@ -9,6 +9,7 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Library.CMIS
         public const string IndexEntry = "t1IndexEntryType";
         public const string Class = "t1ClassType";
         public const string QuickAddProfile = "t1QuickAddProfileType";
+        public const string Member = "t1MemberType";
         public const string DocumentCopyRelationship = "t1DocumentCopyRelationshipType";
     }
 }
