@@ -12,6 +12,10 @@ namespace PriraTor.Integrations;
 /// </summary>
 public sealed class DocumentCombiner : IDocumentCombiner, IDocumentCombinerFactory
 {
+    /// <summary>A page's tags but its strips' places, which are the output's own (the tile tags are the same fields).</summary>
+    private static readonly TiffTag[] CopiedTags = Enum.GetValues<TiffTag>()
+        .Except(new[] { TiffTag.STRIPOFFSETS, TiffTag.STRIPBYTECOUNTS, TiffTag.TILEOFFSETS, TiffTag.TILEBYTECOUNTS }).ToArray();
+
     public IDocumentCombiner Create() => this;
 
     /// <summary>MergeFiles (None) and AfterTarget put the source's pages after the target's, BeforeTarget before them.</summary>
@@ -61,8 +65,7 @@ public sealed class DocumentCombiner : IDocumentCombiner, IDocumentCombinerFacto
                 using var input = Tiff.Open(file, "r");
                 do
                 {
-                    // The strips' places are the output's own (the tile tags are the same fields).
-                    foreach (var tag in Enum.GetValues<TiffTag>().Except(new[] { TiffTag.STRIPOFFSETS, TiffTag.STRIPBYTECOUNTS, TiffTag.TILEOFFSETS, TiffTag.TILEBYTECOUNTS }))
+                    foreach (var tag in CopiedTags)
                     {
                         var value = input.GetField(tag);
                         if (value != null)

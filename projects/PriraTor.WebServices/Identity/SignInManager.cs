@@ -52,17 +52,8 @@ namespace PriraTor.WebServices.Identity
         /// </summary>
         public async Task<SignInResult> ExternalLoginSignInAsync(User user, string login_provider)
         {
-            var identity = new ClaimsIdentity(new[]
-            {
-                new Claim(ClaimTypes.Name, user.Username),
-                new Claim(ClaimTypes.Role, user.Role),
-                new Claim(ClaimTypes.AuthenticationMethod, login_provider)
-            }, IdentityConstants.ApplicationScheme);
-
             await Context.SignOutAsync(IdentityConstants.ExternalScheme);
-            await Context.SignInAsync(IdentityConstants.ApplicationScheme, new ClaimsPrincipal(identity));
-
-            return SignInResult.Success;
+            return await ApplicationSignInAsync(user, new Claim(ClaimTypes.AuthenticationMethod, login_provider));
         }
 
         /// <summary>
@@ -76,11 +67,17 @@ namespace PriraTor.WebServices.Identity
                 return SignInResult.Failed;
             }
 
+            return await ApplicationSignInAsync(user);
+        }
+
+        /// <summary>The application cookie holding the user's name and role, and the other claims given.</summary>
+        private async Task<SignInResult> ApplicationSignInAsync(User user, params Claim[] claims)
+        {
             var identity = new ClaimsIdentity(new[]
             {
                 new Claim(ClaimTypes.Name, user.Username),
                 new Claim(ClaimTypes.Role, user.Role)
-            }, IdentityConstants.ApplicationScheme);
+            }.Concat(claims), IdentityConstants.ApplicationScheme);
 
             await Context.SignInAsync(IdentityConstants.ApplicationScheme, new ClaimsPrincipal(identity));
 
