@@ -1,13 +1,11 @@
 namespace PriraTor.Tests.ContentManager
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Net;
-    using System.Net.Sockets;
     using System.Runtime.CompilerServices;
     using System.Text.Json.Nodes;
+    using PriraTor.Tests.IntegrationServices;
 
     /// <summary>
     /// The Content Manager Service API stand-in (stubs/ContentManagerServiceApi) on a free port, with a copy of its sample
@@ -16,7 +14,7 @@ namespace PriraTor.Tests.ContentManager
     /// </summary>
     internal sealed class ContentManagerStandIn : IDisposable
     {
-        private readonly Process _server;
+        private readonly StandInServer _server;
 
         public ContentManagerStandIn()
         {
@@ -29,21 +27,8 @@ namespace PriraTor.Tests.ContentManager
                 File.Copy(file, copy);
             }
 
-            string server = Path.Combine(stub, "bin", "Debug", "net10.0", "ContentManagerServiceApi.dll");
-            int port;
-            // A port another process takes between the probe and the server's start ends the server: it is tried again.
-            for (int attempt = 0; ; attempt++)
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port} \"{Data}\"") { UseShellExecute = false, RedirectStandardOutput = true });
-                if (_server.StandardOutput.ReadLine()?.Contains("listening") == true || attempt == 2)
-                    break;
-                _server.Kill();
-            }
-            Url = $"http://127.0.0.1:{port}/CMServiceAPI/";
+            _server = new StandInServer("ContentManagerServiceApi", Data);
+            Url = _server.Url + "/CMServiceAPI/";
         }
 
         public string Data { get; }
@@ -65,7 +50,6 @@ namespace PriraTor.Tests.ContentManager
 
         public void Dispose()
         {
-            _server.Kill();
             _server.Dispose();
             Directory.Delete(Data, true);
         }

@@ -217,7 +217,8 @@ namespace PriraTor.Tests.IntegrationServices
     }
 
     /// <summary>
-    /// A stand-in server of stubs/ (its net10.0 build) on a free loopback port, with the arguments after the port.
+    /// A stand-in server of stubs/ (its net10.0 build) on a free loopback port, with the arguments after the port. A port
+    /// another process takes between the probe and the server's start ends the server: it is started again on another.
     /// </summary>
     internal sealed class StandInServer : IDisposable
     {
@@ -225,10 +226,16 @@ namespace PriraTor.Tests.IntegrationServices
 
         public StandInServer(string name, params string[] arguments)
         {
-            Port = IntegrationServer.FreePort();
             var program = Path.Combine(IntegrationServer.RepositoryRoot, "stubs", name, "bin", "Debug", "net10.0", name + ".dll");
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{program}\" {Port} " + string.Join(" ", arguments.Select(a => $"\"{a}\""))) { RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
+            for (int attempt = 0; ; attempt++)
+            {
+                Port = IntegrationServer.FreePort();
+                _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{program}\" {Port} " + string.Join(" ", arguments.Select(a => $"\"{a}\""))) { RedirectStandardOutput = true });
+                if (_server.StandardOutput.ReadLine()?.Contains("listening", StringComparison.OrdinalIgnoreCase) == true || attempt == 2)
+                    break;
+                _server.Kill();
+                _server.Dispose();
+            }
         }
 
         public int Port { get; }
