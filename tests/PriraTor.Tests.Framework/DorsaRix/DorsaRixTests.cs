@@ -8,7 +8,6 @@ namespace PriraTor.Tests.Framework.DorsaRix
     using System.Net;
     using System.Net.Sockets;
     using System.Reflection;
-    using System.Threading;
     using System.Windows.Forms;
     using System.Xml.Linq;
     using PriraTor.Interfaces;
@@ -73,35 +72,6 @@ namespace PriraTor.Tests.Framework.DorsaRix
 
         #region Dialogs
 
-        /// <summary>Waits for the dialog of that class to be shown and ready, then does to it what a user would.</summary>
-        private static void WhenShown(string form_class, Func<Form, bool> ready, Action<Form> user)
-        {
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    Thread.Sleep(100);
-                    var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == form_class && f.IsHandleCreated && f.Visible);
-                    if (form != null && (bool)form.Invoke(new Func<bool>(() => ready(form))))
-                    {
-                        // A dialog the user can't answer is cancelled, so that the test fails rather than waits.
-                        form.Invoke(new Action(() =>
-                        {
-                            try
-                            {
-                                user(form);
-                            }
-                            catch (Exception)
-                            {
-                                form.Close();
-                            }
-                        }));
-                        return;
-                    }
-                }
-            }) { IsBackground = true }.Start();
-        }
-
         private static T Find<T>(Control parent) where T : Control =>
             parent.Controls.OfType<T>().FirstOrDefault() ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
 
@@ -111,7 +81,7 @@ namespace PriraTor.Tests.Framework.DorsaRix
         private static IEnumerable<Control> Controls(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
 
         /// <summary>In the folder dialog: opens each folder of the path by double-click, selects the last name and clicks OK.</summary>
-        private static void ChooseInTree(params string[] names) => WhenShown("ChooseFolder_Form", f => Find<TreeView>(f).Nodes.Count > 0, form =>
+        private static void ChooseInTree(params string[] names) => FormUser.WhenShown("ChooseFolder_Form", f => Find<TreeView>(f).Nodes.Count > 0, form =>
         {
             var tree = Find<TreeView>(form);
             var nodes = tree.Nodes;
@@ -131,7 +101,7 @@ namespace PriraTor.Tests.Framework.DorsaRix
         });
 
         /// <summary>In a list dialog: selects (or ticks) the rows with a column of the given texts and clicks OK.</summary>
-        private static void ChooseInList(string form_class, params string[] rows) => WhenShown(form_class, f => Find<ListView>(f).Items.Count > 0, form =>
+        private static void ChooseInList(string form_class, params string[] rows) => FormUser.WhenShown(form_class, f => Find<ListView>(f).Items.Count > 0, form =>
         {
             foreach (ListViewItem item in Find<ListView>(form).Items)
             {
@@ -174,12 +144,12 @@ namespace PriraTor.Tests.Framework.DorsaRix
         {
             Connect();
             var values = new string[1];
-            WhenShown("CreateFolder_Form", f => true, form =>
+            FormUser.WhenShown("CreateFolder_Form", f => true, form =>
             {
                 Find<TextBox>(form).Text = "2025";
                 Click(form, "OK");
             });
-            WhenShown("ChooseFolder_Form", f => Find<TreeView>(f).Nodes.Count > 0, form =>
+            FormUser.WhenShown("ChooseFolder_Form", f => Find<TreeView>(f).Nodes.Count > 0, form =>
             {
                 var tree = Find<TreeView>(form);
                 tree.SelectedNode = tree.Nodes[0];

@@ -10,12 +10,8 @@ namespace PriraTor.Tests.Framework.MFiles
     using System.Threading;
     using System.Windows.Forms;
     using Microsoft.Extensions.DependencyInjection;
-    using Grpc.Core;
     using Microsoft.Extensions.Logging.Abstractions;
-    using PriraTor.ConnectorHost;
     using Contracts = PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
-    using PriraTor.ConnectorHost.Shared.ApplicationServices.Contracts;
-    using PriraTor.Connectors.Manifest;
     using PriraTor.Connectors.MFiles.Client;
     using PriraTor.Connectors.Sdk.Client;
     using PriraTor.Connectors.Sdk.Client.Actions;
@@ -23,6 +19,7 @@ namespace PriraTor.Tests.Framework.MFiles
     using PriraTor.Tests.Framework.Aconex;
     using PriraTor.Tests.Framework.PluginUtils;
     using Xunit;
+    using static PriraTor.Tests.Framework.InProcessConnectorHost;
 
     /// <summary>
     /// The M-Files client jobs that show dialogs: the upload's Class browse (the host's list form, FormTools, also through the
@@ -97,9 +94,7 @@ namespace PriraTor.Tests.Framework.MFiles
                 form.Controls.OfType<ListView>().Single().Items[2].Selected = true;
                 ((Button)form.AcceptButton).PerformClick();
             });
-            var host = new ConnectorHostServices(new ConnectorAssembly(new AssemblyLoader(), typeof(Connector).Assembly.Location, NullLogger.Instance),
-                new ApplicationCallbacks(new PlainApplication()), NullLogger.Instance);
-            static Contracts.ConnectorSettingValue Setting(string id, string value) => new Contracts.ConnectorSettingValue { Id = id, Value = value };
+            var host = InProcessConnectorHost.Create(typeof(Connector));
 
             var result = host.BrowseStaticFieldValue(new Contracts.BrowseStaticFieldValueRequest
             {
@@ -117,17 +112,6 @@ namespace PriraTor.Tests.Framework.MFiles
 
             Assert.Equal(Contracts.ActionResult.Success, result.ActionResult);
             Assert.Equal("2 - Invoice", result.NewValue);
-        }
-
-        /// <summary>The application's side of the host: placeholders stay as written, nothing else is answered.</summary>
-        internal sealed class PlainApplication : CallInvoker
-        {
-            public override TResponse BlockingUnaryCall<TRequest, TResponse>(Method<TRequest, TResponse> method, string host, CallOptions options, TRequest request) =>
-                request is ReplacePlaceholdersRequest placeholders ? (TResponse)(object)(Result<string>)placeholders.InputText : throw new NotSupportedException();
-            public override AsyncUnaryCall<TResponse> AsyncUnaryCall<TRequest, TResponse>(Method<TRequest, TResponse> method, string host, CallOptions options, TRequest request) => throw new NotSupportedException();
-            public override AsyncServerStreamingCall<TResponse> AsyncServerStreamingCall<TRequest, TResponse>(Method<TRequest, TResponse> method, string host, CallOptions options, TRequest request) => throw new NotSupportedException();
-            public override AsyncClientStreamingCall<TRequest, TResponse> AsyncClientStreamingCall<TRequest, TResponse>(Method<TRequest, TResponse> method, string host, CallOptions options) => throw new NotSupportedException();
-            public override AsyncDuplexStreamingCall<TRequest, TResponse> AsyncDuplexStreamingCall<TRequest, TResponse>(Method<TRequest, TResponse> method, string host, CallOptions options) => throw new NotSupportedException();
         }
 
         [Fact]

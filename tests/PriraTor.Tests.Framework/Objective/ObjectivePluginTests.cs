@@ -4,7 +4,6 @@ namespace PriraTor.Tests.Framework.Objective
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
-    using System.Threading;
     using System.Windows.Forms;
     using ObjectivePlugin.Plugin;
     using PriraTor.Tests.Framework.PluginUtils;
@@ -66,35 +65,6 @@ namespace PriraTor.Tests.Framework.Objective
 
         #region Dialogs
 
-        /// <summary>Waits for the dialog of that class to be shown and ready, then does to it what a user would.</summary>
-        private static void WhenShown(string form_class, Func<Form, bool> ready, Action<Form> user)
-        {
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    Thread.Sleep(100);
-                    var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == form_class && f.IsHandleCreated && f.Visible);
-                    if (form != null && (bool)form.Invoke(new Func<bool>(() => ready(form))))
-                    {
-                        // A dialog the user can't answer is cancelled, so that the test fails rather than waits.
-                        form.Invoke(new Action(() =>
-                        {
-                            try
-                            {
-                                user(form);
-                            }
-                            catch (Exception)
-                            {
-                                form.Close();
-                            }
-                        }));
-                        return;
-                    }
-                }
-            }) { IsBackground = true }.Start();
-        }
-
         private static IEnumerable<Control> Controls(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
 
         private static T Find<T>(Form form) where T : Control => Controls(form).OfType<T>().First();
@@ -102,7 +72,7 @@ namespace PriraTor.Tests.Framework.Objective
         private static void ClickOK(Form form) => ((Button)Controls(form).First(c => c is Button && c.Text == "OK")).PerformClick();
 
         /// <summary>In a tree dialog: opens each node of the path, selects the last and clicks OK.</summary>
-        private static void ChooseInTree(string form_class, params string[] path) => WhenShown(form_class, f => Find<TreeView>(f).Nodes.Count > 0, form =>
+        private static void ChooseInTree(string form_class, params string[] path) => FormUser.WhenShown(form_class, f => Find<TreeView>(f).Nodes.Count > 0, form =>
         {
             var nodes = Find<TreeView>(form).Nodes;
             TreeNode node = null;
@@ -116,7 +86,7 @@ namespace PriraTor.Tests.Framework.Objective
         });
 
         /// <summary>In a list dialog: selects the row of the given text and clicks OK, the rows offered kept in shown.</summary>
-        private static void ChooseInList(string form_class, string row, List<string> shown = null) => WhenShown(form_class, f => Find<ListView>(f).Items.Count > 0, form =>
+        private static void ChooseInList(string form_class, string row, List<string> shown = null) => FormUser.WhenShown(form_class, f => Find<ListView>(f).Items.Count > 0, form =>
         {
             var items = Find<ListView>(form).Items.Cast<ListViewItem>().ToList();
             shown?.AddRange(items.Select(i => i.Text));
@@ -185,7 +155,7 @@ namespace PriraTor.Tests.Framework.Objective
         public void Kfi_SearchObjects_FindsObjectsUnderTheStartParent()
         {
             Connect();
-            WhenShown("Search_Form", f => true, form =>
+            FormUser.WhenShown("Search_Form", f => true, form =>
             {
                 Controls(form).OfType<TextBox>().Last().Text = "Exist";
                 ((Button)Controls(form).First(c => c.Text == "Search")).PerformClick();

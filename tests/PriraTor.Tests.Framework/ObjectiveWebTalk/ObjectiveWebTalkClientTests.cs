@@ -3,7 +3,6 @@ namespace PriraTor.Tests.Framework.ObjectiveWebTalk
     using System;
     using System.IO;
     using System.Linq;
-    using System.Threading;
     using System.Windows.Forms;
     using System.Xml.Linq;
     using Microsoft.Extensions.DependencyInjection;
@@ -101,32 +100,13 @@ namespace PriraTor.Tests.Framework.ObjectiveWebTalk
             Assert.Equal((ActionProviderResult.Error, "Cannot prompt for credentials in the current context"), (result.Result, result.ErrorMessage));
         }
 
-        /// <summary>In the search form, as a user: enters the text, searches, picks the first result and clicks OK; whatever goes wrong, the user cancels the form.</summary>
-        private static void SearchAndPickFirst(string text)
+        /// <summary>In the search form, as a user: enters the text, searches, picks the first result and clicks OK.</summary>
+        private static void SearchAndPickFirst(string text) => FormUser.WhenShown("Search_Form", _ => true, form =>
         {
-            new Thread(() =>
-            {
-                Form form = null;
-                try
-                {
-                    while (form == null)
-                    {
-                        Thread.Sleep(100);
-                        form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "Search_Form" && f.IsHandleCreated && f.Visible);
-                    }
-                    form.Invoke(new Action(() =>
-                    {
-                        form.Controls.OfType<TextBox>().Single().Text = text;
-                        form.Controls.OfType<Button>().Single(b => b.Text == "Search").PerformClick();
-                        form.Controls.OfType<ListView>().Single().Items[0].Selected = true;
-                        form.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
-                    }));
-                }
-                catch (Exception)
-                {
-                    try { form?.Invoke(new Action(form.Close)); } catch (Exception) { }
-                }
-            }) { IsBackground = true }.Start();
-        }
+            form.Controls.OfType<TextBox>().Single().Text = text;
+            form.Controls.OfType<Button>().Single(b => b.Text == "Search").PerformClick();
+            form.Controls.OfType<ListView>().Single().Items[0].Selected = true;
+            form.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+        });
     }
 }

@@ -11,14 +11,12 @@ namespace PriraTor.Tests.Framework.VelviNixEcm
     using DotCMIS;
     using DotCMIS.Client;
     using DotCMIS.Client.Impl;
-    using Microsoft.Extensions.Logging.Abstractions;
-    using PriraTor.ConnectorHost;
-    using PriraTor.Connectors.Manifest;
     using PriraTor.Connectors.Sdk.Client;
     using PriraTor.Connectors.VelviNix.Ecm.Client;
     using PriraTor.Tests.Framework.Aconex;
     using PriraTor.Tests.Framework.PluginUtils;
     using Xunit;
+    using static PriraTor.Tests.Framework.InProcessConnectorHost;
     using Contracts = PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
 
     /// <summary>The DotCMIS stand-in (stubs/DotCMIS) against the VelviNix ECM CMIS stand-in (stubs/VelviNixCmisServer).</summary>
@@ -88,9 +86,7 @@ namespace PriraTor.Tests.Framework.VelviNixEcm
                 list.Items[1].Selected = true;
                 ((Button)form.AcceptButton).PerformClick();
             });
-            var host = new ConnectorHostServices(new ConnectorAssembly(new AssemblyLoader(), typeof(CmisConnector).Assembly.Location, NullLogger.Instance),
-                new ApplicationCallbacks(new MFiles.MFilesClientTests.PlainApplication()), NullLogger.Instance);
-            static Contracts.ConnectorSettingValue Setting(string id, string value) => new Contracts.ConnectorSettingValue { Id = id, Value = value };
+            var host = InProcessConnectorHost.Create(typeof(CmisConnector));
 
             var result = host.ShowBrowseDialogAsync(new Contracts.ShowBrowseDialogRequest
             {
