@@ -1,14 +1,12 @@
 namespace PriraTor.Tests.BellerioPeppol
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
-    using System.Net;
     using System.Net.Http;
-    using System.Net.Sockets;
     using System.Runtime.CompilerServices;
     using System.Text.Json.Nodes;
     using PriraTor.Integrations.Authentication.OAuth2;
+    using PriraTor.Tests.IntegrationServices;
 
     /// <summary>
     /// The Bellerio PEPPOL stand-in (stubs/PeppolServer) on a free port with a data folder of its own; it signs a user
@@ -16,19 +14,13 @@ namespace PriraTor.Tests.BellerioPeppol
     /// </summary>
     public sealed class PeppolStandIn : IDisposable
     {
-        private readonly Process _server;
+        private readonly StandInServer _server;
 
         public PeppolStandIn()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             Data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "peppol-" + Guid.NewGuid().ToString("N"))).FullName;
-            string server = Path.Combine(Checkout(), "stubs", "PeppolServer", "bin", "Debug", "net10.0", "PeppolServer.dll");
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port} \"{Data}\"") { RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
-            Url = $"http://127.0.0.1:{port}/";
+            _server = new StandInServer("PeppolServer", Data);
+            Url = $"http://127.0.0.1:{_server.Port}/";
         }
 
         /// <summary>The checkout this file is in.</summary>
@@ -66,7 +58,6 @@ namespace PriraTor.Tests.BellerioPeppol
 
         public void Dispose()
         {
-            _server.Kill();
             _server.Dispose();
             Directory.Delete(Data, true);
         }

@@ -1,18 +1,16 @@
 namespace PriraTor.Tests.Box
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Net;
     using System.Net.Http;
     using System.Net.Http.Headers;
-    using System.Net.Sockets;
     using System.Text;
     using System.Text.Json.Nodes;
     using PriraTor.Connectors.Sdk.OAuth;
     using PriraTor.Integrations;
     using PriraTor.Integrations.Models;
+    using PriraTor.Tests.IntegrationServices;
     using PriraTor.Tests.Integrations;
     using Xunit;
 
@@ -24,7 +22,7 @@ namespace PriraTor.Tests.Box
     /// </summary>
     public sealed class BoxStandIn : IDisposable
     {
-        private readonly Process _server;
+        private readonly StandInServer _server;
         private readonly HttpClient _http = new HttpClient();
 
         public BoxStandIn()
@@ -33,15 +31,9 @@ namespace PriraTor.Tests.Box
             while (!File.Exists(Path.Combine(root.FullName, "PriraTor.sln")))
                 root = root.Parent;
             Checkout = root.FullName;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             Data = Path.Combine(Path.GetTempPath(), "box-" + Guid.NewGuid().ToString("N"));
-            string server = Path.Combine(Checkout, "stubs", "BoxServer", "bin", "Debug", "net10.0", "BoxServer.dll");
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port} \"{Data}\"") { RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
-            Url = $"http://127.0.0.1:{port}/";
+            _server = new StandInServer("BoxServer", Data);
+            Url = $"http://127.0.0.1:{_server.Port}/";
             Environment.SetEnvironmentVariable("BOX_SERVER_URL", Url);
             _http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", SignIn().AccessToken);
             Send(HttpMethod.Post, "2.0/metadata_templates/schema", JsonNode.Parse("""
@@ -137,7 +129,6 @@ namespace PriraTor.Tests.Box
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("BOX_SERVER_URL", null);
-            _server.Kill();
             _server.Dispose();
             _http.Dispose();
             Directory.Delete(Data, true);

@@ -1,13 +1,11 @@
 namespace PriraTor.Tests.DocuShare
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Net;
-    using System.Net.Sockets;
     using System.Runtime.CompilerServices;
     using System.Xml.Linq;
+    using PriraTor.Tests.IntegrationServices;
 
     /// <summary>
     /// The DocuShare stand-in (stubs/DocuShareServer) on a free port with a copy of its sample: user scanner/scan; root
@@ -16,7 +14,7 @@ namespace PriraTor.Tests.DocuShare
     /// </summary>
     internal sealed class DocuShareStandIn : IDisposable
     {
-        private readonly Process _server;
+        private readonly StandInServer _server;
 
         public DocuShareStandIn([CallerFilePath] string source = null)
         {
@@ -30,14 +28,8 @@ namespace PriraTor.Tests.DocuShare
             Directory.CreateDirectory(Path.Combine(Data, "content"));
             File.Copy(Path.Combine(stub, "sample", "content", "File-3"), Path.Combine(Data, "content", "File-3"));
 
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string server = Path.Combine(stub, "bin", "Debug", "net10.0", "DocuShareServer.dll");
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port} \"{Data}\"") { RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
-            Url = $"http://127.0.0.1:{port}";
+            _server = new StandInServer("DocuShareServer", Data);
+            Url = $"http://127.0.0.1:{_server.Port}";
         }
 
         public string Checkout { get; }
@@ -56,7 +48,6 @@ namespace PriraTor.Tests.DocuShare
 
         public void Dispose()
         {
-            _server.Kill();
             _server.Dispose();
             Directory.Delete(Data, true);
         }

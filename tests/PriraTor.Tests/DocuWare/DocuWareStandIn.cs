@@ -1,12 +1,10 @@
 namespace PriraTor.Tests.DocuWare
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Net;
-    using System.Net.Sockets;
     using System.Xml.Linq;
+    using PriraTor.Tests.IntegrationServices;
 
     /// <summary>
     /// The DocuWare stand-in (stubs/DocuWareServer) on a free port with a copy of its sample: cabinets Invoices
@@ -15,7 +13,7 @@ namespace PriraTor.Tests.DocuWare
     /// </summary>
     internal sealed class DocuWareStandIn : IDisposable
     {
-        private readonly Process _server;
+        private readonly StandInServer _server;
 
         public DocuWareStandIn()
         {
@@ -26,14 +24,8 @@ namespace PriraTor.Tests.DocuWare
             Data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "docuware-" + Guid.NewGuid().ToString("N"))).FullName;
             File.Copy(Path.Combine(stub, "sample", "docuware.xml"), Path.Combine(Data, "docuware.xml"));
 
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string server = Path.Combine(stub, "bin", "Debug", "net10.0", "DocuWareServer.dll");
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port} \"{Data}\"") { RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
-            Url = $"http://127.0.0.1:{port}";
+            _server = new StandInServer("DocuWareServer", Data);
+            Url = $"http://127.0.0.1:{_server.Port}";
         }
 
         public string Data { get; }
@@ -47,7 +39,6 @@ namespace PriraTor.Tests.DocuWare
 
         public void Dispose()
         {
-            _server.Kill();
             _server.Dispose();
             Directory.Delete(Data, true);
         }

@@ -1,14 +1,12 @@
 namespace PriraTor.Tests.Ewa
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Net;
-    using System.Net.Sockets;
     using System.Text.Json.Nodes;
     using PriraTor.Integrations;
     using PriraTor.Integrations.Models;
+    using PriraTor.Tests.IntegrationServices;
     using PriraTor.Tests.Integrations;
     using Xunit;
 
@@ -22,7 +20,7 @@ namespace PriraTor.Tests.Ewa
     {
         public const string InboxQueue = "6f1c1a0e-0000-4000-8000-000000000011";
 
-        private readonly Process _server;
+        private readonly StandInServer _server;
         private IntegrationAssemblyInfo _assembly;
 
         public EwaStandIn()
@@ -31,16 +29,10 @@ namespace PriraTor.Tests.Ewa
             while (!File.Exists(Path.Combine(root.FullName, "PriraTor.sln")))
                 root = root.Parent;
             Checkout = root.FullName;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             Data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ewa-" + Guid.NewGuid().ToString("N"))).FullName;
             File.Copy(Path.Combine(Checkout, "stubs", "EwaServer", "sample", "store.json"), Path.Combine(Data, "store.json"));
-            string server = Path.Combine(Checkout, "stubs", "EwaServer", "bin", "Debug", "net10.0", "EwaServer.dll");
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port} \"{Data}\"") { RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
-            Url = $"http://127.0.0.1:{port}";
+            _server = new StandInServer("EwaServer", Data);
+            Url = $"http://127.0.0.1:{_server.Port}";
         }
 
         public string Checkout { get; }
@@ -77,7 +69,6 @@ namespace PriraTor.Tests.Ewa
 
         public void Dispose()
         {
-            _server.Kill();
             _server.Dispose();
             Directory.Delete(Data, true);
             if (Directory.Exists(Root))

@@ -1,15 +1,13 @@
 namespace PriraTor.Tests.FentaZo
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Net;
-    using System.Net.Sockets;
     using System.Runtime.CompilerServices;
     using System.Xml.Linq;
     using PriraTor.Integrations;
     using PriraTor.Integrations.Models;
+    using PriraTor.Tests.IntegrationServices;
     using PriraTor.Tests.Integrations;
     using Xunit;
 
@@ -20,21 +18,15 @@ namespace PriraTor.Tests.FentaZo
     /// </summary>
     public sealed class FentaZoStandIn : IDisposable
     {
-        private readonly Process _server;
+        private readonly StandInServer _server;
         private IntegrationAssemblyInfo _assembly;
 
         public FentaZoStandIn()
         {
             Checkout = FindCheckout();
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             Data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "fentazo-" + Guid.NewGuid().ToString("N"))).FullName;
             File.Copy(Path.Combine(Checkout, "stubs", "FentaZoServer", "sample", "fentazo.xml"), Path.Combine(Data, "fentazo.xml"));
-            var server = Path.Combine(Checkout, "stubs", "FentaZoServer", "bin", "Debug", "net10.0", "FentaZoServer.dll");
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {Port} \"{Data}\"") { RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
+            _server = new StandInServer("FentaZoServer", Data);
         }
 
         public string Checkout { get; }
@@ -47,7 +39,7 @@ namespace PriraTor.Tests.FentaZo
             return folder.FullName;
         }
 
-        public int Port { get; }
+        public int Port => _server.Port;
 
         /// <summary>The Service URL of the connector's settings.</summary>
         public string Url => $"http://127.0.0.1:{Port}/FentaZo Application Server/FentaZo Application Service.svc";
@@ -81,7 +73,6 @@ namespace PriraTor.Tests.FentaZo
 
         public void Dispose()
         {
-            _server.Kill();
             _server.Dispose();
             Directory.Delete(Data, true);
             if (Directory.Exists(Root))

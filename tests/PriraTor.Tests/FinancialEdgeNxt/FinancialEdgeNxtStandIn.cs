@@ -1,15 +1,13 @@
 namespace PriraTor.Tests.FinancialEdgeNxt
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
-    using System.Net;
     using System.Net.Http;
-    using System.Net.Sockets;
     using System.Runtime.CompilerServices;
     using System.Text.Json.Nodes;
     using System.Threading;
     using PriraTor.Integrations.Authentication.OAuth2;
+    using PriraTor.Tests.IntegrationServices;
     using Xunit;
 
     /// <summary>
@@ -20,20 +18,14 @@ namespace PriraTor.Tests.FinancialEdgeNxt
     /// </summary>
     public sealed class FinancialEdgeNxtStandIn : IDisposable
     {
-        private readonly Process _server;
+        private readonly StandInServer _server;
 
         public FinancialEdgeNxtStandIn()
         {
             Data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "fenxt-" + Guid.NewGuid().ToString("N"))).FullName;
             File.Copy(Path.Combine(Checkout(), "stubs", "FinancialEdgeNxtServer", "sample", "store.json"), Path.Combine(Data, "store.json"));
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string server = Path.Combine(Checkout(), "stubs", "FinancialEdgeNxtServer", "bin", "Debug", "net10.0", "FinancialEdgeNxtServer.dll");
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port} \"{Data}\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
-            Url = $"http://127.0.0.1:{port}/";
+            _server = new StandInServer("FinancialEdgeNxtServer", Data);
+            Url = $"http://127.0.0.1:{_server.Port}/";
             Environment.SetEnvironmentVariable("FINANCIALEDGENXT_SERVER_URL", Url);
         }
 
@@ -72,7 +64,6 @@ namespace PriraTor.Tests.FinancialEdgeNxt
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("FINANCIALEDGENXT_SERVER_URL", null);
-            _server.Kill();
             _server.Dispose();
             Directory.Delete(Data, true);
         }

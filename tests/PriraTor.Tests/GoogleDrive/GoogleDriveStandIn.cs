@@ -2,18 +2,16 @@ namespace PriraTor.Tests.GoogleDrive
 {
     using System;
     using System.Collections.Generic;
-    using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Net;
     using System.Net.Http;
     using System.Net.Http.Headers;
-    using System.Net.Sockets;
     using System.Text;
     using System.Text.Json.Nodes;
     using PriraTor.Integrations;
     using PriraTor.Integrations.Models;
     using PriraTor.Tests.Hosts;
+    using PriraTor.Tests.IntegrationServices;
     using PriraTor.Tests.Integrations;
 
     /// <summary>
@@ -28,23 +26,17 @@ namespace PriraTor.Tests.GoogleDrive
         public const string ROOT = "root-0";
 
         private readonly HostFolders _folders = new HostFolders("Connectors", "projects/Google Drive/bin/Debug/net48/Google Drive.dll", "Google Drive");
-        private readonly Process _server;
+        private readonly StandInServer _server;
         private readonly HttpClient _http = new HttpClient();
 
         public GoogleDriveStandIn()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             var checkout = new DirectoryInfo(AppContext.BaseDirectory);
             while (!File.Exists(Path.Combine(checkout.FullName, "PriraTor.sln")))
                 checkout = checkout.Parent;
             Data = _folders.NewFolder("drive");
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.Combine(checkout.FullName, "stubs", "GoogleDriveServer", "bin", "Debug", "net10.0", "GoogleDriveServer.dll")}\" {port} \"{Data}\" {TOKEN}")
-            { RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
-            Url = $"http://127.0.0.1:{port}/";
+            _server = new StandInServer("GoogleDriveServer", Data, TOKEN);
+            Url = $"http://127.0.0.1:{_server.Port}/";
             _http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", TOKEN);
             Environment.SetEnvironmentVariable("GOOGLE_DRIVE_URL", Url);
 
@@ -88,8 +80,7 @@ namespace PriraTor.Tests.GoogleDrive
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("GOOGLE_DRIVE_URL", null);
-            _server.Kill();
-            _server.WaitForExit();
+            _server.Dispose();
             _http.Dispose();
             _folders.Dispose();
         }

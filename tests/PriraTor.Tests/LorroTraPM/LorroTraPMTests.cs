@@ -2,11 +2,8 @@ namespace PriraTor.Tests.LorroTraPM
 {
     using System;
     using System.Collections.Generic;
-    using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Net;
-    using System.Net.Sockets;
     using System.Text.Json.Nodes;
     using System.Threading;
     using Microsoft.Extensions.DependencyInjection;
@@ -19,6 +16,7 @@ namespace PriraTor.Tests.LorroTraPM
     using PriraTor.Integrations;
     using PriraTor.Integrations.Connectors.Client;
     using PriraTor.Integrations.Connectors.Client.Extensions;
+    using PriraTor.Tests.IntegrationServices;
     using PriraTor.Tests.Integrations;
     using Xunit;
     using ActionResult = PriraTor.Connectors.Sdk.Client.ActionResult;
@@ -31,7 +29,7 @@ namespace PriraTor.Tests.LorroTraPM
     public sealed class LorroTraPMTests : IDisposable
     {
         private readonly string _data = Path.Combine(Path.GetTempPath(), "lorrotra-" + Guid.NewGuid().ToString("N"));
-        private readonly Process _server;
+        private readonly StandInServer _server;
         private readonly ChooseFromList _form_tools = new ChooseFromList();
         private readonly ServiceDescriptor _form_tools_service;
         private readonly IConnectorAdapter _connector;
@@ -47,12 +45,7 @@ namespace PriraTor.Tests.LorroTraPM
             string stub = Path.Combine(root.FullName, "stubs", "LorroTraPracticeManagementServer");
             Directory.CreateDirectory(_data);
             File.Copy(Path.Combine(stub, "sample", "store.json"), Path.Combine(_data, "store.json"));
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.Combine(stub, "bin", "Debug", "net10.0", "LorroTraPracticeManagementServer.dll")}\" {port} \"{_data}\"") { RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
+            _server = new StandInServer("LorroTraPracticeManagementServer", _data);
 
             var connectors = Path.Combine(_data, "app", "Connectors");
             // Installed as a user installs it: the connector's build output alone.
@@ -70,7 +63,7 @@ namespace PriraTor.Tests.LorroTraPM
             _operation = _connector.GetOperationContext();
             _context = new ActionContext(new ListLogger(), _connector.ServiceProvider);
             _operation.ConnectionSettings(_context, _connection);
-            _connection["ServerUrl"].Value = $"http://127.0.0.1:{port}";
+            _connection["ServerUrl"].Value = $"http://127.0.0.1:{_server.Port}";
             _connection["Database"].Value = "PM";
             _connection["Username"].Value = "scanner";
             _connection["Password"].Value = "scan";
@@ -131,7 +124,6 @@ namespace PriraTor.Tests.LorroTraPM
             _operation.Dispose();
             _connector.Unload();
             SharedUIServiceCollectionExtensions.SharedUIServices.Remove(_form_tools_service);
-            _server.Kill();
             _server.Dispose();
             Directory.Delete(_data, true);
         }

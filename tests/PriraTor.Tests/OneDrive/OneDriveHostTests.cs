@@ -2,11 +2,8 @@ namespace PriraTor.Tests.OneDrive
 {
     using System;
     using System.Collections.Generic;
-    using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Net;
-    using System.Net.Sockets;
     using System.Text;
     using System.Text.Json.Nodes;
     using GalmeVik.StartupAndExit;
@@ -21,6 +18,7 @@ namespace PriraTor.Tests.OneDrive
     using PriraTor.Integrations.Connectors.Client;
     using PriraTor.Integrations.Connectors.Client.Extensions;
     using PriraTor.Tests.Hosts;
+    using PriraTor.Tests.IntegrationServices;
     using PriraTor.Tests.Integrations;
     using Xunit;
     using ActionResult = PriraTor.Connectors.Sdk.Client.ActionResult;
@@ -40,7 +38,7 @@ namespace PriraTor.Tests.OneDrive
 
         private readonly HostFolders _folders = new HostFolders("Connectors", $"projects/{ASSEMBLY}/bin/Debug/net48/{ASSEMBLY}.dll", ASSEMBLY);
         private readonly string _data;
-        private readonly Process _graph;
+        private readonly StandInServer _graph;
         private readonly ILocalSettingsStore _application;
         private readonly ActionContext _context = new ActionContext(NullLogger.Instance);
         private readonly IConnectorAdapter _connector;
@@ -50,18 +48,12 @@ namespace PriraTor.Tests.OneDrive
         /// <summary>The Graph stand-in on a free port, and the connector in the ConnectorHost (its own libraries beside it) with the connection of app "app".</summary>
         public OneDriveHostTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             var checkout = new DirectoryInfo(AppContext.BaseDirectory);
             while (!File.Exists(Path.Combine(checkout.FullName, "PriraTor.sln")))
                 checkout = checkout.Parent;
             _data = _folders.NewFolder("graph");
-            _graph = Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.Combine(checkout.FullName, "stubs", "OneDriveGraphServer", "bin", "Debug", "net10.0", "OneDriveGraphServer.dll")}\" {port} \"{_data}\" {TOKEN}")
-            { RedirectStandardOutput = true });
-            _graph.StandardOutput.ReadLine();
-            Environment.SetEnvironmentVariable("ONEDRIVE_GRAPH_URL", $"http://127.0.0.1:{port}/");
+            _graph = new StandInServer("OneDriveGraphServer", _data, TOKEN);
+            Environment.SetEnvironmentVariable("ONEDRIVE_GRAPH_URL", $"http://127.0.0.1:{_graph.Port}/");
 
             foreach (var file in Directory.GetFiles(Path.Combine(checkout.FullName, "projects", ASSEMBLY, "bin", "Debug", "net48"), "*.dll"))
                 File.Copy(file, Path.Combine(_folders.IntegrationsFolder, ASSEMBLY, Path.GetFileName(file)), true);
@@ -129,8 +121,7 @@ namespace PriraTor.Tests.OneDrive
             _operation.Dispose();
             _connector.Unload();
             Environment.SetEnvironmentVariable("ONEDRIVE_GRAPH_URL", null);
-            _graph.Kill();
-            _graph.WaitForExit();
+            _graph.Dispose();
             _folders.Dispose();
         }
     }

@@ -1,15 +1,13 @@
 namespace PriraTor.Tests.RaisersEdgeNxt
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
-    using System.Net;
     using System.Net.Http;
-    using System.Net.Sockets;
     using System.Runtime.CompilerServices;
     using System.Text.Json.Nodes;
     using System.Threading;
     using PriraTor.Integrations.Authentication.OAuth2;
+    using PriraTor.Tests.IntegrationServices;
     using Xunit;
 
     /// <summary>
@@ -22,20 +20,14 @@ namespace PriraTor.Tests.RaisersEdgeNxt
     {
         public static readonly string[] Titles = { "Mr", "Mrs", "Ms", "Dr" };
 
-        private readonly Process _server;
+        private readonly StandInServer _server;
 
         public SkyApiStandIn()
         {
             Data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "skyapi-" + Guid.NewGuid().ToString("N"))).FullName;
             File.Copy(Path.Combine(Checkout(), "stubs", "RaisersEdgeNxtServer", "sample", "store.json"), Path.Combine(Data, "store.json"));
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string server = Path.Combine(Checkout(), "stubs", "RaisersEdgeNxtServer", "bin", "Debug", "net10.0", "RaisersEdgeNxtServer.dll");
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port} \"{Data}\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
-            Url = $"http://127.0.0.1:{port}/";
+            _server = new StandInServer("RaisersEdgeNxtServer", Data);
+            Url = $"http://127.0.0.1:{_server.Port}/";
             Environment.SetEnvironmentVariable("SKYAPI_SERVER_URL", Url);
         }
 
@@ -74,7 +66,6 @@ namespace PriraTor.Tests.RaisersEdgeNxt
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("SKYAPI_SERVER_URL", null);
-            _server.Kill();
             _server.Dispose();
             Directory.Delete(Data, true);
         }

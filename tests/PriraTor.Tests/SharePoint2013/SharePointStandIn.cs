@@ -1,16 +1,14 @@
 namespace PriraTor.Tests.SharePoint2013
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Net;
     using System.Net.Http;
-    using System.Net.Sockets;
     using System.Text;
     using System.Text.Json.Nodes;
     using PriraTor.Integrations;
     using PriraTor.Integrations.Models;
+    using PriraTor.Tests.IntegrationServices;
     using PriraTor.Tests.Integrations;
     using Xunit;
 
@@ -27,7 +25,7 @@ namespace PriraTor.Tests.SharePoint2013
         public static readonly Guid CustomerColumn = new Guid("3e1c2f6a-8d0b-4a57-9a55-1b7c4a1d0c01");
         private static readonly Guid ClientsList = new Guid("6f0a7b2e-3c5d-4e1f-8a9b-2c3d4e5f6a7b");
 
-        private readonly Process _server;
+        private readonly StandInServer _server;
         private readonly HttpClient _http = new HttpClient();
         private IntegrationAssemblyInfo _assembly;
 
@@ -37,15 +35,10 @@ namespace PriraTor.Tests.SharePoint2013
             while (!File.Exists(Path.Combine(root.FullName, "PriraTor.sln")))
                 root = root.Parent;
             Checkout = root.FullName;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             Data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sharepoint-" + Guid.NewGuid().ToString("N"))).FullName;
             string server = Path.Combine(Checkout, "stubs", "SharePointSite", "bin", "Debug", "net10.0", "SharePointSite.dll");
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port}") { RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
-            Url = $"http://127.0.0.1:{port}";
+            _server = new StandInServer("SharePointSite");
+            Url = $"http://127.0.0.1:{_server.Port}";
             var fields = $$$"""
                 [{"Name":"Title","Title":"Title"},
                  {"Id":"{{{CustomerColumn}}}","Name":"Customer","Title":"Customer","Type":"Lookup","LookupList":"{{{ClientsList}}}","ShowField":"Title"},
@@ -118,7 +111,6 @@ namespace PriraTor.Tests.SharePoint2013
 
         public void Dispose()
         {
-            _server.Kill();
             _server.Dispose();
             _http.Dispose();
             Directory.Delete(Data, true);

@@ -1,13 +1,11 @@
 namespace PriraTor.Tests.VelviNixEcm
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Net;
-    using System.Net.Sockets;
     using System.Runtime.CompilerServices;
     using System.Text.Json.Nodes;
+    using PriraTor.Tests.IntegrationServices;
 
     /// <summary>
     /// The VelviNix ECM CMIS stand-in (stubs/VelviNixCmisServer) on a free port with a copy of its sample repository
@@ -16,21 +14,15 @@ namespace PriraTor.Tests.VelviNixEcm
     /// </summary>
     internal sealed class VelviNixCmisStandIn : IDisposable
     {
-        private readonly Process _server;
+        private readonly StandInServer _server;
 
         public VelviNixCmisStandIn()
         {
             string stub = Path.Combine(Checkout(), "stubs", "VelviNixCmisServer");
             Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vncmis-" + Guid.NewGuid().ToString("N"))).FullName;
             File.Copy(Path.Combine(stub, "sample-repository.json"), RepositoryFile);
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string server = Path.Combine(stub, "bin", "Debug", "net10.0", "VelviNixCmisServer.dll");
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port} \"{RepositoryFile}\" scanner scan") { UseShellExecute = false, RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
-            Url = $"http://127.0.0.1:{port}/atom";
+            _server = new StandInServer("VelviNixCmisServer", RepositoryFile, "scanner", "scan");
+            Url = $"http://127.0.0.1:{_server.Port}/atom";
         }
 
         public string Folder { get; }
@@ -54,7 +46,6 @@ namespace PriraTor.Tests.VelviNixEcm
 
         public void Dispose()
         {
-            _server.Kill();
             _server.Dispose();
             Directory.Delete(Folder, true);
         }

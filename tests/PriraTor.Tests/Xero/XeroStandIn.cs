@@ -1,18 +1,16 @@
 namespace PriraTor.Tests.Xero
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Net;
     using System.Net.Http;
     using System.Net.Http.Headers;
-    using System.Net.Sockets;
     using System.Text;
     using System.Text.Json.Nodes;
     using PriraTor.Connectors.Sdk.OAuth;
     using PriraTor.Integrations;
     using PriraTor.Integrations.Models;
+    using PriraTor.Tests.IntegrationServices;
     using PriraTor.Tests.Integrations;
     using Xunit;
 
@@ -26,7 +24,7 @@ namespace PriraTor.Tests.Xero
     {
         public const string AuTenant = "a1b2c3d4-0001-4000-8000-000000000001";
 
-        private readonly Process _server;
+        private readonly StandInServer _server;
         private IntegrationAssemblyInfo _assembly;
 
         public XeroStandIn()
@@ -35,16 +33,10 @@ namespace PriraTor.Tests.Xero
             while (!File.Exists(Path.Combine(root.FullName, "PriraTor.sln")))
                 root = root.Parent;
             Checkout = root.FullName;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             Data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "xero-" + Guid.NewGuid().ToString("N"))).FullName;
             File.Copy(Path.Combine(Checkout, "stubs", "XeroApi", "sample", "store.json"), Path.Combine(Data, "store.json"));
-            string server = Path.Combine(Checkout, "stubs", "XeroApi", "bin", "Debug", "net10.0", "XeroApi.dll");
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port} \"{Data}\"") { RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
-            Url = $"http://127.0.0.1:{port}/";
+            _server = new StandInServer("XeroApi", Data);
+            Url = $"http://127.0.0.1:{_server.Port}/";
             Environment.SetEnvironmentVariable("XERO_SERVER_URL", Url);
         }
 
@@ -110,7 +102,6 @@ namespace PriraTor.Tests.Xero
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("XERO_SERVER_URL", null);
-            _server.Kill();
             _server.Dispose();
             Directory.Delete(Data, true);
             if (Directory.Exists(Root))

@@ -1,12 +1,10 @@
 namespace PriraTor.Tests.Plugins.T1Financials
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Net;
-    using System.Net.Sockets;
     using PriraTor.Integrations.Plugins;
+    using PriraTor.Tests.IntegrationServices;
     using Xunit;
 
     /// <summary>
@@ -24,7 +22,7 @@ namespace PriraTor.Tests.Plugins.T1Financials
 
         private readonly HostedPlugin _host = new("T1FinancialsPlugin");
         private readonly string _folder;
-        private readonly Process _server;
+        private readonly StandInServer _server;
         private readonly string _url;
 
         public T1FinancialsTests()
@@ -32,19 +30,13 @@ namespace PriraTor.Tests.Plugins.T1Financials
             _folder = _host.NewFolder("server");
             var data = Path.Combine(_folder, "data.json");
             File.WriteAllText(data, Data);
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             var server = Path.Combine(HostedPlugin.Checkout, "stubs", "T1FinancialsServer", "bin", "Debug", "net10.0", "T1FinancialsServer.dll");
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port} \"{data}\"") { RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
-            _url = $"http://127.0.0.1:{port}/FINTEST/App/";
+            _server = new StandInServer("T1FinancialsServer", data);
+            _url = $"http://127.0.0.1:{_server.Port}/FINTEST/App/";
         }
 
         public void Dispose()
         {
-            _server.Kill();
             _server.Dispose();
             _host.Dispose();
         }
