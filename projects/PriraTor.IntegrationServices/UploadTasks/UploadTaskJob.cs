@@ -45,6 +45,12 @@ internal sealed class UploadTaskJob : IDisposable
     public async Task Run(UploadTask task, CancellationToken cancellation_token)
     {
         using var cancellation = CancellationTokenSource.CreateLinkedTokenSource(cancellation_token, _cancellation.Token);
+        if (_cancellation.IsCancellationRequested)
+        {
+            // Cancelled while it waited in the queue: nothing is uploaded.
+            task.StatusCode = StatusCodes.Cancelled;
+            return;
+        }
         try
         {
             var (status, errors, references) = _integrationsManager.Connectors.ContainsId(task.IntegrationId)

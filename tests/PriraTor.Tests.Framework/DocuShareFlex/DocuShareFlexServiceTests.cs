@@ -11,7 +11,6 @@ namespace PriraTor.Tests.Framework.DocuShareFlex
     using PriraTor.Connectors.Sdk.Core;
     using PriraTor.Connectors.Sdk.Service;
     using PriraTor.Connectors.Sdk.Service.Actions;
-    using PriraTor.Connectors.Sdk.Service.Actions.Upload;
     using Xunit;
 
     /// <summary>
@@ -63,21 +62,6 @@ namespace PriraTor.Tests.Framework.DocuShareFlex
             }
         }
 
-        [Fact]
-        public async Task Upload_CreatesTheDocumentWithItsClassAndMixinProperty_FromTheFlatFields031Gives()
-        {
-            var upload = Action<IUpload>("UploadDocument", out var settings);
-            var pdf = Path.Combine(TestPaths.NewFolder(), "invoice-43.pdf");
-            File.WriteAllText(pdf, "%PDF-1.4\n% Invoice 43\n%%EOF\n");
-            var fields = new UploadFields("", new Field("Upload Mode", "CreateNew"), new Field("Folder", "Folder-2"), new Field("Document Type", "com.acme.Invoice"), new Field("Name", "Invoice 43"), new Field("region", "West"));
-            var references = PriraTor.ConnectorHost.Shared.ConnectorHostServices.Mappers.DocumentReferenceMapper.Map(new PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts.DocumentReference[0]);
-
-            var result = await upload.UploadDocumentAsync(_context, _connection, null, settings, fields, pdf, null, references, CancellationToken.None);
-            Assert.Equal(StatusCodes.Ok, result.Status);
-            var stored = _standIn.Object(references["DOCID"].InternalValue);
-            Assert.Equal(("com.acme.Invoice", "West"), ((string)stored.Element("classType"), (string)stored.Element("com.acme.InvoiceData").Element("region")));
-        }
-
         public void Dispose()
         {
             _standIn.Dispose();
@@ -121,65 +105,6 @@ namespace PriraTor.Tests.Framework.DocuShareFlex
                 Add(new Setting { Id = id, Value = value, DefaultValue = value, CheckedValue = checked_value });
                 return true;
             }
-        }
-
-        /// <summary>A mapped upload field.</summary>
-        private sealed class Field : ITargetField
-        {
-            public Field(string name, string value) => (Name, Value) = (name, value);
-
-            public string Name { get; }
-
-            public string Value { get; }
-
-            public string SelectedType => "String";
-
-            public bool IsIgnored => false;
-
-            public ITargetFieldDefinition Definition => null;
-        }
-
-        /// <summary>Items by name, ignoring case.</summary>
-        private class View<T> : List<T>, IFieldsView<T>
-        {
-            private readonly Func<T, string> _name;
-
-            public View(Func<T, string> name) => _name = name;
-
-            public T this[string name] => this.FirstOrDefault(x => string.Equals(_name(x), name, StringComparison.OrdinalIgnoreCase));
-
-            public bool Contains(string name) => this[name] != null;
-        }
-
-        /// <summary>The mapped fields of an upload, flat, as 031 passes them.</summary>
-        private sealed class UploadFields : View<IFieldObject>, IFieldSet
-        {
-            public UploadFields(string name, params Field[] fields) : base(x => (x as ITargetField)?.Name)
-            {
-                Name = name;
-                All.AddRange(fields);
-                AddRange(fields);
-            }
-
-            public View<ITargetField> All { get; } = new View<ITargetField>(x => x.Name);
-
-            public string Name { get; }
-
-            public IFieldSet Parent => null;
-
-            public IFieldSet Root => this;
-
-            public bool IsIgnored => false;
-
-            public IReadOnlyFieldSetDefinition Definition => null;
-
-            public IFieldsView<ITargetField> Fields => All;
-
-            public IFieldsView<ITargetField> BuiltinFields => All;
-
-            public IFieldsView<ITargetField> CustomFields => new View<ITargetField>(x => x.Name);
-
-            public IFieldsView<IFieldSet> FieldSets => new View<IFieldSet>(x => x.Name);
         }
     }
 }

@@ -79,14 +79,14 @@ namespace PriraTor.Tests.Framework.Dropbox
         }
 
         [Fact]
-        public void Download_ReturnsTheStoredFile()
+        public void Download_ReturnsTheStoredFile_UnderItsName()
         {
             var file = _dropbox.Put("/Projects/plan.pdf", "PLAN");
             var download = Action<IDownload>("Document", out var connector, out var connection, out var settings);
 
             var result = download.GetContentStreamAsync(_context, connection, SignIn(connector, connection), settings, file.Id, CancellationToken.None).Result;
 
-            Assert.Equal(StatusCodes.Success, result.Status);
+            Assert.Equal((StatusCodes.Success, "plan.pdf"), (result.Status, result.FileName));
             using (result.ContentStream)
             {
                 Assert.Equal("PLAN", new StreamReader(result.ContentStream).ReadToEnd());

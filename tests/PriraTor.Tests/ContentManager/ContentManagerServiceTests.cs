@@ -112,9 +112,11 @@ namespace PriraTor.Tests.ContentManager
         }
 
         [Fact]
-        public async Task Download_AnswersTheDocumentsContentFromATemporaryFile_AndItsFileName()
+        public async Task Download_AnswersTheDocumentsContentFromATemporaryFile_AndItsFileName_OverALongerOneOfThatName()
         {
             var download = Action<IDownload>("DownloadDocument", out var settings);
+            // Another record's longer file, downloaded before under the same server file name.
+            File.WriteAllText(Path.Combine(Path.GetTempPath(), "invoice-42.pdf"), new string('x', 485));
             try
             {
                 var result = await download.GetContentStreamAsync(_context, _connection, null, settings, "3", CancellationToken.None);

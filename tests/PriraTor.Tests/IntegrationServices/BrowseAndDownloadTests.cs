@@ -28,8 +28,10 @@ namespace PriraTor.Tests.IntegrationServices
     /// </summary>
     public sealed class BrowseAndDownloadTests
     {
-        [Fact]
-        public async Task Browse_WalksTheFolders_AndDownload_ReturnsTheStoredFilesBytes()
+        internal static readonly string FlexConnector = Path.Combine(IntegrationServer.RepositoryRoot, "projects/DocuShare.Flex/bin/Debug/net48/DocuShare.Flex.dll");
+
+        /// <summary>A data folder for the stand-in holding a copy of its sample.</summary>
+        internal static string FlexData()
         {
             var data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dsflex-" + Guid.NewGuid().ToString("N"))).FullName;
             var sample = Path.Combine(IntegrationServer.RepositoryRoot, "stubs", "DocuShareFlexServer", "sample");
@@ -39,9 +41,16 @@ namespace PriraTor.Tests.IntegrationServices
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
                 File.Copy(file, target);
             }
+            return data;
+        }
+
+        [Fact]
+        public async Task Browse_WalksTheFolders_AndDownload_ReturnsTheStoredFilesBytes()
+        {
+            var data = FlexData();
             using var stand_in = new StandInServer("DocuShareFlexServer", data);
             using var server = new IntegrationServer(new ApplicationLicenseProvider(), true);
-            var connector = server.HandIn(Path.Combine(IntegrationServer.RepositoryRoot, "projects/DocuShare.Flex/bin/Debug/net48/DocuShare.Flex.dll"));
+            var connector = server.HandIn(FlexConnector);
             var connection_values = new[]
             {
                 new SettingValue { Id = "ServiceUrl", Value = stand_in.Url + "/" }, new SettingValue { Id = "Username", Value = "scanner" },

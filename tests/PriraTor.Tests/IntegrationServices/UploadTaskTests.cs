@@ -11,6 +11,7 @@ namespace PriraTor.Tests.IntegrationServices
     using System.Text;
     using System.Threading;
     using System.Threading.Tasks;
+    using System.Xml.Linq;
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.Extensions.DependencyInjection;
     using Newtonsoft.Json;
@@ -94,6 +95,7 @@ namespace PriraTor.Tests.IntegrationServices
             Thread.Sleep(1100);
             var failed = await ReadWhile(server, await AddAndStart(server, DocuWareTask(stand_in.Url, "wrong")), "Waiting", "Running");
             var changed = JArray.Parse(await server.Client.GetStringAsync($"api/uploadTasks?modified_after={since:o}"));
+            var description = JObject.Parse(await server.Client.GetStringAsync("swagger/v1/swagger.json"));
 
             var document = stand_in.Documents.Single();
             Assert.Equal(HttpStatusCode.Forbidden, refused.StatusCode);
@@ -104,27 +106,55 @@ namespace PriraTor.Tests.IntegrationServices
             Assert.Equal("Failed", (string)failed["statusCode"]);
             Assert.StartsWith("Logon failed", (string)failed["statusMessage"]);
             Assert.Equal((long)failed["id"], (long)Assert.Single(changed)["id"]);
+            Assert.NotNull(description.SelectTokens("paths.*.put").Single(x => (string)x["operationId"] == "writeUploadTaskFile")["requestBody"]["content"]["application/octet-stream"]);
         }
 
         [Fact]
-        public async Task RunningUploadTask_IsCancelled_AndDeleted()
+        public async Task DocuShareFlexUploadTask_StoresTheMixinPropertyItNames_WithoutTheOneItDoesNot()
+        {
+            var data = BrowseAndDownloadTests.FlexData();
+            using var stand_in = new StandInServer("DocuShareFlexServer", data);
+            using var server = new IntegrationServer(new ApplicationLicenseProvider(), true);
+            server.HandIn(BrowseAndDownloadTests.FlexConnector);
+            var task = NewTask("DocuShare.Flex", "UploadDocument",
+                new[] { Setting("ServiceUrl", stand_in.Url + "/"), Setting("Username", "scanner"), Setting("Password", Convert.ToBase64String(Encoding.UTF8.GetBytes("scan")), SettingEditors.Password) },
+                Array.Empty<Setting>(), "region", "West");
+            task.BuiltinFields = Fields(false, "Upload Mode", "CreateNew", "Folder", "Folder-2", "Document Type", "com.acme.Invoice", "Name", "Invoice 43");
+
+            var uploaded = await ReadWhile(server, await AddAndStart(server, task), "Waiting", "Running");
+
+            Assert.Equal("Completed", (string)uploaded["statusCode"]);
+            var stored = XElement.Load(Path.Combine(data, "objects.xml")).Elements().Single(x => (string)x.Attribute("handle") == (string)uploaded["documentReferences"][0]["value"]);
+            Assert.Equal("<com.acme.InvoiceData><region>West</region></com.acme.InvoiceData>", stored.Element("com.acme.InvoiceData").ToString(SaveOptions.DisableFormatting));
+            Directory.Delete(data, true);
+        }
+
+        [Fact]
+        public async Task RunningUploadTask_IsCancelled_AndDeleted_AndOneCancelledInTheQueueUploadsNothing()
         {
             // A DocuWare server that takes the connection and never answers, until it stops.
             var silent = new TcpListener(IPAddress.Loopback, 0);
             silent.Start();
+            using var stand_in = new DocuWareStandIn();
             using var server = new IntegrationServer(new ApplicationLicenseProvider(), true);
             server.HandIn(Path.Combine(AppContext.BaseDirectory, "DocuWare.dll"));
 
             var id = await AddAndStart(server, DocuWareTask($"http://127.0.0.1:{((IPEndPoint)silent.LocalEndpoint).Port}", "scan"));
             await ReadWhile(server, id, "Waiting");
+            // The one worker is busy, so this task waits in the queue when it is cancelled.
+            var queued = await AddAndStart(server, DocuWareTask(stand_in.Url, "scan"));
+            var cancel_queued = await server.Client.PostAsync($"api/uploadTasks/{queued}/cancel", null);
             var cancel = await server.Client.PostAsync($"api/uploadTasks/{id}/cancel", null);
             silent.Stop();
             var cancelled = await ReadWhile(server, id, "Running");
+            var queued_cancelled = await ReadWhile(server, queued, "Waiting", "Running");
             var delete = await server.Client.DeleteAsync($"api/uploadTasks/{id}");
             var deleted = JObject.Parse(await server.Client.GetStringAsync($"api/uploadTasks/{id}"));
 
-            Assert.Equal((HttpStatusCode.OK, HttpStatusCode.OK), (cancel.StatusCode, delete.StatusCode));
+            Assert.Equal((HttpStatusCode.OK, HttpStatusCode.OK, HttpStatusCode.OK), (cancel_queued.StatusCode, cancel.StatusCode, delete.StatusCode));
             Assert.Equal(("Cancelled", true), ((string)cancelled["statusCode"], (bool)deleted["isDeleted"]));
+            Assert.Equal("Cancelled", (string)queued_cancelled["statusCode"]);
+            Assert.Empty(stand_in.Documents);
         }
     }
 }

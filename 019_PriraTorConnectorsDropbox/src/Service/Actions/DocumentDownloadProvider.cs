@@ -53,7 +53,7 @@ namespace PriraTor.Connectors.Dropbox.Service.Actions
                 FileStream fs = null;
                 string temp_path = Path.GetTempPath();
 
-                // Dropbox client writes into temp_path and returns the saved file name. The
+                // Dropbox client writes into temp_path and returns the saved file's path. The
                 // deleteOnDownload flag decides whether the remote file is removed afterwards.
                 var result = await client.DownloadFileAsync( node_id, temp_path, settings.DeleteOnDownload).ConfigureAwait(false);
 
@@ -78,7 +78,7 @@ namespace PriraTor.Connectors.Dropbox.Service.Actions
                 return new Sdk.Service.Actions.Download.GetContentStreamResult()
                 {
                     Status = StatusCodes.Success,
-                    FileName = FileSystemUtil.GenerateVersionedFilePath( file_name, 0 ),
+                    FileName = Path.GetFileName( file_name ),
                     ContentLength = fs.Length,
                     ContentStream = fs
                 };

@@ -63,9 +63,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Service.Actions
                 string outputPath = Path.Combine(Path.GetTempPath(), Path.GetFileName(fileData.FileName));
                 
                 context.LogDebug($"Writing record document '{record.Number}' to temporary location: '{outputPath}'");
-                // OpenOrCreate does not truncate, so a shorter download over an existing file
-                // leaves its old trailing bytes.
-                using (var fs = new FileStream(outputPath, FileMode.OpenOrCreate, FileAccess.Write))
+                using (var fs = new FileStream(outputPath, FileMode.Create, FileAccess.Write))
                 {
                     await fileData.InputStream.CopyToAsync(fs).ConfigureAwait(false);
                 }

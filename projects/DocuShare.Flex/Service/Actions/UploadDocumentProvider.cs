@@ -179,7 +179,7 @@ namespace PriraTor.Connectors.DocuShare.Flex.Service.Actions
             foreach (var mixin in mixins.Success ? mixins.Value : new List<Mixin>())
             {
                 var element = xml.CreateElement(mixin.Name, "");
-                foreach (var property in mixin.Properties.Where(x => field_set.Fields[x.Name]?.IsIgnored == false))
+                foreach (var property in mixin.Properties.Where(x => field_set.Fields.Contains(x.Name) && !field_set.Fields[x.Name].IsIgnored))
                 {
                     element.AppendChild(xml.CreateElement(property.Name)).InnerText = field_set.Fields[property.Name].Value;
                 }

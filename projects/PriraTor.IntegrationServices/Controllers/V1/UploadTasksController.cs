@@ -88,7 +88,7 @@ internal class UploadTasksController : IntegrationControllerBase
     [SwaggerOperation(OperationId = "writeUploadTaskFile")]
     [SwaggerResponse(StatusCodes.Status200OK, Description = "Writes (or appends) the file's content and returns its size", Type = typeof(long))]
     [SwaggerResponse(StatusCodes.Status404NotFound, Description = ResponseDescriptions.UploadTaskNotFound)]
-    public IActionResult WriteTaskFile(long task_id, string name, FileContentStream content, [FromQuery] bool append = false)
+    public IActionResult WriteTaskFile(long task_id, string name, [FromBody] FileContentStream content, [FromQuery] bool append = false)
     {
         using (content)
         {
