@@ -9,7 +9,7 @@ namespace PriraTor.PluginUtils.Common
     public class CustomMessageBox : BaseForm
     {
         private readonly Label _messageLabel = new Label { Dock = DockStyle.Fill, Padding = new Padding(8) };
-        private readonly FlowLayoutPanel _buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
+        private readonly FlowLayoutPanel _buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft, WrapContents = false };
         private int _pressed = -1;
 
         public CustomMessageBox(PluginSettings settings, PluginLogger logger) : base(settings, logger)
@@ -43,10 +43,17 @@ namespace PriraTor.PluginUtils.Common
                 button.Click += (s, e) => { _pressed = index; DialogResult = DialogResult.OK; };
                 _buttons.Controls.Add(button);
             }
+            // One row of buttons, the box as wide as they need beside the icon, and no narrower when BaseForm puts back the size it last closed at.
+            ClientSize = new System.Drawing.Size(System.Math.Max(360, _buttons.PreferredSize.Width + (icon != null ? 48 : 0)), ClientSize.Height);
+            MinimumSize = Size;
 
             _pressed = -1;
             ShowDialog();
             return _pressed;
         }
+
+        /// <summary>Keeps the box at least its MinimumSize whenever its bounds are set, as Windows does (Mono's Form does not).</summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified) =>
+            base.SetBoundsCore(x, y, System.Math.Max(width, MinimumSize.Width), System.Math.Max(height, MinimumSize.Height), specified);
     }
 }

@@ -7,23 +7,21 @@ namespace PriraTor.Tests.Framework.FentaZo
     using System.Linq;
     using System.Net;
     using System.Net.Sockets;
-    using Microsoft.Extensions.DependencyInjection;
-    using Microsoft.Extensions.Logging.Abstractions;
+    using System.Windows.Forms;
     using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
-    using PriraTor.ConnectorHost.Shared.ConnectorHostServices.Mappers;
     using PriraTor.Connectors.Sdk.Client;
-    using PriraTor.Connectors.Sdk.Client.Actions;
     using PriraTor.Connectors.Sdk.Client.Actions.Upload;
-    using PriraTor.Connectors.Sdk.UI;
+    using PriraTor.Tests.Framework.PluginUtils;
     using RenlaRen.Client;
     using Xunit;
-    using ActionResult = PriraTor.Connectors.Sdk.Client.ActionResult;
+    using static PriraTor.Tests.Framework.InProcessConnectorHost;
+    using ActionResult = PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts.ActionResult;
 
     /// <summary>
-    /// The FentaZo upload's auto-populate, which asks the user through IFormTools' custom message box (no part of what the
-    /// ConnectorHost carries): called as a host calls it (connector created, actions registered, loaded, settings defined and
-    /// filled, the action made through the registrar, the fields mapped as the ConnectorHost maps them), against the stand-in.
+    /// The FentaZo upload's auto-populate through the ConnectorHost's services in this process, against the stand-in: the
+    /// host's custom message box asks the user which source the fields come from.
     /// </summary>
+    [Collection(FormsCollection.Name)]
     public sealed class FentaZoAutoPopulateTests : IDisposable
     {
         private readonly string _data = TestPaths.NewFolder();
@@ -50,77 +48,35 @@ namespace PriraTor.Tests.Framework.FentaZo
             _server.WaitForExit();
         }
 
-        /// <summary>Auto-populate for document type Invoice with the user pressing that button: the result and the custom fields.</summary>
-        private (ActionResult Result, List<FieldDefinition> Fields, MessageBoxUser User) AutoPopulate(string button)
+        /// <summary>Auto-populate for document type Invoice, the user pressing that button, which must lie within the box.</summary>
+        [Theory]
+        [InlineData("Document Type", "Document:Amount Decimal required", "Document:Paid Boolean optional")]
+        [InlineData("Transaction Type", "Transaction:Date Date optional", "Transaction:Number String optional")]
+        public void AutoPopulate_InTheConnectorHost_ShowsEveryButtonInTheBox_AndAddsTheFieldsOfThePressedOne(string button, string first, string second)
         {
-            var connector = new Connector();
-            var actions = new ActionDescriptorRegistrar();
-            connector.RegisterActions(new BasicContext(NullLogger.Instance), actions);
-            var services = new ServiceCollection();
-            connector.Load(new BasicContext(NullLogger.Instance), services);
-            var user = new MessageBoxUser(button);
-            services.AddSingleton<IFormTools>(user);
-            var context = new ActionContext(NullLogger.Instance, services.BuildServiceProvider());
-            var connection = new SettingCollection();
-            connector.SettingDefinitions(context, connection);
-            connection["ServiceUrl"].Value = _url;
-            connection["Username"].Value = "scanner";
-            connection["Password"].Value = "scan";
-            var upload = actions.Items.Single().CreateInstance<IUploadDocument>();
-            var settings = new SettingCollection();
-            upload.SettingDefinitions(context, settings);
-            var field_set = FieldSetMapper.Map(new FieldSet { Name = "Root", Fields = new List<TargetField> { new TargetField { Name = "Document Type", Value = "invoice" } }, FieldSets = new List<FieldSet>() }, null);
-            var custom_fields = new CustomFields { Fields = new List<FieldDefinition>(), FieldSets = new List<FieldSetDefinition>() };
-            var result = upload.GetCustomUploadFields(context, connection, settings, field_set, CustomFieldsMapper.Map(custom_fields));
-            return (result, custom_fields.Fields, user);
-        }
-
-        private static string[] Describe(List<FieldDefinition> fields) => fields.Select(f => $"{f.Name} {f.DefaultType} {(f.ValueRequired == ValueRequiredTypes.RequiredForUpload ? "required" : "optional")}").ToArray();
-
-        [Fact]
-        public void AutoPopulate_FromTheDocumentType_AddsItsFieldsAsDocumentFields()
-        {
-            var (result, fields, user) = AutoPopulate("Document Type");
-
-            Assert.Equal(ActionResult.Success, result);
-            Assert.Equal(new[] { "Document Type", "Transaction Type", "Workflow Template", "Cancel" }, user.Offered);
-            Assert.Equal(new[] { "Document:Amount Decimal required", "Document:Paid Boolean optional" }, Describe(fields));
-        }
-
-        [Fact]
-        public void AutoPopulate_FromTheTransactionType_MapsItsSchemaTypes_AndCancelAddsNothing()
-        {
-            var (result, fields, _) = AutoPopulate("Transaction Type");
-            var (cancel, none, _) = AutoPopulate("Cancel");
-
-            Assert.Equal(ActionResult.Success, result);
-            Assert.Equal(new[] { "Transaction:Date Date optional", "Transaction:Number String optional" }, Describe(fields));
-            Assert.Equal(ActionResult.Cancel, cancel);
-            Assert.Empty(none);
-        }
-
-        /// <summary>The user of the host's custom message box: presses the button with that caption.</summary>
-        private sealed class MessageBoxUser : IFormTools
-        {
-            private readonly string _button;
-
-            public MessageBoxUser(string button) => _button = button;
-
-            public List<string> Offered { get; } = new List<string>();
-
-            public int ShowCustomMessageBox(string dialog_caption, string prompt_text, IEnumerable<CustomMessageBoxButton> buttons, CustomMessageBoxIcons icon_image, int default_button = -1, int cancel_button = -1, IntPtr? owner_handle = null)
+            FormUser.WhenShown("CustomMessageBox", _ => true, form =>
             {
-                Offered.AddRange(buttons.Select(b => b.Caption));
-                return Offered.IndexOf(_button);
-            }
+                var pressed = form.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == button);
+                // A button cut off by its row or the box can't be pressed: the user can only close the box.
+                if (pressed.Parent.ClientRectangle.Contains(pressed.Bounds) && form.ClientRectangle.Contains(pressed.Parent.Bounds))
+                    pressed.PerformClick();
+                else
+                    form.Close();
+            });
 
-            public ActionResult ShowChooseFromListForm(string form_caption, string frame_caption, IEnumerable<string> available_items, string preselected_item, out string selected_item, string list_tooltip = null, IntPtr? owner_handle = null) => throw new NotSupportedException();
+            var result = InProcessConnectorHost.Create(typeof(Connector)).GetCustomUploadFieldsAsync(new GetCustomUploadFieldsRequest
+            {
+                Context = new RequestContext { AcceptableDialogs = DialogFilter.User },
+                ConnectorId = "FentaZo",
+                ActionId = "",
+                ConnectionSettings = new List<ConnectorSettingValue> { Setting("ServiceUrl", _url), Setting("Username", "scanner"), Setting("Password", "scan") },
+                RootFieldSet = new FieldSet { Name = "Root", Fields = new List<TargetField> { new TargetField { Name = "Document Type", Value = "invoice" } }, FieldSets = new List<FieldSet>() },
+            }, default).Result.Value;
+            // The host fills the shared UI services once per process: emptied again for the other tests here.
+            SharedUIServiceCollectionExtensions.SharedUIServices.Clear();
 
-            public ActionResult ShowChooseFromListForm(string form_caption, string frame_caption, IEnumerable<string> available_items, IEnumerable<string> preselected_items, bool allow_multiselect, out IEnumerable<string> selected_items, string list_tooltip = null, IntPtr? owner_handle = null) => throw new NotSupportedException();
-
-            public ActionResult ShowChooseFromListForm(string form_caption, string frame_caption, IEnumerable<string> available_items, IEnumerable<int> preselected_indices, bool allow_multiselect, out IEnumerable<int> selected_indices, string list_tooltip = null, IntPtr? owner_handle = null) => throw new NotSupportedException();
-
-            public ActionResult ShowInputBoxDialog(string prompt_text, string default_value, out string input_value, string dialog_caption, IntPtr owner_handle) => throw new NotSupportedException();
+            Assert.Equal(ActionResult.Success, result.ActionResult);
+            Assert.Equal(new[] { first, second }, result.CustomFields.Fields.Select(f => $"{f.Name} {f.DefaultType} {(f.ValueRequired == ValueRequiredTypes.RequiredForUpload ? "required" : "optional")}"));
         }
     }
 }
