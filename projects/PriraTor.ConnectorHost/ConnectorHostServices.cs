@@ -232,7 +232,7 @@ internal sealed class ConnectorHostServices : IConnectorHostService, IConnectorS
             var (display_values, hidden_values) = (new List<string>(request.DisplayValues ?? new string[0]), new List<string>(request.HiddenValues ?? new string[0]));
             var result = action is IAsyncKfiBrowse browse
                 ? await browse.ShowBrowseDialogAsync(context, connection_settings, browse_settings, display_values, hidden_values, cancellation_token)
-                : ((IKfiBrowse)action).ShowBrowseDialog(context, connection_settings, browse_settings, display_values, hidden_values);
+                : await DialogThread.Run(() => ((IKfiBrowse)action).ShowBrowseDialog(context, connection_settings, browse_settings, display_values, hidden_values));
             return new ShowBrowseDialogResult { ActionResult = ActionResultMapper.Map(result), DisplayValues = display_values.ToArray(), HiddenValues = hidden_values.ToArray(), UserErrorMessages = context.UserErrorMessages.ToArray() };
         });
     }

@@ -5,16 +5,19 @@ namespace PriraTor.Tests.Framework.Aconex
     using System.IO;
     using System.Linq;
     using System.Threading;
+    using System.Threading.Tasks;
     using System.Windows.Forms;
     using System.Xml.Linq;
     using Microsoft.Extensions.DependencyInjection;
     using Microsoft.Extensions.Logging.Abstractions;
+    using Contracts = PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts;
     using PriraTor.Connectors.Aconex.Client;
     using PriraTor.Connectors.Sdk.Client;
     using PriraTor.Connectors.Sdk.Client.Actions;
     using PriraTor.Connectors.Sdk.UI;
     using PriraTor.Tests.Framework.PluginUtils;
     using Xunit;
+    using static PriraTor.Tests.Framework.InProcessConnectorHost;
 
     /// <summary>
     /// The Aconex client connector (036, with 006's search form) as the ConnectorHost runs it: created, its actions
@@ -132,19 +135,31 @@ namespace PriraTor.Tests.Framework.Aconex
             Assert.Equal("Civil || Mechanical", display.Single());
         }
 
+        /// <summary>Through the ConnectorHost's services, on a thread of the pool as its gRPC server calls them.</summary>
         [Fact]
         public void KfiBrowse_SearchDocuments_ReturnsTheDocumentsChosenInTheSearchForm()
         {
-            var host = Host();
-            var browse = Action<IKfiBrowse>(host.Actions, host.Context, out var settings);
-            settings["BrowseMode"].Value = "Search Documents";
-            settings["ProjectId"].Value = "1879048400";
-            settings["AllowMultiSelect"].Checked = true;
-            var display = new List<string>();
+            Contracts.ShowBrowseDialogResult Browse(string project_id) => Task.Run(() => InProcessConnectorHost.Create(typeof(Connector)).ShowBrowseDialogAsync(new Contracts.ShowBrowseDialogRequest
+            {
+                Context = new Contracts.RequestContext { AcceptableDialogs = DialogFilter.User },
+                ConnectorId = "Aconex",
+                ActionId = "",
+                ConnectionSettings = new List<Contracts.ConnectorSettingValue> { Setting("ServiceBaseUrl", _aconex.Url), Setting("Username", "scanner"), Setting("Password", "scan") },
+                BrowseSettings = new List<Contracts.ConnectorSettingValue> { Setting("BrowseMode", "Search Documents"), Setting("ProjectId", project_id), Setting("AllowMultiSelect", "true") },
+            }, default)).Result.Value;
             SearchAndChooseAll("HBU*");
+            // As in the host's process: the tests' assembly keeps Windows Forms' context off its threads.
+            WindowsFormsSynchronizationContext.AutoInstall = true;
 
-            Assert.Equal(ActionResult.Success, browse.ShowBrowseDialog(host.Context, host.Connection, settings, display, new List<string>()));
-            Assert.Equal(new[] { "271341877549070001", "271341877549070002" }, display.Single().Split(new[] { " || " }, StringSplitOptions.None).OrderBy(id => id));
+            var chosen = Browse("1879048400");
+            var without_project = Browse("");
+            // The host fills the shared UI services once per process: emptied again for the other tests here.
+            SharedUIServiceCollectionExtensions.SharedUIServices.Clear();
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+
+            Assert.Equal(Contracts.ActionResult.Success, chosen.ActionResult);
+            Assert.Equal(new[] { "271341877549070001", "271341877549070002" }, chosen.DisplayValues.Single().Split(new[] { " || " }, StringSplitOptions.None).OrderBy(id => id));
+            Assert.Equal((Contracts.ActionResult.Error, "Project ID is required to browse field values"), (without_project.ActionResult, without_project.UserErrorMessages.Single()));
         }
 
         [Fact]
@@ -171,10 +186,11 @@ namespace PriraTor.Tests.Framework.Aconex
                 Form form = null;
                 try
                 {
+                    // Once its thread holds it (InvokeRequired), so that the user's clicks run there, as a user's do.
                     while (form == null)
                     {
                         Thread.Sleep(100);
-                        form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DocumentSearch_Form" && f.IsHandleCreated && f.Visible);
+                        form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DocumentSearch_Form" && f.IsHandleCreated && f.Visible && f.InvokeRequired);
                     }
                     T Control<T>(string name) where T : Control => (T)form.Controls.Find(name, true).Single();
                     var grid = Control<DataGridView>("Results_DataGridView");
