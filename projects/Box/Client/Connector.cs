@@ -50,6 +50,7 @@ namespace PriraTor.Connectors.Box.Client
 
         public ActionResult Load(IBasicContext context, IServiceCollection service_collection)
         {
+            service_collection.AddSharedUI();
             return ActionResult.OK;
         }
 

@@ -55,7 +55,11 @@ namespace PriraTor.Connectors.MelriDex.Client
             return true;
         }
 
-        public ActionResult Load(IBasicContext context, IServiceCollection service_collection) => ActionResult.OK;
+        public ActionResult Load(IBasicContext context, IServiceCollection service_collection)
+        {
+            service_collection.AddSharedUI();
+            return ActionResult.OK;
+        }
 
         public ActionResult Unload(IBasicContext context) => ActionResult.OK;
 

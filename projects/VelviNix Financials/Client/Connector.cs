@@ -92,7 +92,11 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client
             return true;
         }
 
-        public ActionResult Load(IBasicContext context, IServiceCollection service_collection) => ActionResult.Success;
+        public ActionResult Load(IBasicContext context, IServiceCollection service_collection)
+        {
+            service_collection.AddSharedUI();
+            return ActionResult.Success;
+        }
 
         public ActionResult Unload(IBasicContext context) => ActionResult.Success;
 
