@@ -110,7 +110,7 @@ namespace PriraTor.Connectors.Sdk.UI
             };
             using (var box = new CustomMessageBox(new PluginSettings(null, Logger), Logger))
             {
-                var pressed = box.Show(dialog_caption, prompt_text, buttons.Select(b => b.Caption).ToArray(), icon);
+                var pressed = box.Show(prompt_text, dialog_caption, buttons.Select(b => b.Caption).ToArray(), icon);
                 return pressed < 0 ? cancel_button : pressed;
             }
         }

@@ -27,6 +27,7 @@ namespace AuthorityPlugin.Forms
             Name = "ChooseLinks_Form";
             Text = "Choose Links";
             StartPosition = FormStartPosition.CenterParent;
+            ClientSize = new System.Drawing.Size(460, 300);
             _links.Columns.Add("Description", 320);
             _links.Columns.Add("Reference", 100);
             var module_bar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32 };

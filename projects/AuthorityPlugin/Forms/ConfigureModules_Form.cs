@@ -21,6 +21,7 @@ namespace AuthorityPlugin.Forms
             Name = "ConfigureModules_Form";
             Text = "Link Modules";
             StartPosition = FormStartPosition.CenterParent;
+            ClientSize = new System.Drawing.Size(640, 300);
             _grid.Columns.Add("Name", "Name");
             _grid.Columns.Add("ProgAlias", "Program Alias");
             _grid.Columns.Add("DataField", "Data Field");

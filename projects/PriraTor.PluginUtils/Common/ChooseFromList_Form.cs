@@ -141,7 +141,12 @@ namespace PriraTor.PluginUtils.Common
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
-            _listView.Columns[_listView.Columns.Count - 1].Width = -2;
+            foreach (ColumnHeader column in _listView.Columns)
+            {
+                column.Width = -2;
+            }
+            // The form as wide as the columns need, where the list (at the size kept last time) is narrower.
+            Width += Math.Max(0, _listView.Columns.Cast<ColumnHeader>().Sum(c => c.Width) + SystemInformation.VerticalScrollBarWidth - _listView.ClientSize.Width);
         }
 
         private sealed class WindowHandle : IWin32Window

@@ -27,7 +27,7 @@ namespace PriraTor.PluginUtils.Common
         /// Shows the box with one button a text ("&amp;" marks the access key) and returns the index of the
         /// button pressed, or -1 when the box is closed without one; an icon, if given, stands left of the message.
         /// </summary>
-        public int Show(string title, string message, string[] button_texts, System.Drawing.Icon icon = null)
+        public int Show(string message, string title, string[] button_texts, System.Drawing.Icon icon = null)
         {
             Text = title;
             if (icon != null)

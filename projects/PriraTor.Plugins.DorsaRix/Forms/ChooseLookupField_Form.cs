@@ -53,7 +53,7 @@ namespace PriraTor.Plugins.DorsaRix.Forms
                 }
                 foreach (var set in sets)
                 {
-                    foreach (var field in set.Fields ?? new PropertySetField_Class[0])
+                    foreach (var field in (set.Fields ?? new PropertySetField_Class[0]).Where(f => f.ControlType.Contains("COMBO") || f.ControlType.Contains("LOOKUP")))
                     {
                         // KFI_Class reads the value as field then set, the order of the upload's field names.
                         _listView.Items.Add(new ListViewItem(new[] { set.Caption, field.Caption }) { Tag = $"{field.FieldName}::{set.Name}" });

@@ -121,12 +121,18 @@ namespace PriraTor.Tests.Framework.Authority
         [Fact]
         public void ChooseNarLinkWithLocationDetailsAppendsACompanyWithoutPersonFields()
         {
-            AsUser(PickInEnquiry(1), (f => f is CustomMessageBox, f => Click(f, "&Append To")));
+            string question = null;
+            AsUser(PickInEnquiry(1), (f => f is CustomMessageBox, f =>
+            {
+                question = All(f).OfType<Label>().Single().Text;
+                Click(f, "&Append To");
+            }));
             string value = "IdNumber||101", hidden = "NR101";
 
             Assert.Equal(1, Browse(ref value, ref hidden, "EnquiryFunction", "Choose NAR Link For HP TRIM",
                 "NarDetails", "IdNumber || [NAR_NUM] ||| Surname || [NAM_FAM] [CMP_NME] ||| GivenNames || [NAM_GV1] ||| HONORIFIC || [NAM_HON] ||| TITLE || [NAM_TTL]"));
 
+            Assert.Equal("This field already contains a value:", question);
             Assert.Equal("IdNumber||101|||IdNumber||202||Surname||Acme Pty Ltd||TYPE||COMPANY", value);
             Assert.Equal("NR101|||NR202", hidden);
         }

@@ -165,13 +165,21 @@ namespace PriraTor.Tests.Framework.DorsaRix
         }
 
         [Fact]
-        public void Kfi_TheLookupFieldChosenForAFieldBrowsesThatFieldsOptions()
+        public void Kfi_OnlyLookupFieldsAreOffered_AndTheOneChosenForAFieldBrowsesItsOptions()
         {
             Connect();
             var parameters = _connection.KFIHandler.FieldBrowseParameters;
             string lookup = null;
-            ChooseInList("ChooseLookupField_Form", "Supplier");
+            string[] offered = null;
+            FormUser.WhenShown("ChooseLookupField_Form", f => Find<ListView>(f).Items.Count > 0, form =>
+            {
+                offered = Find<ListView>(form).Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+                Find<ListView>(form).Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Supplier").Selected = true;
+                Click(form, "OK");
+            });
             Assert.Equal(1, _connection.KFIHandler.EditCustomParameter("lookup field", ref parameters, ref lookup));
+            // Amount, a text field of the same set, has no options to list.
+            Assert.Equal(new[] { "Supplier" }, offered);
 
             var values = new[] { "B" };
             ChooseInList("LookupList_Form", "B02");
