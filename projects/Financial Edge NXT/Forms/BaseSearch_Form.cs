@@ -70,6 +70,9 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Forms
             Context = context;
             Text = title;
             _searchDelegate = search;
+            // The rows' type, for a grid that finds each column's property when it binds (Mono's, as the form shows): a
+            // list of object, as SetResults and AppendSearchResultAndSelect give later, has none, and its cells stay empty.
+            _results.DataSource = typeof(T);
             foreach (var member in DisplayMembers)
                 _grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = member.Name, HeaderText = member.Header });
             var fields = SearchFields ?? new List<SearchField>();
