@@ -232,7 +232,7 @@ internal sealed class ConnectorHostServices : IConnectorHostService, IConnectorS
             var (display_values, hidden_values) = (new List<string>(request.DisplayValues ?? new string[0]), new List<string>(request.HiddenValues ?? new string[0]));
             var result = action is IAsyncKfiBrowse browse
                 ? await browse.ShowBrowseDialogAsync(context, connection_settings, browse_settings, display_values, hidden_values, cancellation_token)
-                : await DialogThread.Run(() => ((IKfiBrowse)action).ShowBrowseDialog(context, connection_settings, browse_settings, display_values, hidden_values));
+                : ((IKfiBrowse)action).ShowBrowseDialog(context, connection_settings, browse_settings, display_values, hidden_values);
             return new ShowBrowseDialogResult { ActionResult = ActionResultMapper.Map(result), DisplayValues = display_values.ToArray(), HiddenValues = hidden_values.ToArray(), UserErrorMessages = context.UserErrorMessages.ToArray() };
         });
     }
@@ -351,7 +351,7 @@ internal sealed class ConnectorHostServices : IConnectorHostService, IConnectorS
         [typeof(GetFieldValuesResult)] = BrowseKinds, [typeof(ShowBrowseDialogResult)] = BrowseKinds,
     };
 
-    /// <summary>A request on the connector (with its connection settings) or, given an action id, on a new provider of that action (with its settings too).</summary>
+    /// <summary>A request on the connector (with its connection settings) or, given an action id, on a new provider of that action (with its settings too), called on a dialog thread (DialogThread).</summary>
     private async Task<Result<T>> RunAsync<TAction, T>(RequestContext request, string connector_id, string action_id, List<ConnectorSettingValue> connection_values, List<ConnectorSettingValue> action_values,
         Func<TAction, RequestActionContext, SettingCollection, SettingCollection, Task<T>> call) where TAction : class, IActionProvider
     {
@@ -362,7 +362,7 @@ internal sealed class ConnectorHostServices : IConnectorHostService, IConnectorS
             // Found by id and kind: a connector may register actions of different kinds under one id.
             var kinds = RequestKinds.TryGetValue(typeof(T), out var request_kinds) ? request_kinds : new[] { typeof(TAction) };
             var action = action_id == null ? null : connector.Actions.First(descriptor => descriptor.Id == action_id && kinds.Any(kind => kind.IsAssignableFrom(descriptor.InterfaceType))).CreateInstance<TAction>();
-            return await call(action, context, Settings(connector.Connector.SettingDefinitions, context, connection_values), action == null ? null : Settings(action.SettingDefinitions, context, action_values));
+            return await DialogThread.Run(() => call(action, context, Settings(connector.Connector.SettingDefinitions, context, connection_values), action == null ? null : Settings(action.SettingDefinitions, context, action_values)));
         }
         catch (Exception ex)
         {

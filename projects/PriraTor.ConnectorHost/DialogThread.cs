@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -6,17 +7,16 @@ using System.Windows.Forms;
 namespace PriraTor.ConnectorHost;
 
 /// <summary>
-/// The thread a request's dialog runs on: one of its own (STA, as Windows Forms asks), whose context posts to a control
-/// of that thread, so that a form's awaits come back to the form. Mono's WindowsFormsSynchronizationContext posts every
-/// await to the thread that made the process's first control, which pumps nothing once its own request has ended.
+/// The thread a request's call runs on: one of its own (STA, as Windows Forms asks), ended with the call, whose context
+/// posts an await to the modal form shown, whose thread pumps while it is shown, so that a form's awaits come back to
+/// the form; any other await runs on the pool, as with no context, so that a call waiting on this thread (Mono's own
+/// HTTP awaits under a synchronous WCF call) is not left waiting. Mono's WindowsFormsSynchronizationContext, kept off
+/// here, posts every await to the thread that made the process's first control, which pumps nothing once its own
+/// request has ended.
 /// </summary>
 internal sealed class DialogThread : SynchronizationContext
 {
-    private readonly Control _control = new();
-
-    private DialogThread() => _control.CreateControl();
-
-    public static Task<T> Run<T>(Func<T> call)
+    public static Task<T> Run<T>(Func<Task<T>> call)
     {
         var result = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
         var thread = new Thread(() =>
@@ -33,7 +33,7 @@ internal sealed class DialogThread : SynchronizationContext
             }
             try
             {
-                result.SetResult(call());
+                result.SetResult(call().GetAwaiter().GetResult());
             }
             catch (Exception ex)
             {
@@ -45,5 +45,12 @@ internal sealed class DialogThread : SynchronizationContext
         return result.Task;
     }
 
-    public override void Post(SendOrPostCallback d, object state) => _control.BeginInvoke(d, state);
+    public override void Post(SendOrPostCallback d, object state)
+    {
+        var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+        if (form == null)
+            base.Post(d, state);
+        else
+            form.BeginInvoke(d, state);
+    }
 }

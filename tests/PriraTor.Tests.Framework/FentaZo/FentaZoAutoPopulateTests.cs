@@ -48,11 +48,15 @@ namespace PriraTor.Tests.Framework.FentaZo
             _server.WaitForExit();
         }
 
-        /// <summary>Auto-populate for document type Invoice, the user pressing that button, which must lie within the box.</summary>
+        /// <summary>
+        /// Auto-populate for document type Invoice, the user pressing that button, which must lie within the box: the fields of
+        /// the source pressed, or with Cancel none, and no error.
+        /// </summary>
         [Theory]
         [InlineData("Document Type", "Document:Amount Decimal required", "Document:Paid Boolean optional")]
         [InlineData("Transaction Type", "Transaction:Date Date optional", "Transaction:Number String optional")]
-        public void AutoPopulate_InTheConnectorHost_ShowsEveryButtonInTheBox_AndAddsTheFieldsOfThePressedOne(string button, string first, string second)
+        [InlineData("Cancel")]
+        public void AutoPopulate_InTheConnectorHost_ShowsEveryButtonInTheBox_AndAddsTheFieldsOfThePressedOne(string button, params string[] fields)
         {
             FormUser.WhenShown("CustomMessageBox", _ => true, form =>
             {
@@ -75,8 +79,9 @@ namespace PriraTor.Tests.Framework.FentaZo
             // The host fills the shared UI services once per process: emptied again for the other tests here.
             SharedUIServiceCollectionExtensions.SharedUIServices.Clear();
 
-            Assert.Equal(ActionResult.Success, result.ActionResult);
-            Assert.Equal(new[] { first, second }, result.CustomFields.Fields.Select(f => $"{f.Name} {f.DefaultType} {(f.ValueRequired == ValueRequiredTypes.RequiredForUpload ? "required" : "optional")}"));
+            Assert.Equal(fields.Length == 0 ? ActionResult.Cancel : ActionResult.Success, result.ActionResult);
+            Assert.Empty(result.UserErrorMessages);
+            Assert.Equal(fields, result.CustomFields.Fields.Select(f => $"{f.Name} {f.DefaultType} {(f.ValueRequired == ValueRequiredTypes.RequiredForUpload ? "required" : "optional")}"));
         }
     }
 }
