@@ -141,12 +141,16 @@ namespace PriraTor.PluginUtils.Common
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
+            // Each column as wide as its rows and header: a blank column stands last meanwhile, since -2 makes the last one fill the list.
+            var blank = _listView.Columns.Add("");
             foreach (ColumnHeader column in _listView.Columns)
             {
                 column.Width = -2;
             }
-            // The form as wide as the columns need, where the list (at the size kept last time) is narrower.
+            _listView.Columns.Remove(blank);
+            // The form as wide as the columns need, where the list (at the size kept last time) is narrower; the last column fills what is left.
             Width += Math.Max(0, _listView.Columns.Cast<ColumnHeader>().Sum(c => c.Width) + SystemInformation.VerticalScrollBarWidth - _listView.ClientSize.Width);
+            _listView.Columns[_listView.Columns.Count - 1].Width = -2;
         }
 
         private sealed class WindowHandle : IWin32Window

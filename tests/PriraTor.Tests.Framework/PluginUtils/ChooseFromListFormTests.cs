@@ -62,6 +62,37 @@ namespace PriraTor.Tests.Framework.PluginUtils
         }
 
         [Fact]
+        public void OpensAtTheSizeItClosedAt_AndWidensOnceForALongRow()
+        {
+            var closed = new System.Drawing.Size[3];
+            var opened = new System.Drawing.Size[3];
+            var rows = new[] { new[] { "Folders" }, new[] { "Folders" }, new[] { "A description of an account far longer than the list is wide" } };
+            for (var i = 0; i < rows.Length; i++)
+            {
+                var shown = i;
+                WhenShown(form =>
+                {
+                    opened[shown] = form.Size;
+                    var list = List(form);
+                    // Nothing cut: the column is as wide as its row and ends inside the list.
+                    Assert.True(list.Columns[0].Width >= TextRenderer.MeasureText(rows[shown][0], list.Font).Width);
+                    Assert.True(list.Columns[0].Width <= list.ClientSize.Width);
+                    closed[shown] = form.Size;
+                    ((Button)form.CancelButton).PerformClick();
+                });
+                var items = rows[i];
+                var picked = new int[0];
+                using (var form = new ChooseFromList_Form(new PluginSettings(null, new PluginLogger(null)), new PluginLogger(null)))
+                {
+                    form.ShowDialog("Select an Item", "Valid Values", ref items, false, "", ref picked, 0);
+                }
+            }
+            Assert.Equal(closed[0], opened[1]);
+            Assert.Equal(closed[0], closed[1]);
+            Assert.True(opened[2].Width > closed[1].Width);
+        }
+
+        [Fact]
         public void CancelReturnsNoItem()
         {
             WhenShown(form =>
