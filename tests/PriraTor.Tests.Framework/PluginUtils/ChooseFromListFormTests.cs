@@ -64,20 +64,22 @@ namespace PriraTor.Tests.Framework.PluginUtils
         [Fact]
         public void OpensAtTheSizeItClosedAt_AndWidensOnceForALongRow()
         {
-            var closed = new System.Drawing.Size[3];
-            var opened = new System.Drawing.Size[3];
+            // What each showing opens at, which it closes (and is saved) at too; read on the form's thread, checked here.
+            var sizes = new System.Drawing.Size[3];
+            var column_widths = new int[3];
+            var text_widths = new int[3];
+            var list_widths = new int[3];
             var rows = new[] { new[] { "Folders" }, new[] { "Folders" }, new[] { "A description of an account far longer than the list is wide" } };
             for (var i = 0; i < rows.Length; i++)
             {
                 var shown = i;
                 WhenShown(form =>
                 {
-                    opened[shown] = form.Size;
+                    sizes[shown] = form.Size;
                     var list = List(form);
-                    // Nothing cut: the column is as wide as its row and ends inside the list.
-                    Assert.True(list.Columns[0].Width >= TextRenderer.MeasureText(rows[shown][0], list.Font).Width);
-                    Assert.True(list.Columns[0].Width <= list.ClientSize.Width);
-                    closed[shown] = form.Size;
+                    column_widths[shown] = list.Columns[0].Width;
+                    text_widths[shown] = TextRenderer.MeasureText(rows[shown][0], list.Font).Width;
+                    list_widths[shown] = list.ClientSize.Width;
                     ((Button)form.CancelButton).PerformClick();
                 });
                 var items = rows[i];
@@ -87,9 +89,14 @@ namespace PriraTor.Tests.Framework.PluginUtils
                     form.ShowDialog("Select an Item", "Valid Values", ref items, false, "", ref picked, 0);
                 }
             }
-            Assert.Equal(closed[0], opened[1]);
-            Assert.Equal(closed[0], closed[1]);
-            Assert.True(opened[2].Width > closed[1].Width);
+            Assert.Equal(sizes[0], sizes[1]);
+            Assert.True(sizes[2].Width > sizes[1].Width);
+            for (var i = 0; i < rows.Length; i++)
+            {
+                // Nothing cut: the column is as wide as its row and ends inside the list.
+                Assert.True(column_widths[i] >= text_widths[i]);
+                Assert.True(column_widths[i] <= list_widths[i]);
+            }
         }
 
         [Fact]
