@@ -7,7 +7,7 @@ namespace Drarivan.Loader.Net
 {
     /// <summary>
     /// Serializable so it can cross application-domain boundaries. It adds no state of its own, so
-    /// no serialization constructor is needed beyond the base.
+    /// its serialization constructor only defers to the base.
     /// </summary>
     [Serializable()]
     internal class WorkerLoaderException : System.Exception, System.Runtime.Serialization.ISerializable
@@ -30,6 +30,13 @@ namespace Drarivan.Loader.Net
         [DebuggerStepThrough()]
         public WorkerLoaderException(string message, Exception innerException)
             : base(message, innerException)
+        {
+        }
+
+        [DebuggerNonUserCode()]
+        [DebuggerStepThrough()]
+        protected WorkerLoaderException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
         {
         }
 
