@@ -312,7 +312,15 @@ namespace Drarivan.Loader.Net
                     {
                         if (m_bInitialized == false)
                         {
-                            LoadWorkerDllFromAssemblyResource(strWorkerDllName, strGUID, strResourceName);
+                            try
+                            {
+                                LoadWorkerDllFromAssemblyResource(strWorkerDllName, strGUID, strResourceName);
+                            }
+                            catch
+                            {
+                                --m_iRefCount;
+                                throw;
+                            }
                             // WorkerCleanUp receives the extraction path and module handle only
                             // after loading has succeeded, because a failure throws before this
                             // line.
@@ -418,7 +426,7 @@ namespace Drarivan.Loader.Net
                 {
                     strResourceName = cAssemblyZipResource.GetName().Name;
                 }
-                String strWorkerDLLNameAllCaps = strWorkerDllName.ToUpper(CultureInfo.CurrentCulture);
+                String strWorkerDLLNameAllCaps = strWorkerDllName.ToUpper(CultureInfo.InvariantCulture);
                 strWorkerDLLNameAllCaps = Path.ChangeExtension(strWorkerDLLNameAllCaps, ".smart");
                 // Tack on worker name.
                 strResourceName += ("." + strWorkerDLLNameAllCaps);
