@@ -220,7 +220,7 @@ namespace ErrorHandling
 				}
 				szCORCheker.Append("mscoree.dll"); //$NON-NLS-1$
 
-				if (!File.Exists(szCORCheker.ToString()) && !_fastLoad)
+				if (File.Exists(szCORCheker.ToString()) && !_fastLoad)
 				{
 					_fastLoad = true;
 				}
@@ -424,8 +424,27 @@ namespace ErrorHandling
 
 						}
 					}
-					catch (IOException)
+					catch (Exception e)
 					{
+						if (null != fileOut)
+						{
+							fileOut.Close();
+							fileOut = null;
+							try
+							{
+								File.Delete(m_ResourceFile);
+							}
+							catch (IOException)
+							{
+							}
+							catch (UnauthorizedAccessException)
+							{
+							}
+						}
+
+						if (!(e is IOException))
+							throw;
+
 						Thread.Sleep(ciBufferSize);
 						continue;
 					}
