@@ -8,6 +8,7 @@ using PriraTor.Connectors.Sdk.Common;
 using PriraTor.Connectors.Sdk.Core;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace PriraTor.Connectors.Aconex.Client.Actions
@@ -368,12 +369,11 @@ namespace PriraTor.Connectors.Aconex.Client.Actions
                                         context.LogDebugMessage(LogLevel.Trace, "Found existing document with number '" + existing_document.DocumentNumber 
                                             + "': DocumentId=" + existing_document.DocumentId + " Revision=" + existing_document.Revision + " Title=" + existing_document.Title);
 
-                                        // Revisions are compared ordinally, character by
-                                        // character, so an equal revision also supersedes. For
-                                        // example, "B" against "A" supersedes, but "10" against
-                                        // "9" gives a negative result because '1' sorts before
-                                        // '9', and the upload fails.
-                                        if (string.CompareOrdinal(document.Revision, existing_document.Revision) >= 0)
+                                        // Two numeric revisions are compared as numbers, so "10"
+                                        // supersedes "9". Other revisions are compared ordinally,
+                                        // character by character, so "B" against "A" supersedes,
+                                        // and an equal revision also supersedes.
+                                        if (CompareRevisions(document.Revision, existing_document.Revision) >= 0)
                                         {
                                             context.LogDebugMessage(LogLevel.Trace, "Superseding current revision " + existing_document.Revision + " with " + document.Revision);                                            
                                             supersede_document_id = existing_document.DocumentId;
@@ -538,6 +538,14 @@ namespace PriraTor.Connectors.Aconex.Client.Actions
             return ActionResult.Success;
         }
 
+        private static int CompareRevisions(string upload_revision, string existing_revision)
+        {
+            if (long.TryParse(upload_revision, NumberStyles.None, CultureInfo.InvariantCulture, out long upload_number) &&
+                long.TryParse(existing_revision, NumberStyles.None, CultureInfo.InvariantCulture, out long existing_number))
+                return upload_number.CompareTo(existing_number);
+            return string.CompareOrdinal(upload_revision, existing_revision);
+        }
+
         /// <summary>
         /// Maps a display value of a lookup field to its schema id. It throws if the field or the
         /// value is missing.
@@ -640,9 +648,9 @@ namespace PriraTor.Connectors.Aconex.Client.Actions
                         break;
 
                     case DOUBLE_FIELD_TYPE:
-                        // DOUBLE values are parsed as decimal and written with the current
+                        // DOUBLE values are parsed as decimal and written with the invariant
                         // culture's ToString.
-                        field_value = StringConverter.ConvertToDecimal(field_value).ToString();
+                        field_value = StringConverter.ConvertToDecimal(field_value).ToString(CultureInfo.InvariantCulture);
                         break;
 
                     case INTEGER_FIELD_TYPE:
@@ -650,8 +658,8 @@ namespace PriraTor.Connectors.Aconex.Client.Actions
                         break;
 
                     case LONG_FIELD_TYPE:
-                        // Long values go through ConvertToInteger, the same as INTEGER.
-                        field_value = StringConverter.ConvertToInteger(field_value).ToString();
+                        // Long values are parsed as a 64-bit integer, the same way Integer values are parsed.
+                        field_value = long.Parse(field_value.Trim(), NumberStyles.Integer, CultureInfo.CurrentCulture).ToString();
                         break;
 
                     default:
