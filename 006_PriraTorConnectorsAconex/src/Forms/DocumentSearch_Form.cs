@@ -282,7 +282,10 @@ namespace PriraTor.Connectors.Aconex.Forms
 				}
 				if (_task != null)
 				{
-					_task.Dispose();
+					if (_task.IsCompleted)
+					{
+						_task.Dispose();
+					}
 					_task = null;
 				}
 			}
