@@ -7,6 +7,7 @@ using PriraTor.Connectors.Sdk.Service.Actions;
 using PriraTor.Connectors.Sdk.Service.Actions.Upload;
 using PriraTor.Connectors.Sdk.Service.Authorisation;
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -249,10 +250,11 @@ namespace PriraTor.Connectors.Aconex.Service.Actions
                             if (string.Equals(document.DocumentNumber, register_document_fields.DocumentNumber, StringComparison.CurrentCultureIgnoreCase))
                             {
                                 context.LogDebugMessage(LogLevel.LOG_LEVEL_TRACE, $"Found existing document with number '{document.DocumentNumber}': DocumentId={document.DocumentId} Revision={document.Revision} Title={document.Title}");
-                                // Revisions are compared ordinal character by character, so "B"
-                                // supersedes "A". An equal revision also supersedes the existing
-                                // document rather than failing.
-                                if (string.CompareOrdinal(register_document_fields.Revision, document.Revision) >= 0)
+                                // Two numeric revisions are compared as numbers, so "10" supersedes
+                                // "9". Other revisions are compared ordinal character by character,
+                                // so "B" supersedes "A". An equal revision also supersedes the
+                                // existing document rather than failing.
+                                if (CompareRevisions(register_document_fields.Revision, document.Revision) >= 0)
                                 {
                                     context.LogDebugMessage(LogLevel.LOG_LEVEL_TRACE, $"Superseding current revision {document.Revision} with {register_document_fields.Revision}");
                                     supersede_document_id = document.DocumentId;
@@ -312,6 +314,14 @@ namespace PriraTor.Connectors.Aconex.Service.Actions
                 // message. No document reference is added in that case.
                 return new ActionResult(StatusCodes.E_FAIL, "UploadDocumentAsync Ex: " + ex.Message);
             }
+        }
+
+        private static int CompareRevisions(string upload_revision, string existing_revision)
+        {
+            if (long.TryParse(upload_revision, NumberStyles.None, CultureInfo.InvariantCulture, out long upload_number) &&
+                long.TryParse(existing_revision, NumberStyles.None, CultureInfo.InvariantCulture, out long existing_number))
+                return upload_number.CompareTo(existing_number);
+            return string.CompareOrdinal(upload_revision, existing_revision);
         }
 
         /// <summary>
@@ -382,16 +392,16 @@ namespace PriraTor.Connectors.Aconex.Service.Actions
                     break;
                 case DOUBLE_FIELD_TYPE:
                     // Double fields go through decimal conversion and are written back with the
-                    // current culture's formatting.
-                    field_value = StringConverter.ConvertToDecimal(field_value).ToString();
+                    // invariant culture's formatting.
+                    field_value = StringConverter.ConvertToDecimal(field_value).ToString(CultureInfo.InvariantCulture);
                     break;
                 case INTEGER_FIELD_TYPE:
-                    // Integer conversion is also used for Long below. The result is written with
-                    // the current culture's ToString.
+                    // Long below is parsed the same way as a 64-bit integer. The result is
+                    // written with the current culture's ToString.
                     field_value = StringConverter.ConvertToInteger(field_value).ToString();
                     break;
                 case LONG_FIELD_TYPE:
-                    field_value = StringConverter.ConvertToInteger(field_value).ToString();
+                    field_value = long.Parse(field_value.Trim(), NumberStyles.Integer, CultureInfo.CurrentCulture).ToString();
                     break;
                 case STRING_FIELD_TYPE:
                     break;
