@@ -344,9 +344,8 @@ namespace AlfrescoPlugin.Alfresco
             // property are kept; the check is case-insensitive.
             if (type_container.type.id.StartsWith("P:cm:", StringComparison.InvariantCultureIgnoreCase))
             {
-                // type.Items is dereferenced without a null check, so a matching aspect with no
-                // property definitions throws here.
-                if (type_container.type.Items.Where(i => i.id.StartsWith("cm:", StringComparison.InvariantCultureIgnoreCase)).Count() > 0)
+                // A matching aspect with no property definitions is skipped.
+                if (type_container.type.Items != null && type_container.type.Items.Where(i => i.id.StartsWith("cm:", StringComparison.InvariantCultureIgnoreCase)).Count() > 0)
                 {
                     list.Add(CmisTypeDefinitionToAspectInfo(type_container.type));
                 }
