@@ -1,5 +1,6 @@
 using AlfrescoPlugin.Forms;
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using PriraTor.Interfaces;
@@ -343,9 +344,9 @@ namespace AlfrescoPlugin.Plugin
                                     case "Double":
                                         double doubleValue;
                                         setValue = double.TryParse(field.Value, out doubleValue);
-                                        // Formatted with the current culture, for example 1.5
-                                        // becomes "1,5" under a comma-decimal culture.
-                                        strValue = doubleValue.ToString();
+                                        // Formatted with the invariant culture, so the decimal
+                                        // separator is always a dot.
+                                        strValue = doubleValue.ToString("R", CultureInfo.InvariantCulture);
                                         break;
                                     case "Int":
                                         int intValue;
