@@ -117,7 +117,7 @@ namespace PriraTor.Archiver
                 hash[ID_COLUMN] = record_node.Attributes[ID_ATTRIBUTE].Value;
 
                 foreach (XmlNode node in record_node.ChildNodes)
-                    hash[node.LocalName] = node.InnerXml;
+                    hash[node.LocalName] = node.InnerText;
 
                 // Records are produced lazily, so the XML is read as the caller enumerates.
                 yield return hash;
@@ -160,7 +160,7 @@ namespace PriraTor.Archiver
             XmlNode node = this.SelectSingleNode(xpath);
             if (node != null)
             {
-                // InnerText escapes the value, unlike the InnerXml that Records returns.
+                // InnerText escapes the value, and Records reads it back with InnerText.
                 node.InnerText = new_value;
                 return true;
             }
