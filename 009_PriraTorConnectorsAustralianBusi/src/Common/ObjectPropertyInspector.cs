@@ -61,7 +61,7 @@ namespace PriraTor.Connectors.AustralianBusinessRegister.Common
 				{
 					placeholder_names.Add( prefix + property.Name );
 				}
-				else if ( property_type.IsArray || ( property_type.IsAssignableFrom( typeof( IEnumerable<> ) ) && property_type.IsGenericType ) )
+				else if ( property_type.IsArray || ( property_type.IsGenericType && property_type.GetInterfaces().Concat( new[] { property_type } ).Any( t => t.IsGenericType && t.GetGenericTypeDefinition() == typeof( IEnumerable<> ) ) ) )
 				{
 					if ( property_type.IsArray )
 						property_type = property_type.GetElementType();
