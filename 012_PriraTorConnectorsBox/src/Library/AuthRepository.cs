@@ -34,9 +34,9 @@ namespace PriraTor.Connectors.Box.Library
 
             PriraTor.Connectors.Sdk.OAuth.IToken token = session.CurrentToken;
 
-            // ExpiresAt must be set, or .Value throws. Casting the Ticks to int keeps only the low
-            // 32 bits, so the number passed on is not a reliable expiry duration.
-            OAuthSession box_session = new OAuthSession(token.AccessToken, token.RefreshToken, (int)token.ExpiresAt.Value.Ticks, token.TokenType);
+            // ExpiresAt must be set, or .Value throws. The number passed on is the seconds
+            // remaining until expiry.
+            OAuthSession box_session = new OAuthSession(token.AccessToken, token.RefreshToken, (int)((DateTimeOffset)token.ExpiresAt.Value - DateTimeOffset.UtcNow).TotalSeconds, token.TokenType);
 
             return new AuthRepository(session, box_session);
 
@@ -61,7 +61,7 @@ namespace PriraTor.Connectors.Box.Library
 
             PriraTor.Connectors.Sdk.OAuth.IToken token = ConnectorsSession.CurrentToken;
 
-            return new OAuthSession(token.AccessToken, token.RefreshToken, (int)token.ExpiresAt.Value.Ticks, token.TokenType);
+            return new OAuthSession(token.AccessToken, token.RefreshToken, (int)((DateTimeOffset)token.ExpiresAt.Value - DateTimeOffset.UtcNow).TotalSeconds, token.TokenType);
 
         }
         #endregion Methods
