@@ -224,9 +224,9 @@ namespace PriraTor.PluginUtils.Common
 							{
 								if (j < items.Count)
 								{
-									// The remainder starts at i + 1, one char past the delimiter's
-									// start, and the loop is ended by setting i past the input.
-									items[j].Add(input_string.Substring(i + 1));
+									// The remainder starts just past the whole delimiter, and the
+									// loop is ended by setting i past the input.
+									items[j].Add(input_string.Substring(i + delimiter.Length));
 								}
 
 								i = input_string.Length;
