@@ -375,8 +375,8 @@ namespace PriraTor.Connectors.DocuShare.Service.Actions
         }
 
         /// <summary>
-        /// Every generic item is shown as a container with children, whatever its type, so a
-        /// document child can still be expanded.
+        /// Only collection items are shown as containers with children, since only collections
+        /// can be expanded.
         /// </summary>
         private BrowseNode MakeBrowseNode(DSItemInfo item, bool can_select = false)
         {
@@ -385,8 +385,8 @@ namespace PriraTor.Connectors.DocuShare.Service.Actions
                 Id = item.Handle,
                 Name = item.Title,
                 CanSelect = can_select,
-                IsContainer = true,
-                HasChildren = true,
+                IsContainer = item.Type == "Collection",
+                HasChildren = item.Type == "Collection",
 
                 Properties = new Dictionary<string, string>
                     {
