@@ -260,13 +260,13 @@ namespace PriraTor.Connectors.DocuShare.Service.Actions
         }
 
         /// <summary>
-        /// String switch cases compare ordinally and case-sensitively, so a field id matches only
-        /// when it is exactly one of these lowercase labels. Any other id, including ids typed into
+        /// The field id is lowercased before the switch, so it matches in any letter case when it
+        /// is one of these lowercase labels. Any other id, including ids typed into
         /// the editable "Custom" type, maps to SearchTypes.Custom.
         /// </summary>
         internal static SearchTypes ConvertToSearchType(string search)
         {
-            switch (search)
+            switch (search?.ToLowerInvariant())
             {
                 case "content":
                     return SearchTypes.Content;
