@@ -90,9 +90,15 @@ namespace PriraTor.Connectors.DocuShare.Flex.Client.Actions
                 // Blocks on the async upload because the action interface is synchronous.
                 var resultOfUpload = flexClient.UploadFileAsync(document_path, action_settings.OutputFolder, null).GetAwaiter().GetResult();
 
-                // A failed upload returns Cancel, not Failed, and logs nothing. Only exceptions
-                // and client-creation failures return Failed.
-                return resultOfUpload.Success ? ActionResult.Successful : ActionResult.Cancel;
+                // A failed upload is logged and returns Failed, as do exceptions
+                // and client-creation failures.
+                if (!resultOfUpload.Success)
+                {
+                    context.LogUserErrorMessage("OutputDocument: upload to the output folder failed.");
+                    return ActionResult.Failed;
+                }
+
+                return ActionResult.Successful;
             }
             catch (Exception ex)
             {
