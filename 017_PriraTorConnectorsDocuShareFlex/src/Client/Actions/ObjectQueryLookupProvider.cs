@@ -75,6 +75,12 @@ namespace PriraTor.Connectors.DocuShare.Flex.Client.Actions
             // A filter that has no search form for this object type contributes nothing.
             // ParentName filters, for example, never produce a parameter.
             var search_filters = profile_search_filters.Select(x => CreateSearchParameter(object_type, x)).NonNull().ToList();
+            if (search_filters.Count == 0)
+            {
+                context.LogDebugMessage(LogLevel.Error, $"Lookup query has no searchable filter for object type '{object_type}'");
+                context.LogUserErrorMessage($"Lookup query has no searchable filter for object type '{object_type}'");
+                return ActionResult.Failure;
+            }
 
             // The object type is matched case-insensitively, so "Document", "document" and
             // "DOCUMENT" behave the same.
