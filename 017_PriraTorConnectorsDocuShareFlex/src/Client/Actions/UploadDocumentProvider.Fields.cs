@@ -188,7 +188,7 @@ namespace PriraTor.Connectors.DocuShare.Flex.Client.Actions
 
                 // With no cached mixins, custom field set names are used as element names
                 // unchanged.
-                if (Aliases.ContainsKey(DocumentType))
+                if (DocumentType != null && Aliases.ContainsKey(DocumentType))
                 {
                     doc_types = Aliases[DocumentType];
                 }

@@ -326,7 +326,7 @@ namespace PriraTor.Connectors.DocuShare.Flex.Client.Actions
                     // configured in another session. It must be filled before LoadDocument, or
                     // mixin labels are written as element names unchanged. A failed lookup is
                     // ignored, and labels then pass through as they are.
-                    if (!Fields.Aliases.ContainsKey(fields.DocumentType))
+                    if (fields.DocumentType != null && !Fields.Aliases.ContainsKey(fields.DocumentType))
                     {
                         var res = client.GetClassPropertiesAsync(fields.DocumentType).GetAwaiter().GetResult();
                         if (res.Success)
