@@ -220,12 +220,12 @@ namespace PriraTor.Connectors.DocuWare.Service.Actions
 
                                             try
                                             {
-                                                // Commas are stripped before parsing so that a
-                                                // grouped value such as "1,250.5" becomes 1250.5.
-                                                // The parse still uses the current culture, so in a
-                                                // culture whose decimal separator is a comma, "2,5"
-                                                // becomes 25.
-                                                value = decimal.Parse(field_value.Replace(",", ""));
+                                                // Group separators of the current culture are
+                                                // accepted, so a grouped value such as "1,250.5"
+                                                // becomes 1250.5 in a culture that groups with
+                                                // commas, while "2,5" becomes 2.5 in a culture whose
+                                                // decimal separator is a comma.
+                                                value = decimal.Parse(field_value, NumberStyles.Number, CultureInfo.CurrentCulture);
                                             }
                                             catch
                                             {

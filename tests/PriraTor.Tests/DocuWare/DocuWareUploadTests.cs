@@ -136,6 +136,24 @@ namespace PriraTor.Tests.DocuWare
             Assert.Empty(_standIn.Documents);
         }
 
+        [Fact]
+        public async Task Upload_UnderACultureWithADecimalComma_StoresTheNumberTypedInIt()
+        {
+            var upload = Upload();
+            CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("de-DE");
+            try
+            {
+                var result = await Store(upload, out _, InvoiceFields[0], new Field("AMOUNT", "2,5", "Number"));
+
+                Assert.Equal(StatusCodes.Success, result.Status);
+                Assert.Equal("AMOUNT Decimal 2.5", _standIn.Documents.Single().Descendants("Field").Select(x => $"{x.Attribute("FieldName").Value} {x.Elements().Single().Name} {x.Value}").Single());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            }
+        }
+
         public void Dispose()
         {
             _operation?.Dispose();
