@@ -129,8 +129,8 @@ namespace PriraTor.Connectors.Dropbox.Client
                 settings.Load(connection_settings);
                 OAuthClient auth_client = new OAuthClient
                 {
-                    ClientId = DropboxConstants.CLIENT_ID,
-                    ClientSecret = DropboxConstants.CLIENT_SECRET,
+                    ClientId = settings.OAuthRegistration == Settings.CUSTOM ? settings.ClientId : DropboxConstants.CLIENT_ID,
+                    ClientSecret = settings.OAuthRegistration == Settings.CUSTOM ? settings.ClientSecret : DropboxConstants.CLIENT_SECRET,
                     RedirectUri = settings.RedirectUri
                 };
 
