@@ -60,7 +60,8 @@ namespace PriraTor.Connectors.Ewa.Client.Actions
 
         /// <summary>
         /// This reads the metadata definitions of the selected page and adds them as custom fields.
-        /// It returns Failure when the client cannot be created or an exception occurs.
+        /// It returns Failure when the client cannot be created, the server reports an
+        /// unsuccessful result, or an exception occurs.
         /// </summary>
         public virtual ActionResult GetCustomUploadFields(IContext context, ISettings connection_settings, ISettings upload_settings
             , IFieldSet current_field_set, ICustomFields custom_fields)
@@ -90,6 +91,11 @@ namespace PriraTor.Connectors.Ewa.Client.Actions
                     {
                         CustomFieldsBuilder builder = new CustomFieldsBuilder(context);
                         builder.Build(res.Value, custom_fields);
+                    }
+                    else
+                    {
+                        context.LogUserErrorMessage("GetCustomUploadFields: the server did not return the upload fields for page " + connection_params.PageId);
+                        return ActionResult.Failure;
                     }
                     return ActionResult.Success;
                 }
@@ -374,6 +380,8 @@ namespace PriraTor.Connectors.Ewa.Client.Actions
                 // Direct fields become single items, added in the order the field set gives them.
                 foreach (var field in field_set.Fields)
                 {
+                    if (field.IsIgnored)
+                        continue;
                     SingleMetadataItem tmp = ReadSingleFields(field);
                     item.Add(tmp);
                 }
