@@ -49,7 +49,7 @@ namespace PriraTor.Connectors.Ewa.Client.Actions
                 {
                     case nameof(Settings.QueueTypeId):
                         // The current queue type, serialised, is passed as the initial selection.
-                        var qt_presenter = new Sdk.UI.BrowseWindow.Presenters.BrowseWindowPresenter(new EwaBrowseWindowMediator(client, BrowseTypes.QUEUE_TYPE), settings.QueueTypeId.Serialise());
+                        var qt_presenter = new Sdk.UI.BrowseWindow.Presenters.BrowseWindowPresenter(new EwaBrowseWindowMediator(client, BrowseTypes.QUEUE_TYPE), settings.QueueTypeId?.Serialise() ?? string.Empty);
                         // Only a true result writes a new value. A cancelled window leaves the
                         // setting unchanged.
                         if(DialogUtil.ShowBrowseWindow(qt_presenter, e.Context, settings.FormPosition, out WebApps.Pages.Indexing.QueueType item) == true)
@@ -66,7 +66,7 @@ namespace PriraTor.Connectors.Ewa.Client.Actions
 
                     case nameof(Settings.QueueId):
                         // This is the same flow as the queue type case, but it browses queues.
-                        var q_presenter = new Sdk.UI.BrowseWindow.Presenters.BrowseWindowPresenter(new EwaBrowseWindowMediator(client, BrowseTypes.QUEUE), settings.QueueId.Serialise());
+                        var q_presenter = new Sdk.UI.BrowseWindow.Presenters.BrowseWindowPresenter(new EwaBrowseWindowMediator(client, BrowseTypes.QUEUE), settings.QueueId?.Serialise() ?? string.Empty);
                         if(DialogUtil.ShowBrowseWindow(q_presenter, e.Context, settings.FormPosition, out WebApps.Pages.Indexing.Queue item2) == true)
                         {
                             var model = new ItemMoniker { Id = item2.Id, Name = item2.Name };
