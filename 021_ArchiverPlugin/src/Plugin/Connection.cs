@@ -48,6 +48,13 @@ namespace ArchiverPlugin.Plugin
                 if (connection_parameters.Length == 1 && connection_parameters[0].ID == ARCHIVE_PATH)
                 {
                     string archive_path = connection_parameters[0].Value;
+                    // A pooled archive that failed to initialise is dropped, so it is opened again
+                    // below instead of being re-used.
+                    if (_archivePool.Contains(archive_path) && !_archivePool[archive_path].Initialised)
+                    {
+                        _archivePool.Remove(archive_path);
+                    }
+
                     // Pool lookups normalise the path, so "c:\a\" and "C:\A" reuse the same
                     // archive.
                     if (_archivePool.Contains(archive_path))
