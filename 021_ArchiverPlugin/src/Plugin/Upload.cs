@@ -173,11 +173,12 @@ namespace ArchiverPlugin.Plugin
                 settings.StoreIndexes = CheckboxValueToBoolean(param[STORE_INDEXES]);
                 settings.CustomSearchPath = param[CUSTOM_SEARCH_PATH];
                 UInt32 temp_uint = 0;
-                // The size accepts only whole non-negative numbers, so "1.5" or "-1" is rejected
-                // even though the parameter is floating point.
-                if (UInt32.TryParse(param[MAX_ARCHIVE_SIZE], out temp_uint))
+                double temp_double = 0;
+                // The size accepts non-negative numbers, so "-1" is rejected; a fraction such as
+                // "1.5" is rounded up to the next whole megabyte.
+                if (Double.TryParse(param[MAX_ARCHIVE_SIZE], out temp_double) && temp_double >= 0 && temp_double <= UInt32.MaxValue)
                 {
-                    settings.MaxArchiveSize = temp_uint;
+                    settings.MaxArchiveSize = (UInt32)Math.Ceiling(temp_double);
                 }
                 else
                 {

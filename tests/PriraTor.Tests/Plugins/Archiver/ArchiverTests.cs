@@ -91,6 +91,14 @@ namespace PriraTor.Tests.Plugins.Archiver
         }
 
         [Fact]
+        public void AFractionalMaxArchiveSizeIsAccepted()
+        {
+            Assert.True(Upload("invoice", 8, "MaxArchiveSize", "1.5"));
+
+            Assert.Single(Store().Descendants("record"));
+        }
+
+        [Fact]
         public void CustomUploadFieldsAreTheArchivesFieldsAsStrings()
         {
             Assert.True(Upload("invoice"));
