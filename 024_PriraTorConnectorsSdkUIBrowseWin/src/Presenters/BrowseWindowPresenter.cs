@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
@@ -211,8 +212,6 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                 PresenterEvents.WindowSetBusy.PublishAsync();
                 var data = await BaseMediator.GetDataAsync(item);
                 PresenterEvents.WindowDataResponse.PublishAsync(data);
-                // As in GetRoots, a failure leaves the busy state set.
-                PresenterEvents.WindowSetNormal.PublishAsync();
             }
             catch (AggregateException aggregateException)
             {
@@ -221,6 +220,11 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
             catch (Exception exception)
             {
                 PresenterEvents.UnhandledException.PublishAsync(exception);
+            }
+            finally
+            {
+                // Busy is cleared whether or not the request succeeds.
+                PresenterEvents.WindowSetNormal.PublishAsync();
             }
         }
 
@@ -300,15 +304,14 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
         }
 
         /// <summary>
-        /// The delete runs through the view's dispatcher; the outer await covers only the queuing,
-        /// so exceptions from DeleteObjectAsync inside the async lambda never reach these catch
-        /// blocks.
+        /// The delete runs through the view's dispatcher; the returned task is awaited as well,
+        /// so exceptions from DeleteObjectAsync reach these catch blocks.
         /// </summary>
         public async void DeleteObject(IViewerItem browse_item)
         {
             try
             {
-                await View.Dispatcher.BeginInvoke(new Action(async () =>
+                await (await View.Dispatcher.InvokeAsync<Task>(async () =>
                 {
                     await BaseMediator.DeleteObjectAsync(browse_item);
                 }));
@@ -324,14 +327,13 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
         }
 
         /// <summary>
-        /// Same dispatch pattern as DeleteObject, with the same limit on which exceptions are
-        /// caught.
+        /// Same dispatch pattern as DeleteObject, with the same exception handling.
         /// </summary>
         public async void RenameObject(IViewerItem browse_item)
         {
             try
             {
-                await View.Dispatcher.BeginInvoke(new Action(async () =>
+                await (await View.Dispatcher.InvokeAsync<Task>(async () =>
                 {
                     await BaseMediator.RenameObjectAsync(browse_item);
                 }));

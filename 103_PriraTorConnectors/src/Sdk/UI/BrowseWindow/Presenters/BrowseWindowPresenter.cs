@@ -204,8 +204,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
         }
 
         /// <summary>
-        /// Busy is cleared only after the response is published; an exception skips the clear and
-        /// leaves the window busy.
+        /// Busy is cleared after the response is published, and also when the request fails.
         /// </summary>
         public void GetData(PubSubEventArgs<IBrowseObjectBase> args)
         {
@@ -215,7 +214,6 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                 var task = Task.Run(() => BaseMediator.GetDataAsync(args.Value));
                 var results = task.Result;
                 PresenterEvents.WindowDataResponse.PublishAsync(results);
-                PresenterEvents.WindowSetNormal.PublishAsync(null);
             }
             catch (AggregateException ex)
             {
@@ -224,6 +222,10 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
             catch (Exception ex)
             {
                 PresenterEvents.UnhandledException.PublishAsync(ex);
+            }
+            finally
+            {
+                PresenterEvents.WindowSetNormal.PublishAsync(null);
             }
         }
 
