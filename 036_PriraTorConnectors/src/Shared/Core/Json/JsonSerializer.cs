@@ -23,8 +23,8 @@ namespace PriraTor.Connectors.Shared.Core.Json
         }
 
         /// <summary>
-        /// The result is decoded with Encoding.Default, the same encoding Deserialize uses to turn
-        /// a string back into bytes.
+        /// The result is decoded as UTF-8, the encoding the serializer writes and the one
+        /// Deserialize uses to turn a string back into bytes.
         /// </summary>
         public static string Serialize<T>(object obj)
         {
@@ -32,7 +32,7 @@ namespace PriraTor.Connectors.Shared.Core.Json
             {
                 Serialize<T>(obj, stream);
                 stream.Flush();
-                var reader = Encoding.Default.GetString(stream.ToArray());
+                var reader = Encoding.UTF8.GetString(stream.ToArray());
                 return reader;
             }
         }
@@ -52,7 +52,7 @@ namespace PriraTor.Connectors.Shared.Core.Json
 
         public static T Deserialize<T>(string json)
         {
-            using (var stream = new MemoryStream(Encoding.Default.GetBytes(json)))
+            using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(json)))
             {
                 return Deserialize<T>(stream);
             }

@@ -29,9 +29,9 @@ namespace PriraTor.Connectors.Shared.Core.Json
 				Serialize<T>(obj, memory_stream);
 
 				memory_stream.Flush();
-				// Bytes are decoded with the system default encoding, and Deserialize(string)
+				// Bytes are decoded as UTF-8, the encoding the serializer writes, and Deserialize(string)
 				// encodes with the same one, so the two overloads round-trip each other.
-				return Encoding.Default.GetString(memory_stream.ToArray());
+				return Encoding.UTF8.GetString(memory_stream.ToArray());
 			}
 		}
 
@@ -50,7 +50,7 @@ namespace PriraTor.Connectors.Shared.Core.Json
 
 		public static T Deserialize<T>(string json)
 		{
-			using(var stream = new MemoryStream(Encoding.Default.GetBytes(json)))
+			using(var stream = new MemoryStream(Encoding.UTF8.GetBytes(json)))
 			{
 				return Deserialize<T>(stream);
 			}
