@@ -99,7 +99,8 @@ public class AccountController : ControllerBase
         }
         catch (Exception ex)
         {
-            return BadRequest(ex);
+            _logger.LogError(ex, "External login callback failed");
+            return BadRequest(new ApiError("External login failed"));
         }
     }
 }
