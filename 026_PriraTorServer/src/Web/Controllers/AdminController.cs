@@ -36,6 +36,7 @@ public class AdminController : ControllerBase
     }
 
 
+    [Authorize(Policy = "Administrator")]
     [HttpPost("api/admin/server/start", Name = "StartServer", Order = 1)]
     [ProducesResponseType(204)]
     [ProducesResponseType(401, Type = typeof(ApiError))]
@@ -46,6 +47,7 @@ public class AdminController : ControllerBase
     }
 
 
+    [Authorize(Policy = "Administrator")]
     [HttpPost("api/admin/server/stop", Name = "StopServer", Order = 2)]
     [ProducesResponseType(204)]
     [ProducesResponseType(401, Type = typeof(ApiError))]
