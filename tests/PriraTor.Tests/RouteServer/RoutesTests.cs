@@ -84,6 +84,20 @@ namespace PriraTor.Tests.RouteServer
         }
 
         [Fact]
+        public void AMoveListingAMissingFileMovesNoneOfItsFiles()
+        {
+            using var run = new RouteServerRun();
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(run.ErrorsFolder).FullName, "a.pdf"), "one");
+
+            var response = run.Send(HttpMethod.Post, "api/routes/route-1/error-files/move-to-import?root_folder=Root",
+                new StringContent("{\"relativeFilePaths\":[\"a.pdf\",\"b.pdf\"]}", Encoding.UTF8, "application/json"));
+
+            Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
+            Assert.False(File.Exists(Path.Combine(run.ImportFolder, "a.pdf")));
+            Assert.True(File.Exists(Path.Combine(run.ErrorsFolder, "a.pdf")));
+        }
+
+        [Fact]
         public void ErrorFilePathsThatClimbOutOfTheFolderAreRefused()
         {
             using var run = new RouteServerRun();

@@ -93,14 +93,14 @@ public class MoveErrorFilesToImport : EndpointBaseAsync.WithRequest<MoveErrorFil
             // which targets were created.
             var source_files = new List<FileInfo>();
             var output_streams = new List<FileStream>();
+            bool targets_settled = false;
             try
             {
                 // Stream each source file to import directory
                 foreach (string relative_file_path in request.Payload.RelativeFilePaths)
                 {
-                    // An invalid, empty or missing entry aborts the whole request, but files
-                    // already copied before it stay in the import folder and their sources stay
-                    // too, because returning is not an exception.
+                    // An invalid, empty or missing entry aborts the whole request; files already
+                    // copied before it are removed from the import folder in the finally block.
                     if (string.IsNullOrEmpty(relative_file_path))
                     {
                         return BadRequest(new ApiError("File path is null or empty."));
@@ -130,16 +130,23 @@ public class MoveErrorFilesToImport : EndpointBaseAsync.WithRequest<MoveErrorFil
                 // Delete source files
                 source_files.ForEach(file => new InformationLoggedSafeFileDeleter(_logger).Delete(file.FullName));
 
+                targets_settled = true;
                 return Ok(new MoveRouteErrorFilesToImportResponse { Files=file_infos.ToArray() });
             }
             catch
             {
                 // Delete all destination files
                 output_streams.ForEach(fs => System.IO.File.Delete(fs.Name));
+                targets_settled = true;
                 throw;
             }
             finally
             {
+                // Remove destination files when the request ended early without an exception
+                if (!targets_settled)
+                {
+                    output_streams.ForEach(fs => System.IO.File.Delete(fs.Name));
+                }
                 // Ensure all streams are closed
                 output_streams.ForEach(fs => fs.Dispose());
             }
