@@ -24,9 +24,9 @@ internal class FileSystemEnumerator
 
     public Result ChangeDirectory(string relative_path)
     {
-        // Leading and trailing separators are dropped first, so "\" or an empty string both mean
-        // the root itself.
-        relative_path = relative_path.Trim(Path.DirectorySeparatorChar);
+        // Leading and trailing separators are dropped first, so "\", "/" or an empty string all
+        // mean the root itself.
+        relative_path = relative_path.Trim(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
         if (string.IsNullOrEmpty(relative_path))
         {
             _currentDirectoryInfo = new DirectoryInfo(_rootDirectory);

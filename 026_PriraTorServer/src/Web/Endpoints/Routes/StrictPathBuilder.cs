@@ -16,9 +16,9 @@ internal class StrictPathBuilder
 
     public bool Append(string relative_path)
     {
-        // Only the platform separator splits segments, so "a/b" on Windows stays one segment.
-        relative_path = relative_path.Trim(Path.DirectorySeparatorChar);
-        string[] segments = relative_path.Split(Path.DirectorySeparatorChar);
+        // Both the platform separator and its alternate split segments, so "a/b" on Windows is two segments.
+        relative_path = relative_path.Trim(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+        string[] segments = relative_path.Split(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 
         if (segments.All(IsSegmentValid))
         {
