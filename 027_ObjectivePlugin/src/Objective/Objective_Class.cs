@@ -1067,6 +1067,8 @@ namespace ObjectivePlugin.Objective
                                         return_value = sub_folder_id;
                                     }
                                 }
+
+                                ObjectiveHelper.FreeObjectHandle(ref obj_handle);
                             }
                         }
 
@@ -2163,6 +2165,8 @@ namespace ObjectivePlugin.Objective
                             string error = ObjectiveHelper.GetApiErrorMessage();
                             _pluginLogger.LogWarnNormal("Commit catalogue data failed. CatalogueId='" + catalogue_id + "' Error='" + error + "'");
                             _pluginLogger.LogUserErrorMessage("Commit catalogue data failed - " + error);
+
+                            return false; // Abort
                         }
 
                     }
@@ -2268,7 +2272,7 @@ namespace ObjectivePlugin.Objective
                     // the length it needs. The loop is meant to repeat only while the result code
                     // is 1, growing the buffer by 2000 characters each time, so the sizes run
                     // 2000, then 4000, then 6000.
-                    ObjectiveAPI.ObjPBGetObjectSubtypes(supertype_id, "", result_buffer, result_buffer.Length, ref actual_result_buffer_size);
+                    result = ObjectiveAPI.ObjPBGetObjectSubtypes(supertype_id, "", result_buffer, result_buffer.Length, ref actual_result_buffer_size);
 
                     if (result < 0)
                     {

@@ -876,6 +876,8 @@ namespace ObjectivePlugin.Objective
                                         retValue = childId;
                                     }                                  
                                 }
+
+                                ObjectiveHelper.FreeObjectHandle(ref hChild);
                             }
                         }
 
@@ -1841,13 +1843,14 @@ namespace ObjectivePlugin.Objective
                             _pluginLogger.LogInfoNormal("Successfully updated Catalogue '" + catalogueId + "' Field '" + fieldName + "' with value '" + fieldValue + "'");
 
                             commitCode = ObjectiveAPI.ObjPBCommitCatalogueData(catalogueHandle);
-                            // A failed commit is logged and reported to the user, but the loop
-                            // continues and the method can still return true.
+                            // A failed commit is logged, reported to the user and ends the method
+                            // with false.
                             if (commitCode != 0)
                             {
                                 var apiError = ObjectiveHelper.GetApiErrorMessage();
                                 _pluginLogger.LogWarnNormal("Commit catalogue data failed. CatalogueId='" + catalogueId + "' Error='" + apiError + "'");
                                 _pluginLogger.LogUserErrorMessage("Commit catalogue data failed - " + apiError);
+                                return false;
                             }
                         }
                         finally

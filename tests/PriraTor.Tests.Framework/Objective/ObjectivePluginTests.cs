@@ -119,6 +119,22 @@ namespace PriraTor.Tests.Framework.Objective
         }
 
         [Fact]
+        public void Kfi_DocumentTypes_OffersEverySubtype_WhenTheirNamesRunPastTheFirstBuffer()
+        {
+            // A hundred more subtypes of Document: their names need more than the 2000 characters the first call offers.
+            for (var i = 0; i < 100; i++)
+            {
+                File.WriteAllText(Path.Combine(_store, "objects", "dotdA" + (300 + i)), $"name=Archived Correspondence Type {i:000}\nid_supertype=dotdA9\n");
+            }
+            Connect();
+            ChooseInTree("DocTypeBrowse_Form", "Document", "Report");
+            var value = "";
+
+            Assert.Equal(1, Browse("Document Types", ref value, "Root Object Types", "Document"));
+            Assert.Equal("Report -obj$ID dotdA100", value);
+        }
+
+        [Fact]
         public void Kfi_Keywords_ReturnsTheKeywordWithItsPath()
         {
             Connect();
