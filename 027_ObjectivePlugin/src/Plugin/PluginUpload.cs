@@ -935,13 +935,13 @@ namespace ObjectivePlugin.Plugin
                                     uploadResult = CreateObrFile(objectNewId, ObrFileName, ObrFilePath, ObrComment);
                                 }
 
-                                if (!uploadHasMissingParent && !string.IsNullOrEmpty(inputWorkflow)) {
+                                if (uploadResult && !string.IsNullOrEmpty(inputWorkflow)) {
                                     _connection.Logger.LogInfoNormal("Attempting to start workflow slip for document");
 
                                     ObjectiveHelper.SplitWorkflowString(inputWorkflow, ref slipTarget, ref slipDefinition, ref slipSubject, ref slipComment);
 
                                     if (!_connection.ObjectiveHandler.RunWorkflow(slipTarget, inputDocumentName, objectNewId, slipDefinition, slipSubject, slipComment)) {
-                                        uploadHasMissingParent = true;
+                                        uploadResult = false;
                                     }
                                 }
 

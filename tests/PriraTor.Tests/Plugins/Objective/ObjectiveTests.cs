@@ -97,6 +97,14 @@ namespace PriraTor.Tests.Plugins.Objective
         }
 
         [Fact]
+        public void Upload_ToAParentDocumentWithAWorkflowThatCannotStart_Fails()
+        {
+            Assert.False(Upload("second", "Parent Document", "Existing Report -obj$ID A5", "Run Workflow", "wA9"));
+
+            Assert.Contains("Run workflow wA9 failed. Error = Error -801: Workflow 'wA9' not found", _host.UserErrorMessages);
+        }
+
+        [Fact]
         public void Upload_LinksTheNewDocumentToTheLinkToDocument()
         {
             Assert.True(Upload("letter", "Parent Folder", "fA3", "Name", "Letter", "Document Type", "Report", "Link To", "Existing Report -obj$ID A5"));
