@@ -71,9 +71,9 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
 
         private const int TRUSTEE_PERSON_FLAG = 2;
 
-        private const string FIELD_TYPE_BOOLEAN = "Boolean";
+        private const string FIELD_TYPE_BOOLEAN = "BOOLEAN";
 
-        private const string FIELD_TYPE_DATE = "Date";
+        private const string FIELD_TYPE_DATE = "DATE";
 
         #endregion
 
@@ -649,6 +649,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                                     // deleted and C remains.
                                     while (parentProfile.Versions.Count > 1)
                                     {
+                                        originalVersionCount = parentProfile.Versions.Count;
                                         int Ver_ID = parentProfile.Versions[1].VersionID;
                                         string Ver_label = parentProfile.Versions[1].VersionLabel;
 
@@ -658,8 +659,8 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                                             parentProfile.Versions[1].Delete();
                                         }
 
-                                        // If the count has not dropped since the start, nothing
-                                        // was deleted on this pass. This also happens when the
+                                        // If the count has not dropped since the start of this
+                                        // pass, nothing was deleted on it. This also happens when the
                                         // first entry is the new version itself, which is skipped.
                                         // Breaking here is what stops the loop from spinning
                                         // forever on the same entry.
@@ -1111,9 +1112,11 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
 
                                 errorMessage = "File Copy Failed. The Hummingbird NFS Maestro Server may not be started on the DM Server.";
 
-                                // Returning here skips UnlockVersion and ReleaseDoc. The version
-                                // stays locked if the lock succeeded. The error message set above
-                                // is not returned to the caller.
+                                // The version is unlocked and the document released before
+                                // returning. The error message set above is not returned to the
+                                // caller.
+                                versionBin.UnlockVersion(0);
+                                sessionDocumentProfile.ReleaseDoc();
                                 return false;
                             }
 
@@ -1794,8 +1797,9 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                     {
                         _logger.LogException(LogLevel.Critical, db);
                         _logger.LogDebugMessage(LogLevel.Error, "File Copy Failed. The Hummingbird NFS Maestro Server may not be started on the DM Server.");
-                        // Returning here leaves the version locked if the lock succeeded, and the
-                        // document not released.
+                        // The version is unlocked and the document released before returning.
+                        versionBin.UnlockVersion(0);
+                        sessionDocumentProfile.ReleaseDoc();
                         return EdocsResult.Error;
                     }
 

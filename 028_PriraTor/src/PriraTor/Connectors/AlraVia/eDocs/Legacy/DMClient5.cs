@@ -49,8 +49,8 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
         private const int TRUSTEE_GROUP_FLAG = 1;
         private const int TRUSTEE_PERSON_FLAG = 2;
 
-        private const string FIELD_TYPE_BOOLEAN = "Boolean";
-        private const string FIELD_TYPE_DATE = "Date";
+        private const string FIELD_TYPE_BOOLEAN = "BOOLEAN";
+        private const string FIELD_TYPE_DATE = "DATE";
 
         private readonly string[] POST_SAVE_COLUMNS = new string[] { "PD_BARCODE", "PD_DOC_BARCODE"};
 
@@ -1037,8 +1037,10 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                                 _logger.LogWarning(ex, ex.ToString());
                                 _logger.LogWarning("File Copy Failed. The Hummingbird NFS Maestro Server may not be started on the DM Server.");
                                 error_message = "File Copy Failed. The Hummingbird NFS Maestro Server may not be started on the DM Server.";
-                                // Returning here skips UnlockVersion and ReleaseDoc, and
-                                // error_message is not reported to the user.
+                                // The version is unlocked and the document released before
+                                // returning; error_message is not reported to the user.
+                                version.UnlockVersion((int)Interop.DOCSObjectsV5.UnlockOptions.LK_DefaultOptions);
+                                document_profile.ReleaseDoc();
                                 return false;
                             }
 
@@ -1116,9 +1118,8 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 // column already had.
                 if (!string.IsNullOrEmpty(new_value))
                 {
-                    // The type name is uppercased before matching, but the case labels are
-                    // "Boolean" and "Date". As written, neither case can match, so values pass
-                    // through unconverted.
+                    // The type name is uppercased before matching, and the case labels are
+                    // uppercase too, so "Boolean" and "Date" match in any letter case.
                     switch (field.Type.ToUpper())
                     {
                         case FIELD_TYPE_BOOLEAN:
@@ -1727,6 +1728,8 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                     {
                         _logger.LogWarning(ex, ex.ToString());
                         _logger.LogWarning("File Copy Failed. The Hummingbird NFS Maestro Server may not be started on the DM Server.");
+                        version.UnlockVersion((int)Interop.DOCSObjectsV5.UnlockOptions.LK_DefaultOptions);
+                        profile.ReleaseDoc();
                         return EdocsResult.Error;
                     }
 
