@@ -867,6 +867,8 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                         // LogUserErrorMessage, so the caller sees false without a user-visible
                         // reason.
                         error_message = "File Copy Failed. The Hummingbird NFS Maestro Server may not be started on the DM Server.";
+                        current_version.UnlockVersion();
+                        document_profile.ReleaseDoc();
                         return false;
                     }
 
@@ -1457,6 +1459,8 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                     {
                         _logger.LogException(LogLevel.Error, ex);
                         _logger.LogDebugMessage(LogLevel.Warning, $"File Copy Failed. The Hummingbird NFS Maestro Server may not be started on the DM Server.");
+                        current_version.UnlockVersion();
+                        divisionProfile.ReleaseDoc();
                         return EdocsResult.Error; // We are in trouble.
                     }
 

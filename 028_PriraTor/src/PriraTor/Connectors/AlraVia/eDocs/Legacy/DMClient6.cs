@@ -674,8 +674,8 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                             doc_ver = ediDocProfile.CreateVersionFromFile(CREATE_VERSION_FILE_AS_LATEST, document_path, author_id, typeist_id, "", version_comments);
                             if (doc_ver != null)
                             {
-                                // The version count is taken before any deletions so a pass that
-                                // removes nothing can be told apart from one that does.
+                                // The version count is taken again before each pass's deletion so a
+                                // pass that removes nothing can be told apart from one that does.
                                 var currVerCount = ediDocProfile.Versions.Count;
 
                                 // Versions[1] is read on every pass, so each pass works on
@@ -683,6 +683,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                                 // the loop keeps going until only one version is left.
                                 while (ediDocProfile.Versions.Count > 1)
                                 {
+                                    currVerCount = ediDocProfile.Versions.Count;
                                     var currVerID = ediDocProfile.Versions[1].VersionID;
                                     var currVerLabel = ediDocProfile.Versions[1].VersionLabel;
                                     if (currVerID != doc_ver.VersionID)
@@ -1073,8 +1074,10 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                             _logger.LogWarning(e, e.ToString());
                             _logger.LogWarning("File Copy Failed. The Hummingbird NFS Maestro Server may not be started on the DM Server.");
                             LogUserErrorMessage("File Copy Failed. The Hummingbird NFS Maestro Server may not be started on the DM Server.");
-                            // Returning here leaves the saved profile with a locked version and no
-                            // content. No unlock or release happens on this path.
+                            // Returning here leaves the saved profile with no content. The version
+                            // is unlocked and the document released first.
+                            current_version.UnlockVersion((int)LockForEditTypes.UNLOCK_SAVE);
+                            document_profile.ReleaseDoc();
                             return false;
                         }
 
@@ -1762,6 +1765,8 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                     {
                         _logger.LogWarning(e, e.ToString());
                         _logger.LogWarning("File Copy Failed. The Hummingbird NFS Maestro Server may not be started on the DM Server.");
+                        current_version.UnlockVersion((int)LockForEditTypes.UNLOCK_SAVE);
+                        document_profile.ReleaseDoc();
                         return EdocsResult.Error;
                     }
 
@@ -1810,9 +1815,8 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
             var form_names_list = new List<string>(0);
             try
             {
-                // Forms is indexed from 1 here, but the loop stops before Count, so the last form
-                // in the collection is never listed.
-                for (int index = 1; index < _currentLibrary.Forms.Count; index++)
+                // Forms is indexed from 1 here, so the loop runs 1 to Count inclusive.
+                for (int index = 1; index <= _currentLibrary.Forms.Count; index++)
                 {
                     form_name = _currentLibrary.Forms[index].Name;
                     form_type = _currentLibrary.Forms[index].Type;
