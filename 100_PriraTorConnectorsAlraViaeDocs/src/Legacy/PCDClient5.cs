@@ -71,8 +71,8 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
         private const int TRUSTEE_GROUP_FLAG = 1;
         private const int TRUSTEE_PERSON_FLAG = 2;
 
-        private const string FIELD_TYPE_BOOLEAN = "Boolean";
-        private const string FIELD_TYPE_DATE = "Date";
+        private const string FIELD_TYPE_BOOLEAN = "BOOLEAN";
+        private const string FIELD_TYPE_DATE = "DATE";
 
         //just for usuability, these columns should be set via post save as they require document rights
         private readonly string[] POST_SAVE_COLUMNS = { "PD_BARCODE", "PD_DOC_BARCODE" };
@@ -552,9 +552,10 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                         success = false;
                     }
 
-                    // The unlock runs last, after the content is in place. A failure here still
-                    // fails the upload, even though the document and its content already exist.
-                    if (success && !ReleaseDocument(upload_options.ProfileForm, newVersionId, returnValue, upload_options))
+                    // The unlock runs last, after the content is in place, and runs even if an
+                    // earlier step failed. A failure here still fails the upload, even though the
+                    // document and its content already exist.
+                    if (!ReleaseDocument(upload_options.ProfileForm, newVersionId, returnValue, upload_options))
                     {
                         _logger.LogDebugMessage(LogLevel.Error, "Error in UploadDocument: Unable to release document object");
                         success = false;

@@ -141,6 +141,17 @@ namespace PriraTor.Tests.EdocsLegacy
             Assert.False(Directory.Exists(Path.Combine(Library, "files")));
         }
 
+        [Theory]
+        [InlineData("AlraVia.eDocs.Legacy.5X")]
+        [InlineData("AlraVia.eDocs.Legacy.6X")]
+        public void UploadDocument_IntoAFolderThatIsNotThere_Fails_AndLeavesTheNewProfileUnlocked(string connector_id)
+        {
+            var result = Upload(connector_id, out var references, ("DOCNAME", "Invoice 43"), ("PROFILE_FORM", "DEF_PROF"), ("Parent Folder Number", "9"));
+
+            Assert.Equal(ActionResult.Error, result);
+            Assert.False(Profile("3").ContainsKey("%LOCKED"));
+        }
+
         private static string Checkout([CallerFilePath] string source = null)
         {
             var folder = new DirectoryInfo(Path.GetDirectoryName(source));

@@ -625,9 +625,9 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                     }
 
                     // Release the document
-                    if(return_value && !ReleaseDocument(upload_options.ProfileForm, profiled_record, version_id, upload_options))
+                    if(!ReleaseDocument(upload_options.ProfileForm, profiled_record, version_id, upload_options))
                     {
-                        // The unlock runs last, after content is written, and is skipped if any
+                        // The unlock runs last, after content is written, and runs even if an
                         // earlier step failed.
                         _logger.LogWarning("Error in UploadDocument: Unable to release document object");
                         return_value = false;
