@@ -500,16 +500,16 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
 					}
 
 					// The steps run in order and stop at the first failure: folder link, then the
-					// post-save columns, then the content upload, then the unlock. A failure after
-					// Create leaves a profile behind whose number is never returned, because
-					// profiled_record_id stays empty.
+					// post-save columns, then the content upload; the unlock runs even after a
+					// failure. A failure after Create leaves a profile behind whose number is never
+					// returned, because profiled_record_id stays empty.
 					if (result && !PutDocument(doc_number, version_id, document_path))
 					{
 						_logger.LogDebugMessage(LogLevel.Error, $"Error in UploadDocument: Unable to upload document content");
 						result = false;
 					}
 
-					if (result && !ReleaseDocument(upload_options.ProfileForm, doc_number, version_id, upload_options))
+					if (!ReleaseDocument(upload_options.ProfileForm, doc_number, version_id, upload_options))
 					{
 						_logger.LogDebugMessage(LogLevel.Error, $"Error in UploadDocument: Unable to release document object");
 						result = false;

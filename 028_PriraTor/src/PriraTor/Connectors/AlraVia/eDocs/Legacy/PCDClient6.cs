@@ -85,8 +85,8 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
         private const int TRUSTEE_PERSON_FLAG = 2;
 
 
-        private const string FIELD_TYPE_BOOLEAN = "Boolean";
-        private const string FIELD_TYPE_DATE = "Date";
+        private const string FIELD_TYPE_BOOLEAN = "BOOLEAN";
+        private const string FIELD_TYPE_DATE = "DATE";
 
         #endregion
         #region Fields
@@ -611,8 +611,8 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                     }
 
                     // Unlocking comes last so that the document stays locked while its content is
-                    // written.
-                    if (document_ok && !ReleaseDocument(upload_options.ProfileForm, document_number, version_id, upload_options))
+                    // written, and it runs even if an earlier step failed.
+                    if (!ReleaseDocument(upload_options.ProfileForm, document_number, version_id, upload_options))
                     {
                         _logger.LogWarning("Error in UploadDocument: Unable to release document object");
                         document_ok = false;
