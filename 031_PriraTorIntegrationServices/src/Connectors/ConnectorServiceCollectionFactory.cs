@@ -28,16 +28,16 @@ namespace PriraTor.IntegrationServices.Connectors
 
         /// <summary>
         /// Each call returns a fresh collection, so connectors never share registrations. The
-        /// connector_id and logger arguments are not used here.
+        /// connector_id argument is not used here.
         /// </summary>
         public ServiceCollection Create(string connector_id, ILogger logger)
         {
             var services = new ServiceCollection();
 
             services.AddSingleton(_loggerFactory);
-            // A plain ILogger resolves to a logger made with a null category name, shared by the
+            // A plain ILogger resolves to the logger supplied by the caller, shared by the
             // whole container.
-            services.AddSingleton<ILogger>(_ => _loggerFactory.CreateLogger(null));
+            services.AddSingleton<ILogger>(_ => logger);
             // Open generic registration, so ILogger<T> resolves for any T through the shared
             // logger factory.
             services.AddSingleton(typeof(ILogger<>), typeof(Logger<>));
