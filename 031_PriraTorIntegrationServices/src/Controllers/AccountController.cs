@@ -127,9 +127,11 @@ namespace PriraTor.IntegrationServices.Controllers
             }
             catch (Exception E)
             {
-                // Any exception during the callback becomes a 400 response carrying the exception
-                // object.
-                return BadRequest(E);
+                // Any exception during the callback is logged and becomes a 400 response with a
+                // generic message.
+                _logger.LogError(E, "External login callback failed");
+
+                return BadRequest("External login failed");
             }
         }
     }
