@@ -243,7 +243,11 @@ internal class ConnectionController : IntegrationControllerBase
                         {
                             JObject jobject = JObject.Parse(await http_response.Content.ReadAsStringAsync());
                             token_response.AccessToken = (string?)jobject["access_token"];
-                            token_response.ExpiresIn = (int)jobject["expires_in"]!;
+                            JToken? expires_in = jobject["expires_in"];
+                            if (expires_in != null && expires_in.Type != JTokenType.Null)
+                            {
+                                token_response.ExpiresIn = (int)expires_in;
+                            }
                             token_response.RefreshToken = (string?)jobject["refresh_token"];
                             token_response.TokenType = (string?)jobject["token_type"];
                         }
