@@ -127,8 +127,8 @@ namespace PriraTor.IntegrationServices.Services
         }
 
         /// <summary>
-        /// Remove only takes the entry out of the dictionary and does not close its stream. The
-        /// temporary file is therefore not deleted here.
+        /// Remove takes the entry out of the dictionary and closes its stream, so the temporary
+        /// file is deleted.
         /// </summary>
         public void Remove(string id)
         {
@@ -139,7 +139,10 @@ namespace PriraTor.IntegrationServices.Services
 
             _logger.LogInformation("Removing download file stream '" + id + "'");
 
-            _downloads.TryRemove(id, out _);
+            if (_downloads.TryRemove(id, out var download))
+            {
+                download.Close();
+            }
         }
 
         /// <summary>

@@ -97,5 +97,18 @@ namespace PriraTor.Tests.IntegrationServices
             Assert.Equal((HttpStatusCode.OK, HttpStatusCode.NotFound), (closed.StatusCode, after.StatusCode));
             Directory.Delete(data, true);
         }
+
+        [Fact]
+        public void RemovingADownload_DeletesItsTemporaryFile()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "downloads-" + Guid.NewGuid().ToString("N"));
+            using var manager = new DownloadManager(new ListLogger(), new PriraTor.WebServices.Core.FileSystemUtil(), folder, TimeSpan.FromMinutes(10));
+            var token = manager.Add("scan.pdf", new MemoryStream(Encoding.UTF8.GetBytes("pages")));
+
+            manager.Remove(token);
+
+            Assert.Empty(Directory.GetFiles(folder));
+            Directory.Delete(folder);
+        }
     }
 }
