@@ -200,10 +200,13 @@ namespace PriraTor.IntegrationServices.UploadTasks
                         while (_jobsQueue.Count == 0)
                         {
                             // Wait releases _locker until a Pulse arrives. The token is checked
-                            // only after waking, so cancellation only takes effect on a pulse. An
-                            // empty queue keeps the worker here until AddJobToQueue or Stop
-                            // pulses.
-                            Monitor.Wait(_locker);
+                            // before waiting and after waking, so a cancellation made before the
+                            // lock was taken is not missed. An empty queue keeps the worker here
+                            // until AddJobToQueue or Stop pulses.
+                            if (! cancellation_token.IsCancellationRequested)
+                            {
+                                Monitor.Wait(_locker);
+                            }
                             if (cancellation_token.IsCancellationRequested)
                             {
                                 _logger.LogInformation($"Aborting upload task thread {Thread.CurrentThread.ManagedThreadId}");
