@@ -1259,7 +1259,7 @@ namespace A
 			if (head.G > 0)
 				bsize = (uint) head.G;
 			else if (head.F == 0 || head.F == 3)
-				bsize = (uint)(GetStride(head.B, head.E) * head.C);
+				bsize = (uint)(GetStride(head.B, head.E) * Math.Abs((long)head.C));
 			else
 			{
 				ImGearException.ThrowError( ImGearErrorCodes.BAD_ATTRIBUTE, HFC.B(1213) );
@@ -1553,7 +1553,7 @@ namespace A
 			lpHeaderV2X.OH.B = 0;	// file size, set after writing
 			lpHeaderV2X.OH.C = 0;	// reserved
 			lpHeaderV2X.OH.D = 0;	// reserved
-			int dwBMPSize = pixel_colormap == null ? 0 : pixel_colormap.Length << 2;
+			int dwBMPSize = pixel_colormap == null ? 0 : pixel_colormap.Length * (opt.O == 0 ? 3 : 4);
 			lpHeaderV2X.OH.E = 14 + dwBMPSize;	// data offset
 
 			switch (opt.O)
