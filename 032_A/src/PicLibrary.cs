@@ -678,6 +678,7 @@ namespace A
             {
                 if (this.handle != IntPtr.Zero)
                 {
+                    PicListFree(this.handle);
                     this.handle = IntPtr.Zero;
                 }
             }
