@@ -142,9 +142,9 @@ namespace A {
 							obj5 = ReadToken(stream);
 							List<byte[]> list = null;
 							byte[] srcCopy = null;
-							if (obj5 is List<byte[]>)
+							if (obj5 is List<object>)
 							{
-								list = (List<byte[]>)obj5;
+								list = ((List<object>)obj5).ConvertAll(o => (byte[])o);
 								srcCopy = list[0];
 							}
 							else
