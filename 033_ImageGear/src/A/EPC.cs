@@ -393,7 +393,7 @@ namespace A
 				{
 					A.OB(position, SDB.A);
 					byte[] buf = new byte[length];
-					A.MB(buf, (int)position, length);
+					A.MB(buf, 0, length);
 					result = new EPC(ImGearFormats.PDF, buf, B);
 				}
 			}
@@ -2317,12 +2317,12 @@ namespace A
 			}
 			else
 			{
-				// Without a user handler, access counts as granted only when every requested
-				// permission comes back. A partial grant, such as print-only, counts as not
+				// Without a user handler, access counts as granted when any requested
+				// permission comes back. A partial grant, such as print-only, counts as
 				// authorized.
 				ImGearPDFPermsFlags imGearPDFPermsFlags = ImGearPDFPermsFlags.ALL;
 				ImGearPDFPermsFlags imGearPDFPermsFlags2 = CPDDoc_Authorize(document, imGearPDFPermsFlags, password);
-				authorized = imGearPDFPermsFlags == imGearPDFPermsFlags2;
+				authorized = imGearPDFPermsFlags2 != ImGearPDFPermsFlags.NONE;
 			}
 
 			return ImGearPDF.EB(authorized);
@@ -2703,9 +2703,8 @@ namespace A
 		//     data.
 		public void CZ(ImGearPSType A, ImGearPSLevel B, ImGearPDFTextEncoding C, string D)
 		{
-			// OpenOrCreate does not truncate, so an existing longer file keeps its bytes past the
-			// written length.
-			using (FileStream fileStream = new FileStream(D, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
+			// Create truncates an existing file, so no old bytes remain past the written length.
+			using (FileStream fileStream = new FileStream(D, FileMode.Create, FileAccess.Write, FileShare.None))
 			{
 				CZ(A, B, C, WDB.VB(fileStream));
 			}
