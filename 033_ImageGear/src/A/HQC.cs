@@ -500,8 +500,9 @@ namespace A
 					{
 						imGearColorSpaceIDs = options.ForceColorspace;
 					}
-					// Vector pages are converted into one shared vectorDocument, which then
-					// replaces sourceDoc; other pages append to sourceDoc at its current end.
+					// Vector pages are converted into one shared vectorDocument and each is then
+					// copied to the end of sourceDoc; other pages append to sourceDoc at its
+					// current end.
 					for (int i = 0; i < document.Pages.Count; i++)
 					{
 						ImGearPage imGearPage = document.Pages[i];
@@ -513,11 +514,10 @@ namespace A
 							if (vectorDocument == null)
 							{
 								vectorDocument = new ImGearPDFDocument();
-								sourceDoc = vectorDocument.PDFDoc;
-								cPDFDocIsFile = false;
 							}
 							UPC converter = new UPC(vectorDocument, vectorData);
 							converter.X();
+							sourceDoc.MG(-2, vectorDocument.PDFDoc, vectorDocument.PDFDoc.ID - 1, 1, 0);
 							imGearVectorPage.PC();
 						}
 						else
