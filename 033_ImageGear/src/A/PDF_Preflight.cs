@@ -154,11 +154,16 @@ namespace A
                                     byte[] compressedArray = Compress(byteArray);
                                     // DeflateStream writes raw deflate data, so the two-byte
                                     // header 0x78 0x9C turns it into a zlib stream for the PDF
-                                    // decoder. No Adler-32 trailer is appended.
-                                    byte[] newArray = new byte[compressedArray.Length + 2]; //We need 2 more bytes for compression flags
+                                    // decoder. The Adler-32 checksum of the raw data is appended as the trailer.
+                                    byte[] newArray = new byte[compressedArray.Length + 6]; //We need 2 more bytes for compression flags and 4 for the checksum
                                     newArray[0] = 0x78;
                                     newArray[1] = 0x9C;
                                     compressedArray.CopyTo(newArray, 2);
+                                    uint adler = Adler32(byteArray);
+                                    newArray[newArray.Length - 4] = (byte)(adler >> 24);
+                                    newArray[newArray.Length - 3] = (byte)(adler >> 16);
+                                    newArray[newArray.Length - 2] = (byte)(adler >> 8);
+                                    newArray[newArray.Length - 1] = (byte)adler;
 
                                     // The data is set as already encoded, so the filter name
                                     // written next must match the compression used here.
@@ -250,6 +255,17 @@ namespace A
             }
             fillColor.Value = new ImGearPDEColorValue(inte);
             return fillColor;
+        }
+
+        private static uint Adler32(byte[] data)
+        {
+            uint a = 1, b = 0;
+            foreach (byte d in data)
+            {
+                a = (a + d) % 65521;
+                b = (b + a) % 65521;
+            }
+            return (b << 16) | a;
         }
 
         private static byte[] Compress(byte[] byteArrayToCompress)
