@@ -63,6 +63,10 @@ namespace A
 		/// </summary>
 		private void MakeReadOnly(ImGearMetadataTree tree, string[] path, int index)
 		{
+			if (null == tree)
+			{
+				return;
+			}
 			string name = path[index];
 			ImGearMetadataNode node = this.FindChild(tree, name);
 			if (null == node)
@@ -151,10 +155,20 @@ namespace A
 
 		private void CreateDefaultMetadata()
 		{
-			// The temporary document only supplies a default metadata tree; its clone is kept and
-			// the document is disposed.
+			// The temporary document only supplies a default metadata tree; a clone of its
+			// document-info subtree is added to this document's metadata and the document is
+			// disposed.
 			ImGearPDFDocument emptyDocument = new ImGearPDFDocument();
-			this.document.Metadata.Child = emptyDocument.Metadata.Child.Clone();
+			ImGearMetadataTree top = this.document.Metadata.Child as ImGearMetadataTree;
+			ImGearMetadataTree emptyTop = emptyDocument.Metadata.Child as ImGearMetadataTree;
+			for (int i = 0; i < emptyTop.Children.Count; i++)
+			{
+				ImGearMetadataNode node = emptyTop.Children[i];
+				if (node is ImGearMetadataTree && (node as ImGearMetadataTree).Name == BVC.B(16775))
+				{
+					top.Children.Add(node.Clone());
+				}
+			}
 			emptyDocument.Dispose();
 		}
 
