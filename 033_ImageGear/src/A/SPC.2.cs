@@ -314,12 +314,12 @@ namespace A
 				}
 				if (this.B != null)
 				{
-					// When an offset is set, this call writes the converted size back into B.Size.
-					// Each call of I() can therefore change the stored size, and the size written
-					// below is the converted one.
+					// When an offset is set, the size written below is the converted one. B.Size
+					// itself is left as it was.
+					var size = this.B.Size;
 					if (this.E != 0)
 					{
-						this.B.Size = SPC.TAB(this.B.Size);
+						size = SPC.TAB(this.B.Size);
 					}
 					if ((this.B.Style & 8) > 0)
 					{
@@ -341,7 +341,7 @@ namespace A
 					// read the size back.
 					style += string.Format(CultureInfo.InvariantCulture.NumberFormat, BVC.B(31965), new object[]
 					{
-						this.B.Size
+						size
 					});
 					style += string.Format(BVC.B(32004), new object[]
 					{
