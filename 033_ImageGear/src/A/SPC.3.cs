@@ -1,5 +1,6 @@
 namespace A;
 
+using System.Globalization;
 using System.Text;
 
 internal partial class SPC : ImageGear.Formats.PDF.ImGearPDFObject
@@ -664,12 +665,12 @@ internal partial class SPC : ImageGear.Formats.PDF.ImGearPDFObject
         }
 
         /// <summary>
-        /// Appends one point as a formatted x, y pair. AppendFormat uses the current culture, so
-        /// the decimal separator follows that culture.
+        /// Appends one point as a formatted x, y pair. AppendFormat uses the invariant culture, so
+        /// the decimal separator is always a period.
         /// </summary>
         public RPC B(double x, double y)
         {
-            this._builder.AppendFormat(BVC.B(32205), x, y);
+            this._builder.AppendFormat(CultureInfo.InvariantCulture, BVC.B(32205), x, y);
             return this;
         }
 
@@ -678,7 +679,7 @@ internal partial class SPC : ImageGear.Formats.PDF.ImGearPDFObject
         /// </summary>
         public RPC C(double x, double y)
         {
-            this._builder.AppendFormat(BVC.B(32228), x, y);
+            this._builder.AppendFormat(CultureInfo.InvariantCulture, BVC.B(32228), x, y);
             return this;
         }
 
