@@ -232,7 +232,7 @@ internal class TPC : ImageGear.Formats.PDF.ImGearPDFObject
             // Seeking to the end gives the stream length; the cast to int limits input to about 2
             // GB.
             int length = (int)input.GB;
-            long restored = input.OB(position, SDB.EB);
+            long restored = input.OB(0L, SDB.EB);
             byte[] data = input.LC(length);
             // First pass with a null buffer returns the size the output needs; the second pass
             // fills an array of exactly that size.
