@@ -93,7 +93,10 @@ namespace A {
 				WriteUInt(tbl.CompressedLength);
 				WriteUInt(tbl.OriginalLength);
 				WriteUInt(tbl.Checksum);
-				tbl.Data.CopyTo(output, (long) ((ulong) writeOffset));
+				if (tbl.Data != null)
+				{
+					tbl.Data.CopyTo(output, (long) ((ulong) writeOffset));
+				}
 				writeOffset += tbl.CompressedLength;
 				if ((writeOffset % 4) > 0)
 				{
@@ -194,10 +197,17 @@ namespace A {
 		{
 			using (MemoryStream memoryStream = new MemoryStream())
 			{
-				using (GZipStream zip = new GZipStream(memoryStream, CompressionMode.Compress))
+				memoryStream.WriteByte(0x78);
+				memoryStream.WriteByte(0x9C);
+				using (DeflateStream zip = new DeflateStream(memoryStream, CompressionMode.Compress, true))
 				{
 					zip.Write(fontData, (int) table.Offset, (int) table.OriginalLength);
 				}
+				uint adler = Adler32(fontData, (int) table.Offset, (int) table.OriginalLength);
+				memoryStream.WriteByte((byte) (adler >> 24));
+				memoryStream.WriteByte((byte) (adler >> 16));
+				memoryStream.WriteByte((byte) (adler >> 8));
+				memoryStream.WriteByte((byte) adler);
 				table.Data = memoryStream.ToArray();
 				table.CompressedLength = (uint) table.Data.Length;
 			}
@@ -210,6 +220,17 @@ namespace A {
 					table.Data[i] = fontData[table.Offset + i];
 				}
 			}
+		}
+
+		private static uint Adler32(byte[] data, int offset, int count)
+		{
+			uint a = 1, b = 0;
+			for (int i = offset; i < offset + count; i++)
+			{
+				a = (a + data[i]) % 65521;
+				b = (b + a) % 65521;
+			}
+			return (b << 16) | a;
 		}
 
 		private uint ReadUInt()
