@@ -19,7 +19,7 @@ namespace A
             }
             else
             {
-                if (hexText[hexText.Length - 1] == '>')
+                if (hexText.Length > 0 && hexText[hexText.Length - 1] == '>')
                 {
                     hexText = hexText.Replace('>', '0');
                 }
