@@ -425,7 +425,7 @@ namespace ImageGear.Formats.PDF
             int bitDepth = iart.BitsPerComponent;
 
             // normalize buffer
-            if (bitDepth < 8 && colors == 1)
+            if (bitDepth == 1 && colors == 1)
             {
                 buf = NormalizeBuffer(buf, iart, decodes);
                 bitDepth = 8;
