@@ -488,7 +488,7 @@ namespace ImageGear.Formats.PDF
 			byte[] ctable = null;
 			if(colorSpace != null)
 			{
-				if(colorSpace.Name.String == "CalRGB")
+				if(colorSpace.Name.String == "Indexed")
 				{
 					ctable = colorSpace.GetCTable();
 					if (colorSpace.BaseName.String == "Lab")
@@ -511,7 +511,7 @@ namespace ImageGear.Formats.PDF
 			var baseColors = colors;
 			if (colorSpace != null)
 			{
-				if(colorSpace.Name.String == "CalRGB")
+				if(colorSpace.Name.String == "Indexed")
 				{
 					baseColors = colorSpace.BaseColorComponents;
 				}
@@ -693,7 +693,7 @@ namespace ImageGear.Formats.PDF
 							for (int j = 0; j < imPage.DIB.Width; j++)
 							{
 								pos2 = j / 4;
-								onebytemaskidx = j % 4;
+								onebytemaskidx = 3 - j % 4;
 								newval = data[pos + pos2] & onebytemasks[onebytemaskidx];
 								newval >>= onebytemoves[onebytemaskidx];
 
@@ -726,7 +726,7 @@ namespace ImageGear.Formats.PDF
 								for(var j = 0; j < imPage.DIB.Width; j++)
 								{
 									((Int16[])rr.Content)[rr.Offset + j] =
-										(Int16)(data[pos + j * 2] + data[pos + j * 2 + 1] << 8);
+										(Int16)((data[pos + j * 2] << 8) | data[pos + j * 2 + 1]);
 								}
 							}
 							else
