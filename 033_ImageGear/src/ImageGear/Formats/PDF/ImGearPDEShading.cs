@@ -92,10 +92,11 @@ namespace ImageGear.Formats.PDF
 
       try
       {
-        // The engine may return no dictionary when the shading came from a pattern resource; even
-        // then a wrapper is built around the returned handle, not null.
+        // The engine may return no dictionary when the shading came from a pattern resource; in
+        // that case null is returned.
         dictionaryPtr = CPDEShading_GetDict(_hInstance);
-        basicDictionary = new ImGearPDFBasDict(dictionaryPtr);
+        if (dictionaryPtr != IntPtr.Zero)
+          basicDictionary = new ImGearPDFBasDict(dictionaryPtr);
       }
       catch (System.Exception ex)
       {
