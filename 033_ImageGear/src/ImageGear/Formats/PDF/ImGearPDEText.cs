@@ -246,7 +246,7 @@ namespace ImageGear.Formats.PDF {
 			[System.Runtime.InteropServices.In]
 			ImGearPDFFixedMatrix textMatrix);
 		/// <summary>
-		/// Adds text encoded as UTF-16 little-endian, followed by one extra zero byte.
+		/// Adds text encoded as UTF-16 little-endian, followed by a two-byte zero terminator.
 		/// </summary>
 		public void Add(ImGearPDETextFlags options, int index, 
 			string text, ImGearPDEFont font,
@@ -256,11 +256,12 @@ namespace ImageGear.Formats.PDF {
 		    try {
 		        UnicodeEncoding uEncoding = new UnicodeEncoding();
 				// The byte count is twice the number of UTF-16 units, so "ab" gives 4 bytes and
-				// the buffer is 5 bytes long.
+				// the buffer is 6 bytes long.
 				int nLen = uEncoding.GetByteCount(text);
-				byte[] b = new byte[nLen + 1];
+				byte[] b = new byte[nLen + 2];
 				uEncoding.GetBytes(text, 0, text.Length, b, 0);
 				b[nLen] = 0;
+				b[nLen + 1] = 0;
 				// The graphic state is passed as its native struct (graphicsState.S), not as the
 				// wrapper object.
 				CPDEText_AddEncoded(this.S, options, index, b, font.S, graphicsState.S, textState, textMatrix);
