@@ -198,10 +198,11 @@ namespace ImageGear.Formats.PDF
 
       try
       {
-        // The color space is wrapped even when the engine reports that none exists, so callers get
-        // a wrapper rather than null.
+        // The color space is wrapped only when the engine reports that one exists; otherwise callers
+        // get null.
         colorSpacePtr = CPDEXGroup_AcquireColorSpace(_hInstance);
-        colorSpace = new ImGearPDEColorSpace(colorSpacePtr);
+        if (colorSpacePtr != IntPtr.Zero)
+          colorSpace = new ImGearPDEColorSpace(colorSpacePtr);
       }
       catch (System.Exception ex)
       {
