@@ -111,8 +111,8 @@ namespace ImageGear.Formats.PDF
                     Int32 _length = 0;
                     // The first call passes no buffer and only reads the length.
                     CCosString_GetVal(this.handle, null, 0, ref _length);
-                    // The capacity is the reported length.
-                    _strB = new StringBuilder(_length);
+                    // The capacity is the reported length plus room for the terminator.
+                    _strB = new StringBuilder(_length + 1);
                     CCosString_GetVal(this.handle, _strB, _strB.Capacity, ref _length);
                 }
                 catch (Exception ex)
