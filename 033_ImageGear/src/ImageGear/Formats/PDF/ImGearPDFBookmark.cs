@@ -471,23 +471,26 @@ namespace ImageGear.Formats.PDF
     	/// <param name="color">A color <see cref="ImageGear.Core.ImGearPixel"/>.</param>
     	public void SetColor(ImageGear.Core.ImGearPixel color) {
     		try {
-                // Only the value slots are filled here, from the pixel's channel count; the color
-                // type field is left as the new structure sets it.
+                // The value slots and the color type field are filled here from the pixel's
+                // channel count.
                 PDBmGetColor BMGetColor = new PDBmGetColor() ;
 
                 // Channel counts other than 1, 3 or 4 pass the structure with no values copied.
                 switch (color.ChannelCount) {
                     case (1): {
+                             BMGetColor.type = ImageGear.Formats.Common.PDBookmarkColorType.Gray ;
                              BMGetColor.values[0] = color[0] ;
                              break ;
                          }
                     case (3): {
+                             BMGetColor.type = ImageGear.Formats.Common.PDBookmarkColorType.RGB ;
                              BMGetColor.values[0] = color[0] ;
                              BMGetColor.values[1] = color[1] ;
                              BMGetColor.values[2] = color[2] ;
                              break ;
                          }
                     case (4): {
+                             BMGetColor.type = ImageGear.Formats.Common.PDBookmarkColorType.CMYK ;
                              BMGetColor.values[0] = color[0] ;
                              BMGetColor.values[1] = color[1] ;
                              BMGetColor.values[2] = color[2] ;
