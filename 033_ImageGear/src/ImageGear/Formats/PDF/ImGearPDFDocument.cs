@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Collections;
 using System.Reflection;
+using System.Globalization;
 
 using ImageGear.Core;
 using ImageGear.Formats.PDF.Signatures;
@@ -755,10 +756,10 @@ namespace ImageGear.Formats.PDF
 								{
 									foreach (string formatExtension in ((IImGearFormat)formatObject).DefaultExtension.ToLower().Split(';'))
 									{
-										// A filter matches when one of its extensions ends with
+										// A filter matches when one of its extensions equals
 										// the file's extension, compared in lower case. For
 										// example, "pdf" matches an extension list of "pdf;ps".
-										if (formatExtension.EndsWith(udx))
+										if (formatExtension == udx)
 										{
 											detectedFormat = ((IImGearFormat)formatObject).ID;
 											break;
@@ -766,6 +767,8 @@ namespace ImageGear.Formats.PDF
 										if (detectedFormat != ImGearFormats.NONE)
 											break;
 									}
+									if (detectedFormat != ImGearFormats.NONE)
+										break;
 								}
 
 								// PS format 
@@ -1174,10 +1177,10 @@ namespace ImageGear.Formats.PDF
 		/// </remarks>
 		public override ImGearDocument Clone()
 		{
-			// Only the exposed window starting at core page 0 is copied. The copy's page DIBs are
+			// Only the exposed window starting at ActualStart is copied. The copy's page DIBs are
 			// then cloned one by one from this document's pages.
 			PDFDocumentCore copyPDFDoc = PDFDocumentCore.Create();
-			copyPDFDoc.InsertPages(BeforeFirstPage, PDFDoc, 0, ActualCount, 0);
+			copyPDFDoc.InsertPages(BeforeFirstPage, PDFDoc, ActualStart, ActualCount, 0);
 
 			ImGearMetadataHead metadataCopyPub = (ImGearMetadataHead)(Metadata == null ? null : Metadata.Clone());
 
@@ -1221,7 +1224,7 @@ namespace ImageGear.Formats.PDF
 
 		/// <summary>
 		/// When the window does not cover the whole core document, this replaces PDFDoc with a new
-		/// core holding ActualCount pages copied from core page 0. ActualStart is reset to 0.
+		/// core holding ActualCount pages copied from core page ActualStart. ActualStart is reset to 0.
 		/// </summary>
 		internal void CheckWholeDocumentCopy()
 		{
@@ -1229,7 +1232,7 @@ namespace ImageGear.Formats.PDF
 			{
 				// Clone PDF document
 				PDFDocumentCore newPdfDoc = PDFDocumentCore.Create();
-				newPdfDoc.InsertPages(BeforeFirstPage, this.PDFDoc, 0, ActualCount, 0);
+				newPdfDoc.InsertPages(BeforeFirstPage, this.PDFDoc, ActualStart, ActualCount, 0);
 				PDFDoc = newPdfDoc;
 				ActualStart = 0;
 			}
@@ -1533,10 +1536,10 @@ namespace ImageGear.Formats.PDF
 						// Each group records its own page size. The root ends up with the largest
 						// page height and the sum of all page widths. For example, widths 600 and
 						// 400 give a width of 1000.
-						double pageW = Double.Parse(rootElem.Attributes[StringTable.Get(4527)].Value);
-						double pageH = Double.Parse(rootElem.Attributes[StringTable.Get(4516)].Value);
-						groupElem.SetAttribute(StringTable.Get(4516), pageH.ToString());
-						groupElem.SetAttribute(StringTable.Get(4527), pageW.ToString());
+						double pageW = Double.Parse(rootElem.Attributes[StringTable.Get(4527)].Value, CultureInfo.InvariantCulture);
+						double pageH = Double.Parse(rootElem.Attributes[StringTable.Get(4516)].Value, CultureInfo.InvariantCulture);
+						groupElem.SetAttribute(StringTable.Get(4516), pageH.ToString(CultureInfo.InvariantCulture));
+						groupElem.SetAttribute(StringTable.Get(4527), pageW.ToString(CultureInfo.InvariantCulture));
 
 						// document height = max(page height) of group elements
 						totalH = Math.Max(totalH, pageH);
@@ -1564,16 +1567,16 @@ namespace ImageGear.Formats.PDF
 						
 						groupElem.SetAttribute(StringTable.Get(20066), String.Format(StringTable.Get(20071), i));
 
-						double pageW = Double.Parse(xdoc.DocumentElement.Attributes[StringTable.Get(4527)].Value);
-						double pageH = Double.Parse(xdoc.DocumentElement.Attributes[StringTable.Get(4516)].Value);
-						groupElem.SetAttribute(StringTable.Get(4516), pageH.ToString());
-						groupElem.SetAttribute(StringTable.Get(4527), pageW.ToString());
+						double pageW = Double.Parse(xdoc.DocumentElement.Attributes[StringTable.Get(4527)].Value, CultureInfo.InvariantCulture);
+						double pageH = Double.Parse(xdoc.DocumentElement.Attributes[StringTable.Get(4516)].Value, CultureInfo.InvariantCulture);
+						groupElem.SetAttribute(StringTable.Get(4516), pageH.ToString(CultureInfo.InvariantCulture));
+						groupElem.SetAttribute(StringTable.Get(4527), pageW.ToString(CultureInfo.InvariantCulture));
 
 						
 						// Each imported group gets the running width total before its own width is
 						// added. For example, with page widths 600 and 400 handled in that order,
 						// the second group gets 600.
-						groupElem.SetAttribute(StringTable.Get(20086), String.Format(StringTable.Get(20105), totalW));
+						groupElem.SetAttribute(StringTable.Get(20086), String.Format(CultureInfo.InvariantCulture, StringTable.Get(20105), totalW));
 
 						// document height = max(page height) of group elements
 						totalH = Math.Max(totalH, pageH);
@@ -1594,8 +1597,8 @@ namespace ImageGear.Formats.PDF
 					}
 				}
 
-				xmlDoc.DocumentElement.SetAttribute(StringTable.Get(4516), totalH.ToString());
-				xmlDoc.DocumentElement.SetAttribute(StringTable.Get(4527), totalW.ToString());
+				xmlDoc.DocumentElement.SetAttribute(StringTable.Get(4516), totalH.ToString(CultureInfo.InvariantCulture));
+				xmlDoc.DocumentElement.SetAttribute(StringTable.Get(4527), totalW.ToString(CultureInfo.InvariantCulture));
 
 				xmlDoc.Save(dataStream.Stream);
 			}
