@@ -271,8 +271,8 @@ namespace ImageGear.Formats.PDF
         {
           IMGPDFPage pdfPage = ((ImGearPDFPage)page).pageImpl;
 
-          // The same index is used for the document and the list, so both stay in the same order.
-          pdfDoc.AddPage(index, pdfPage);
+          // The document position is the list index offset by ActualStart, so both stay in the same order.
+          pdfDoc.AddPage(doc.ActualStart + index, pdfPage);
         }
         else if (page is ImageGear.Core.ImGearVectorPage)
         {
@@ -280,7 +280,7 @@ namespace ImageGear.Formats.PDF
         }
         else
         {
-          pdfDoc.AddPage(index, page, bCompr, textEncoding, optimizeColorSpaces, jpegQuality, resolution, ImageGear.Core.ImGearColorSpaceIDs.Undefined);
+          pdfDoc.AddPage(doc.ActualStart + index, page, bCompr, textEncoding, optimizeColorSpaces, jpegQuality, resolution, ImageGear.Core.ImGearColorSpaceIDs.Undefined);
         }
 
         base.Insert(index, page);
@@ -312,9 +312,9 @@ namespace ImageGear.Formats.PDF
       if (base[index] != null && base[index] is ImGearPDFPage)
         ((ImGearPDFPage)base[index]).Dispose();
 
-      // The document and the list lose the same index, keeping positions aligned; later pages are
-      // then reindexed.
-      doc.PDFDoc.RemovePage(index, 1);
+      // The document loses the page at ActualStart plus the index and the list loses the index,
+      // keeping positions aligned; later pages are then reindexed.
+      doc.PDFDoc.RemovePage(doc.ActualStart + index, 1);
       base.RemoveAt(index);
       UpdateIndex(index);
 
