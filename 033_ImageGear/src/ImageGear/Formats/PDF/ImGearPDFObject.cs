@@ -103,9 +103,11 @@ namespace ImageGear.Formats.PDF
    {
     if (errorLevel == XQC.B)
     {
-     // On an error of this level the native object is released before the throw; the handle stays
-     // set and disposed stays false.
+     // On an error of this level the native object is released before the throw; the handle is
+     // cleared and the wrapper is marked disposed.
      HC();
+     S = IntPtr.Zero;
+     disposed = true;
      ImGearException.ThrowError(ImGearErrorCodes.PDFError, stringBuilder.ToString());
      return;
     }
