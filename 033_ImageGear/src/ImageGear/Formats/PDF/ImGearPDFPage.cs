@@ -1274,9 +1274,9 @@ public sealed class ImGearPDFPage : ImGearVectorPage, ICloneable, IDisposable
         if (32 == dstPage.DIB.BitDepth && dstPage.DIB.ColorSpace.ContainsAlpha || 24 == dstPage.DIB.BitDepth)
         {
             var decodeParms = new ImGearPDFBasDict(doc, false, 3u);
-            decodeParms.PutInt(new ImGearPDFAtom("Predictor"), false, dstPage.DIB.Width);
-            decodeParms.PutInt(new ImGearPDFAtom("Colors"), false, dstPage.DIB.Height);
-            decodeParms.PutInt(new ImGearPDFAtom("Columns"), false, 3);
+            decodeParms.PutInt(new ImGearPDFAtom("Predictor"), false, 1);
+            decodeParms.PutInt(new ImGearPDFAtom("Colors"), false, 3);
+            decodeParms.PutInt(new ImGearPDFAtom("Columns"), false, dstPage.DIB.Width);
 
             var spec = new ImGearPDEFilterSpec() { Name = new ImGearPDFAtom("FlateDecode"), DecodeParams = decodeParms, EncodeParams = decodeParms };
 
@@ -1284,7 +1284,7 @@ public sealed class ImGearPDFPage : ImGearVectorPage, ICloneable, IDisposable
         }
         else if (8 == dstPage.DIB.BitDepth)
         {
-            var spec = new ImGearPDEFilterSpec() { Name = new ImGearPDFAtom("DCTDecode") };
+            var spec = new ImGearPDEFilterSpec() { Name = new ImGearPDFAtom("FlateDecode") };
 
             filters.AddSpec(spec);
         }
@@ -1350,9 +1350,8 @@ public sealed class ImGearPDFPage : ImGearVectorPage, ICloneable, IDisposable
                             Flags = ImGearPDEImageAttrFlags.EXTERNAL
                         };
 
-                        // The mask is built with the image's own attributes. maskAttrs is built
-                        // above and then set aside.
-                        using (var mask = new ImGearPDEImage(attributes, placement, ImGearPDEImageDataFlags.DECODED, maskCS, null,
+                        // The mask is built with maskAttrs, which describe its 8-bit gray data.
+                        using (var mask = new ImGearPDEImage(maskAttrs, placement, ImGearPDEImageDataFlags.DECODED, maskCS, null,
                                                             maskFilters, null, maskData))
                         {
                             result.SetSoftMask(mask);
