@@ -533,7 +533,7 @@ namespace A
 				// For PDF documents only the loaded range (ActualStart, ActualCount) is copied,
 				// not the whole file.
 				int start = 0;
-				int count = document.Pages.Count;
+				int count = (document != null) ? document.Pages.Count : 0;
 				if (document is ImGearPDFDocument)
 				{
 					start = ((ImGearPDFDocument)document).ActualStart;

@@ -834,7 +834,7 @@ namespace ImageGear.Internal
 
 			// Non-PDF documents copy every page from index 0. PDF documents copy only the range
 			// chosen when they were loaded, taken from ActualStart and ActualCount.
-			int start = 0, count = document.Pages.Count;
+			int start = 0, count = (document != null) ? document.Pages.Count : 0;
 			if (document is ImageGear.Formats.PDF.ImGearPDFDocument)
 			{
 				start = ((ImageGear.Formats.PDF.ImGearPDFDocument)document).ActualStart;
