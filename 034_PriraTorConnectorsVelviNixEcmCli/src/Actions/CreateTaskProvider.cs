@@ -20,8 +20,8 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
     public string[] TaskActions { get; init; }
     public string[] MemberNames { get; init; }
     public ISetting FormPosition { get; init; }
-    public string RecentTaskActionName { get; init; }
-    public string RecentTaskAssigneeId { get; init; }
+    public string RecentTaskActionName { get; set; }
+    public string RecentTaskAssigneeId { get; set; }
   }
 
   /// <summary>
@@ -256,6 +256,8 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
             // Joined with spaces around "||"; the pattern above has no room for those spaces, so a
             // value written here fails that check on the next open.
             field_value = String.Join(" || ", selectedTasks);
+            settings.RecentTaskActionName = recentTaskActionName;
+            settings.RecentTaskAssigneeId = recentTaskAssigneeId;
 
             result = true;
           }
