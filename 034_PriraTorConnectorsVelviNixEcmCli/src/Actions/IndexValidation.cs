@@ -60,7 +60,7 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
     {
       return new IndexValidationSettings
       {
-        LookupQuery = context.ReplacePlaceholders(validation_settings[LOOKUP_QUERY].Value),
+        LookupQuery = validation_settings[LOOKUP_QUERY].Value,
         ValidationMode = EnumUtil.GetValue<IndexValidationModes>(validation_settings[VALIDATION_MODE].Value),
       };
     }
@@ -86,7 +86,7 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
 
         // Checked after placeholder replacement, so a query made only of placeholders that resolve
         // to nothing is also rejected.
-        if (string.IsNullOrEmpty(settings.LookupQuery))
+        if (string.IsNullOrEmpty(context.ReplacePlaceholders(settings.LookupQuery)))
         {
           context.Logger.LogWarning("Validation lookup must not be blank");
           validation_errors.Add("Validation lookup must not be blank");

@@ -79,6 +79,12 @@ namespace PriraTor.Tests.Framework.VelviNixEcm
         }
 
         [Fact]
+        public void ValidateValues_AValueWithASlash_IsSearchedAsOneValue()
+        {
+            Assert.Equal((ActionResult.Success, false), Validate("P-100/2"));
+        }
+
+        [Fact]
         public void ValidateValues_WithABlankLookup_FailsWithItsMessage()
         {
             var validation = Validation(out var settings, "");
