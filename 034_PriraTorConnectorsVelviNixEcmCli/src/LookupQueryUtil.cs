@@ -34,9 +34,9 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client
 
                     replacement = context.ReplacePlaceholders(replacement);
 
-                    // The check runs on the replaced text, so the '~' survives replacement only if
+                    // The check runs on the matched token; the '~' survives replacement only if
                     // ReplacePlaceholders leaves text before the token unchanged.
-                    if (replacement.StartsWith("~"))
+                    if (match.Value.StartsWith("~"))
                     {
                         replacement = replacement.Remove(0, 1);
                     }
