@@ -748,7 +748,7 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Library.DAS
                 {
                     _logger.LogInformation("Adding current document to parent document");
                     var child_document = new_document;
-                    documents[0].ChildDocuments.Add(ref child_document);
+                    documents[1].ChildDocuments.Add(ref child_document);
                     documents.Update(SaveFlags.dasSaveNone);
                 }
 
@@ -1231,12 +1231,12 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Library.DAS
                 document_link.DocumentSetId = documents[1].DocSetID;
 
                 // Get the latest version
-                _logger.LogInformation( $"Searching for latest version. DocSetID={document_set_id}");
-                // This query reads "docsetid/" followed by document_set_id, even when the caller
-                // searched by document ID. Its first result is taken as the latest version.
-                this._dasSession.DWQuery(documents, "docsetid/" + document_set_id.ToString());
-                _logger.LogInformation( $"Version={documents[0].Version} DocID={documents[0].DocID}");
-                document = documents[0];
+                _logger.LogInformation( $"Searching for latest version. DocSetID={document_link.DocumentSetId}");
+                // This query reads "docsetid/" followed by the matched document's set ID. Its
+                // first result is taken as the latest version.
+                this._dasSession.DWQuery(documents, "docsetid/" + document_link.DocumentSetId.ToString());
+                _logger.LogInformation( $"Version={documents[1].Version} DocID={documents[1].DocID}");
+                document = documents[1];
 
                 if (document.PageCount > 0)
                 {
@@ -1513,15 +1513,15 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Library.DAS
                 {
                     case IndexBrowseModes.AddChild:
                         url_path = string.Format("{0}/views/{1}/info_form", this._dasSession.Server.URL, view_name_or_index_url);
-                        postData = string.Format("addChild={0}&__ac_name={1}&__ac_password={2}", child_index_level, _loginUsername, _loginPassword);
+                        postData = string.Format("addChild={0}&__ac_name={1}&__ac_password={2}", child_index_level, Uri.EscapeDataString(_loginUsername ?? ""), Uri.EscapeDataString(_loginPassword ?? ""));
                         break;
                     case IndexBrowseModes.InfoForm:
                         url_path = string.Format("{0}/views/{1}/info_form", this._dasSession.Server.URL, view_name_or_index_url);
-                        postData = string.Format("__ac_name={1}&__ac_password={2}", child_index_level, _loginUsername, _loginPassword);
+                        postData = string.Format("__ac_name={1}&__ac_password={2}", child_index_level, Uri.EscapeDataString(_loginUsername ?? ""), Uri.EscapeDataString(_loginPassword ?? ""));
                         break;
                     case IndexBrowseModes.LinksForm:
                         url_path = string.Format("{0}/views/{1}/links_form", this._dasSession.Server.URL, view_name_or_index_url);
-                        postData = string.Format("__ac_name={1}&__ac_password={2}", child_index_level, _loginUsername, _loginPassword);
+                        postData = string.Format("__ac_name={1}&__ac_password={2}", child_index_level, Uri.EscapeDataString(_loginUsername ?? ""), Uri.EscapeDataString(_loginPassword ?? ""));
                         break;
                 }
 
