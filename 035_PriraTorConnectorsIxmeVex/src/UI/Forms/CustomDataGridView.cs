@@ -17,6 +17,10 @@ namespace PriraTor.Connectors.IxmeVex.UI.Forms
         {
             if (Keys.Return == keyData)
             {
+                if (CurrentCell == null)
+                {
+                    return true;
+                }
                 var columnIndex = CurrentCell.ColumnIndex;
                 var rowIndex = CurrentCell.RowIndex;
                 // Reassigning the same cell keeps the selection in place. Returning true stops the
@@ -35,9 +39,12 @@ namespace PriraTor.Connectors.IxmeVex.UI.Forms
         {
             if (keyData.KeyData == Keys.Return)
             {
-                var columnIndex = CurrentCell.ColumnIndex;
-                var rowIndex = CurrentCell.RowIndex;
-                CurrentCell = this[columnIndex, rowIndex];
+                if (CurrentCell != null)
+                {
+                    var columnIndex = CurrentCell.ColumnIndex;
+                    var rowIndex = CurrentCell.RowIndex;
+                    CurrentCell = this[columnIndex, rowIndex];
+                }
                 // Set before calling the base, so the base KeyDown handling sees Return as already
                 // handled and does not move the row.
                 keyData.Handled = true;
