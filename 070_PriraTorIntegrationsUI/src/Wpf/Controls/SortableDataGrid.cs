@@ -138,15 +138,14 @@ namespace PriraTor.Integrations.UI.Wpf.Controls
         /// </summary>
         private void SortableColumnsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // The sender is the SortableColumns collection, not the grid, so this block is never
-            // entered; only the sort reapplication below runs.
-            if (sender is SortableDataGrid sortable_data_grid)
+            // The sender is the SortableColumns collection; the grid's columns follow its changes.
+            if (sender is ObservableCollection<SortableDataGridColumnViewModel> sortable_columns && this is SortableDataGrid sortable_data_grid)
             {
                 if (e.Action == NotifyCollectionChangedAction.Reset)
                 {
                     sortable_data_grid.Columns.Clear();
 
-                    foreach (var sortable_column in e.NewItems)
+                    foreach (var sortable_column in sortable_columns)
                     {
                         sortable_data_grid.Columns.Add(
                             ConvertColumn(sortable_column as SortableDataGridColumnViewModel)
@@ -170,9 +169,7 @@ namespace PriraTor.Integrations.UI.Wpf.Controls
                 {
                     foreach (var sortable_column in e.OldItems)
                     {
-                        sortable_data_grid.Columns.Remove(
-                            ConvertColumn(sortable_column as SortableDataGridColumnViewModel)
-                        );
+                        sortable_data_grid.Columns.RemoveAt(e.OldStartingIndex);
                     }
                 }
                 else if (e.Action == NotifyCollectionChangedAction.Replace)

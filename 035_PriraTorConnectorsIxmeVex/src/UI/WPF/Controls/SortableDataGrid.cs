@@ -140,13 +140,13 @@ namespace PriraTor.Connectors.IxmeVex.UI.WPF.Controls
 
         void DisplayMembersCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            if (sender is SortableDataGrid grid)
+            if (sender is ObservableCollection<DisplayMember> members && this is SortableDataGrid grid)
             {
                 if (e.Action == NotifyCollectionChangedAction.Reset)
                 {
                     grid.Columns.Clear();
 
-                    foreach (DisplayMember display_member in e.NewItems)
+                    foreach (DisplayMember display_member in members)
                     {
                         grid.Columns.Add(ConvertColumn(display_member));
                     }
@@ -166,7 +166,7 @@ namespace PriraTor.Connectors.IxmeVex.UI.WPF.Controls
                 {
                     foreach (DisplayMember display_member in e.OldItems)
                     {
-                        grid.Columns.Remove(ConvertColumn(display_member));
+                        grid.Columns.RemoveAt(e.OldStartingIndex);
                     }
                 }
                 else if (e.Action == NotifyCollectionChangedAction.Replace)
