@@ -116,6 +116,16 @@ namespace PriraTor.Tests.Framework.Aconex
         }
 
         [Fact]
+        public void AutoSupersede_SupersedesANumberedRevisionWithAHigherNumber()
+        {
+            var ninth = Upload("HBU-DWG-0101", "9", "Yes");
+            var tenth = Upload("HBU-DWG-0101", "10", "Yes");
+
+            Assert.Equal((ActionResult.Success, ActionResult.Success), (ninth.Result, tenth.Result));
+            Assert.Equal(("10", tenth.References["DOCID"].InternalValue), ((string)Current("HBU-DWG-0101").Element("Revision"), (string)Current("HBU-DWG-0101").Attribute("DocumentId")));
+        }
+
+        [Fact]
         public void KfiBrowse_ProjectsAndFieldLookup_ReturnTheChosenValuesJoined()
         {
             var host = Host(new ListUser("HBU", "CRT", "Civil", "Mechanical"));

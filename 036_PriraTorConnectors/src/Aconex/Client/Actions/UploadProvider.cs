@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using PriraTor.Connectors.Sdk.Client;
@@ -337,7 +338,7 @@ namespace PriraTor.Connectors.Aconex.Client.Actions
 									context.Logger.LogInformation($"Found existing document with number '{existing_document.DocumentNumber}': DocumentId={existing_document.DocumentId} Revision={existing_document.Revision} Title={existing_document.Title}");
 
 									// API is returning all revisions, ignore anything thats not an exact match
-									if (string.CompareOrdinal(document.Revision, existing_document.Revision) >= 0)
+									if (CompareRevisions(document.Revision, existing_document.Revision) >= 0)
 									{
 										context.Logger.LogInformation($"Superseding current revision {existing_document.Revision} with {document.Revision}");
 										document_to_supersede_id = existing_document.DocumentId;
@@ -476,6 +477,14 @@ namespace PriraTor.Connectors.Aconex.Client.Actions
 			return ActionResult.None;
 		}
 
+		private static int CompareRevisions(string left, string right)
+		{
+			// Numeric revisions compare by value; anything else keeps the ordinal comparison.
+			if (long.TryParse(left, out var left_number) && long.TryParse(right, out var right_number))
+				return left_number.CompareTo(right_number);
+			return string.CompareOrdinal(left, right);
+		}
+
 		private static string GetIdForSchemaValue(RegisterSchema registration_schema, string field_name, string schema_value_string)
 		{
 			var field = registration_schema.EntityCreationSchemaFields.FirstOrDefault(i => string.Equals(i.Identifier, field_name, StringComparison.CurrentCultureIgnoreCase));
@@ -546,9 +555,11 @@ namespace PriraTor.Connectors.Aconex.Client.Actions
 						field_value = date_value.ToUniversalTime().ToString("o");
 						break;
 					case DOUBLE_FIELD_TYPE:
-						field_value = StringConverter.ConvertToDecimal(field_value).ToString();
+						field_value = StringConverter.ConvertToDecimal(field_value).ToString(CultureInfo.InvariantCulture);
 						break;
 					case LONG_FIELD_TYPE:
+						field_value = long.Parse(field_value, NumberStyles.Number, CultureInfo.CurrentCulture).ToString();
+						break;
 					case INTEGER_FIELD_TYPE:
 					{
 						field_value = StringConverter.ConvertToInteger(field_value).ToString();
