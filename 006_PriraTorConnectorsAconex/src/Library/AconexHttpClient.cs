@@ -299,10 +299,9 @@ namespace PriraTor.Connectors.Aconex.Library
             throw new ArgumentNullException(nameof(project_id));
          }
 
-         // The query and field list are placed into the URL without encoding, so callers must pass
-         // values that are already URL-safe. Results are sorted by document number and capped at
-         // 200.
-         using (var response = Get($"/projects/{project_id}/register?search_query={search_query}&return_fields={string.Join(",", return_fields)}&sort_field=docno&search_type=NUMBER_LIMITED&search_result_size=200"))
+         // The search query is URL-encoded; the field list is placed into the URL as is. Results
+         // are sorted by document number and capped at 200.
+         using (var response = Get($"/projects/{project_id}/register?search_query={Uri.EscapeDataString(search_query ?? "")}&return_fields={string.Join(",", return_fields)}&sort_field=docno&search_type=NUMBER_LIMITED&search_result_size=200"))
          {
             ThrowIfError(response);
 

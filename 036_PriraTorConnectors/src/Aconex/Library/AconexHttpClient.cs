@@ -292,9 +292,9 @@ namespace PriraTor.Connectors.Aconex.Library
                 throw new ArgumentNullException( "project_id" );
             }
            
-            // Query values are concatenated without URL encoding. Results are sorted by document
-            // number and capped at 200.
-            using ( var response = Get( "/projects/" + project_id + "/register?search_query=" + search_query + "&return_fields=" + string.Join(",",return_fields) + "&sort_field=docno&search_type=NUMBER_LIMITED&search_result_size=200" ) )
+            // The search query is URL-encoded; other values are concatenated as is. Results are sorted
+            // by document number and capped at 200.
+            using ( var response = Get( "/projects/" + project_id + "/register?search_query=" + Uri.EscapeDataString( search_query ?? "" ) + "&return_fields=" + string.Join(",",return_fields) + "&sort_field=docno&search_type=NUMBER_LIMITED&search_result_size=200" ) )
             {
                 ThrowIfError( response );
 
