@@ -88,6 +88,18 @@ namespace PriraTor.Tests.Framework.Aconex
         }
 
         [Fact]
+        public void Search_WithTheFirstFilterLeftBlank_FiltersByTheOthers()
+        {
+            var host = Host();
+            var query = new SearchQuery("Documents", LogicalOperators.And, new[] { new SearchFilter("docno", default(FilterOperators), ""), new SearchFilter("title", default(FilterOperators), "Geotechnical report") });
+
+            var found = Action<ISearch>(host.Actions, "Search for Documents", out var search, "ProjectId", "1879048400")
+                .SearchNodesAsync(_context, host.Connection, null, search, query, null, CancellationToken.None).Result;
+
+            Assert.Equal(new[] { "271341877549070002" }, found.Nodes.Select(n => n.Id));
+        }
+
+        [Fact]
         public void CheckUserAuth_AcceptsTheRightPassword_AndReportsAWrongOneAsNotAuthenticated()
         {
             var right = Host();

@@ -94,9 +94,8 @@ namespace PriraTor.Connectors.Aconex.Service.Actions
 
                 // Build query string in Lucene format: fieldname:"value"
                 string query;
-                // Only the first filter's value is checked. If it is empty, the whole query is
-                // sent blank even when later filters carry values.
-                if (search_query.Filters.Count == 0 || string.IsNullOrEmpty(search_query.Filters[0].Value))
+                // The query is sent blank only when no filter carries a value.
+                if (search_query.Filters.Count == 0 || search_query.Filters.All(f => string.IsNullOrEmpty(f.Value)))
                 {
                     query = "";
                 }
@@ -107,6 +106,11 @@ namespace PriraTor.Connectors.Aconex.Service.Actions
                     var queryParts = new Dictionary<string, string>();
                     foreach (var filter in search_query.Filters)
                     {
+                        if (string.IsNullOrEmpty(filter.Value))
+                        {
+                            continue;
+                        }
+
                         // Document numbers cannot contain spaces or colons - the Aconex API doesn't support searching for these
                         if (filter.FieldId == "docno" && (filter.Value.Contains(" ") || filter.Value.Contains(":")))
                         {
