@@ -8,6 +8,7 @@ using PriraTor.Connectors.Sdk.Service.Actions.Upload;
 using PriraTor.Connectors.Sdk.Service.Authorisation;
 using PriraTor.Connectors.Shared.Core;
 using System.Text.RegularExpressions;
+using System.Globalization;
 using System.Threading;
 using System.Threading.Tasks;
 using PriraTor.Connectors.Aconex.Library.Schema;
@@ -390,10 +391,11 @@ namespace PriraTor.Connectors.Aconex.Service.Actions
                                               "Revision=" + document_version.Revision + " " +
                                               "Title=" + document_version.Title);
 
-                // Revisions are compared ordinally, character by character, so "B" supersedes "A"
-                // and an equal revision also supersedes. Under this comparison "10" sorts before
-                // "9", and a lowercase letter sorts after every uppercase one.
-                if (string.CompareOrdinal(document.Revision, document_version.Revision) >= 0)
+                // Two numeric revisions are compared as numbers. Other revisions are compared
+                // ordinally, character by character, so "B" supersedes "A" and an equal revision
+                // also supersedes. Under this comparison a lowercase letter sorts after every
+                // uppercase one.
+                if (CompareRevisions(document.Revision, document_version.Revision) >= 0)
                 {
                   context.Logger.LogInformation("Superseding current revision " +
                                                 document_version.Revision + " with " + document.Revision);
@@ -508,6 +510,14 @@ namespace PriraTor.Connectors.Aconex.Service.Actions
       return schema_value.Id;
     }
 
+    private static int CompareRevisions(string upload_revision, string existing_revision)
+    {
+      if (long.TryParse(upload_revision, NumberStyles.None, CultureInfo.InvariantCulture, out long upload_number) &&
+          long.TryParse(existing_revision, NumberStyles.None, CultureInfo.InvariantCulture, out long existing_number))
+        return upload_number.CompareTo(existing_number);
+      return string.CompareOrdinal(upload_revision, existing_revision);
+    }
+
     /// <summary>
     /// Adds one custom field to the request after validating it against the project schema.
     /// Multi-value fields must use a listed option. Other fields are normalised according to the
@@ -570,16 +580,16 @@ namespace PriraTor.Connectors.Aconex.Service.Actions
             field_value = StringConverter.ConvertToDate(field_value).ToUniversalTime().ToString("o");
             break;
           case (DOUBLE_FIELD_TYPE):
-            // The Double type is converted through decimal. ToString then uses the current
-            // culture, so the decimal separator follows the machine's settings.
-            field_value = StringConverter.ConvertToDecimal(field_value).ToString();
+            // The Double type is converted through decimal. ToString then uses the invariant
+            // culture, so the decimal separator is always a point.
+            field_value = StringConverter.ConvertToDecimal(field_value).ToString(CultureInfo.InvariantCulture);
             break;
           case (INTEGER_FIELD_TYPE):
             field_value = StringConverter.ConvertToInteger(field_value).ToString();
             break;
           case (LONG_FIELD_TYPE):
-            // Long values go through the same integer conversion as Integer.
-            field_value = StringConverter.ConvertToInteger(field_value).ToString();
+            // Long values are parsed as 64-bit integers, the same way Integer values are parsed.
+            field_value = long.Parse(field_value, NumberStyles.Number, CultureInfo.CurrentCulture).ToString();
             break;
         }
 
