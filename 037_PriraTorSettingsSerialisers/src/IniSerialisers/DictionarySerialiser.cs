@@ -70,7 +70,7 @@ internal class DictionarySerialiser
 	}
 
 	/// <summary>
-	/// The count key itself is not removed here.
+	/// The count key itself is removed as well.
 	/// </summary>
 	internal static RemoveObjectResult RemoveSettings(string setting_prefix, string section_name, IConfigFile config)
 	{
@@ -90,6 +90,15 @@ internal class DictionarySerialiser
 			{
 				result.ErrorMessages.Add(ex.Message);
 			}
+		}
+
+		try
+		{
+			config.RemoveSetting(section_name, GetCountKey(setting_prefix));
+		}
+		catch (System.Exception ex)
+		{
+			result.ErrorMessages.Add(ex.Message);
 		}
 
 		return result;
