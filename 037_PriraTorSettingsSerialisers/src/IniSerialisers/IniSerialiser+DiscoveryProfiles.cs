@@ -78,8 +78,8 @@ public partial class IniSerialiser
             discovery_profile.LookupDataSource.ConnectionSettings.SetValue("DataSourceName", string.Empty, _config.GetSetting(section_name, prefix + "DiscoveryOdbcDSN", string.Empty));
             discovery_profile.LookupDataSource.ConnectionSettings.SetValue("UserId", string.Empty, _config.GetSetting(section_name, prefix + "DiscoveryOdbcUserid", string.Empty));
             // This runs after the encryption step above for builds 3300 to 4033, and reads the
-            // password key through the plain getter.
-            discovery_profile.LookupDataSource.ConnectionSettings.SetValue("Password", string.Empty, _config.GetSetting(section_name, prefix + "DiscoveryOdbcPassword", string.Empty));
+            // password key through the encrypted getter.
+            discovery_profile.LookupDataSource.ConnectionSettings.SetValue("Password", string.Empty, (string)_config.GetEncryptedSetting(section_name, prefix + "DiscoveryOdbcPassword", SecretSetting.Empty));
         }
 
         return result;
@@ -404,7 +404,7 @@ public partial class IniSerialiser
                 simple_search_profile.Enabled = _config.GetSetting(section_name, "TargetWordStringSearchOption" + parent_suffix, 0) == 1;
                 // The target keys are built from the index this profile will take once it is
                 // added, so the ODBC keys copied below land under the right profile.
-                var target_setting_name_formatter = SettingNameFormatters.CreatePrefix(DiscoveryProfileSettingPrefix(discovery_profiles.Count, parent_suffix));
+                var target_setting_name_formatter = SettingNameFormatters.CreatePrefix(DiscoveryProfileSettingPrefix(discovery_profiles.Count, DiscoveryProfilesSettingPrefix(parent_suffix)));
                 CopyLegacySearchAreaSettings(simple_search_profile, parent_suffix, section_name);
                 CopyLegacySimpleSearchSettings(simple_search_profile, SettingNameFormatters.CreateSuffix(parent_suffix), target_setting_name_formatter, section_name);
                 CopyLegacyValidationSettings(simple_search_profile, parent_suffix, section_name);
