@@ -60,7 +60,7 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
 
                 // Only when an old location key exists does the legacy line/word position override
                 // the direction read on the first line of the try block.
-                if (_config.SettingExists($"{section_name}", "TargetLineLocation" + parent_suffix) || _config.SettingExists($"{section_name}", "TargetWordLocation0" + parent_suffix))
+                if (_config.SettingExists($"{section_name}", "TargetLineLocation" + parent_suffix) || _config.SettingExists($"{section_name}", "TargetWordLocation" + parent_suffix))
                 {
                     var target_line_location = _config.GetSetting($"{section_name}", "TargetLineLocation" + parent_suffix, 0);
                     var target_word_location = _config.GetSetting($"{section_name}", "TargetWordLocation" + parent_suffix, 0);
