@@ -50,8 +50,8 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
             _config.RemoveSetting(section_name, "SqlQuery" + inputdocument_suffix);
             _config.RemoveSetting(section_name, "Uid" + inputdocument_suffix);
             _config.RemoveSetting(section_name, "UseLookups" + inputdocument_suffix);
-            // Input columns are removed by the parent suffix, not by this document's suffix.
-            result.CombineWith(RemoveAllGridInputColumns(parent_suffix, section_name));
+            // Input columns are removed by this document's suffix.
+            result.CombineWith(RemoveAllGridInputColumns(inputdocument_suffix, section_name));
             result.CombineWith(ConnectionProfileReferenceSerialiser.RemoveSettings(
                     SettingNameFormatters.CreateSuffix(inputdocument_suffix),
                     section_name, _config)
