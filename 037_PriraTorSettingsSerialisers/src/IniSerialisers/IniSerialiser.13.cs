@@ -271,7 +271,7 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
 
                 // migrate settings from "ImportDocuments.Mailbox" to "ImportDocuments.Mailbox" and "ImportDocuments.SourceMailboxFolder" (migrating old comboboxes strings 'Friendly Name || Key | Folder Name' to new 'Mailbox Address' - Folder Display Name)
                 var old_mailbox_folder = GetConnectorKey(profile.ConnectorSettings, profile.ConnectorId, PROP_IMPORT_DOCUMENTS, PROP_MAILBOX, string.Empty);
-                // Here the first item is written back as Mailbox and the folder as
+                // Here the key is written back as Mailbox and the folder as
                 // SourceMailboxFolder.
                 var (migrated_mailbox_folder, user_email) = TransformOldOutlookMailFolderIdentity(old_mailbox_folder);
 
@@ -312,7 +312,7 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
 
         /// <summary>
         /// Splits an old "Friendly Name || Key | Folder Name" string; the first item returned is
-        /// the prefix plus the unescaped key, and the second is the unescaped folder name.
+        /// the unescaped folder name, and the second is the unescaped key.
         /// </summary>
         private (string, string) TransformOldOutlookMailFolderIdentity(string input)
         {
@@ -345,7 +345,7 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
                 }
                 var user_email = Uri.UnescapeDataString(input.Trim());
                 prefix += user_email;
-                return (prefix, folder);
+                return (folder, user_email);
             }
             catch (Exception ex)
             {
