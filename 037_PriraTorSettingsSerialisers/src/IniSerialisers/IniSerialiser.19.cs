@@ -50,10 +50,10 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
                 return;
 
 
-            // The flag is true when "IndexName0" is absent from the profile section; the per-field
+            // The flag is true when "IndexName0" is present in the profile section; the per-field
             // keys are then read from the profile section itself, otherwise from the zone section
             // that holds field i.
-            bool has_legacy_fields = !_config.SettingExists(section_name, "IndexName0");
+            bool has_legacy_fields = _config.SettingExists(section_name, "IndexName0");
             string new_value = string.Empty;
             // A missing or zero FieldCount skips the loop, and no integration type is saved.
             int field_count = _config.GetSetting(section_name, "FieldCount", 0);
