@@ -149,6 +149,7 @@ public partial class IniSerialiser
     private DeserialiseResult UpgradeSettings(AnnotationToolsConfiguration annotation_tools, String section_name, PrimaryMetaSettings parent_meta)
     {
         DeserialiseResult result = new ();
+        Boolean moved_from_settings = false;
         // Records the build the file is coming from and the build it is being brought up to, which
         // helps trace which upgrade blocks ran.
         _logger.LogDebug($"Checking if any Annotation Tools setting upgrades need to be applied. Upgrading from {FormatBuildVersion(parent_meta.BuildVersion)} to {PrimaryMetaSettings.CurrentBuildVersion}");
@@ -163,40 +164,42 @@ public partial class IniSerialiser
             #pragma warning disable S3267 // Loops should be simplified with "LINQ" expressions
 
             // Older ini files kept the annotation keys in the general Settings section. Every
-            // value is read again from there with the same defaults, and it overwrites what the
+            // value is read again from there with the same defaults (the styles with the
+            // NotateXpress fallbacks of the build 3300 step below), and it overwrites what the
             // first pass took from the Annotations section. The block only runs when the
             // Annotations section has no EllipseTool_BackStyle key, which is used as the sign that
             // nothing has been written there yet.
             String section_name2 = "Settings";
-            annotation_tools.EllipseToolBackStyle   = (AnnotationBackStyles)_config.GetSetting(section_name2, "EllipseTool_BackStyle", (Int32)_defaultAnnotationTools.EllipseToolBackStyle);
+            moved_from_settings = true;
+            annotation_tools.EllipseToolBackStyle   = (AnnotationBackStyles)_config.GetSetting(section_name2, "EllipseTool_BackStyle", 3002);
 
             annotation_tools.EllipseToolFillColour  = _config.GetSetting(section_name2, "EllipseTool_FillColour", _defaultAnnotationTools.EllipseToolFillColour);
             annotation_tools.EllipseToolPenColour   = _config.GetSetting(section_name2, "EllipseTool_PenColour", _defaultAnnotationTools.EllipseToolPenColour);
             annotation_tools.EllipseToolPenSize     = _config.GetSetting(section_name2, "EllipseTool_PenSize", _defaultAnnotationTools.EllipseToolPenSize);
 
             annotation_tools.FreehandPenColour      = _config.GetSetting(section_name2, "Freehand_PenColour", _defaultAnnotationTools.FreehandPenColour);
-            annotation_tools.FreehandPenFillStyle   = (AnnotationFillStyles)_config.GetSetting(section_name2, "Freehand_PenFillStyle", (Int32)_defaultAnnotationTools.FreehandPenFillStyle);
+            annotation_tools.FreehandPenFillStyle   = (AnnotationFillStyles)_config.GetSetting(section_name2, "Freehand_PenFillStyle", 5513);
             annotation_tools.FreehandPenSize        = _config.GetSetting(section_name2, "Freehand_PenSize", _defaultAnnotationTools.FreehandPenSize);
 
             annotation_tools.HighlightPenColour     = _config.GetSetting(section_name2, "Highlight_PenColour", _defaultAnnotationTools.HighlightPenColour);
-            annotation_tools.HighlightPenFillStyle  = (AnnotationFillStyles)_config.GetSetting(section_name2, "Highlight_PenFillStyle", (Int32)_defaultAnnotationTools.HighlightPenFillStyle);
+            annotation_tools.HighlightPenFillStyle  = (AnnotationFillStyles)_config.GetSetting(section_name2, "Highlight_PenFillStyle", 5509);
             annotation_tools.HighlightPenSize       = _config.GetSetting(section_name2, "Highlight_PenSize",_defaultAnnotationTools.HighlightPenSize);
 
             annotation_tools.KeepStampToolSelected  = _config.GetSetting(section_name2, "KeepStampToolSelected", _defaultAnnotationTools.KeepStampToolSelected);
 
             annotation_tools.LineToolPenColour      = _config.GetSetting(section_name2, "LineTool_PenColour", _defaultAnnotationTools.LineToolPenColour);
-            annotation_tools.LineToolPenFillStyle   = (AnnotationFillStyles)_config.GetSetting(section_name2, "LineTool_PenFillStyle", (Int32)_defaultAnnotationTools.LineToolPenFillStyle);
+            annotation_tools.LineToolPenFillStyle   = (AnnotationFillStyles)_config.GetSetting(section_name2, "LineTool_PenFillStyle", 5513);
             annotation_tools.LineToolPenSize        = _config.GetSetting(section_name2, "LineTool_PenSize", _defaultAnnotationTools.LineToolPenSize);
-            annotation_tools.LineToolPenStyle       = (AnnotationLineStyles)_config.GetSetting(section_name2, "LineTool_PenStyle", (Int32)_defaultAnnotationTools.LineToolPenStyle);
+            annotation_tools.LineToolPenStyle       = (AnnotationLineStyles)_config.GetSetting(section_name2, "LineTool_PenStyle", 5000);
 
-            annotation_tools.RectangleToolBackStyle = (AnnotationBackStyles)_config.GetSetting(section_name2, "RectangleTool_BackStyle", (Int32)_defaultAnnotationTools.RectangleToolBackStyle);
+            annotation_tools.RectangleToolBackStyle = (AnnotationBackStyles)_config.GetSetting(section_name2, "RectangleTool_BackStyle", 3002);
             annotation_tools.RectangleToolFillColour= _config.GetSetting(section_name2, "RectangleTool_FillColour", _defaultAnnotationTools.RectangleToolFillColour);
             annotation_tools.RectangleToolPenColour = _config.GetSetting(section_name2, "RectangleTool_PenColour", _defaultAnnotationTools.RectangleToolPenColour);
             annotation_tools.RectangleToolPenSize   = _config.GetSetting(section_name2, "RectangleTool_PenSize", _defaultAnnotationTools.RectangleToolPenSize);
             annotation_tools.RectangleToolRecent    = _config.GetSetting(section_name2, "RectangleTool_Recent", _defaultAnnotationTools.RectangleToolRecent);
 
             annotation_tools.StampToolBackColour    = _config.GetSetting(section_name2, "StampTool_BackColour", _defaultAnnotationTools.StampToolBackColour);
-            annotation_tools.StampToolBackStyle     = (AnnotationBackStyles)_config.GetSetting(section_name2, "StampTool_BackStyle", (Int32)_defaultAnnotationTools.StampToolBackStyle);
+            annotation_tools.StampToolBackStyle     = (AnnotationBackStyles)_config.GetSetting(section_name2, "StampTool_BackStyle", 3002);
             annotation_tools.StampToolFont          = new AnnotationFontConfiguration
                                                         {
                                                             Bold = _config.GetSetting(section_name2, "StampTool_FontBold", _defaultAnnotationTools.StampToolFont.Bold),
@@ -235,7 +238,7 @@ public partial class IniSerialiser
             annotation_tools.StickyTextColour       = _config.GetSetting(section_name2, "Sticky_TextColour", _defaultAnnotationTools.StickyTextColour);
 
             annotation_tools.TextToolBackColour     = _config.GetSetting(section_name2, "TextTool_BackColour", _defaultAnnotationTools.TextToolBackColour);
-            annotation_tools.TextToolBackStyle      = (AnnotationBackStyles)_config.GetSetting(section_name2, "TextTool_BackStyle", (Int32)_defaultAnnotationTools.TextToolBackStyle);
+            annotation_tools.TextToolBackStyle      = (AnnotationBackStyles)_config.GetSetting(section_name2, "TextTool_BackStyle", 3003);
             annotation_tools.TextToolFont           = new AnnotationFontConfiguration
                                                         {
                                                             Bold = _config.GetSetting(section_name2, "TextTool_FontBold", _defaultAnnotationTools.TextToolFont.Bold),
@@ -354,34 +357,35 @@ public partial class IniSerialiser
             annotation_tools.StampToolRecentText    = annotation_tools.StampToolRecentText?.Select(text => text?.Replace(@"\013", System.Environment.NewLine) ?? String.Empty).ToList() ?? [];
 
             // The back style is read again as a raw integer rather than taken from the already
-            // cast enum, because before build 3300 the stored number is a NotateXpress constant
+            // cast enum (unless it was just moved from the Settings section, whose keys are now
+            // removed), because before build 3300 the stored number is a NotateXpress constant
             // and not an AnnotationBackStyles value. If the key is missing, the fallback constant
             // is converted instead of the default enum. For example, a missing
             // EllipseTool_BackStyle gives 3002, which maps to Sunken. Any number the switch does
             // not recognise, including one that is already an enum value, falls back to the
             // default for that tool.
-            annotation_tools.EllipseToolBackStyle   = BackStyleFromNotateXpressConstant(_config.GetSetting(section_name, "EllipseTool_BackStyle", 3002), _defaultAnnotationTools.EllipseToolBackStyle);
+            annotation_tools.EllipseToolBackStyle   = BackStyleFromNotateXpressConstant(moved_from_settings ? (Int32)annotation_tools.EllipseToolBackStyle : _config.GetSetting(section_name, "EllipseTool_BackStyle", 3002), _defaultAnnotationTools.EllipseToolBackStyle);
 
-            annotation_tools.RectangleToolBackStyle = BackStyleFromNotateXpressConstant(_config.GetSetting(section_name, "RectangleTool_BackStyle", 3002), _defaultAnnotationTools.RectangleToolBackStyle);
+            annotation_tools.RectangleToolBackStyle = BackStyleFromNotateXpressConstant(moved_from_settings ? (Int32)annotation_tools.RectangleToolBackStyle : _config.GetSetting(section_name, "RectangleTool_BackStyle", 3002), _defaultAnnotationTools.RectangleToolBackStyle);
 
-            annotation_tools.StampToolBackStyle     = BackStyleFromNotateXpressConstant(_config.GetSetting(section_name, "StampTool_BackStyle", 3002), _defaultAnnotationTools.StampToolBackStyle);
+            annotation_tools.StampToolBackStyle     = BackStyleFromNotateXpressConstant(moved_from_settings ? (Int32)annotation_tools.StampToolBackStyle : _config.GetSetting(section_name, "StampTool_BackStyle", 3002), _defaultAnnotationTools.StampToolBackStyle);
 
             // The text tool falls back to 3003 (Raised), while the ellipse, rectangle and stamp
             // tools fall back to 3002 (Sunken). Changing either fallback changes what older files
             // without the key end up with.
-            annotation_tools.TextToolBackStyle      = BackStyleFromNotateXpressConstant(_config.GetSetting(section_name, "TextTool_BackStyle", 3003), _defaultAnnotationTools.TextToolBackStyle);
+            annotation_tools.TextToolBackStyle      = BackStyleFromNotateXpressConstant(moved_from_settings ? (Int32)annotation_tools.TextToolBackStyle : _config.GetSetting(section_name, "TextTool_BackStyle", 3003), _defaultAnnotationTools.TextToolBackStyle);
 
             // The freehand and line tools fall back to 5513 (Outline), and the highlight tool
             // falls back to 5509 (FillInterior). An unrecognised value gives the default for that
             // tool.
-            annotation_tools.FreehandPenFillStyle   = FillStyleFromNotateXpressConstant(_config.GetSetting(section_name, "Freehand_PenFillStyle", 5513), _defaultAnnotationTools.FreehandPenFillStyle);
+            annotation_tools.FreehandPenFillStyle   = FillStyleFromNotateXpressConstant(moved_from_settings ? (Int32)annotation_tools.FreehandPenFillStyle : _config.GetSetting(section_name, "Freehand_PenFillStyle", 5513), _defaultAnnotationTools.FreehandPenFillStyle);
 
-            annotation_tools.HighlightPenFillStyle  = FillStyleFromNotateXpressConstant(_config.GetSetting(section_name, "Highlight_PenFillStyle", 5509), _defaultAnnotationTools.HighlightPenFillStyle);
+            annotation_tools.HighlightPenFillStyle  = FillStyleFromNotateXpressConstant(moved_from_settings ? (Int32)annotation_tools.HighlightPenFillStyle : _config.GetSetting(section_name, "Highlight_PenFillStyle", 5509), _defaultAnnotationTools.HighlightPenFillStyle);
 
-            annotation_tools.LineToolPenFillStyle   = FillStyleFromNotateXpressConstant(_config.GetSetting(section_name, "LineTool_PenFillStyle", 5513), _defaultAnnotationTools.LineToolPenFillStyle);
+            annotation_tools.LineToolPenFillStyle   = FillStyleFromNotateXpressConstant(moved_from_settings ? (Int32)annotation_tools.LineToolPenFillStyle : _config.GetSetting(section_name, "LineTool_PenFillStyle", 5513), _defaultAnnotationTools.LineToolPenFillStyle);
             // A missing line style falls back to 5000, which maps to Solid. Values 5000 to 5004
             // map in order to Solid, Dash, Dot, Dashdot and Dashdotdot.
-            annotation_tools.LineToolPenStyle       = LineStyleFromNotateXpressConstant(_config.GetSetting(section_name, "LineTool_PenStyle", 5000), _defaultAnnotationTools.LineToolPenStyle);
+            annotation_tools.LineToolPenStyle       = LineStyleFromNotateXpressConstant(moved_from_settings ? (Int32)annotation_tools.LineToolPenStyle : _config.GetSetting(section_name, "LineTool_PenStyle", 5000), _defaultAnnotationTools.LineToolPenStyle);
         }
 
         // Maps a NotateXpress back style constant to the enum. Only 3001, 3002 and 3003 are
