@@ -97,7 +97,7 @@ public partial class IniSerialiser
 							ActionType = action_type,
 							LeftSourceIndex = action_index - 1,
 							LeftStaticValue = string.Empty,
-							ComparisonType = action_ignore_blank ? ProcessActionComparisons.IsNotBlank : ProcessActionComparisons.IsBlank,
+							ComparisonType = action_ignore_blank ? ProcessActionComparisons.IsBlank : ProcessActionComparisons.IsNotBlank,
 							RightSourceIndex = -1,
 							RightStaticValue = string.Empty
 						};
@@ -1074,9 +1074,9 @@ public partial class IniSerialiser
 						SetConnectorKey(field.ConnectorSettings, edrms_type, "KfiBrowse", "TaskActions", string.Empty, GetPluginKey(field.PluginSettings.Properties, "TaskActions", string.Empty));
 						SetConnectorKey(field.ConnectorSettings, edrms_type, "KfiBrowse", "MemberNames", string.Empty, GetPluginKey(field.PluginSettings.Properties, "MemberNames", string.Empty));
 						SetConnectorKey(field.ConnectorSettings, edrms_type, "KfiBrowse", "RecentTaskActionName", string.Empty, GetPluginKey(plugin_settings.SystemProperties, "RecentTaskActionName", string.Empty));
-						// RecentTaskAssigneeId is filled from the same RecentTaskActionName key as
-						// the line above.
-						SetConnectorKey(field.ConnectorSettings, edrms_type, "KfiBrowse", "RecentTaskAssigneeId", string.Empty, GetPluginKey(plugin_settings.SystemProperties, "RecentTaskActionName", string.Empty));
+						// RecentTaskAssigneeId is filled from the section-level RecentTaskAssigneeId
+						// key, like the line above.
+						SetConnectorKey(field.ConnectorSettings, edrms_type, "KfiBrowse", "RecentTaskAssigneeId", string.Empty, GetPluginKey(plugin_settings.SystemProperties, "RecentTaskAssigneeId", string.Empty));
 						break;
 					case "SEARCH DOCUMENT INDEXES":
 						field.ConnectorBrowseActionId = "SearchIndex";
