@@ -429,9 +429,9 @@ public partial class IniSerialiser
     {
         var result = new RemoveObjectResult();
         var key = INDEX_FILE_COUNT_KEY;
-        // Unlike loading, a missing count key is read as 0 here, so nothing is removed by index.
+        // As when loading, a missing count key is read as 1 here, so index 0 is removed.
         // The count key itself is removed afterwards either way.
-        var count = _config.GetSetting(section_name, key, 0);
+        var count = _config.GetSetting(section_name, key, 1);
         // Removes from the highest index down to index 0.
         while (count > 0)
         {
