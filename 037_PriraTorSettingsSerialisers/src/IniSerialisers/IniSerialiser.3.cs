@@ -991,9 +991,9 @@ public partial class IniSerialiser
         }
 
         // Each width is written under an indexed key such as "UploadColumnWidth0" and
-        // "UploadColumnWidth1", compared against the default at the same index. Every index is
-        // also read from the default list.
-        Enumerable.Range(0, upload_column_widths.Count).ToList().ForEach(i =>
+        // "UploadColumnWidth1", compared against the default at the same index. Only as many
+        // widths as the default list holds are written, the same number that loading reads.
+        Enumerable.Range(0, _defaultApplicationConfiguration.UploadColumnWidths.Count).ToList().ForEach(i =>
         {
             _config.SaveChangedSetting(
             section_name,
@@ -1019,7 +1019,7 @@ public partial class IniSerialiser
 
         // Splitter distances use indexed keys of the form "UploadSplitterDistances{i}", compared
         // against the default at the same index.
-        Enumerable.Range(0, upload_splitter_distances.Count).ToList().ForEach(i =>
+        Enumerable.Range(0, _defaultApplicationConfiguration.UploadSplitterDistances.Count).ToList().ForEach(i =>
         {
             _config.SaveChangedSetting(
             section_name,

@@ -1,10 +1,12 @@
 namespace PriraTor.Tests.Settings
 {
     using System;
+    using System.Collections.Generic;
     using System.IO;
     using System.Linq;
     using Microsoft.Extensions.Logging.Abstractions;
     using Newtonsoft.Json;
+    using Newtonsoft.Json.Linq;
     using PriraTor.Configuration;
     using PriraTor.Configuration.Models;
     using PriraTor.Settings.Serialisers;
@@ -166,6 +168,44 @@ PluginPropertyValues=[srv.example][anna][pw]
             Assert.Equal("SMTPPassword=" + new DEValue().EValue("s3cret"), line);
             Assert.DoesNotContain("s3cret", line);
             Assert.Equal("s3cret", Read(path).SmtpPassword.Value);
+        }
+
+        [Fact]
+        public void SavingMoreUploadColumnWidthsThanTheDefaultsStillWritesTheLaterSettings()
+        {
+            var path = NewFile("widths.ini");
+            var config = new ConfigFile(path);
+            var app = new ApplicationConfiguration { UploadColumnWidths = { 120 }, UseDefaultScanner = true };
+
+            Assert.True(new IniSerialiser(config, NullLogger.Instance).Serialise(app).Succeeded);
+            config.Save();
+
+            Assert.True(Read(path).UseDefaultScanner);
+        }
+
+        [Fact]
+        public void UpgradeKeepsTheAnnotationStylesMovedFromTheSettingsSection()
+        {
+            // Before build 3174 the annotation keys were kept in [Settings] as NotateXpress constants.
+            var tools = Read(NewFile("annotations.ini", @"[Settings]
+BuildVersion=3100
+EllipseTool_BackStyle=3003
+LineTool_PenStyle=5001
+")).AnnotationTools;
+
+            Assert.Equal((AnnotationBackStyles.Raised, AnnotationLineStyles.Dash, AnnotationBackStyles.Raised),
+                (tools.EllipseToolBackStyle, tools.LineToolPenStyle, tools.TextToolBackStyle));
+        }
+
+        [Fact]
+        public void JsonDictionarySettingReadsBackWhatWasSaved()
+        {
+            var saved = new JObject();
+            new JsonModelReaderWriter(NullLogger.Instance, saved).SaveSetting("Headers", new Dictionary<string, string> { ["Accept"] = "text/plain" });
+
+            var reader = new JsonModelReaderWriter(NullLogger.Instance, JObject.Parse(saved.ToString()));
+
+            Assert.Equal("text/plain", reader.GetSetting("Headers", new Dictionary<string, string>(), StringComparer.Ordinal)["Accept"]);
         }
 
         /// <summary>The JSON form of a route timeout, as a model serialiser writes it.</summary>
