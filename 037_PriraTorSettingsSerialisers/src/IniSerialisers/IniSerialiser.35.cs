@@ -880,7 +880,7 @@ public partial class IniSerialiser
                         security_type = "Implicit SSL/TLS"; // Dangerously named options in Settings UI, whatever ¯\_(ツ)_/¯
                         break;
                     case "Implicit SSL/TLS":
-                        security_type = "Implicit SSL/TLS";
+                        security_type = "Explicit SSL/TLS";
                         break;
                 }
                 SetConnectorKey(upload.ConnectorSettings, upload.EdrmsTab, "Connection", "SecurityType", string.Empty, security_type);
@@ -1275,7 +1275,7 @@ public partial class IniSerialiser
                 var fail_on_error = upload.Fields.FirstOrDefault(x => x.FieldName == "Fail On Error");
                 if (fail_on_error is not null)
                 {
-                    SetConnectorKey(upload.ConnectorSettings, upload.EdrmsTab, "UploadDocument", "IgnoreProfileErrors", "false", GetCheckboxValueFromField(fail_on_error, false));
+                    SetConnectorKey(upload.ConnectorSettings, upload.EdrmsTab, "UploadDocument", "IgnoreProfileErrors", "false", GetCheckboxValueFromField(fail_on_error, true) == "true" ? "false" : "true");
                     upload.Fields.Remove(fail_on_error);
                 }
 
