@@ -48,8 +48,8 @@ public partial class IniSerialiser
         // The area is compared as formatted text rather than as an object. Both sides are
         // formatted with the same culture, so equal edges always give equal strings and the area
         // is written only when an edge has changed.
-        var default_custom_search_area = SerialiseDiscoveryCustomSearchArea(_defaultDiscoveryProfile, _config.CultureInfo);
-        var custom_search_area = SerialiseDiscoveryCustomSearchArea(discovery_profile, _config.CultureInfo);
+        var default_custom_search_area = SerialiseDiscoveryCustomSearchArea(_defaultDiscoveryProfile, CultureInfo.InvariantCulture);
+        var custom_search_area = SerialiseDiscoveryCustomSearchArea(discovery_profile, CultureInfo.InvariantCulture);
         _config.SaveChangedSetting(section_name, index_prefix + nameof(discovery_profile.DiscoveryCustomSearchArea), default_custom_search_area, custom_search_area);
 
         _config.SaveChangedSetting(section_name, index_prefix + nameof(discovery_profile.DiscoveryDateFrom), _defaultDiscoveryProfile.DiscoveryDateFrom, discovery_profile.DiscoveryDateFrom);
@@ -164,13 +164,13 @@ public partial class IniSerialiser
         // The default area is formatted the same way as on save. A missing key then returns the
         // default text, which parses back into the default edges instead of taking the warning
         // path.
-        var default_custom_search_area = SerialiseDiscoveryCustomSearchArea(_defaultDiscoveryProfile, _config.CultureInfo);
+        var default_custom_search_area = SerialiseDiscoveryCustomSearchArea(_defaultDiscoveryProfile, CultureInfo.InvariantCulture);
         // Returns the raw text so that DeserialiseDiscoveryCustomSearchArea can validate it; any
         // parse failure is handled there and not here.
         var custom_search_area = _config.GetSetting(section_name, index_prefix + nameof(discovery_profile.DiscoveryCustomSearchArea), default_custom_search_area);
         // This call sets discovery_profile.CustomSearchArea directly, even though the setting
         // itself is named DiscoveryCustomSearchArea.
-        result.CombineWith(DeserialiseDiscoveryCustomSearchArea(discovery_profile, custom_search_area, _config.CultureInfo));
+        result.CombineWith(DeserialiseDiscoveryCustomSearchArea(discovery_profile, custom_search_area, CultureInfo.InvariantCulture));
 
         discovery_profile.DiscoveryDateFrom = _config.GetSetting(section_name, index_prefix + nameof(discovery_profile.DiscoveryDateFrom), _defaultDiscoveryProfile.DiscoveryDateFrom);
         discovery_profile.DiscoveryDateTo = _config.GetSetting(section_name, index_prefix + nameof(discovery_profile.DiscoveryDateTo), _defaultDiscoveryProfile.DiscoveryDateTo);
