@@ -253,24 +253,24 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
                 if (output_column.ValueValidationType == ColumnValidationTypes.ValidationOdbcQuery)
                 {
                     output_column.ValueValidationType = ColumnValidationTypes.DataSourceQuery;
-                    output_column.ValidationDataSource.ConnectorId = "CsvLookups";
+                    output_column.ValidationDataSource.ConnectorId = "Odbc";
                 }
                 if (output_column.TotalValidationType == ColumnValidationTypes.ValidationOdbcQuery)
                 {
                     output_column.TotalValidationType = ColumnValidationTypes.DataSourceQuery;
-                    output_column.ValidationDataSource.ConnectorId = "CsvLookups";
+                    output_column.ValidationDataSource.ConnectorId = "Odbc";
                 }
             }
 
             // Build 4126: Refactor all Connectors to enforce specific parameter keys
             if (parent_meta.BuildVersion < 4126)
             {
-                // A get column whose AlternativeEdrms is null would make the Equals call below
-                // throw, because it is called on the value itself.
+                // A get column whose AlternativeEdrms is null is given an empty id, because the
+                // Equals call below is called on the value itself.
                 var connector_id = output_column.AlternateSource switch
                 {
                     CellValueSources.ConnectorBrowse => KfiEdrmsIntegrationType(kfi_name),
-                    CellValueSources.ConnectorGet => output_column.AlternativeEdrms,
+                    CellValueSources.ConnectorGet => output_column.AlternativeEdrms ?? string.Empty,
                     _ => string.Empty,
                 };
 
