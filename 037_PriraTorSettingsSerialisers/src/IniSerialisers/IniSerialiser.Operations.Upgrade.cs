@@ -55,7 +55,7 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
                 // Padding is taken from the character length of the old counter string, not its
                 // value, so zero padding carries over: an old suffix "000042" gives a padding of
                 // 6. With no stored counter, the defaults give 6, 6 and 4.
-                app_config.BatchIdentifierPadding = _config.GetSetting(section_name, nameof(BatchIdentifierGenerationSchemeSettings.IncrementingBatchSuffix), "000001").Length;
+                app_config.BatchIdentifierPadding = _config.GetSetting(section_name, nameof(BatchIdentifierGenerationSchemeSettings.IncrementingBatchSuffix), _config.GetSetting(section_name, "ServerBatchIDCounter", "000001")).Length;
                 app_config.DocumentIdentifierPadding = _config.GetSetting(section_name, nameof(DocumentIdentifierGenerationSchemeSettings.IncrementingDocumentIdentifier), "000001").Length;
                 app_config.DailyDocumentIdentifierPadding = _config.GetSetting(section_name, nameof(DocumentIdentifierGenerationSchemeSettings.IncrementingDocumentIdentifierForDay), "0001").Length;
 
