@@ -169,10 +169,10 @@ public partial class IniSerialiser
 			if (_config.SettingExists(section_name, "UseSubjectAsAttachmentFilenamePrefix"))
 			{
 				bool set_email_basename_to_attachment = _config.GetSetting(section_name, "UseSubjectAsAttachmentFilenamePrefix", false);
-				// The prefix rule reads "CreateEmailIndexFile1", not the "CreateEmailIndexFile"
-				// key that the connector copies below. When that key is absent, the value falls
+				// The prefix rule reads the same "CreateEmailIndexFile" key that the connector
+				// copies below. When that key is absent, the value falls
 				// back to false and the base name is rewritten.
-				bool create_email_xml_file = _config.GetSetting(section_name, "CreateEmailIndexFile1", false);
+				bool create_email_xml_file = _config.GetSetting(section_name, "CreateEmailIndexFile", false);
 
 				if (set_email_basename_to_attachment && !create_email_xml_file)
 				{
