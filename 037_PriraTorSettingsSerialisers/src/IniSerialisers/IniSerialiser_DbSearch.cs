@@ -340,19 +340,19 @@ public partial class IniSerialiser
                     operators.AddRange(Enumerable.Repeat(string.Empty, names.Length - operators.Count));
 
                 // These three lists hold column indexes and not flags. For example, "0,2" marks
-                // columns 0 and 2. An entry that does not parse becomes 0, which marks column 0.
+                // columns 0 and 2. An entry that does not parse becomes -1, which marks no column.
                 List<int> searchable = _config.GetSetting(section_name,
                     string.Concat("DB_SearchableColumns", parent_suffix), string.Empty)
                     .Split(',')
-                    .Select(n => int.TryParse(n, out int i) ? i : 0).ToList();
+                    .Select(n => int.TryParse(n, out int i) ? i : -1).ToList();
                 List<int> display = _config.GetSetting(section_name,
                     string.Concat("DB_DisplayColumns", parent_suffix), string.Empty)
                     .Split(',')
-                    .Select(n => int.TryParse(n, out int i) ? i : 0).ToList();
+                    .Select(n => int.TryParse(n, out int i) ? i : -1).ToList();
                 List<int> view = _config.GetSetting(section_name,
                     string.Concat("DB_ReturnColumns", parent_suffix), string.Empty)
                     .Split(',')
-                    .Select(n => int.TryParse(n, out int i) ? i : 0).ToList();
+                    .Select(n => int.TryParse(n, out int i) ? i : -1).ToList();
 
                 for(int i = 0; i < names.Length; i++)
                 {
