@@ -55,7 +55,7 @@ public class LegacyResizeSettingsParser
             {
                 // A single number, with any '%' removed, sets equal width and height with the
                 // ratio locked, e.g. "50%" gives 50 by 50.
-                resize.ResizeMode = ResizeUnits.Inch;
+                resize.ResizeMode = ResizeUnits.Percentage;
                 resize.ResizeWidth = decimal.TryParse(resize_value.Replace("%", string.Empty), NumberStyles.Number, CultureInfo.InvariantCulture, out decimal v) ? v : decimal.Zero;
                 resize.ResizeHeight = resize.ResizeWidth;
                 resize.ResizeLockRatio = true;
