@@ -180,6 +180,11 @@ public class JsonModelReaderWriter : IJsonModelReaderWriter
                     value = array.Children<JObject>().ToDictionary(x => x.Properties().First().Name, x => x.Properties().First().Value.ToString(), comparer);
                     return true;
                 }
+                if (token is JObject obj)
+                {
+                    value = obj.Properties().ToDictionary(p => p.Name, p => p.Value.ToString(), comparer);
+                    return true;
+                }
             }
         }
         catch (Exception ex)
