@@ -100,6 +100,8 @@ namespace PriraTor.Connectors.AustralianBusinessRegister.Service
 
             // Blocking on the async call inside Task.Run keeps this synchronous method off any
             // captured synchronisation context while it waits.
+            try
+            {
             using (var client = CreateServiceClient(context))
             {
                 // Search by a known ABN. If we get an exception response, its probably an authentication error.
@@ -123,6 +125,11 @@ namespace PriraTor.Connectors.AustralianBusinessRegister.Service
                 // Any other payload type, such as a search result list, leaves the key neither
                 // proven good nor bad.
                 return new ActionResult(StatusCodes.Failed_Item, $"Unexpected response type");
+            }
+            }
+            catch (Exception ex)
+            {
+                return new ActionResult(StatusCodes.Failed_Item, ex.GetBaseException().Message);
             }
 
 

@@ -109,6 +109,30 @@ namespace PriraTor.Tests.Framework.AustralianBusinessRegister
         }
 
         [Fact]
+        public void CheckUserAuth_WhenTheServiceCannotBeReached_FailsTheItem()
+        {
+            // The register's host is sent to a loopback port that nothing listens on.
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var proxy = WebRequest.DefaultWebProxy;
+            Action<ILookup>(null, AbrStandIn.Guid, out var connector, out var connection, out _);
+            ActionResult result;
+            try
+            {
+                WebRequest.DefaultWebProxy = new WebProxy($"http://127.0.0.1:{port}/");
+                result = connector.CheckUserAuth(new ServiceContext(), connection, null);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
+
+            Assert.Equal(StatusCodes.Failed_Item, result.Status);
+        }
+
+        [Fact]
         public async Task Search_TriesAgainWhenTheServiceDoesNotAnswer_ThenGivesUp()
         {
             // A service that takes each connection and closes it without answering.
