@@ -27,7 +27,9 @@ public static class FocusBehaviour
     {
         var element = (UIElement)d;
 
-        if (e.OldValue == null)
+        // Any earlier registration is removed first so the handlers are attached only once.
+        element.RemoveHandler(UIElement.GotFocusEvent, new RoutedEventHandler(FrameworkElement_GotFocus));
+        element.RemoveHandler(UIElement.LostFocusEvent, new RoutedEventHandler(FrameworkElement_LostFocus));
         {
             // handledEventsToo is true so that focus events already marked handled by inner
             // controls still update the flag.
