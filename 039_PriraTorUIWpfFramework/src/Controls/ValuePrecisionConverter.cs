@@ -42,8 +42,8 @@ namespace PriraTor.UI.Wpf.Framework.Controls
             // almost always parses as decimal.
             if(value is string stringValue)
             {
-                // The parse uses the current culture, not the converter's culture argument.
-                if(decimal.TryParse(stringValue, out decimal decimalValue))
+                // The decimal parse uses the invariant format that Convert emits, not the converter's culture argument.
+                if(decimal.TryParse(stringValue, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal decimalValue))
                 {
                     return new object[] { decimalValue };
                 }
