@@ -15,7 +15,7 @@ namespace PriraTor.UI.Wpf.Framework.Converters
         {
             // Only boolean targets are accepted, so binding this to a non-boolean property fails
             // at once.
-            if (targetType != typeof(bool))
+            if (targetType != typeof(bool) && targetType != typeof(bool?))
                 throw new InvalidOperationException("The target must be a boolean");
 
             // A null or non-boolean value throws on this cast.
