@@ -87,7 +87,15 @@ namespace PriraTor.UI.Wpf.Framework
 
         protected virtual void OnViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (_watchedProperties is not null && _watchedProperties.TryGetValue(e?.PropertyName, out List<IDelegateCommand> commands))
+            if (_watchedProperties is null)
+                return;
+
+            if (string.IsNullOrEmpty(e?.PropertyName))
+            {
+                foreach (List<IDelegateCommand> all in _watchedProperties.Values)
+                    all.ForEach(command => command.RaiseCanExecuteChanged());
+            }
+            else if (_watchedProperties.TryGetValue(e.PropertyName, out List<IDelegateCommand> commands))
                 commands.ForEach(command => command.RaiseCanExecuteChanged());
         }
     }
