@@ -110,7 +110,7 @@ namespace PriraTor.UI.Wpf
         {
             // Only commands registered under the exact property name are refreshed; before any
             // Register call nothing is refreshed.
-            if (_watchedProperties?.TryGetValue(e?.PropertyName, out var commands) ?? false)
+            if (e?.PropertyName is string property_name && (_watchedProperties?.TryGetValue(property_name, out var commands) ?? false))
                 commands.ForEach(command => command.RaiseCanExecuteChanged());
         }
     }
