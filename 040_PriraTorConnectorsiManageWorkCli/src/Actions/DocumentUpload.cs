@@ -616,7 +616,7 @@ namespace PriraTor.Connectors.iManageWork.Client.Actions
         {
             // The conversions below run only when the switch value equals one of the type names.
             // Anything else passes through as text, with empty text becoming null.
-            switch (upload_field.Name)
+            switch (upload_field.SelectedType)
             {
                 case FIELD_TYPE_BOOLEAN:
                     return StringConverter.ConvertToBoolean(upload_field.Value).ToString();

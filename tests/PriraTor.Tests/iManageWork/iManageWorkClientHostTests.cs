@@ -36,6 +36,7 @@ namespace PriraTor.Tests.iManageWork
         private readonly IOperationContext _operation;
         private readonly SettingCollection _connection = new SettingCollection();
         private readonly ActionContext _context = new ActionContext(NullLogger.Instance) { RoutingMode = true };
+        private readonly Dictionary<string, string> _types = new Dictionary<string, string>();
 
         public iManageWorkClientHostTests()
         {
@@ -62,7 +63,7 @@ namespace PriraTor.Tests.iManageWork
             upload.SettingDefinitions(_context, settings);
             var definition = new FieldSetDefinition { Name = "Root" };
             upload.GetBuiltinUploadFields(_context, _connection, settings, FieldSetDefinitionMapper.Map(definition));
-            var fields = definition.Fields.Select(x => new TargetField { Name = x.Name, SelectedType = "String", Value = values.FirstOrDefault(v => v.Name == x.Name).Value ?? "" }).ToList();
+            var fields = definition.Fields.Select(x => new TargetField { Name = x.Name, SelectedType = _types.TryGetValue(x.Name, out var type) ? type : "String", Value = values.FirstOrDefault(v => v.Name == x.Name).Value ?? "" }).ToList();
             var pdf = Path.Combine(_root, Guid.NewGuid().ToString("N") + ".pdf");
             File.WriteAllBytes(pdf, Pdf);
             var references = DocumentReferenceMapper.Map(Array.Empty<DocumentReference>());
@@ -94,6 +95,16 @@ namespace PriraTor.Tests.iManageWork
                 (string)_imanage.Document("ACTIVE!20.2")["comment"], (string)_imanage.Document("ACTIVE!20.2")["last_user"]));
             Assert.Equal(Pdf, _imanage.Content("ACTIVE!20.2"));
             Assert.NotEqual(Pdf, _imanage.Content("ACTIVE!20.1"));
+        }
+
+        [Fact]
+        public void Upload_OfACustomFieldTypedBoolean_SendsItConverted()
+        {
+            _types["Custom25"] = "Boolean";
+
+            var (result, _) = Upload(("Folder", "ACTIVE!10"), ("Class", "DOC"), ("Custom25", "yes"));
+
+            Assert.Equal((ActionResult.Success, "True"), (result, (string)_imanage.Documents.Last()["custom25"]));
         }
 
         public void Dispose()
