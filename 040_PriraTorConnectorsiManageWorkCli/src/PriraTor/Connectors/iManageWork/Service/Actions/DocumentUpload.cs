@@ -580,7 +580,7 @@ namespace PriraTor.Connectors.iManageWork.Service.Actions
 
         private static string? ConvertUploadFieldValue(ITargetField upload_field)
         {
-            switch (upload_field.Name)
+            switch (upload_field.SelectedType)
             {
                 case FIELD_TYPE_BOOLEAN:
                     return StringConverter.ConvertToBoolean(upload_field.Value).ToString();
