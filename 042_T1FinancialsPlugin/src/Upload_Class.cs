@@ -2,6 +2,7 @@ using PriraTor.Interfaces;
 using PriraTor.PluginUtils.Common;
 using PriraTor.PluginUtils.KFI;
 using System;
+using System.Globalization;
 using System.IO;
 using VelviNix.Financials.WebServices.F1Services;
 
@@ -265,7 +266,9 @@ namespace T1FinancialsPlugin
                             break;
 
                         case FIELD_VAT_RATE_AMOUNT:
-                            invoiceDetails.VatRateAmount = double.Parse(_field.Value);
+                            // The default "0.10" is read with '.' as the decimal point in any
+                            // culture; a value such as "0,10" is still read in the current culture.
+                            invoiceDetails.VatRateAmount = double.TryParse(_field.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out var vat_rate) ? vat_rate : double.Parse(_field.Value);
                             break;
 
                         case PROCESSING_GROUP:

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using PriraTor.Interfaces;
@@ -228,9 +229,9 @@ namespace T1FinancialsPlugin
 							invoice_details.VatRateCode = field.Value;
 							break;
 						case FIELD_VAT_RATE_AMOUNT:
-							// The default value "0.10" relies on '.' being the decimal separator
-							// of the current culture.
-							invoice_details.VatRateAmount = double.Parse(field.Value);
+							// The default "0.10" is read with '.' as the decimal point in any
+							// culture; a value such as "0,10" is still read in the current culture.
+							invoice_details.VatRateAmount = double.TryParse(field.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out var vat_rate) ? vat_rate : double.Parse(field.Value);
 							break;
 						case PROCESSING_GROUP:
 							invoice_details.ProcessingGroup = field.Value;
