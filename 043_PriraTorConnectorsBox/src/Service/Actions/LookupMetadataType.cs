@@ -52,7 +52,7 @@ internal class LookupMetadataType : ILookup
             if (!result.Success)
             {
                 context.Logger.LogWarning(result.ErrorMessage);
-                return new LookupValuesResult(status.Status, result.ErrorMessage);
+                return new LookupValuesResult(StatusCodes.Error, result.ErrorMessage);
             }
 
             // A null template list becomes an empty success rather than an error; otherwise
