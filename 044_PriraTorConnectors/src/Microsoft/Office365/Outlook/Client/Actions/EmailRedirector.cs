@@ -414,6 +414,7 @@ namespace PriraTor.Connectors.Microsoft.Office365.Outlook.Client.Actions
 						if (message == null)
 						{
 							logger.LogWarning("Retrieve email {MessageNumber} of {MessageCount} failed", mailbox_message_number, candidate_message_count);
+							skipped_messages_count++;
 							continue;
 						}
 
