@@ -183,9 +183,11 @@ namespace PriraTor.Connectors.Microsoft.Office365.Outlook.Client
                             // Canceled?
                             if (get_message_result.Cancelled)
                             {
-                                // Cancellation only ends the loop. The method still goes on to the
-                                // summary and returns Ok with the files written so far.
-                                break;
+                                // Cancellation ends the run and reports Cancel.
+                                return new ImportItems
+                                {
+                                    Result = ActionResult.Cancel
+                                };
                             }
                             else
                             {
@@ -407,14 +409,15 @@ namespace PriraTor.Connectors.Microsoft.Office365.Outlook.Client
                                 mailbox_message_number++;
 
                                 var email = page_collection.Items[message_index];
-                                // A null item is reported and counted in progress, but is neither
-                                // downloaded nor counted as skipped.
+                                // A null item is reported and counted in progress. It is not
+                                // downloaded, stays in the source folder and so counts as skipped.
                                 if(email is null)
                                 {
                                     var message = $"Retrieve email {mailbox_message_number} of {candidate_message_count} failed";
                                     progress.Update(message, mailbox_message_number);
 
                                     context.Logger.LogWarning(message);
+                                    skipped_messages_count++;
                                 }
                                 else
                                 {
