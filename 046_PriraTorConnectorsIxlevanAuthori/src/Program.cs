@@ -52,7 +52,7 @@ namespace PriraTor.Connectors.IxlevanAuthority.ClientHost
 				// logger.
 				var settings = LoadSettingsFile();
 				var loggers = new List<ILogger>();
-				if (settings.LogToFile)
+				if (settings.LogToFile && settings.LogFilePath != null)
 				{
 					string log_file_path = Environment.ExpandEnvironmentVariables(settings.LogFilePath);
 					loggers.Add(new FileLogger(log_file_path));

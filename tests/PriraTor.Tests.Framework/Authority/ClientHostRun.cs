@@ -31,6 +31,13 @@ namespace PriraTor.Tests.Framework.Authority
 
         public string LogFile { get; }
 
+        /// <summary>Writes these settings (JSON) in place of the file-logging ones.</summary>
+        public ClientHostRun Settings(string json)
+        {
+            File.WriteAllText(_exe + ".settings", json);
+            return this;
+        }
+
         public int ClientProcessId => _client.Id;
 
         /// <summary>The log's lines as "SEVERITY text" (its CSV columns: "PID:n","date","SEVERITY","text").</summary>

@@ -44,6 +44,19 @@ namespace PriraTor.Tests.Framework.IxlevanAuthority
             }
         }
 
+        [Fact]
+        public void FileLoggingWithoutALogPathStillServesTheClient()
+        {
+            using (var run = NewRun().Settings("{\"LogToFile\":true,\"ShowInSystemTray\":true,\"ShowMainForm\":false}"))
+            {
+                run.Start($"--ClientProcessId={run.ClientProcessId}");
+                Assert.True(run.RunsOn());
+                run.EndClient();
+
+                Assert.Equal(0, run.ExitCode());
+            }
+        }
+
         [Theory]
         [InlineData("--ClientProcessId", 2, "Argument --ClientProcessId requires a value")]
         [InlineData("--ClientProcessId=abc", 3, "Argument --ClientProcessId value is not valid: abc")]
