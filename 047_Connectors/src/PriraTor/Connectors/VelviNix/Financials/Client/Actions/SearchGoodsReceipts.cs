@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading;
 using PriraTor.Connectors.Sdk.Client;
 using PriraTor.Connectors.Sdk.UI;
@@ -53,9 +54,9 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
             decimal? total_receipt_including_base_amount = default;
             if (!string.IsNullOrEmpty(total_receipt_amount_string))
             {
-                // decimal.TryParse uses the current culture, so separators follow the machine's
+                // decimal.TryParse uses the invariant culture, so separators do not follow the machine's
                 // regional settings.
-                if (decimal.TryParse(total_receipt_amount_string, out var total))
+                if (decimal.TryParse(total_receipt_amount_string, NumberStyles.Number, CultureInfo.InvariantCulture, out var total))
                 {
                     total_receipt_including_base_amount = total;
                 }
