@@ -168,7 +168,7 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
                 context.OwnerWindowHandle);
 
             // ShowDialog returns a nullable bool; only an explicit true counts as a selection, so
-            // false and null (closed without choosing) both give Failed.
+            // false and null (closed without choosing) both give Cancelled.
             if(dialog_result == true)
             {
                 // On success the presenter is expected to hold the chosen item, hence the
@@ -176,9 +176,9 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
                 return (ActionResult.Success, presenter.SelectedItem!);
             }
 
-            // On failure callers must check the ActionResult before using the item, which is null
+            // On cancel callers must check the ActionResult before using the item, which is null
             // despite the non-nullable type.
-            return (ActionResult.Failed, null!);
+            return (ActionResult.Cancelled, null!);
         }
     }
 }

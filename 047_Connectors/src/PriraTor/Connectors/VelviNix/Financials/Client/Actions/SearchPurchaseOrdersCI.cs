@@ -142,8 +142,8 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
                 return (ActionResult.Success, presenter.SelectedItem!);
             }
 
-            // The item is null on failure; callers go by the ActionResult.
-            return (ActionResult.Failed, null!);
+            // The item is null on cancel; callers go by the ActionResult.
+            return (ActionResult.Cancelled, null!);
         }
     }
 }

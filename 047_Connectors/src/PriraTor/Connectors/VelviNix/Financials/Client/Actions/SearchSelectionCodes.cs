@@ -147,13 +147,13 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
                 context.OwnerWindowHandle);
 
             // Only an explicit true from the dialog returns a selection; cancelling or closing
-            // gives Failed with a null item.
+            // gives Cancelled with a null item.
             if (dialog_result == true)
             {
                 return (ActionResult.Success, presenter.SelectedItem!);
             }
 
-            return (ActionResult.Failed, null!);
+            return (ActionResult.Cancelled, null!);
         }
     }
 }
