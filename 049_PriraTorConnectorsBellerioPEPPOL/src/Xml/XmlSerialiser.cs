@@ -31,8 +31,9 @@ public static class XmlSerialiser
                 // An empty prefix mapped to an empty namespace stops the serializer from emitting
                 // its default xsi and xsd declarations.
                 xns.Add("", ""); // remove default xmlns attributes
-                overrides ??= new XmlAttributeOverrides();
-                var ser = new XmlSerializer(typeof(T), overrides);
+                var ser = overrides == null
+                    ? new XmlSerializer(typeof(T))
+                    : new XmlSerializer(typeof(T), overrides);
                 ser.Serialize(xmlWriter, obj, xns);
             }
         }
