@@ -867,8 +867,9 @@ namespace Drarivan.TwainProSdk
             // threads.
             lock(typeof(WorkerImports))
             {
-                // create the loader.
-                workerLoader = new WorkerLoader();
+                // create the loader, unless the loaded one is still in use.
+                if (!workerDllLoaded)
+                    workerLoader = new WorkerLoader();
 
                 // else, we already have the worker dll loaded and we don't care.
                 try

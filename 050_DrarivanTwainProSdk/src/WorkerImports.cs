@@ -580,7 +580,8 @@ namespace Drarivan.TwainProSdk
 			// component at once therefore initialize the native library only once.
 			lock(typeof(WorkerImports))
 			{
-				workerLoader = new WorkerLoader();
+				if (!workerDllLoaded)
+					workerLoader = new WorkerLoader();
 				try
 				{
 					// Repeat calls while the library is loaded skip initialization. Because
