@@ -161,6 +161,8 @@ internal class LookupObjectProperties : IAsyncKfiBrowse
                 return result;
             }
 
+            using var client_scope = client;
+
             string object_search_type = context.ReplacePlaceholders(kfi_field_settings[OBJECT_TYPE].Value);
             // Quotes in placeholder values are doubled so substituted text cannot end a quoted
             // term early, e.g. A"1 becomes A""1.
