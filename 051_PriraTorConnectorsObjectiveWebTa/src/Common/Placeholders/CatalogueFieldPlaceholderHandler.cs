@@ -58,7 +58,7 @@ internal class CatalogueFieldPlaceholderHandler : IPlaceholderHandler
             _isLoaded = true;
         }
 
-        var catalogue = _catalogueValues!.FirstOrDefault(x => x.Catalogue.Id == catalogue_id);
+        var catalogue = _catalogueValues?.FirstOrDefault(x => x.Catalogue.Id == catalogue_id);
         if (catalogue == null)
         {
             _logger.LogWarning("Could not find catalogue on object. CatalogueId={CatalogueId}, ObjectId={ObjectId}", catalogue_id, _objectId);
