@@ -100,15 +100,15 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus
                 }
                 else
                 {
-                    // Thrown inside the try, so the finally still marks the provider loaded and
-                    // every later call fails on the null object instead of fetching again.
+                    // Thrown inside the try; the finally leaves the provider unloaded, so a
+                    // later call fetches again.
                     throw new Exception($"Object {_objectId} does not support catalogue data");
                 }
             }
             finally
             {
-                // ensure we're flag as loaded to prevent re-requesting the the values
-                _isLoaded = true;
+                // only flag as loaded once the object is held, so a failed load is retried
+                _isLoaded = _catalogueableObject != null;
             }
         }
 
