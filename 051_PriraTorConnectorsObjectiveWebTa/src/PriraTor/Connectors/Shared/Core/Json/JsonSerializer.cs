@@ -27,9 +27,9 @@ namespace PriraTor.Connectors.Shared.Core.Json
             {
                 Serialize<T>(obj, stream);
                 stream.Flush();
-                // Encoding.Default is the machine's ANSI code page here; Deserialize uses the same
-                // encoding, so a round trip is symmetric on one machine.
-                return Encoding.Default.GetString(stream.ToArray());
+                // The serializer writes UTF-8 bytes; Deserialize uses the same encoding, so a
+                // round trip is symmetric.
+                return Encoding.UTF8.GetString(stream.ToArray());
             }
         }
 
@@ -47,7 +47,7 @@ namespace PriraTor.Connectors.Shared.Core.Json
 
         public static T Deserialize<T>(string json)
         {
-            using (Stream stream = new MemoryStream(Encoding.Default.GetBytes(json)))
+            using (Stream stream = new MemoryStream(Encoding.UTF8.GetBytes(json)))
                 return Deserialize<T>(stream);
         }
     }
