@@ -285,7 +285,24 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Service.Actions
                     // returns null, so no metadata query is set.
                     if (search_query.Filters.Any())
                     {
-                        and_expressions.Add(ConvertSearchQueryToExpression(search_query, available_operators));
+                        var field_type_options = new WebTalkListFieldDefinitionsOptions()
+                        {
+                            SortBy = "name",
+                            Searchable = true
+                        };
+
+                        var field_type_results = client.FieldDefinitions(field_type_options, 200).WithCancellation(cancellation_token).ConfigureAwait(false);
+
+                        var field_types = new Dictionary<string, string>();
+                        await foreach (var result in field_type_results)
+                        {
+                            foreach (var field_definition in result.Content)
+                            {
+                                field_types[field_definition.Id] = field_definition.Definition.Id;
+                            }
+                        }
+
+                        and_expressions.Add(ConvertSearchQueryToExpression(search_query, available_operators, field_types));
                     }
 
                     // Only the single type named by the query's type id is searched.
@@ -438,15 +455,18 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Service.Actions
 
         /// <summary>
         /// The query's own logical operator joins its filters; this group is then nested inside the
-        /// outer "and" with the parent condition.
+        /// outer "and" with the parent condition. Each filter is offered only the operators of its
+        /// field's type, or every operator when the field's type is not known.
         /// </summary>
-        private static ExpressionConjunction ConvertSearchQueryToExpression(SearchQuery search_query, IReadOnlyList<Operator> available_operators)
+        private static ExpressionConjunction ConvertSearchQueryToExpression(SearchQuery search_query, IReadOnlyList<Operator> available_operators, IReadOnlyDictionary<string, string> field_types)
         {
             return new ExpressionConjunction
             {
                 Conjunction = MapLogicalOperator(search_query.Operator),
                 Expressions = search_query.Filters
-                    .Select(f => ConvertSearchFilterToCondition(f, available_operators))
+                    .Select(f => ConvertSearchFilterToCondition(f, field_types.TryGetValue(f.FieldId, out var field_type)
+                        ? available_operators.Where(o => o.FieldType.Id == field_type).ToList()
+                        : available_operators))
                     .ToArray()
             };
         }
@@ -455,7 +475,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Service.Actions
         {
             var operator_label = MapFilterOperatorToLabel(search_filter.Operator);
 
-            // The operator is found by label alone across every field type's operators, so the
+            // The operator is found by label among the operators passed in, so the
             // first operator in the name-sorted list with that label supplies the id sent to the
             // server. An unknown label throws, which reaches the general catch and returns
             // UnknownError.
