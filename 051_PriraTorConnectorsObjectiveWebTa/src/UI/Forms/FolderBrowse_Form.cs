@@ -376,9 +376,16 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Forms
             if (nodes.Any())
             {
                 var parent_node = nodes.FirstOrDefault();
-                // Expanding raises BeforeExpand, which reloads the parent's children before the
-                // lookup by child id below.
-                parent_node.Expand();
+                // A collapsed parent has its children reloaded and is then expanded with the
+                // loading guard set, so BeforeExpand does not reload after the lookup below.
+                if (!parent_node.IsExpanded)
+                {
+                    await AddSubNodes(parent_node);
+                    var loading_nodes = _loadingNodes;
+                    _loadingNodes = true;
+                    parent_node.Expand();
+                    _loadingNodes = loading_nodes;
+                }
                 if (parent_node.Nodes.ContainsKey(child_object.Id))
                 {
                     child_node = parent_node.Nodes[child_object.Id];
@@ -523,7 +530,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Forms
                         // The temp file is deleted only when the started process exits. If
                         // Process.Start returns null, no Exited handler is attached and the file
                         // stays in the temp folder.
-                        var process = System.Diagnostics.Process.Start(temp_file_path);
+                        var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(temp_file_path) { UseShellExecute = true });
                         if (process != null)
                         {
                             // Exited is raised only when EnableRaisingEvents is true.
@@ -735,7 +742,12 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Forms
             if (e.Button == MouseButtons.Right)
             {
                 // Disable some menu items depending on where they right clicked
-                if (ObjectiveFunctions.StartsWithFolderIdPrefix(Objective_TreeView.SelectedNode.Name))
+                if (Objective_TreeView.SelectedNode == null)
+                {
+                    CreateFolder_MenuItem.Enabled = false;
+                    ViewDocument_MenuItem.Enabled = false;
+                }
+                else if (ObjectiveFunctions.StartsWithFolderIdPrefix(Objective_TreeView.SelectedNode.Name))
                 {
                     CreateFolder_MenuItem.Enabled = true;
                     ViewDocument_MenuItem.Enabled = false;
