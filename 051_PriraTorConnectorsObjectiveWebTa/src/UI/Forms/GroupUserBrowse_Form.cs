@@ -288,6 +288,9 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Forms
         {
             // The selection is checked again here, because pressing Return reaches this method
             // even when the Select button is disabled.
+            if (Objective_TreeView.SelectedNode == null)
+                return;
+
             if (IsValidSelection(Objective_TreeView.SelectedNode.Name))
             {
                 // The returned Id is the node key, and Name is the text shown in the tree.
