@@ -291,7 +291,8 @@ internal partial class KeywordBrowse_Form : Form
 			//only allow selecting nodes below the root node
 			if (Keyword_TreeView.Nodes.Count > 0 &&
 				Keyword_TreeView.SelectedNode != null &&
-				Keyword_TreeView.SelectedNode != _rootNode
+				Keyword_TreeView.SelectedNode != _rootNode &&
+				(!_showLibraryNodes || Keyword_TreeView.SelectedNode.Parent == _rootNode)
 				)
 			{
 				Select_Button.Enabled = true;
