@@ -777,7 +777,7 @@ internal class Search_Form : Form
                     {
                         // Process.Start can return null when the file is handed to an already
                         // running program; no delete is then attached.
-                        Process? process = Process.Start(temp_file_path);
+                        Process? process = Process.Start(new ProcessStartInfo(temp_file_path) { UseShellExecute = true });
 
                         if (process is not null)
                         {
