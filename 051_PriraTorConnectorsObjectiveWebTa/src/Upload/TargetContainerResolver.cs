@@ -74,8 +74,8 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Upload
 
                 IList<ResponseFolder> search_results = null;
                 // Without an explicit SearchCondition the lookup falls back to a "begins" match on
-                // the name. Searching "Case 1" can therefore also return "Case 10"; the first hit
-                // wins regardless.
+                // the name. Searching "Case 1" can therefore also return "Case 10", so the hits are
+                // narrowed to exact name matches.
                 if (parent_options.SearchCondition == null)
                 {
                     var wrapped_request = new PriraTor.ObjectiveEcmApi.Common.SearchConditions();
@@ -93,6 +93,9 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Upload
                     search_results = await SearchObjects<ResponseFolder>(
                         type_definition.Name, wrapped_request, 50
                     ).ConfigureAwait(false);
+                    search_results = search_results?
+                        .Where(f => string.Equals(f.Name, parent_options.FolderName, StringComparison.InvariantCultureIgnoreCase))
+                        .ToList();
                 }
                 else
                 {
@@ -200,7 +203,8 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Upload
 
                 IList<ResponseFile> search_results = null;
                 // As for folders, a missing SearchCondition means a "begins" match on FileName, so
-                // longer names sharing the prefix also match.
+                // longer names sharing the prefix also match and the hits are narrowed to exact
+                // name matches.
                 if (parent_options.SearchCondition == null)
                 {
                     var wrapped_request = new PriraTor.ObjectiveEcmApi.Common.SearchConditions();
@@ -223,6 +227,9 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Upload
                     {
                         return (false, null, "Search returned an error");
                     }
+                    search_results = search_results
+                        .Where(f => string.Equals(f.Name, parent_options.FileName, StringComparison.InvariantCultureIgnoreCase))
+                        .ToList();
                 }
                 else
                 {
