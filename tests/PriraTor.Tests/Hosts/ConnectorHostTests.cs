@@ -75,5 +75,27 @@ namespace PriraTor.Tests.Hosts
             runtime.WaitForExit();
             Assert.True(host.WaitForExit(30000));
         }
+
+        [Fact]
+        public void FrameworkConnector_UnloadedLoadsAgainInANewConnectorHost()
+        {
+            using var folders = new HostFolders("Connectors", "tests/PriraTor.Tests.FrameworkConnector/bin/Debug/net48/PriraTor.Tests.FrameworkConnector.dll", "FrameworkConnector");
+            var connector = CreateConnector(folders.Root, new ListLogger());
+            try
+            {
+                Assert.True(connector.EnsureLoaded());
+                Assert.True(connector.Unload());
+
+                using var operation = connector.GetOperationContext();
+                var connection_settings = new SettingCollection();
+                operation.ConnectionSettings(NullContext.Instance, connection_settings);
+
+                Assert.NotNull(connection_settings["Folder"]);
+            }
+            finally
+            {
+                connector.Unload();
+            }
+        }
     }
 }

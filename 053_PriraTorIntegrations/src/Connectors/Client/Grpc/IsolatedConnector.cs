@@ -216,7 +216,7 @@ internal sealed class IsolatedConnector : IConnectorAdapter, IConnectorLoggerPro
         var logger = GetLogger();
         var services_collection = _serviceCollectionFactory.Create(Id, logger);
 
-        // The service provider is built only on the first successful load.
+        // The service provider is built on each successful load and released by Unload.
         ServiceProvider = services_collection.BuildServiceProvider();
 
         // Set last, so a throw in any earlier step leaves the connector unloaded and retryable.
@@ -245,6 +245,8 @@ internal sealed class IsolatedConnector : IConnectorAdapter, IConnectorLoggerPro
     {
         try
         {
+            IsLoaded = false;
+
             if (_client != null)
             {
                 _client.Kill();
@@ -256,6 +258,9 @@ internal sealed class IsolatedConnector : IConnectorAdapter, IConnectorLoggerPro
                 _callbackServer.Stop();
                 _callbackServer = null;
             }
+
+            ServiceProvider?.Dispose();
+            ServiceProvider = null;
 
             return true;
         }
@@ -354,7 +359,17 @@ internal sealed class IsolatedConnector : IConnectorAdapter, IConnectorLoggerPro
 
     private void Dispose(bool disposing)
     {
+        if (_isDisposed)
+        {
+            return;
+        }
 
+        if (disposing)
+        {
+            Unload();
+        }
+
+        _isDisposed = true;
     }
 
     public void Dispose()
