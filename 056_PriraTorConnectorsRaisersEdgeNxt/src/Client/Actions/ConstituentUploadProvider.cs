@@ -1335,6 +1335,11 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                                 }
                                 break;
 
+                            case CLEAR_ALL_FIELDS_FIELD:
+                            case COPY_FROM_PREFERRED_ADDRESS_FIELD:
+                                // Read directly by the address readers before this call.
+                                break;
+
                             default:
                                 if (!builder.Fields.TryGetValue(field.Name, out var field_mapping))
                                 {
