@@ -170,6 +170,22 @@ namespace PriraTor.Tests.RaisersEdgeNxt
         }
 
         [Fact]
+        public void GiftBatch_WithTheBatchNumberLeftEmpty_CreatesTheGiftOnItsOwnAndMakesNoBatch()
+        {
+            SignIn();
+            var batches = _sky.Store["batches"]?.AsArray().Count ?? 0;
+
+            var (result, references) = Upload("GiftBatch", Set("Root", false, Field("Constituent ID", "280"), Field("Date", "2024-03-02"), Field("Amount", "12.00"), Field("Type", "Donation"),
+                Set("Batch", false, Field("Batch Number", ""), Field("Batch Description", "Scanned gifts")),
+                Set("Gift Splits", false, Set("Gift Split 1", false, Field("Amount", "12.00"), Field("Fund", "7"))),
+                Set("Custom Fields", true), Set("Receipts", true), Set("Recuring Gift Schedule", true), Set("Payments", true), Set("Attachment", true), Set("Acknowledgements", true)));
+
+            Assert.Equal(ActionResult.Success, result);
+            Assert.Equal(batches, _sky.Store["batches"]?.AsArray().Count ?? 0);
+            Assert.Contains(_sky.Store["gifts"].AsArray(), gift => (string)gift["id"] == references["GiftRecordId"].InternalValue);
+        }
+
+        [Fact]
         public void UpdateGift_PostsTheUsersCustomFieldRowsToTheGift()
         {
             SignIn();

@@ -797,10 +797,12 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                 // the gift is created on its own rather than inside a batch.
                 string batch_record_id = null;
                 
-                // The batch is processed only when the Batch set is not ignored.
+                // The batch is processed only when the Batch set is not ignored and a Batch Number
+                // is entered.
                 // ProcessBatchFields either finds a batch by number or creates one, and returns
                 // its record id.
-                if (!upload_field_set.FieldSets[HeaderFields.BATCH].IsIgnored  == true)
+                if (!upload_field_set.FieldSets[HeaderFields.BATCH].IsIgnored  == true
+                    && !string.IsNullOrWhiteSpace(upload_field_set.FieldSets[HeaderFields.BATCH].BuiltinFields[BatchFields.BATCH_NUMBER].Value))
                 {
                     IFieldSet batch_field_set = upload_field_set.FieldSets[HeaderFields.BATCH];
                     string gift_batch_record_id = await ProcessBatchFields(context.Logger, batch_field_set, api_client_factory).ConfigureAwait(false);
