@@ -170,8 +170,8 @@ internal class LookupValueKfiBrowseProvider : IKfiBrowse
     {
         try
         {
-            // Placeholders are replaced before logging and splitting, so the logged query shows
-            // the resolved text that is actually executed.
+            // Placeholders are replaced before logging, so the logged query shows the resolved
+            // text that is actually executed.
             var lookup_query_setting = context.ReplacePlaceholders(kfi_field_settings[LOOKUP_QUERY_PARAM_ID].Value);
 
             var display_value_format = kfi_field_settings[DISPLAY_VALUE_FORMAT].Value;
@@ -179,11 +179,11 @@ internal class LookupValueKfiBrowseProvider : IKfiBrowse
 
             context.Logger.LogInformation($"Executing lookup query '{lookup_query_setting}'");
 
-            // The query is split on '/' unless it is escaped with '~'. Each part then gets
-            // placeholders replaced a second time, so values substituted in the first pass can
-            // themselves contain placeholders. Because splitting happens after the first
-            // replacement, a substituted value containing an unescaped '/' adds extra query parts.
-            var lookup_query_parts = lookup_query_setting.SplitIgnoringEscapedDelimiters('/', '~')
+            // The configured query is split on '/' unless it is escaped with '~', and each part
+            // then gets its placeholders replaced once. Because splitting happens before
+            // replacement, a substituted value containing '/' or placeholder text stays as it is
+            // within its own query part.
+            var lookup_query_parts = kfi_field_settings[LOOKUP_QUERY_PARAM_ID].Value.SplitIgnoringEscapedDelimiters('/', '~')
                 .Select(part => context.ReplacePlaceholders(part));
 
             // The 1 is passed through to LookupQuery unchanged. The two format strings come
