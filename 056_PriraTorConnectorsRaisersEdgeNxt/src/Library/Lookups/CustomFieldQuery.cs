@@ -25,12 +25,13 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Library.Lookups
             switch((property_name ?? string.Empty).ToUpperInvariant())
             {
                 case "CATEGORY":
-                // COMMENTS passes through as the property name, but the reader maps "Comment", so
-                // it only resolves if the base lookup tolerates that name.
-                case "COMMENTS":
                 case "DATE":
                 case "VALUE":
                     return QueryCustomFields(custom_fields, property_name, query);
+
+                // COMMENTS is passed on as "Comment", the name the reader maps.
+                case "COMMENTS":
+                    return QueryCustomFields(custom_fields, "Comment", query);
 
                 default:
                     throw new Exception($"Find attribute using field '{property_name}' is not supported");
