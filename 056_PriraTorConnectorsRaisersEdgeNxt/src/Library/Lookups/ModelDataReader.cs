@@ -106,11 +106,11 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Library.Lookups
 					case decimal dec:
 						return dec.ToString("0.00");
 					case FuzzyDate fd:
-						// Each missing part becomes a single space. Present parts are not padded,
-						// so Y=2020, M=3, D=null gives "20203 ".
+						// Each missing part becomes a single space. Present month and day are padded
+						// to two digits, so Y=2020, M=3, D=null gives "202003 ".
 						string sy = fd.Y?.ToString() ?? " ";
-						string sm = fd.M?.ToString() ?? " ";
-						string sd = fd.D?.ToString() ?? " ";
+						string sm = fd.M?.ToString("00") ?? " ";
+						string sd = fd.D?.ToString("00") ?? " ";
 						return sy + sm + sd;
 				}
 			}

@@ -97,8 +97,8 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Library.Lookups
 
                     case SkyApi.Shared.Models.FuzzyDate value_as_fuzzy_date:
                         // Each missing part becomes one space, e.g. year 1990 with no month or day
-                        // gives "1990  ".
-                        return (value_as_fuzzy_date.Y?.ToString() ?? " ") + (value_as_fuzzy_date.M?.ToString() ?? " ") + (value_as_fuzzy_date.D?.ToString() ?? " ");
+                        // gives "1990  ". Present month and day are padded to two digits.
+                        return (value_as_fuzzy_date.Y?.ToString() ?? " ") + (value_as_fuzzy_date.M?.ToString("00") ?? " ") + (value_as_fuzzy_date.D?.ToString("00") ?? " ");
 
                     case SkyApi.Shared.Models.Currency value_as_currency:
                         return value_as_currency.Value?.ToString("0.00");
