@@ -147,8 +147,8 @@ namespace PriraTor.WebServices.Hosting
                     break;
 
                 case "::1":
-                    // An IPv6 loopback host is bound to the IPv4 loopback address.
-                    ip_addresses.Add(IPAddress.Loopback);
+                    // An IPv6 loopback host is bound to the IPv6 loopback address.
+                    ip_addresses.Add(IPAddress.IPv6Loopback);
                     break;
 
                 default:
