@@ -406,7 +406,7 @@ internal class ImportFileFromDocumentQueue :
             if (!item_was_deleted)
             {
                 logger.LogInformation("Releasing claimed item");
-                await document_queues_client.ReleaseClaimAsync(queue_id, claim.ClaimId, cancellation_token);
+                await document_queues_client.ReleaseClaimAsync(queue_id, claim.ClaimId, CancellationToken.None);
             }
         }
     }
