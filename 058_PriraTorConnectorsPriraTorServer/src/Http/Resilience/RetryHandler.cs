@@ -1,5 +1,6 @@
 using System.Net;
 using System.Net.Http;
+using System.Net.Sockets;
 using Microsoft.Extensions.Logging;
 
 namespace PriraTor.Connectors.PriraTorServer.Http.Resilience;
@@ -115,7 +116,8 @@ sealed class RetryHandler : DelegatingHandler
 
     private static bool IsConnectFailure(HttpRequestException request_exception)
     {
-        return request_exception.InnerException is WebException { Status: WebExceptionStatus.ConnectFailure };
+        return request_exception.InnerException is WebException { Status: WebExceptionStatus.ConnectFailure }
+            or SocketException { SocketErrorCode: SocketError.ConnectionRefused or SocketError.HostUnreachable or SocketError.NetworkUnreachable or SocketError.TimedOut };
     }
 
     private sealed class RetryContext
