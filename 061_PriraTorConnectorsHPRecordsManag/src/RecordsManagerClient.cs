@@ -459,9 +459,11 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
                 classifications.SetPurposeFilter(Interop.TRIMSDK.cpClassificationPurpose.cpRecordSelection, null);
                 classifications.SelectAll();
                 var classification = classifications.ChooseOneUI((Int32)parent_handle);
-                // The chosen classification's URI is used to fetch a record, so the returned
-                // container is the record with that same URI.
-                var result = _database.GetRecord((int)classification.Uri);
+                // Records filed under the chosen classification are searched, and the user picks
+                // the container from those results.
+                var search = _database.NewRecordSearch();
+                search.AddClassificationClause(classification);
+                var result = search.GetRecords().ChooseOneUI((Int32)parent_handle);
                 return RecordInfo.FromRecord(result);
             }
             catch (Exception e)

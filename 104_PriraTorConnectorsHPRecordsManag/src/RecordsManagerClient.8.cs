@@ -372,7 +372,11 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
 				//Give the user all the classifications to start with
 				classifications.SelectAll();
 				var classification = classifications.ChooseOneUI(parent_handle.ToInt32());
-				var record = _database.GetRecord((int)classification.Uri);
+				// Records filed under the chosen classification are searched, and the user picks
+				// the container from those results.
+				var search = _database.NewRecordSearch();
+				search.AddClassificationClause(classification);
+				var record = search.GetRecords().ChooseOneUI(parent_handle.ToInt32());
 
 				return RecordInfo.FromRecord(record);
 			}
