@@ -30,7 +30,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Import
         /// Only the properties the search loop and the log line need; full metadata is fetched per
         /// record after the download succeeds.
         /// </summary>
-        private static readonly PropertyIds[] SEARCH_RESULT_PROPERTIES = {PropertyIds.Number, PropertyIds.Title, PropertyIds.Uri, PropertyIds.RevisionNumber, PropertyIds.DateLastModified};
+        private static readonly PropertyIds[] SEARCH_RESULT_PROPERTIES = {PropertyIds.Number, PropertyIds.Title, PropertyIds.Uri, PropertyIds.RevisionNumber, PropertyIds.DateLastModified, PropertyIds.Extension};
         /// <summary>
         /// Base property set always requested for the metadata XML; configured return fields are
         /// added to it, never replace it.
@@ -360,7 +360,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Import
                         {
                             value = new TrimDateTime
                             {
-                                IsClear = true,
+                                IsClear = false,
                                 IsTimeClear = false,
                                 DateTime = date_value
                             };

@@ -87,7 +87,8 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Import
         {
             PropertyIds.Uri,
             PropertyIds.Number,
-            PropertyIds.RevisionNumber
+            PropertyIds.RevisionNumber,
+            PropertyIds.Extension
         };
 
         private static readonly PropertyIds[] IMPORT_RECORD_PROPERTIES =
