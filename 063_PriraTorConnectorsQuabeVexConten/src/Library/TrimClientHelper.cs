@@ -312,6 +312,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Library
 			// Properties must not be null here, as string.Join would throw.
 			url.Append("&properties=" + string.Join(",", properties));
 			url.Append($"&sortyBy={sort_by}");
+			url.Append($"&start={start}");
 			url.Append($"&pageSize={page_size}");
 
 			_logger.LogInformation($"Executing location search: {url}");
