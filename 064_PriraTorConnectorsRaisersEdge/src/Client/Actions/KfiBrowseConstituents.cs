@@ -155,14 +155,13 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
                 case "FIRST NAME": return constituent.DataObject[RecordFinder.c_lFirstName] as string;
                 case "MIDDLE NAME": return constituent.DataObject[RecordFinder.c_lMiddleName] as string;
                 case "FULL NAME": return constituent.DataObject[RecordFinder.c_lFullName] as string;
-                // The direct DateTime cast throws when the record holds no date, so an empty birth
-                // date fails the browse instead of giving blank text.
-                case "BIRTH DATE": return ((DateTime)constituent.DataObject[RecordFinder.c_lDateOfBirth]).ToShortDateString();
+                // A record that holds no date gives blank text for an empty birth date.
+                case "BIRTH DATE": return (constituent.DataObject[RecordFinder.c_lDateOfBirth] as DateTime?)?.ToShortDateString() ?? string.Empty;
                 case "BIRTHPLACE": return constituent.DataObject[RecordFinder.c_lBirthPlace] as string;
                 // The flag comes back as a variant boolean, so it is converted to Int16 before
                 // VariantBool turns it into Yes or No.
                 case "DECEASED": return VariantBool.ToBool(Convert.ToInt16(constituent.DataObject[RecordFinder.c_lDeceasedFlag])) ? "Yes" : "No";
-                case "DECEASED DATE": return ((DateTime)constituent.DataObject[RecordFinder.c_lDateOfDeath]).ToShortDateString();
+                case "DECEASED DATE": return (constituent.DataObject[RecordFinder.c_lDateOfDeath] as DateTime?)?.ToShortDateString() ?? string.Empty;
                 case "ETHNICITY": return constituent.DataObject[RecordFinder.c_lEthnicity] as string;
                 case "GENDER": return constituent.DataObject[RecordFinder.c_lSex] as string;
                 case "INCOME": return constituent.DataObject[RecordFinder.c_lTotalIncomeMask] as string;
