@@ -126,9 +126,8 @@ namespace PriraTor.Connectors.RaisersEdge.Client.Actions
             display_values.Clear();
             hidden_values.Clear();
 
-            // Placeholders are replaced here on the whole query, and again on each part below
-            // after the split.
-            var query = context.ReplacePlaceholders(kfi_field_settings[LOOKUP_QUERY_PARAM_ID].Value);
+            // Placeholders are replaced on each part below, after the split.
+            var query = kfi_field_settings[LOOKUP_QUERY_PARAM_ID].Value;
             var display_format = kfi_field_settings[DISPLAY_VALUE_FORMAT].Value;
             var hidden_format = kfi_field_settings[HIDDEN_VALUE_FORMAT].Value;
 
