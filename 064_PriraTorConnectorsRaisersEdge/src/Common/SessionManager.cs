@@ -1,6 +1,7 @@
 using PriraTor.Connectors.RaisersEdge.Library;
 using PriraTor.Connectors.Sdk.Client;
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
 using System;
 using System.Collections.Generic;
 
@@ -172,9 +173,8 @@ namespace PriraTor.Connectors.RaisersEdge.Common
 
         public void Dispose()
         {
-            // Passes a null logger, so the logging call inside RemoveAll depends on how
-            // LogInformation handles null.
-            RemoveAll(null);
+            // Passes a logger that discards output, so RemoveAll can log without a real logger.
+            RemoveAll(NullLogger.Instance);
         }
     }
 }
