@@ -97,7 +97,8 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
         {
             // Operator and value are dequeued before the Equals check, so a query with another
             // operator still consumes both parts and yields no results. The match compares the
-            // field as a string, so a field holding a non-string value never matches.
+            // field as a string, with a date rendered as its short date, so a field holding any
+            // other non-string value never matches.
             if (query.QueryParts.Dequeue() is QueryPart<LookupFieldOperator> operation && query.QueryParts.Dequeue() is QueryPart<string> value && operation.Value == LookupFieldOperator.Equals)
             {
                 // Only the first attribute whose field matches is returned, even if later ones
@@ -106,7 +107,7 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
                 {
                     // Comparison ignores case under the current culture, so "Gift" matches "GIFT";
                     // a null field only equals a null value.
-                    if (string.Equals (attribute[field] as string, value.Value, StringComparison.CurrentCultureIgnoreCase))
+                    if (string.Equals (attribute[field] is DateTime fieldDate ? fieldDate.ToShortDateString () : attribute[field] as string, value.Value, StringComparison.CurrentCultureIgnoreCase))
                     {
                         return ProcessMatch(attribute, query);
                     }
