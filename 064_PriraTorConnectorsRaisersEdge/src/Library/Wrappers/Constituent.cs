@@ -22,8 +22,8 @@ internal class Constituent : IDisposable
     /// apostrophes and hyphens are accepted, so digits or accented letters make the whole match
     /// fail.
     /// </summary>
-    private const string NAME_CAPTURE_REGEX = @"^(?<lastname>[a-z' -]+), *(?<firstname>[a-z'-]+)( (?<middlename>([a-z'-]+ )+))?$" +
-        @"|^(?<firstname>[a-z'-]+)( (?<middlename>([a-z'-]+ )+))? (?<lastname>[a-z'-]+)$";
+    private const string NAME_CAPTURE_REGEX = @"^(?<lastname>[a-z' -]+), *(?<firstname>[a-z'-]+)( (?<middlename>[a-z'-]+( [a-z'-]+)*))?$" +
+        @"|^(?<firstname>[a-z'-]+)( (?<middlename>[a-z'-]+( [a-z'-]+)*))? (?<lastname>[a-z'-]+)$";
     private readonly ILogger _logger;
     private RESession _session;
     private CRecord _dataObject;
@@ -906,6 +906,12 @@ internal class Constituent : IDisposable
                 // Fields are nulled after CloseDown so that no later call reaches a closed object
                 // through this wrapper.
                 _dataObject = null;
+            }
+            if (_attributeServer != null)
+            {
+                // The attribute type server has no CloseDown; it is released by dropping the
+                // reference, as RESession.CloseAPI does.
+                _attributeServer = null;
             }
             if (_reServices != null)
             {
