@@ -304,8 +304,8 @@ namespace PriraTor.Connectors.MFiles.Lib
             var result = Client.Post<UploadInfo>("files", stream);
             result.Title = title;
             // The leading dot is dropped, e.g. ".pdf" gives "pdf"; a file name with no extension
-            // makes Substring(1) throw on the empty string.
-            result.Extension = Path.GetExtension(stream.Name).Substring(1);
+            // gives an empty string.
+            result.Extension = Path.GetExtension(stream.Name).TrimStart('.');
             return result;
         }
 
