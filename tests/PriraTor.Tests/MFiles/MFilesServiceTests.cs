@@ -55,7 +55,7 @@ namespace PriraTor.Tests.MFiles
         /// An upload task of the PDF as a document of class Other document described "March invoice" (a new one, or the
         /// parent's new file), signed in as scanner, run by the server's worker; the task as read back.
         /// </summary>
-        private PriraTor.IntegrationServices.Contracts.V1.Models.UploadTask Upload(byte[] pdf, string parent = "", string object_type = "0 - Document", string password = "scan")
+        private PriraTor.IntegrationServices.Contracts.V1.Models.UploadTask Upload(byte[] pdf, string parent = "", string object_type = "0 - Document", string password = "scan", string create = "true")
         {
             var tasks = _server.Services.GetRequiredService<IUploadTaskService>();
             var task = new UploadTask
@@ -63,7 +63,7 @@ namespace PriraTor.Tests.MFiles
                 TaskId = 0, IntegrationId = "MFiles", ActionId = "UploadDocument", StatusCode = StatusCodes.Created, StatusMessage = null,
                 CreatedOn = DateTime.Now, ModifiedOn = DateTime.Now, IsDeleted = false, DeletedOn = null,
                 UploadSettings = new[] { Connection("ServerUrl", _mfiles.Url), Connection("Vault", MFilesStandIn.Vault), Connection("Username", "scanner"), Connection("Password", password) },
-                UploadFields = new[] { Field("Object Type", object_type), Field("Class", "1 - Other document"), Field("Create Document", "true"), Field("Parent Document", parent),
+                UploadFields = new[] { Field("Object Type", object_type), Field("Class", "1 - Other document"), Field("Create Document", create), Field("Parent Document", parent),
                     Field("Single File Document", "true"), Field("Description", "March invoice", true) },
                 UploadFiles = new[] { new UploadFile { Name = "scan.pdf", Size = pdf.Length, Type = UploadFileTypes.Document } }
             };
@@ -118,6 +118,17 @@ namespace PriraTor.Tests.MFiles
 
             Assert.Equal((UploadTaskStatus.Failed, "Parent document is checked out to another user"), (task.StatusCode, task.StatusMessage));
             Assert.Equal(Pdf, _mfiles.Content(_mfiles.Object(id), 1));
+        }
+
+        [Fact]
+        public void Upload_WithAParentDocumentThatHasNoFile_FailsAndLeavesItCheckedIn()
+        {
+            var id = Upload(Pdf, create: "false").DocumentReferences.Single(x => x.Name == "ObjectId").Value;
+
+            var task = Upload(Rescanned, parent: id);
+
+            Assert.Equal(UploadTaskStatus.Failed, task.StatusCode);
+            Assert.Null((string)_mfiles.Object(id)["CheckedOutTo"]);
         }
 
         [Fact]

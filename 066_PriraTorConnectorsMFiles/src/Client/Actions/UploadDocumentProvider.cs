@@ -840,6 +840,7 @@ namespace PriraTor.Connectors.MFiles.Client.Actions
             }
 
             ObjectVersion object_version;
+            var checked_out_here = false;
             // Check out the document for subsequent editing
             try
             {
@@ -861,6 +862,7 @@ namespace PriraTor.Connectors.MFiles.Client.Actions
                         return ActionResult.Failed;
                     }
                     object_version = client.CheckOutLatest(object_type_id, object_id);
+                    checked_out_here = true;
                     context.Logger.LogInformation($"Version = {object_version.ObjVer.Version}");
                 }
             }
@@ -871,8 +873,9 @@ namespace PriraTor.Connectors.MFiles.Client.Actions
                 return ActionResult.Failed;
             }
 
-            // Get the file id of the primary object file, this is required for some calls
-            ObjectFile file = object_version.Files[0];
+            // Get the file id of the primary object file, this is required for some calls. A
+            // document with no files gives null here, which fails inside the upload block below.
+            ObjectFile file = object_version.Files.FirstOrDefault();
 
             // Upload file content to M-Files and associate it to the document
             try
@@ -901,6 +904,18 @@ namespace PriraTor.Connectors.MFiles.Client.Actions
             {
                 context.Logger.LogWarning(ex, ex.ToString());
                 context.LogUserErrorMessage("Upload file error - " + ex.Message);
+                // A document checked out above is checked in again, so it is not left locked.
+                if (checked_out_here)
+                {
+                    try
+                    {
+                        client.CheckInLatest(object_type_id, object_id);
+                    }
+                    catch (Exception check_in_ex)
+                    {
+                        context.Logger.LogWarning(check_in_ex, check_in_ex.ToString());
+                    }
+                }
                 return ActionResult.Failed;
             }
 

@@ -752,6 +752,7 @@ namespace PriraTor.Connectors.MFiles.Service.Actions
             }
 
             ObjectVersion objectVersion;
+            var checked_out_here = false;
             try
             {
                 objectVersion = client.GetLatestVersion(object_type_id, parent_doc_id);
@@ -772,6 +773,7 @@ namespace PriraTor.Connectors.MFiles.Service.Actions
                     }
 
                     objectVersion = client.CheckOutLatest(object_type_id, parent_doc_id);
+                    checked_out_here = true;
                     context.Logger.LogInformation($"Version = {objectVersion.ObjVer.Version}");
                 }
             }
@@ -781,9 +783,9 @@ namespace PriraTor.Connectors.MFiles.Service.Actions
                 return new ActionResult(StatusCodes.Failed, "Check-out document error - " + ex.Message);
             }
 
-            // Only the first file of the document is replaced. Files[0] throws when the document
-            // has no files, and the outer handler reports that.
-            var file = objectVersion.Files[0];
+            // Only the first file of the document is replaced. A document with no files gives
+            // null here, which fails inside the upload block below.
+            var file = objectVersion.Files.FirstOrDefault();
 
             try
             {
@@ -814,6 +816,17 @@ namespace PriraTor.Connectors.MFiles.Service.Actions
             catch (Exception ex)
             {
                 context.Logger.LogWarning(ex, ex.ToString());
+                if (checked_out_here)
+                {
+                    try
+                    {
+                        client.CheckInLatest(object_type_id, parent_doc_id);
+                    }
+                    catch (Exception check_in_ex)
+                    {
+                        context.Logger.LogWarning(check_in_ex, check_in_ex.ToString());
+                    }
+                }
                 return new ActionResult(StatusCodes.Failed, "Upload file error - " + ex.Message);
             }
 
