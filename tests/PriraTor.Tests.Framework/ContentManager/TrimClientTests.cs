@@ -1,6 +1,7 @@
 namespace PriraTor.Tests.Framework.ContentManager
 {
     using System.IO;
+    using System.Linq;
     using System.Net;
     using System.Net.Sockets;
     using System.Text;
@@ -43,6 +44,43 @@ namespace PriraTor.Tests.Framework.ContentManager
                 Assert.Equal(9000000001, response.Results[0].Uri);
                 Assert.Equal("REC-1", response.Results[0].Number.Value);
             }
+        }
+
+        [Fact]
+        public void GetDocument_SavesTheDocument_AndALaterRequestAnsweredInPlainTextSavesNothing()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string folder = TestPaths.NewFolder();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+                listener.Start();
+                var served = Task.Run(() =>
+                {
+                    foreach (var (type, text) in new[] { ("application/pdf", "%PDF-1.4\n%%EOF\n"), ("text/plain", "Ready") })
+                    {
+                        var context = listener.GetContext();
+                        byte[] answer = Encoding.ASCII.GetBytes(text);
+                        context.Response.ContentType = type;
+                        if (type == "application/pdf")
+                            context.Response.AddHeader("Content-Disposition", "attachment; filename=\"invoice.pdf\"");
+                        context.Response.OutputStream.Write(answer, 0, answer.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                var client = new TrimClient($"http://127.0.0.1:{port}/CMServiceAPI");
+                string path = client.GetDocument(new RecordDownload { Id = "9000000001" }, folder);
+                client.Get<string>("Record/9000000001/Status");
+                served.Wait();
+
+                Assert.Equal(Path.Combine(folder, "invoice.pdf"), path);
+                Assert.Equal(new[] { "invoice.pdf" }, Directory.GetFiles(folder).Select(Path.GetFileName).ToArray());
+            }
+            Directory.Delete(folder, true);
         }
     }
 }

@@ -393,8 +393,9 @@ namespace IXVEVO.GARROLOR.Service.Client
             lock (_downloadLock)
             {
                 string docPath = null;
-                // This filter stays installed on the client after the download and will also run
-                // for later requests.
+                // This filter is installed only for the download; the previous filter is put back
+                // afterwards.
+                var previousFilter = _jsonClient.ResponseFilter;
                 _jsonClient.ResponseFilter = (response) =>
                 {
                     // Only non-JSON and non-XML bodies are treated as documents.
@@ -474,7 +475,14 @@ namespace IXVEVO.GARROLOR.Service.Client
                     }
                 };
 
-                _jsonClient.Get(request);
+                try
+                {
+                    _jsonClient.Get(request);
+                }
+                finally
+                {
+                    _jsonClient.ResponseFilter = previousFilter;
+                }
                 return docPath;
             }
         }
