@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Reflection;
 using System.Xml;
 using System.Xml.Schema;
@@ -34,6 +35,18 @@ namespace PriraTor.Connectors.Aconex.Library
         public void Add( string identifier, string value )
         {
             Add( new RegisterDocumentField { Identifier = identifier, Value = value } );
+        }
+
+        /// <summary>
+        /// Compares this revision with an existing one: two numeric revisions by value, so "10"
+        /// follows "9"; any other pair ordinally, character by character.
+        /// </summary>
+        public int CompareRevisionTo( string existing_revision )
+        {
+            if ( long.TryParse( Revision, NumberStyles.None, CultureInfo.InvariantCulture, out long upload_number ) &&
+                 long.TryParse( existing_revision, NumberStyles.None, CultureInfo.InvariantCulture, out long existing_number ) )
+                return upload_number.CompareTo( existing_number );
+            return string.CompareOrdinal( Revision, existing_revision );
         }
 
         public XmlSchema GetSchema()

@@ -338,7 +338,7 @@ namespace PriraTor.Connectors.Aconex.Client.Actions
 									context.Logger.LogInformation($"Found existing document with number '{existing_document.DocumentNumber}': DocumentId={existing_document.DocumentId} Revision={existing_document.Revision} Title={existing_document.Title}");
 
 									// API is returning all revisions, ignore anything thats not an exact match
-									if (CompareRevisions(document.Revision, existing_document.Revision) >= 0)
+									if (document.CompareRevisionTo(existing_document.Revision) >= 0)
 									{
 										context.Logger.LogInformation($"Superseding current revision {existing_document.Revision} with {document.Revision}");
 										document_to_supersede_id = existing_document.DocumentId;
@@ -475,14 +475,6 @@ namespace PriraTor.Connectors.Aconex.Client.Actions
 			}
 
 			return ActionResult.None;
-		}
-
-		private static int CompareRevisions(string left, string right)
-		{
-			// Numeric revisions compare by value; anything else keeps the ordinal comparison.
-			if (long.TryParse(left, out var left_number) && long.TryParse(right, out var right_number))
-				return left_number.CompareTo(right_number);
-			return string.CompareOrdinal(left, right);
 		}
 
 		private static string GetIdForSchemaValue(RegisterSchema registration_schema, string field_name, string schema_value_string)

@@ -395,7 +395,7 @@ namespace PriraTor.Connectors.Aconex.Service.Actions
                 // ordinally, character by character, so "B" supersedes "A" and an equal revision
                 // also supersedes. Under this comparison a lowercase letter sorts after every
                 // uppercase one.
-                if (CompareRevisions(document.Revision, document_version.Revision) >= 0)
+                if (document.CompareRevisionTo(document_version.Revision) >= 0)
                 {
                   context.Logger.LogInformation("Superseding current revision " +
                                                 document_version.Revision + " with " + document.Revision);
@@ -508,14 +508,6 @@ namespace PriraTor.Connectors.Aconex.Service.Actions
         throw new Exception("Could not find schema value '" + schema_value_string + "' for field '" + field_name + "'");
 
       return schema_value.Id;
-    }
-
-    private static int CompareRevisions(string upload_revision, string existing_revision)
-    {
-      if (long.TryParse(upload_revision, NumberStyles.None, CultureInfo.InvariantCulture, out long upload_number) &&
-          long.TryParse(existing_revision, NumberStyles.None, CultureInfo.InvariantCulture, out long existing_number))
-        return upload_number.CompareTo(existing_number);
-      return string.CompareOrdinal(upload_revision, existing_revision);
     }
 
     /// <summary>
