@@ -93,7 +93,7 @@ public class MoveErrorFilesToImport : EndpointBaseAsync.WithRequest<MoveErrorFil
             // which targets were created.
             var source_files = new List<FileInfo>();
             var output_streams = new List<FileStream>();
-            bool targets_settled = false;
+            bool moved = false;
             try
             {
                 // Stream each source file to import directory
@@ -130,20 +130,14 @@ public class MoveErrorFilesToImport : EndpointBaseAsync.WithRequest<MoveErrorFil
                 // Delete source files
                 source_files.ForEach(file => new InformationLoggedSafeFileDeleter(_logger).Delete(file.FullName));
 
-                targets_settled = true;
+                moved = true;
                 return Ok(new MoveRouteErrorFilesToImportResponse { Files=file_infos.ToArray() });
-            }
-            catch
-            {
-                // Delete all destination files
-                output_streams.ForEach(fs => System.IO.File.Delete(fs.Name));
-                targets_settled = true;
-                throw;
             }
             finally
             {
-                // Remove destination files when the request ended early without an exception
-                if (!targets_settled)
+                // Delete all destination files unless the move completed, whether it ended early
+                // or with an exception
+                if (!moved)
                 {
                     output_streams.ForEach(fs => System.IO.File.Delete(fs.Name));
                 }
