@@ -323,13 +323,11 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
 
             try
             {
-                var prefix = string.Empty;
-                // The last "||" is used, so a friendly name that itself holds "||" stays whole in
-                // the prefix.
+                // The last "||" is used, so a friendly name that itself holds "||" is dropped
+                // whole.
                 var index_of_account_folder_split = input.LastIndexOf("||", StringComparison.OrdinalIgnoreCase);
                 if (index_of_account_folder_split >= 0)
                 {
-                    prefix = input.Substring(0, index_of_account_folder_split).Trim() + " || ";      // temporarily remove the friendly name prefix
                     // Skips both bar characters of "||" so the remainder starts at the key.
                     input = input.Substring(index_of_account_folder_split + 2);
                 }
@@ -344,7 +342,6 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
                     input = input.Substring(0, index_of_name_split);
                 }
                 var user_email = Uri.UnescapeDataString(input.Trim());
-                prefix += user_email;
                 return (folder, user_email);
             }
             catch (Exception ex)

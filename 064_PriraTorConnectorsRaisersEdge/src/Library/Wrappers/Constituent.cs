@@ -907,12 +907,9 @@ internal class Constituent : IDisposable
                 // through this wrapper.
                 _dataObject = null;
             }
-            if (_attributeServer != null)
-            {
-                // The attribute type server has no CloseDown; it is released by dropping the
-                // reference, as RESession.CloseAPI does.
-                _attributeServer = null;
-            }
+            // The attribute type server has no CloseDown; it is released by dropping the
+            // reference, as RESession.CloseAPI does.
+            _attributeServer = null;
             if (_reServices != null)
             {
                 _reServices.CloseDown();
