@@ -19,7 +19,7 @@ namespace PriraTor.Connectors.Leap.Models
         /// <summary>
         /// Gets or Sets TermName
         /// </summary>
-        [DataMember(Name = "termName", EmitDefaultValue = false)]
+        [DataMember(Name = "termName", EmitDefaultValue = true)]
         public MatterSearchTerm.TermNameEnum TermName { get; set; }
 
         /// <summary>
@@ -45,8 +45,8 @@ namespace PriraTor.Connectors.Leap.Models
             ExactMatch = 2
         };
         /// <summary>
-        /// TermName is non-nullable, so with EmitDefaultValue false an unset MatterId (0) is left
-        /// out of data-contract output.
+        /// TermName is non-nullable and emitted even at its default, so MatterId (0) is written
+        /// to data-contract output.
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
         public enum TermNameEnum
