@@ -48,8 +48,12 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
 
         public void ViewerNavigateDeepHandler(List<IViewerItem> items)
         {
+            // An empty path leaves the browse mode as it is.
+            if (!items.Any())
+                return;
+
             // Writes the backing field so PropertyChanged does not fire, which would publish
-            // ModeChanged again after a navigation; fails on an empty list.
+            // ModeChanged again after a navigation.
             VM._browseMode = items.First();
 
             // Cause all buttons to update state

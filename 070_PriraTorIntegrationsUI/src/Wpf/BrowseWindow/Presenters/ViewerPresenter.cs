@@ -82,7 +82,7 @@ namespace PriraTor.Integrations.UI.Wpf.BrowseWindow.Presenters
 					break;
 				case nameof(ViewerViewModel.CurrentParent):
 					// A new folder with no selection offers the folder itself; otherwise the
-					// caption reverts and permission stays as last set by selection.
+					// caption reverts and permission follows the selection, if any.
 					if (this.VM.SelectedItem == null && (this.VM.CurrentParent?.CanSelect ?? false))
 					{
 						this.VM.SubmitCaption = "Select Current Folder";
@@ -91,6 +91,8 @@ namespace PriraTor.Integrations.UI.Wpf.BrowseWindow.Presenters
 					}
 
 					this.VM.SubmitCaption = "Select Item";
+					if (this.VM.SelectedItem == null)
+						this.VM.SubmitPermitted = false;
 					break;
 				case nameof(ViewerViewModel.SubmitPermitted):
 					(this.VM.OkCommand as DelegateCommand<IViewerItem>)?.RaiseCanExecuteChanged();
@@ -198,7 +200,7 @@ namespace PriraTor.Integrations.UI.Wpf.BrowseWindow.Presenters
 		{
 			// Roots replace the search bar's contexts while folders add to them, so the search
 			// scope follows the path; other container types are ignored.
-			switch (item.ContainerType)
+			switch (item?.ContainerType)
 			{
 				case ContainerTypes.Root:
 					var rootContext = new SearchContext

@@ -40,6 +40,9 @@ namespace PriraTor.Integrations.UI.Wpf.BrowseWindow.Presenters
 
         public void ViewerNavigateDeepHandler(List<IViewerItem> items)
         {
+            if (!items.Any())
+                return;
+
             VM._browseMode = items.First();
             UpdateModeButtons();
         }
