@@ -599,8 +599,8 @@ namespace Bribevik.xfnlnet
                 }
                 else if (typeof(byte) == fieldType)
                 {
-                    checkNegative(ref valstr);
                     char[] ca = valstr.ToCharArray();
+                    checkNegative(ref valstr);
                     // A byte value is the code of the first character, not a parsed number.
                     o_val = Convert.ToByte(ca[0]);
                 }
@@ -668,13 +668,13 @@ namespace Bribevik.xfnlnet
                 else if (fieldType.FullName.ToLower().StartsWith("system.nullable") == true)
                 {
                     checkNegative(ref valstr);
-                    int idx = 0;
+                    long idx = 0;
                     // Values containing a point count as present; otherwise zero or less maps to
                     // null.
                     if (valstr.Contains(".") == true)
                         idx = 1;
                     else
-                        idx = System.Convert.ToInt32(valstr);
+                        idx = System.Convert.ToInt64(valstr);
                     if (idx <= 0)
                         o_val = null;
                     else if (attr.type == XFAttr.xftype.DATETIME || attr.type == XFAttr.xftype.DATE || attr.type == XFAttr.xftype.TIME)
