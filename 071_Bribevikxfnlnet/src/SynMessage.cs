@@ -103,21 +103,20 @@ namespace Bribevik.xfnlnet
         }
 
         /// <summary>
-        /// Reserves one byte per character. A multibyte encoding could write more bytes than are
-        /// reserved and more than m_bytPos is advanced by.
+        /// Reserves the number of bytes the configured encoding produces for the text, and
+        /// advances m_bytPos by the bytes actually written.
         /// </summary>
         public void append(string str)
         {
             char[] cAry = str.ToCharArray();
 
-            int needbytes = cAry.Length + m_bytPos;
+            int needbytes = enc.GetByteCount(cAry) + m_bytPos;
             if (needbytes > m_bytAry.Length)
             {
                 reSizeBytAry(needbytes);
             }
 
-            enc.GetBytes(cAry, 0, cAry.Length, m_bytAry, m_bytPos);
-            m_bytPos += cAry.Length;
+            m_bytPos += enc.GetBytes(cAry, 0, cAry.Length, m_bytAry, m_bytPos);
         }
 
         /// <summary>
