@@ -138,14 +138,14 @@ namespace Bribevik.xfnlnet
 					poolreturn = true;
 				}
 
-                // tmp still holds any poolreturn value. If singlelogfile is absent, that value is
-                // what gets tested here.
-                getConfigValue(ref tmp, section["singlelogfile"]);
-                if ("on" == tmp.ToLower())
+                // tmp holds the singlelogfile value. If singlelogfile is absent, the earlier
+                // setting is kept.
+                tmp = section["singlelogfile"];
+                if (null != tmp && "on" == tmp.ToLower())
                 {
                     useOneFile = true;
                 }
-                else
+                else if (null != tmp)
                 {
                     useOneFile = false;
                 }
