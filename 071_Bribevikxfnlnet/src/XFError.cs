@@ -58,7 +58,7 @@ namespace Bribevik.xfnlnet
                             }
                         }
                     }
-                    XFError.writeToEventLog(e, where);
+                    XFError.writeToEventLog(e, where ?? "");
                 }
             }
         }
