@@ -50,7 +50,7 @@ namespace Bribevik.xfnlnet
         /// </summary>
         /// <param name="info">Serialization info</param>
         /// <param name="context">Streaming context</param>
-        protected XFException(SerializationInfo info, StreamingContext context)
+        protected XFException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
             detail = info.GetString("hdtl");
             errNo = info.GetInt32("hern");
@@ -58,10 +58,11 @@ namespace Bribevik.xfnlnet
         }
 
         /// <summary>
-        /// base.GetObjectData is not called, so only the three custom fields are written.
+        /// base.GetObjectData is called first, then the three custom fields are written.
         /// </summary>
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
+            base.GetObjectData(info, context);
             info.AddValue("hdtl", detail);
             info.AddValue("hern", errNo);
             info.AddValue("hmth", method);

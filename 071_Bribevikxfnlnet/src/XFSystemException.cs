@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace Bribevik.xfnlnet
 {
@@ -31,6 +32,17 @@ namespace Bribevik.xfnlnet
 			// The caller's message goes into reason, not the exception Message, which is always
 			// the fixed text.
 			reason = message;
+		}
+
+		protected XFSystemException(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+			reason = info.GetString("hrsn");
+		}
+
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("hrsn", reason);
 		}
 
 	}
