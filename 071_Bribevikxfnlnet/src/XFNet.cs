@@ -387,8 +387,14 @@ namespace Bribevik.xfnlnet
                     m_log.open(m_cfg.logfile);
                 }
                 this.connect();
-                ret = this.callUserMethod(mi, ref paramArray);
-                this.disconnect();
+                try
+                {
+                    ret = this.callUserMethod(mi, ref paramArray);
+                }
+                finally
+                {
+                    this.disconnect();
+                }
             }
             return ret;
         }
