@@ -264,7 +264,7 @@ namespace Bribevik.xfnlnet
                 {
                     if (null == pv)
                     {
-                        pv = "";
+                        pv = new byte[0];
                     }
                     byte[] bytes = binaryArrayToWire(pv, paramset[param]);
                     Array ar = (Array)pv;
@@ -627,6 +627,7 @@ namespace Bribevik.xfnlnet
                             val_string = "00000000000000";
                         }
                         int ms = dt.Millisecond;
+                        ms = ms * 1000; //convert milliseconds to microseconds
                         String uss = ms.ToString();
                         while (uss.Length < 6)
                         {
@@ -761,6 +762,7 @@ namespace Bribevik.xfnlnet
                     DateTime dt = (DateTime)v1;
                     val_string = dt.ToString("yyyyMMddHHmmss");
                     int ms = dt.Millisecond;
+                    ms = ms * 1000; //convert milliseconds to microseconds
                     String uss = ms.ToString();
                     while (uss.Length < 6)
                     {
@@ -1225,6 +1227,12 @@ namespace Bribevik.xfnlnet
                         else
                         {
                             len = m_client.GetStream().Read(bucket, 0, m_client.ReceiveBufferSize);
+                        }
+                        if (len <= 0)
+                        {
+                            XFSystemException se = new XFSystemException("packet length error", "getMethodCallResponse");
+                            se.detail = "expected length=" + needlen + " received length=" + gotlen;
+                            throw se;
                         }
                         reply.append(bucket, len);
                         if (0 == needlen)
