@@ -315,9 +315,8 @@ namespace PriraTor.Connectors.Bellerio.PEPPOL.ApiClients
         /// <returns>Response object.</returns>
         public Task<TResponse> PutAsync<TRequest, TResponse>(string path, TRequest request, CancellationToken cancellation_token = default(CancellationToken))
         {
-            // Serialised with Json.NET default settings, not SerialiserSettings, so the date and
-            // enum converters configured in the constructor are not applied.
-            var request_content = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
+            // Serialised with SerialiserSettings, which gives ISO UTC dates and enum names.
+            var request_content = new StringContent(JsonConvert.SerializeObject(request, this.SerialiserSettings), Encoding.UTF8, "application/json");
 
             return PutAsync<TResponse>(path, request_content, cancellation_token);
         }
