@@ -47,7 +47,7 @@ namespace PriraTor.Connectors.Bellerio.PEPPOL.ApiClients
 
             // Cancelling ends only the wait; the underlying read keeps running and its result is
             // dropped.
-            cancellation_token.Register(() => task_completion_source.TrySetCanceled());
+            using var registration = cancellation_token.Register(() => task_completion_source.TrySetCanceled());
             // Whichever task finishes first decides the outcome: the stream, or a
             // TaskCanceledException after cancellation.
             var task = await System.Threading.Tasks.Task.WhenAny(actual_task, task_completion_source.Task)
