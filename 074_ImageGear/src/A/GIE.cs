@@ -222,7 +222,7 @@ namespace A {
             // 1- and 4-bit rows are unpacked into a separate array; other depths are read straight
             // from the line.
             if (bitsPerPixel == 1 || bitsPerPixel == 4)
-                pixels = new byte[width * rasterPage.DIB.ChannelCount * (rasterPage.DIB.BitsPerChannel / 8)];
+                pixels = new byte[width * rasterPage.DIB.ChannelCount];
             ImGearPixelArray pixelArray = new ImGearPixelArray(rasterPage.DIB.Width, rasterPage.DIB.ChannelCount, rasterPage.DIB.BitsPerChannel);
             for (int row = 0; row < height; row++)
             {
@@ -425,7 +425,7 @@ namespace A {
                 parameters.PutInt(key, false, 0);
                 break;
             }
-            key.String = "BlackIs1";
+            key.String = "Columns";
             parameters.PutInt(key, false, width);
             filter.DecodeParams = parameters;
             filter.EncodeParams = parameters;
@@ -650,7 +650,7 @@ namespace A {
             if (converted.C.Length == 1 && converted.C[0] == 4)
             {
                 HDB.FB((byte[])rowData.Content, rowData.Offset, data, offset, rowSize*2);
-                offset += (rowSize*2);
+                offset += rowSize;
             }
             else
             {
@@ -695,12 +695,12 @@ namespace A {
         ImGearPDFBasDict root = document.GetRoot();
         try
         {
-            treeRoot = (ImGearPDFBasDict)GetValue(root, new ImGearPDFAtom(PageElemType));
+            treeRoot = (ImGearPDFBasDict)GetValue(root, new ImGearPDFAtom(StructTreeRootKey));
             if (treeRoot == null)
             {
                 treeRoot = new ImGearPDFBasDict(document, true, 1);
-                treeRoot.PutName(new ImGearPDFAtom(TypeKey), false, new ImGearPDFAtom(PageElemType));
-                root.Put(new ImGearPDFAtom(PageElemType), treeRoot);
+                treeRoot.PutName(new ImGearPDFAtom(TypeKey), false, new ImGearPDFAtom(StructTreeRootType));
+                root.Put(new ImGearPDFAtom(StructTreeRootKey), treeRoot);
             }
             SetRoleMap(document, treeRoot);
             SetMarkInfo(document, root);
