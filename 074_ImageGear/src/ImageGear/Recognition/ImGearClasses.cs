@@ -201,6 +201,7 @@ namespace ImageGear.Recognition
 		private ImGearRecRecognitionSettings mRecognitionSettings = null;
 		private ImGearRecProgressEventHandler mProgressEvent = null;
 		private static int sInstanceCount = 0;
+		private bool mReleased = false;
 		private static Object sOpenCloseLock = new Object();
 		private static NativeLibraryPath sCodeLibrary = new NativeLibraryPath(RecStrings.Get(9523), RecStrings.Get(9550));
 		private static NativeLibraryPath sDatLibrary = new NativeLibraryPath(RecStrings.Get(9581), RecStrings.Get(9550));
@@ -334,6 +335,10 @@ namespace ImageGear.Recognition
 
 			lock (sOpenCloseLock)
 			{
+				if (mReleased)
+					return;
+				mReleased = true;
+
 				// Only the last live instance closes the engine; the count is checked before it is
 				// decremented, so 1 here means this object is the final one.
 				if (1 == sInstanceCount)
