@@ -303,7 +303,7 @@ namespace ImageGear.Recognition
 				{
 					// Packed 1- and 4-bit lines are unpacked into a separate buffer of one byte
 					// per pixel; other depths use the raw line directly.
-					array3 = new byte[this.width * eximGearPage.DIB.ChannelCount * (eximGearPage.DIB.BitsPerChannel / 8)];
+					array3 = new byte[this.width * eximGearPage.DIB.ChannelCount];
 				}
 				ImGearPixelArray imGearPixelArray = new ImGearPixelArray(eximGearPage.DIB.Width, eximGearPage.DIB.ChannelCount, eximGearPage.DIB.BitsPerChannel);
 				for (int i = 0; i < this.height; i++)
@@ -528,7 +528,7 @@ namespace ImageGear.Recognition
 				imgModeTo = ApiTypes.RecRdrImgMode.RECO_RIMG_MODE_CURRENT;
 			}
 			RecHelper.CheckError(RecApi.m_pfnRecPageTransformRects
-				(page.Pagehandle, imgModeTo, imgModeFrom, 2, ref inout_rectArray));
+				(page.Pagehandle, imgModeTo, imgModeFrom, 1, ref inout_rectArray));
 			// The transform may swap the edges, for example after a rotation, so the rectangle is
 			// put back into left<right and top<bottom order.
 			if (inout_rectArray.left > inout_rectArray.right)
