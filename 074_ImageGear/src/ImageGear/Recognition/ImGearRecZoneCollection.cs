@@ -351,7 +351,7 @@ namespace ImageGear.Recognition
 		/// </remarks>
         public void Locate(ImGearRectangle rect)
         {
-            // No imaging module flag is set around this path, unlike the parameterless Locate.
+            // The imaging module flag is set around segmentation and auto-zoning, as in the parameterless Locate.
             SettingsAPICheck.CheckError(SettingsAPIEntryPoints.iResetRecZone_p(this.page.SegHandle));
 
             ImGearRectangle rectImage = new ImGearRectangle(this.page.Image.Width, this.page.Image.Height);
@@ -366,9 +366,20 @@ namespace ImageGear.Recognition
             Conversions.ConvertHRec(rectImage, ref recZone.bounds);
 
             SettingsAPICheck.CheckError(SettingsAPIEntryPoints.iSetRecZone_p(this.page.SegHandle, WhichList.SEG_AUTO, ref recZone, 0));
-            SettingsAPICheck.CheckError(SettingsAPIEntryPoints.iSegment_p(this.recSettings.mNative, this.page.SegHandle));
-            // Segmentation and auto-zoning then split the seed zone into individual zones.
-            SettingsAPICheck.CheckError(SettingsAPIEntryPoints.iAutoZoning_p(this.page.SegHandle)); 
+            try
+            {
+                // Mark Imaging module usage as "on"
+                this.recog.GuaranteeDefaultImagingImpExp(true);
+
+                SettingsAPICheck.CheckError(SettingsAPIEntryPoints.iSegment_p(this.recSettings.mNative, this.page.SegHandle));
+                // Segmentation and auto-zoning then split the seed zone into individual zones.
+                SettingsAPICheck.CheckError(SettingsAPIEntryPoints.iAutoZoning_p(this.page.SegHandle)); 
+            }
+            finally 
+            {
+                // Mark Imaging module usage as "off"
+                this.recog.GuaranteeDefaultImagingImpExp(false);
+            }
 
             this.Retrieve(); // Retrieve any changes after calling Imaging
         }
