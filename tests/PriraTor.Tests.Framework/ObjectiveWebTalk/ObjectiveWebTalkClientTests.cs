@@ -9,12 +9,14 @@ namespace PriraTor.Tests.Framework.ObjectiveWebTalk
     using Microsoft.Extensions.Logging.Abstractions;
     using PriraTor.Connectors.ObjectiveWebTalk.Client;
     using PriraTor.Connectors.ObjectiveWebTalk.Client.Actions;
+    using PriraTor.Connectors.ObjectiveWebTalk.Library.Converters;
     using PriraTor.Connectors.Sdk.Client;
     using PriraTor.Connectors.Sdk.Client.Actions;
     using PriraTor.Connectors.Sdk.Client.Actions.Import;
     using PriraTor.Tests.Framework.Aconex;
     using PriraTor.Tests.Framework.PluginUtils;
     using Xunit;
+    using Inspect = PriraTor.Connectors.ObjectiveWebTalk.WebTalk.Inspect;
 
     /// <summary>
     /// The WebTalk client connector (075) called as a host calls it: created, its actions registered, loaded, its connection
@@ -98,6 +100,18 @@ namespace PriraTor.Tests.Framework.ObjectiveWebTalk
             var result = job.Import.ImportDocumentsAsync(job.Context, job.Connection, job.Settings, null, null, TestPaths.NewFolder()).Result;
 
             Assert.Equal((ActionProviderResult.Error, "Cannot prompt for credentials in the current context"), (result.Result, result.ErrorMessage));
+        }
+
+        [Fact]
+        public void InspectedDocumentOverTwoGigabytes_KeepsItsFileSize()
+        {
+            var document = new Inspect.ObjectType
+            {
+                attributes = new[] { new Inspect.ObjectTypeAttribute { name = "numBytesFile", value = 3000000000L } },
+                behaviours = new Inspect.ObjectTypeBehaviours { idObject = "A100", versions = new Inspect.ObjectTypeBehavioursVersions { latestDraftId = "A100" } }
+            };
+
+            Assert.Equal(3000000000L, ObjectTypeConverter.ConvertToObjectInfo(document).Version.FileSize);
         }
 
         /// <summary>In the search form, as a user: enters the text, searches, picks the first result and clicks OK.</summary>

@@ -299,7 +299,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Library
             return result;
         }
 
-        public async Task<FileStream> DownloadDocumentAsync(string document_id, string version_label, int size_in_bytes, string folder_path, string base_filename, IProgress<int> progress, CancellationToken cancellation_token = default)
+        public async Task<FileStream> DownloadDocumentAsync(string document_id, string version_label, long size_in_bytes, string folder_path, string base_filename, IProgress<int> progress, CancellationToken cancellation_token = default)
         {
             try
             {
@@ -359,7 +359,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Library
 
 						ReadStream.readstreamResult readStreamResult;
 
-						var bytes_downloaded = 0;
+						var bytes_downloaded = 0L;
                         do
                         {
                             // Progress is reported before each chunk is fetched, so the first
@@ -384,9 +384,8 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Library
 
                             // The running total is taken from the file length, not by summing
                             // chunk sizes, so it counts every byte written to this newly created
-                            // file. The cast to int caps this at int.MaxValue, matching the int
-                            // size_in_bytes parameter.
-                            bytes_downloaded = (int)fileStream.Length;
+                            // file.
+                            bytes_downloaded = fileStream.Length;
                         } while (!readStreamResult.lastChunk && cancellation_token.IsCancellationRequested == false);
 
                         if (cancellation_token.IsCancellationRequested)
@@ -435,7 +434,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Library
 		/// has no cancellation. It returns false on any failure, and in that case partial data may
 		/// already have been written.
 		/// </summary>
-		public async Task<bool> DownloadDocumentAsync(string document_id, string version_label, int size_in_bytes, FileStream file_stream)
+		public async Task<bool> DownloadDocumentAsync(string document_id, string version_label, long size_in_bytes, FileStream file_stream)
 		{
 			try
 			{

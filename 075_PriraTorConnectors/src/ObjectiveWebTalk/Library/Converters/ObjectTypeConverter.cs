@@ -103,9 +103,9 @@ internal static class ObjectTypeConverter
 
             if (attributes.TryGetValue("numBytesFile", out var file_size))
             {
-                // Convert.ToInt32 throws when the value does not fit in an int. For example,
-                // 3,000,000,000 bytes overflows, while a null value gives 0.
-                version_info.FileSize = Convert.ToInt32(attributes["numBytesFile"].value);
+                // Convert.ToInt64 keeps sizes above int.MaxValue. For example, 3,000,000,000
+                // bytes is kept, while a null value gives 0.
+                version_info.FileSize = Convert.ToInt64(attributes["numBytesFile"].value);
             }
 
             info.Version = version_info;
@@ -245,8 +245,8 @@ internal static class ObjectTypeConverter
 
             if (attributes.TryGetValue("numBytesFile", out var file_size))
             {
-                // This overflows for sizes above int.MaxValue, and a null value gives 0.
-                version_info.FileSize = Convert.ToInt32(attributes["numBytesFile"].value);
+                // Sizes above int.MaxValue are kept, and a null value gives 0.
+                version_info.FileSize = Convert.ToInt64(attributes["numBytesFile"].value);
             }
 
             info.Version = version_info;

@@ -1,7 +1,7 @@
 namespace PriraTor.Connectors.ObjectiveWebTalk.Library.DataTypes
 {
   /// <summary>
-  /// One version of an object; FileSize is an int, so sizes over 2 GB do not fit.
+  /// One version of an object.
   /// </summary>
   public class VersionInfo
   {
@@ -10,6 +10,6 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Library.DataTypes
     public string Label { get; set; }
     public string Status { get; set; }
     public string FileType { get; set; }
-    public int FileSize { get; set; }
+    public long FileSize { get; set; }
   }
 }
