@@ -392,10 +392,13 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Library
                         {
                             _logger.LogInformation($"User cancelled");
 
-                            // On cancel the partial content is cut to zero length but the stream
-                            // is neither closed nor deleted here. Null is returned, so the caller
-                            // gets no handle to the empty file left on disk.
+                            // On cancel the partial content is cut to zero length, and the stream
+                            // is marked for delete-on-close and disposed here. Null is returned.
                             fileStream.SetLength(0);
+
+                            new StreamHelper(_logger).SetStreamToBeDeletedOnClose(fileStream);
+
+                            fileStream.Dispose();
 
                             return null;
                         }
