@@ -30,7 +30,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Library
       var fetch_search_result = await Client.FetchSearchResultsAsync(SearchResultId, item_range, close_result_set).ConfigureAwait(false);
 
       // A missing response or item list yields an empty Items list rather than null.
-      IEnumerable<ObjectInfo> file_info = fetch_search_result?.fetchSearchItems?.searchResult
+      IEnumerable<ObjectInfo> file_info = fetch_search_result?.fetchSearchItems?.searchResult?
         .Select(result => ObjectTypeConverter.ConvertToObjectInfo(result.@object));
 
       // Range bounds are zero-based and inclusive: with 25 results and range 20..24, 24 < 24 is
