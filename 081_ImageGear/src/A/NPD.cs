@@ -130,7 +130,7 @@ public override void NP(ImGearPage page, WDB output, Int32 pageIndex, ImGearComp
             // A negative count means read all pages.
             if (pageCount < 0)
             {
-                pageCount = base.WO(stream);
+                pageCount = base.WO(stream) - firstPage;
             }
 
             // The stream is read once and the buffer is shared by every page read, though a new
