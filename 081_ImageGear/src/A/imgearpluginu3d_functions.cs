@@ -359,7 +359,14 @@ namespace A
                     IntPtr lpOutBuffer = IntPtr.Zero;
                     int ulOutBufferSize = 0;
 
-                    U3DNative.Write(vectData, myParams.Resolution, ref lpOutBuffer, ref ulOutBufferSize);
+                    if (U3DNative.Write(vectData, myParams.Resolution, ref lpOutBuffer, ref ulOutBufferSize) != 0)
+                    {
+                        int errCode = 0;
+                        byte[] errMsg = new byte[1024];
+                        U3DNative.GetError((U3DNative.GetErrorCount() - 1), ref errCode, errMsg, errMsg.Length);
+                        ImGearException.ThrowError(ImGearErrorCodes.ERR_PAGEFORMAT, DPD.B(errMsg));
+                        return;
+                    }
                     // The buffer size comes from the native write; a size of 0 gives an empty
                     // array and nothing is written.
                     byte[] dataArray = new byte[ulOutBufferSize];
