@@ -354,8 +354,8 @@ namespace ImageGear.Formats.CAD
                         double upPart = (screenY - center.y) / (up_e.y - center.y);
                         // Find new coordinates of corrected point
                         var result = target + right * rightPart + up * upPart;
-                        // Z is taken from the target, not from the computed point.
-                        return new double[] { result.x,result.y,target.z};
+                        // All three coordinates are taken from the computed point.
+                        return new double[] { result.x,result.y,result.z};
                 }
                 finally
                 {
