@@ -54,10 +54,10 @@ namespace ImageGear.Formats.CAD
             : base(context)
         {
             palette = new uint[256];
-            OdDgColorTable.currentPalette(m_dgDb).CopyTo(palette, 0);
             
             // The database is read from the source's stream, by way of a temporary file.
             m_dgDb = getOdDgDatabase(id.FB, context.R);
+            OdDgColorTable.currentPalette(m_dgDb).CopyTo(palette, 0);
             // False because devices are set up afterwards by SetRenderer, so no reset is needed
             // here.
             SetActiveDGNObjects(false);
@@ -79,6 +79,8 @@ namespace ImageGear.Formats.CAD
             otdOdDgDatabase.writeFile(fileName);
             // The temporary file is deleted only after the new database has been read from it.
             m_dgDb = getOdDgDatabase(fileName, context.R);
+            palette = new uint[256];
+            OdDgColorTable.currentPalette(m_dgDb).CopyTo(palette, 0);
             if (File.Exists(fileName))
                 File.Delete(fileName);
                 
