@@ -749,10 +749,10 @@ namespace ImageGear.Formats.CAD
                                 OdDbObjectIterator attribIter = ((OdDbBlockReference)entity).attributeIterator();
                                 while (!attribIter.done())
                                 {
-                                    // Each attribute is disposed once it has been read. The
+                                    // Each attribute stays open after it has been read. The
                                     // wrapper receives either the multi-line text taken from the
                                     // attribute or the attribute itself.
-                                    using (OdDbAttribute attr = (OdDbAttribute)attribIter.objectId().safeOpenObject(OpenMode.kForRead))
+                                    OdDbAttribute attr = (OdDbAttribute)attribIter.objectId().safeOpenObject(OpenMode.kForRead);
                                     {
                                         // invisible attributes are skipped
                                         if (!attr.isInvisible())
