@@ -34,7 +34,7 @@ namespace ImageGear.Formats.SVG {
 					// use MM_96dpi_in unit. Just enough for current SVG 
 					this.DIB = ImGearDIB.Create((Int32)(m_svgDomTree.RootElement.Width + 0.5),
 						(Int32)(m_svgDomTree.RootElement.Height + 0.5), new ImGearColorSpace(ImGearColorSpaceIDs.RGB), new int[] { 8, 8, 8 }, false);
-					this.DIB.ImageResolution.Units = ImGearResolutionUnits.Metric;
+					this.DIB.ImageResolution.Units = ImGearResolutionUnits.INCHES;
 					this.DIB.ImageResolution.XNumerator = 96;
 					this.DIB.ImageResolution.XDenominator = 1;
 					this.DIB.ImageResolution.YNumerator = 96;
