@@ -71,8 +71,8 @@ namespace ImageGear.Vector
         ///<param name="entity">Vector entity object</param>
         public int GetEntityIndex(ImGearVectorEntity entity)
         {
-            int index = 0;
-            // The index stays 0 when the entity is not found, which is the same as the first slot.
+            int index = -1;
+            // The index stays -1 when the entity is not found.
             int iRet = NativeFmtVect.VEC_EC_GetEntityIndex(this.Handle, entity.Handle, ref index);
             return index;              
         }
