@@ -53,7 +53,7 @@ namespace ImageGear.Vector
 			get
 			{
 				int height = 0;
-				ImGearVectorApi.ImGearVectorRasterEntityGetWidth(A, ref height);
+				ImGearVectorApi.ImGearVectorRasterEntityGetHeight(A, ref height);
 				return height;
 			}
 		}
