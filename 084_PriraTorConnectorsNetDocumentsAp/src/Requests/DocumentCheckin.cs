@@ -28,7 +28,9 @@ namespace PriraTor.Connectors.NetDocuments.ApiClients.Models.Requests
         /// <summary>
         /// Flag to optionally suppress change notifications.
         /// </summary>
-        public bool Notify { get; set; }
+        public bool Notify { get => _notify ?? false; set => _notify = value; }
+
+        private bool? _notify;
 
 
         /// <summary>
@@ -69,8 +71,11 @@ namespace PriraTor.Connectors.NetDocuments.ApiClients.Models.Requests
                 dictionary.Add("addToRecent", AddToRecent);
             }
 
-            // Notify is a plain bool, so it is always sent, and an unset value goes out as false.
-            dictionary.Add("notify", Notify);
+            // Notify is only sent once it has been set, which leaves the server default in effect otherwise.
+            if (_notify != null)
+            {
+                dictionary.Add("notify", Notify);
+            }
         }
     }
 }
