@@ -52,6 +52,11 @@ namespace A
 
 		public override uint[] R(int pixel)
 		{
+			if (pixel < this.M - 1)
+			{
+				this.runIndex = 1;
+				this.L[0] = (uint)(this.runIndex & 1);
+			}
 			this.M = pixel;
 			return this.R();
 		}

@@ -50,6 +50,8 @@ namespace A {
 		}
 	
 		public override uint[] R (int index) {
+			if (index < M - 1)
+				current[0] = (byte) ((segmentIndex = 1) & 1);
 			M = index;
 			return R();
 		}
