@@ -47,7 +47,7 @@ namespace A
 			{
 				// The comparison is done in long, so N up to uint range is compared without
 				// wrapping.
-				this.buffer[M++] = (short)Math.Min((long)(short)this.L[index], (long)this.N[index]);
+				this.buffer[M++] = (short)Math.Min((long)this.L[index], (long)this.N[index]);
 			}
 		}
 
@@ -55,7 +55,7 @@ namespace A
 		{
 			for (int index = 0; index < this.L.Length; index++)
 			{
-				this.buffer[M++] = (short)Math.Min((long)(short)values[index], (long)this.N[index]);
+				this.buffer[M++] = (short)Math.Min((long)values[index], (long)this.N[index]);
 			}
 		}
 
