@@ -37,28 +37,29 @@ namespace A
 				this.buffer = new short[this.channelCount * width];
 			}
 			this.target = target;
+			this.rowWidth = width;
 		}
 
 		public override void K()
 		{
 			if (this.converter != null)
 			{
-				this.converter.C(this.buffer, 0, (short[])this.target.Content, this.target.Offset, this.buffer.Length / this.channelCount);
+				this.converter.C(this.buffer, 0, (short[])this.target.Content, this.target.Offset, this.rowWidth);
 				return;
 			}
-			// Copies the whole buffer length, so the target must hold that many samples from its
+			// Copies the current row's samples, so the target must hold that many samples from its
 			// offset.
-			Array.Copy(this.buffer, 0, this.target.Content, this.target.Offset, this.buffer.Length);
+			Array.Copy(this.buffer, 0, this.target.Content, this.target.Offset, this.channelCount * this.rowWidth);
 		}
 
 		public override void L()
 		{
 			if (this.converter != null)
 			{
-				this.converter.D(this.buffer, 0, (short[])this.target.Content, this.target.Offset, this.buffer.Length / this.channelCount);
+				this.converter.D(this.buffer, 0, (short[])this.target.Content, this.target.Offset, this.rowWidth);
 				return;
 			}
-			Array.Copy(this.target.Content, this.target.Offset, this.buffer, 0, this.buffer.Length);
+			Array.Copy(this.target.Content, this.target.Offset, this.buffer, 0, this.channelCount * this.rowWidth);
 		}
 
 		private ImGearArrayRef target;
@@ -66,6 +67,8 @@ namespace A
 		private short[] buffer;
 
 		private int channelCount;
+
+		private int rowWidth;
 
 		private FR converter;
 	}
