@@ -35,6 +35,7 @@ namespace A
 				this.buffer = new byte[this.channelCount * width];
 			}
 			this.target = target;
+			this.width = width;
 		}
 
 		public override void K()
@@ -44,11 +45,11 @@ namespace A
 			int index = 0;
 			if (this.converter != null)
 			{
-				// Passes a pixel count (buffer length divided by channels), not a sample count.
-				this.converter.C(this.buffer, index, content, offset, this.buffer.Length / this.channelCount);
+				// Passes a pixel count (the row width), not a sample count.
+				this.converter.C(this.buffer, index, content, offset, this.width);
 				return;
 			}
-			int count = this.buffer.Length;
+			int count = this.channelCount * this.width;
 			while (count-- != 0)
 			{
 				content[offset++] = (int)this.buffer[index++];
@@ -60,10 +61,10 @@ namespace A
 			int[] content = (int[])this.target.Content;
 			int offset = this.target.Offset;
 			int index = 0;
-			int count = this.buffer.Length;
+			int count = this.channelCount * this.width;
 			if (this.converter != null)
 			{
-				this.converter.D(this.buffer, index, content, offset, this.buffer.Length / this.channelCount);
+				this.converter.D(this.buffer, index, content, offset, this.width);
 				return;
 			}
 			while (count-- != 0)
@@ -80,5 +81,7 @@ namespace A
 		private int channelCount;
 
 		private FR converter;
+
+		private int width;
 	}
 }
