@@ -5,12 +5,14 @@ namespace A
     class BU : ZT
     {
         private short[] pixels;
+        private bool signed;
 
         public BU(OBB srcData, ImGearColorProfile srcProfile, ImGearLUT lut, ImGearMultichannelLUT multichannelLut,
             ImGearDisplayChannels displayChannels, IS.ES settings)
             : base(srcData, srcProfile, lut, multichannelLut, displayChannels, settings)
         {
             pixels = (short[])srcData.E;
+            signed = srcData.Signed;
         }
 
         public override void W(int offset)
@@ -21,7 +23,7 @@ namespace A
                     R[i] = this.Y((uint)((255 * ((ushort)pixels[offset++])
                             + (L[i])) / K[i]));
                 else
-                    R[i] = (byte)D[(pixels[offset++])];
+                    R[i] = (byte)D[signed ? (int)pixels[offset++] : (ushort)pixels[offset++]];
         }
     }
 }
