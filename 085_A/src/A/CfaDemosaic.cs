@@ -88,8 +88,8 @@ namespace A
 			{
 				right = dib.Width - 2;
 			}
-			int columnPhase = ((region.Left == 1) ? 0 : region.Left);
-			int rowPhase = ((region.Top == 1) ? 0 : region.Top);
+			int columnPhase = 0;
+			int rowPhase = 0;
 			for (int y = top; y <= bottom; y++)
 			{
 				int sourceIndex = sourceStride * y + left;
@@ -122,7 +122,7 @@ namespace A
 				}
 			}
 			// Fills the skipped first row and first column by copying the next row and next pixel.
-			if (region.Left == 0 && region.Top == 0)
+			if (region.Left == 0 && region.Top == 0 && !(region.Width == dib.Width && dib.Height == region.Height))
 			{
 				for (int i = 0; i < targetStride; i++)
 				{
