@@ -47,7 +47,7 @@ namespace A
                     }
                     if (value < 0)
                     {
-                        return maxValue + 1 - value;
+                        return maxValue + 1 + value;
                     }
                     if (value > maxValue)
                     {
@@ -1107,7 +1107,7 @@ namespace A
                             column = Context.A;
                             while (column < Context.A + Context.C)
                             {
-                                short signedValue = (short)((maxima[column] < -32767) ? 32767 : ((maxima[column] > 32768) ? 32768 : maxima[column]));
+                                short signedValue = (short)((maxima[column] < -32768) ? -32768 : ((maxima[column] > 32767) ? 32767 : maxima[column]));
                                 for (sample = 0; sample < samplesPerPixel; sample++)
                                 {
                                     target[targetIndex + sample] = signedValue;
