@@ -132,7 +132,8 @@ namespace A
             bool bB_retVal = false;
             if ((dib != null))
             {
-                ImageGear.Core.ImGearColorSpaceIDs eV_colorspaceID = dib.ColorSpace.Value;
+                ImageGear.Core.ImGearColorSpaceIDs eV_colorspaceID =
+                (dib.ColorSpace.Value) & (ImageGear.Core.ImGearColorSpaceIDs.ColorMask);
                 if ((eV_colorspaceID) == (ImageGear.Core.ImGearColorSpaceIDs.I))
                 {
                     // Indexed images count as grayscale only above 1 bit per pixel and with a gray
@@ -781,7 +782,6 @@ namespace A
                             {
                                 j = 3;
                             }
-                            j = 3;
                         }
                         break;
                     default:
