@@ -217,7 +217,7 @@ namespace A
 				for (int column = mapping.ClipRect.Left; column <= mapping.ClipRect.Right; column++)
 				{
 					converter.G(buffer, offset, mapping.SourceRect.Top + mapping.RowMap[row], mapping.SourceRect.Left + mapping.ColumnMap[column]);
-					offset += target.N;
+					offset += target.O;
 				}
 			}
 			return target;
@@ -906,8 +906,8 @@ namespace A
 		{
 			dib.L(source.Left, source.Top);
 			dib.L(source.Right, source.Bottom);
-			int offsetX = destination.Left;
-			int offsetY = destination.Top;
+			int offsetX = -destination.Left;
+			int offsetY = -destination.Top;
 			destination.Offset(offsetX, offsetY);
 			clip.Offset(offsetX, offsetY);
 			clip.Intersect(destination);
