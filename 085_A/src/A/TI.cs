@@ -12,6 +12,7 @@ namespace A {
 		private ImGearArrayRef target;
 		private byte[] buffer;
 		private int elementsPerPixel;// bytes per pixel
+		private int width;// pixels in the staged row
 		private FR converter;
 	
 		public TI (int count) {
@@ -33,22 +34,23 @@ namespace A {
 			if (buffer == null || elementsPerPixel * width > buffer.Length)
 				buffer = new byte[elementsPerPixel * width];
 			target = data;
+			this.width = width;
 		}
 	
 		public override void K () {
-			// The converter gets a pixel count: buffer length / elementsPerPixel, for example 12 /
+			// The converter gets a pixel count: the staged row width, for example 12 bytes /
 			// 3 = 4.
 			if (converter != null)
-				converter.C(buffer, 0, (byte[]) target.Content, target.Offset, buffer.Length / elementsPerPixel);
+				converter.C(buffer, 0, (byte[]) target.Content, target.Offset, width);
 			else
-				Array.Copy(buffer, 0, target.Content, target.Offset, buffer.Length);
+				Array.Copy(buffer, 0, target.Content, target.Offset, elementsPerPixel * width);
 		}
 	
 		public override void L () {
 			if (converter != null)
-				converter.D(buffer, 0, (byte[]) target.Content, target.Offset, buffer.Length / elementsPerPixel);
+				converter.D(buffer, 0, (byte[]) target.Content, target.Offset, width);
 			else
-				Array.Copy((byte[]) target.Content, target.Offset, buffer, 0, buffer.Length);
+				Array.Copy((byte[]) target.Content, target.Offset, buffer, 0, elementsPerPixel * width);
 		}
 	}
 }
