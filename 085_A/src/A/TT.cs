@@ -25,10 +25,10 @@ namespace A
             }
             else
             {
-                // The LUT is indexed with the raw short value, without an unsigned cast.
-                M[0] = M[1] = M[2] = (byte)D[pixels[offset * 1 + 0]];
-                M[3] = (byte)D[pixels[offset * 1 + 1]];
-                for (int i = 0; i < N; i++) M[4 + i] = (byte)D[pixels[offset *
+                // The LUT is indexed with the sample read through ushort as well.
+                M[0] = M[1] = M[2] = (byte)D[(ushort)pixels[offset * 1 + 0]];
+                M[3] = (byte)D[(ushort)pixels[offset * 1 + 1]];
+                for (int i = 0; i < N; i++) M[4 + i] = (byte)D[(ushort)pixels[offset *
                     1 + (2 + i)]];
             }
         }
