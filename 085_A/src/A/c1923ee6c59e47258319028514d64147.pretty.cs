@@ -24,11 +24,11 @@ namespace A
 		}
 
 		/// <summary>
-		/// Reuses the buffer when it is already large enough, so it only grows across rows.
+		/// Reuses the buffer when it already matches the row size.
 		/// </summary>
 		public override void J(ImGearArrayRef target, int width)
 		{
-			if (this.buffer == null || this.channelCount * width > this.buffer.Length)
+			if (this.buffer == null || this.channelCount * width != this.buffer.Length)
 			{
 				this.buffer = new int[this.channelCount * width];
 			}
