@@ -24,12 +24,12 @@ namespace A
 		}
 
 		/// <summary>
-		/// Reuses the buffer when it is already large enough, so it only grows across rows and can
-		/// keep a length from an earlier, wider row.
+		/// Reuses the buffer when it already has the row's length, and allocates a new one
+		/// otherwise.
 		/// </summary>
 		public override void J(ImGearArrayRef target, int width)
 		{
-			if (this.buffer == null || this.channelCount * width > this.buffer.Length)
+			if (this.buffer == null || this.channelCount * width != this.buffer.Length)
 			{
 				this.buffer = new short[this.channelCount * width];
 			}
