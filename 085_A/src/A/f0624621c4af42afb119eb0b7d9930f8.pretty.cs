@@ -45,9 +45,9 @@ namespace A
 		{
 			for (int index = 0; index < this.L.Length; index++)
 			{
-				// The value is cut to 8 bits before the clamp, so 260 becomes 4 and then is
-				// clamped to N.
-				this.buffer[M++] = (byte)Math.Min((uint)(byte)this.L[index], this.N[index]);
+				// The value is clamped to N before it is cut to 8 bits, so 260 saturates at
+				// N.
+				this.buffer[M++] = (byte)Math.Min((uint)this.L[index], this.N[index]);
 			}
 		}
 
@@ -55,7 +55,7 @@ namespace A
 		{
 			for (int index = 0; index < this.L.Length; index++)
 			{
-				this.buffer[M++] = (byte)Math.Min((uint)(byte)values[index], this.N[index]);
+				this.buffer[M++] = (byte)Math.Min((uint)values[index], this.N[index]);
 			}
 		}
 
