@@ -85,14 +85,14 @@ namespace ImageGear.Core
 			// check blackOrWhiteist (how many bits needed to hold 255)
 			int bitCount = 1;
 			// Finds the smallest power of two at least palette.Length. Lengths 16 and 12 both give
-			// bitCount 4, so scale 16 and offset 8.
+			// bitCount 4, so scale 15 and offset 7.
 			for (int i = (palette.Length - 1) / 2; i > 0; i >>= 1)
 			{
 				bitCount++;
 			} // for
 
 			// get color scale factor and offset
-			int scale = (int)ImGearCommon.Int32Pow2((uint)bitCount);
+			int scale = (int)ImGearCommon.Int32Pow2((uint)bitCount) - 1;
 			int offset = scale / 2;
 			// Guards against a zero scale before dividing.
 			if (scale == 0)
@@ -103,7 +103,7 @@ namespace ImageGear.Core
 			// check that all colors a correcnt
 			for (int i = 0; i < palette.Length; ++i)
 			{
-				// Exact ramp check: with 16 entries, entry 15 must be (255*15+8)/16 = 239.
+				// Exact ramp check: with 16 entries, entry 15 must be (255*15+7)/15 = 255.
 				if (palette[i].IsGray() == false || palette[i].Red != (byte)((255 * i + offset) / scale))
 				{
 					return false;
@@ -128,7 +128,7 @@ namespace ImageGear.Core
 			} // for
 
 			// get color scale factor and offset
-			int scale = (int)ImGearCommon.Int32Pow2((uint)bitCount);
+			int scale = (int)ImGearCommon.Int32Pow2((uint)bitCount) - 1;
 			int offset = scale / 2;
 			if (scale == 0)
 			{
