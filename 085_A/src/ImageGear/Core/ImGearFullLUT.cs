@@ -422,10 +422,10 @@ namespace ImageGear.Core {
 				OutputIsSigned != lookupTable.InputIsSigned)
 				ImGearException.ThrowError(ImGearErrorCodes.PARAMETER_HAS_INVALID_VALUE);
 
-			// The result keeps this table's input format and output format. A next table whose
-			// output format differs is still sampled into this layout.
+			// The result keeps this table's input format and takes the next table's output
+			// format.
 			ImGearFullLUT newLut = new ImGearFullLUT(InputDepth, InputIsSigned,
-													 OutputDepth, OutputIsSigned);
+													 lookupTable.OutputDepth, lookupTable.OutputIsSigned);
 
 			// The loop covers every table entry once; signed inputs are
 			// reached through the index wrapping of the indexer.
@@ -476,12 +476,12 @@ namespace ImageGear.Core {
 			// The positions default to the first and last input. Comparing with strict > and <
 			// keeps the earliest position when values tie.
 			int min = start, max = end - 1, minValue = int.MaxValue,
-			    maxValue = isSigned ? int.MinValue : 0;
+			    maxValue = OutputIsSigned ? int.MinValue : 0;
 			for (int i = start; i < end; ++i) {
 				int value;
 				// Unsigned outputs are reinterpreted as ushort, so 16-bit entries above 32767
 				// compare as large rather than negative.
-				if (isSigned) value = this[i]; else value = (ushort)this[i];
+				if (OutputIsSigned) value = this[i]; else value = (ushort)this[i];
 				if (value > maxValue) {
 					maxValue = value;
 					max = i;
