@@ -216,8 +216,8 @@ namespace ImageGear.Core {
 				OutputIsSigned != lookupTable.InputIsSigned)
 				ImGearException.ThrowError(ImGearErrorCodes.PARAMETER_HAS_INVALID_VALUE);
 
-			// The clone carries this table's input format and clamp limits into the result.
-			ImGearLinearLUT newLut = (ImGearLinearLUT)(ImGearLinearLUT)Clone();
+			// The result takes this table's input format and the other table's output format and clamp limits.
+			ImGearLinearLUT newLut = new ImGearLinearLUT(InputDepth, InputIsSigned, lookupTable.OutputDepth, lookupTable.OutputIsSigned);
 			ImGearLinearLUT otherLut = (ImGearLinearLUT)lookupTable;
 
 			// Composition is: y = s2*(s1*x + b1) + b2 = (s1*s2)x + (b1*s2 + b2). For example,
@@ -248,13 +248,15 @@ namespace ImageGear.Core {
 			ImGearLinearLUT src = (ImGearLinearLUT)lookupTable;
 
 			// Both depths must match, but signedness is copied from the source. The clamp limits
-			// stay as they were computed for the original signedness.
+			// are copied along with it.
 			if (inputDepth_ != src.InputDepth)
 				ImGearException.ThrowError(ImGearErrorCodes.PARAMETER_HAS_INVALID_VALUE, UFB.B(20326));
 			if (outputDepth_ != src.OutputDepth)
 				ImGearException.ThrowError(ImGearErrorCodes.PARAMETER_HAS_INVALID_VALUE, UFB.B(20377));
 			inputIsSigned_ = src.InputIsSigned;
 			outputIsSigned_ = src.OutputIsSigned;
+			minOutput_ = src.minOutput_;
+			maxOutput_ = src.maxOutput_;
 			slope_ = src.Slope;
 			intercept_ = src.Intercept;
 		}
@@ -272,15 +274,15 @@ namespace ImageGear.Core {
 
 		internal override ImageGear.Processing.ImGearChannelStatistics GetStatistics() {
 			bool isSigned = InputIsSigned;
-			// The scan covers the input range from start up to, but not including, end.
+			// The scan covers the input range from start up to and including end.
 			long start = (long)(isSigned ? (ulong)GBB.J(InputDepth) : GBB.I(InputDepth));
 			long end = (long)(isSigned ? (ulong)GBB.K(InputDepth) : GBB.H(InputDepth));
-			long min = start, max = end - 1, minValue = long.MaxValue,
-			     maxValue = isSigned ? long.MinValue : 0;
+			long min = start, max = end, minValue = long.MaxValue,
+			     maxValue = OutputIsSigned ? long.MinValue : 0;
 			// The direction is taken by comparing the outputs at the two ends. Once the output
 			// reaches its clamp limit in that direction, later values cannot exceed it.
 			bool isNegSlope = this[min] > this[max];
-			for (long i = start; i < end; ++i) {
+			for (long i = start; i <= end; ++i) {
 				long value = this[i];
 				if (value > maxValue) {
 					maxValue = value;
