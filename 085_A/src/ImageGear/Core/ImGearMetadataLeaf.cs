@@ -60,7 +60,7 @@ namespace ImageGear.Core
 		}
 		/// <summary>
 		/// IgnoredOnSave is not copied, so a clone always reports false. Data held in a
-		/// MetadataObjectWrapper is not copied either, leaving the clone's Data null.
+		/// MetadataObjectWrapper is shared with the clone rather than copied.
 		/// </summary>
 		public override ImGearMetadataNode Clone()
 		{
@@ -79,6 +79,10 @@ namespace ImageGear.Core
 				// A shallow array copy is enough because only arrays of value types or strings are
 				// accepted.
 				clone.m_data = ((Array)m_data).Clone();
+			}
+			else if(m_data is MetadataObjectWrapper)
+			{
+				clone.m_data = m_data;
 			}
 
 			clone.NativeType = NativeType;
