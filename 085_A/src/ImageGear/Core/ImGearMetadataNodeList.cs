@@ -390,11 +390,17 @@ namespace ImageGear.Core
         }
 
         /// <summary>
-        /// Clears the entries without calling ResetOwner, so removed nodes still report this list's
-        /// owner as their parent and cannot be added elsewhere.
+        /// Clears the entries and calls ResetOwner on each owned node, so removed nodes can be
+        /// added elsewhere.
         /// </summary>
         public void Clear()
         {
+            foreach (object o in list)
+            {
+                ImGearMetadataNode n = (ImGearMetadataNode)o;
+                if (n.Parent != null)
+                    n.ResetOwner();
+            }
             this.list.Clear();
         }
 
