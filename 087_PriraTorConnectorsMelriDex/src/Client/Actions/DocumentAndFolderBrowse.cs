@@ -38,8 +38,9 @@ namespace PriraTor.Connectors.MelriDex.Client.Actions
             // window manager reads and updates.
             setting_definitions[BROWSE_FORM_POSITION].Visible = false;
 
-            // Registered on every call to SettingDefinitions, so each call adds another handler to
-            // the same settings object.
+            // Removed before registering so repeated calls leave a single handler on the same
+            // settings object.
+            setting_definitions.SettingBrowsing -= OnSettingBrowsing;
             setting_definitions.SettingBrowsing += OnSettingBrowsing;
 
             return true;

@@ -54,6 +54,7 @@ namespace PriraTor.Connectors.MelriDex.Client.Actions
 
 			// Both visible browse settings share this handler, so either one opens the same folder
 			// picker.
+			setting_definitions.SettingBrowsing -= OnSettingBrowsing;
 			setting_definitions.SettingBrowsing += OnSettingBrowsing;
 
 			return true;

@@ -34,6 +34,7 @@ namespace PriraTor.Connectors.MelriDex.Client.Actions
 			setting_definitions.AddTextSetting(BROWSE_FORM_POSITION, "Browse Form Position");
 			setting_definitions[BROWSE_FORM_POSITION].Visible = false;
 
+			setting_definitions.SettingBrowsing -= OnSettingBrowsing;
 			setting_definitions.SettingBrowsing += OnSettingBrowsing;
 
 			return true;

@@ -52,6 +52,7 @@ namespace PriraTor.Connectors.MelriDex.Client.Actions
             setting_definitions[LOOKUP_FORM_POSITION].Visible = false;
 
             // Handle setting browsing event
+            setting_definitions.SettingBrowsing -= OnSettingBrowsing;
             setting_definitions.SettingBrowsing += OnSettingBrowsing;
 
             return true;

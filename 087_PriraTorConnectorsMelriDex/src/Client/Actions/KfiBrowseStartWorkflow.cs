@@ -57,6 +57,7 @@ namespace PriraTor.Connectors.MelriDex.Client.Actions
             
             // The folder picker runs in OnSettingBrowsing when the Folder Path browse button is
             // pressed during field setup.
+            setting_definitions.SettingBrowsing -= OnSettingBrowsing;
             setting_definitions.SettingBrowsing += OnSettingBrowsing;
             
             return true;
