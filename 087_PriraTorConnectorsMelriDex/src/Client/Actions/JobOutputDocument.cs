@@ -125,59 +125,62 @@ namespace PriraTor.Connectors.MelriDex.Client.Actions
 					return result;
 				}
 
-				var view = new OutputDocumentView();
-
-				var default_folder_path = output_settings[DEFAULT_FOLDER].Value;
-
-				var viewModel = new OutputDocumentViewModel(context, client, document_path, default_folder_path, view);
-
-				view.DataContext = viewModel;
-
-				// New Document is the default; it is only replaced below when an earlier step's
-				// document can be loaded.
-				viewModel.SaveMethod = OutputDocumentMethods.NewDocument;
-
-				viewModel.NewDocumentWindowPosition = output_settings[NEW_DOCUMENT_WINDOW_POSITION];
-				viewModel.BrowseFormPosition = output_settings[BROWSE_FORM_POSITION];
-				viewModel.WorkflowFormPosition = output_settings[WORKFLOW_FORM_POSITION];
-
-				// Runs after the view model is built, so a remembered folder overrides the default
-				// folder path.
-				if (output_settings[REUSE_LAST_FOLDER].Checked)
+				using (client)
 				{
-					viewModel.ReuseFolderPath = true;
-					viewModel.FolderPath = output_settings[LAST_FOLDER].Value;
-				}
+					var view = new OutputDocumentView();
 
-				// When a previous action produced a document id and the view model can resolve it,
-				// the save method switches to New Version so the scan extends that document.
-				if (context.PreviousDocumentReferences.TryGetDocumentId(context.Logger, out int document_id))
-				{
-					if (viewModel.TrySetDocumentById(document_id))
+					var default_folder_path = output_settings[DEFAULT_FOLDER].Value;
+
+					var viewModel = new OutputDocumentViewModel(context, client, document_path, default_folder_path, view);
+
+					view.DataContext = viewModel;
+
+					// New Document is the default; it is only replaced below when an earlier step's
+					// document can be loaded.
+					viewModel.SaveMethod = OutputDocumentMethods.NewDocument;
+
+					viewModel.NewDocumentWindowPosition = output_settings[NEW_DOCUMENT_WINDOW_POSITION];
+					viewModel.BrowseFormPosition = output_settings[BROWSE_FORM_POSITION];
+					viewModel.WorkflowFormPosition = output_settings[WORKFLOW_FORM_POSITION];
+
+					// Runs after the view model is built, so a remembered folder overrides the default
+					// folder path.
+					if (output_settings[REUSE_LAST_FOLDER].Checked)
 					{
-						viewModel.SaveMethod = OutputDocumentMethods.NewVersion;
+						viewModel.ReuseFolderPath = true;
+						viewModel.FolderPath = output_settings[LAST_FOLDER].Value;
 					}
+
+					// When a previous action produced a document id and the view model can resolve it,
+					// the save method switches to New Version so the scan extends that document.
+					if (context.PreviousDocumentReferences.TryGetDocumentId(context.Logger, out int document_id))
+					{
+						if (viewModel.TrySetDocumentById(document_id))
+						{
+							viewModel.SaveMethod = OutputDocumentMethods.NewVersion;
+						}
+					}
+
+					context.Logger.LogInformation("Showing Output Document view");
+
+					var position_setting = output_settings[OUTPUT_WINDOW_POSITION];
+
+					var dialog_result = context.GetService<IWindowManager>().ShowDialog(view, position_setting, context.OwnerWindowHandle, WindowStartupLocation.CenterOwner);
+
+					if (dialog_result == true)
+					{
+						// Folder choices are written back only on OK, so a cancelled dialog keeps the
+						// earlier last-folder state.
+						output_settings[REUSE_LAST_FOLDER].Checked = viewModel.ReuseFolderPath;
+						output_settings[LAST_FOLDER].Value = viewModel.FolderPath;
+
+						document_references.AddDocumentId(viewModel.SavedDocumentId.GetValueOrDefault());
+
+						return ActionResult.Success;
+					}
+
+					return ActionResult.Cancelled;
 				}
-
-				context.Logger.LogInformation("Showing Output Document view");
-
-				var position_setting = output_settings[OUTPUT_WINDOW_POSITION];
-
-				var dialog_result = context.GetService<IWindowManager>().ShowDialog(view, position_setting, context.OwnerWindowHandle, WindowStartupLocation.CenterOwner);
-
-				if (dialog_result == true)
-				{
-					// Folder choices are written back only on OK, so a cancelled dialog keeps the
-					// earlier last-folder state.
-					output_settings[REUSE_LAST_FOLDER].Checked = viewModel.ReuseFolderPath;
-					output_settings[LAST_FOLDER].Value = viewModel.FolderPath;
-
-					document_references.AddDocumentId(viewModel.SavedDocumentId.GetValueOrDefault());
-
-					return ActionResult.Success;
-				}
-
-				return ActionResult.Cancelled;
 			}
 			catch (System.Exception ex)
 			{
