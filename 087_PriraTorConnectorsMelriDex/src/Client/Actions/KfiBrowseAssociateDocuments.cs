@@ -158,7 +158,7 @@ namespace PriraTor.Connectors.MelriDex.Client.Actions
 								switch (overwriteDialogResult)
 								{
 									case DialogResult.Yes:
-										display_values[0] += AssociateDocumentSerialiser.Join(display_values[0], associatedDocumentPath);
+										display_values[0] = AssociateDocumentSerialiser.Join(display_values[0], associatedDocumentPath);
 										break;
 									case DialogResult.No:
 										display_values[0] = AssociateDocumentSerialiser.Serialise(associatedDocumentPath);
