@@ -13,15 +13,16 @@ namespace PriraTor.Connectors.MelriDex.Common
         public static string Serialise(FlowStartProperties flow)
         {
             string ret = flow.FlowDefinitionId.ToString();
-            // Players and groups are written only when both lists are set, so a flow with just one
-            // list serialises to the bare definition id.
-            if (flow.PlayerIds != null && flow.GroupIds != null)
+            // Players are written when set, and groups only after players, so a flow with just a
+            // group list serialises to the bare definition id.
+            if (flow.PlayerIds != null)
             {
                 // Add the player list
                 ret += "::" + string.Join(",", flow.PlayerIds.Select(coworker_id => coworker_id.ToString()));
 
                 // add the group list
-                ret += "::" + string.Join(",", flow.GroupIds.Select(group_d => group_d.ToString()));
+                if (flow.GroupIds != null)
+                    ret += "::" + string.Join(",", flow.GroupIds.Select(group_d => group_d.ToString()));
             }
             return ret;
         }
