@@ -325,7 +325,7 @@ namespace PriraTor.Connectors.MelriDex.UI.ViewModels
 
                 // Restores the extension removed from Name at load, e.g. "Invoice" + ".pdf" gives
                 // "Invoice.pdf".
-                payload.DocumentName = Path.ChangeExtension(Name, Extension);
+                payload.DocumentName = Name + Extension;
                 payload.Description = Description;
                 payload.DocumentTypeID = SelectedDocumentType?.Value?.TypeId;
                 payload.PercentComplete = CompletedDocument ? 100 : 0;
