@@ -117,8 +117,8 @@ namespace PriraTor.Connectors.MelriDex.UI.ViewModels
                     case EditorTypes.Combo:
                     case EditorTypes.List:
                         // The cast relies on List<string> being covariant to IEnumerable<object>.
-                        // If ListItems is null because loading failed, this throws.
-                        if (!((IEnumerable<object>)ListItems).Contains(Value))
+                        // If ListItems is null because loading failed, the value is invalid.
+                        if (ListItems == null || !((IEnumerable<object>)ListItems).Contains(Value))
                         {
                             return false;
                         }
