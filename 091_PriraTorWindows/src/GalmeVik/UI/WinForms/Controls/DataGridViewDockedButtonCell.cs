@@ -122,7 +122,7 @@ namespace GalmeVik.UI.WinForms.Controls
         {
             // Pressing only latches when the pointer is already over the button, so a press on the
             // cell padding never shows a pressed look.
-            if (e.RowIndex == RowIndex && e.Button == MouseButtons.Left && IsMouseOverContent)
+            if (e.RowIndex == RowIndex && e.Button == MouseButtons.Left && IsMouseOverContent && Enabled)
             {
                 ButtonState |= ButtonState.Pushed;
             }
@@ -170,7 +170,10 @@ namespace GalmeVik.UI.WinForms.Controls
                 // The release raises the click even without a matching key-down on this cell,
                 // because the pushed flag is not checked here.
                 ButtonState &= ~ButtonState.Pushed;
-                RaiseCellContentClick(new DataGridViewCellEventArgs(ColumnIndex, RowIndex));
+                if (Enabled)
+                {
+                    RaiseCellContentClick(new DataGridViewCellEventArgs(ColumnIndex, RowIndex));
+                }
                 e.Handled = true;
             }
         }

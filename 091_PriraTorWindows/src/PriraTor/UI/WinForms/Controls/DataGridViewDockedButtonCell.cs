@@ -123,7 +123,7 @@ public class DataGridViewDockedButtonCell : DataGridViewCell
 	{
 		// A press counts only when it starts over the drawn button, not over the cell padding
 		// around it.
-		if (e.RowIndex == RowIndex && e.Button == MouseButtons.Left && IsMouseOverContent)
+		if (e.RowIndex == RowIndex && e.Button == MouseButtons.Left && IsMouseOverContent && Enabled)
 		{
 			ButtonState |= ButtonState.Pushed;
 		}
@@ -166,7 +166,10 @@ public class DataGridViewDockedButtonCell : DataGridViewCell
 		if (rowIndex == RowIndex && e.KeyCode == Keys.Space && !e.Alt && !e.Control && !e.Shift)
 		{
 			ButtonState &= ~ButtonState.Pushed;
-			RaiseCellContentClick(new DataGridViewCellEventArgs(ColumnIndex, RowIndex));
+			if (Enabled)
+			{
+				RaiseCellContentClick(new DataGridViewCellEventArgs(ColumnIndex, RowIndex));
+			}
 			e.Handled = true;
 		}
 	}
