@@ -148,7 +148,10 @@ namespace GalmeVik.UI.WinForms.Controls
                 // The pushed flag is cleared before the event is raised, so a handler that
                 // repaints sees the button drawn as normal.
                 ButtonState &= ~ButtonState.Pushed;
-                RaiseCellContentClick(new DataGridViewCellEventArgs(ColumnIndex, RowIndex));
+                if (IsMouseOverContent)
+                {
+                    RaiseCellContentClick(new DataGridViewCellEventArgs(ColumnIndex, RowIndex));
+                }
             }
         }
 
@@ -200,6 +203,7 @@ namespace GalmeVik.UI.WinForms.Controls
             if (rowIndex == RowIndex)
             {
                 IsMouseOverContent = false;
+                ButtonState &= ~ButtonState.Pushed;
             }
         }
 

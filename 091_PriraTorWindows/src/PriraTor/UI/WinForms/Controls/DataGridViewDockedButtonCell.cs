@@ -145,7 +145,10 @@ public class DataGridViewDockedButtonCell : DataGridViewCell
 		if (e.RowIndex == RowIndex && e.Button == MouseButtons.Left && (ButtonState & ButtonState.Pushed) != 0)
 		{
 			ButtonState &= ~ButtonState.Pushed;
-			RaiseCellContentClick(new DataGridViewCellEventArgs(ColumnIndex, RowIndex));
+			if (IsMouseOverContent)
+			{
+				RaiseCellContentClick(new DataGridViewCellEventArgs(ColumnIndex, RowIndex));
+			}
 		}
 	}
 
@@ -195,6 +198,7 @@ public class DataGridViewDockedButtonCell : DataGridViewCell
 		if (rowIndex == RowIndex)
 		{
 			IsMouseOverContent = false;
+			ButtonState &= ~ButtonState.Pushed;
 		}
 	}
 
