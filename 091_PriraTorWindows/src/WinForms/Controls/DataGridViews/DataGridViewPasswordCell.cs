@@ -35,8 +35,8 @@ public class DataGridViewPasswordCell : DataGridViewTextBoxCell
         DataGridViewDataErrorContexts context)
     {
         // Keep the raw text so the editing control can show it instead of the masked string. A
-        // null value falls back to the cell's own text.
-        _unformattedValue = value?.ToString() ?? this.ToString();
+        // null value becomes empty text.
+        _unformattedValue = value?.ToString() ?? string.Empty;
         // A zero PasswordChar turns masking off and uses the normal formatting. Otherwise the mask
         // has the same length as the raw text, so "abc" shows as "***".
         return PasswordChar != 0
