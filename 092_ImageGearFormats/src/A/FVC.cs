@@ -36,7 +36,7 @@ namespace A
 
     public ImGearMetadataFormats C
     {
-      get { return ImGearMetadataFormats.IPTC; }
+      get { return ImGearMetadataFormats.TIFF; }
     }
   }
 }
