@@ -282,15 +282,15 @@ namespace ImageGear.Formats.XMP.DynamicMedia {
 		internal ImGearDynamicMediaXMPMetadata(ImGearMetadataTree tree) : base(tree) { }
 		public ImGearDynamicMediaXMPMetadata() : base() { }
 		/// <summary>
-		/// The tree child is found and checked by this key, not by the "xmpDM:" names used for the
-		/// individual properties.
+		/// The tree child is found and checked by this key, the same "xmpDM:" prefix that the
+		/// individual property names carry.
 		/// </summary>
-		private static string prefix = "xmp:";
+		private static string prefix = "xmpDM:";
 		internal override string G { get { return ImGearDynamicMediaXMPMetadata.prefix; } }
 		private static string ns = "http://ns.adobe.com/xmp/1.0/DynamicMedia/";
 		internal override string H { get { return ImGearDynamicMediaXMPMetadata.ns; } }
 		/// <summary>
-		/// Returns null when the tree has no child under the "xmp:" key. Otherwise the wrapper is
+		/// Returns null when the tree has no child under the "xmpDM:" key. Otherwise the wrapper is
 		/// cached in the child's F, so later calls on the same child return the same instance.
 		/// </summary>
 		internal static ImGearDynamicMediaXMPMetadata OC(ImGearMetadataTree tree) {
@@ -305,15 +305,15 @@ namespace ImageGear.Formats.XMP.DynamicMedia {
 			return null;
 		}
 		/// <summary>
-		/// Replaces the "xmp:" child of the tree with the node of the given metadata. Passing null
+		/// Replaces the "xmpDM:" child of the tree with the node of the given metadata. Passing null
 		/// only removes the existing child.
 		/// </summary>
 		internal static void PC(ImGearMetadataTree tree, ImGearDynamicMediaXMPMetadata metadata) {
-			// The node being attached must carry the "xmp:" name. Without this check, OC could not
+			// The node being attached must carry the "xmpDM:" name. Without this check, OC could not
 			// find the node again after it is stored under another name.
 			if (metadata != null && metadata.I.Name != ImGearDynamicMediaXMPMetadata.prefix) { ImGearException.ThrowError(ImGearErrorCodes.InvalidFormat, "Metadata format must be " + ImGearDynamicMediaXMPMetadata.prefix + "."); }
 			// The old child is removed before the new one is added, so the tree never holds two
-			// "xmp:" children.
+			// "xmpDM:" children.
 			tree.Children.Remove(ImGearDynamicMediaXMPMetadata.prefix);
 			if (metadata != null) { tree.Children.Add(metadata.I); }
 		}
