@@ -14,13 +14,13 @@ namespace ImageGear.Formats.XMP.EXIFAux
         /// </summary>
         public ImGearEXIFAuxXMPMetadata() { }
 
-        const string name = "exifEX";
-        const string nsPrefix = "http://cipa.jp/exif/1.0/";
+        const string name = "aux";
+        const string nsPrefix = "http://ns.adobe.com/exif/1.0/aux/";
         internal override string FormatMetadataName { get { return name; } }
         internal override string RegisteredNamespacePrefix { get { return nsPrefix; } }
         
         /// <summary>
-        /// Returns the wrapper for the "exifEX" child of the given node, or null when that child is
+        /// Returns the wrapper for the "aux" child of the given node, or null when that child is
         /// absent. The wrapper is cached in the node's Tag.
         /// </summary>
         internal static ImGearEXIFAuxXMPMetadata GetMetadata( ImGearMetadataTree treeNode )
@@ -40,7 +40,7 @@ namespace ImageGear.Formats.XMP.EXIFAux
         }
 
         /// <summary>
-        /// Replaces the "exifEX" child with the node of the given format; null only removes it. A
+        /// Replaces the "aux" child with the node of the given format; null only removes it. A
         /// format whose node has another name is refused.
         /// </summary>
         internal static void SetMetadata( ImGearMetadataTree treeNode, ImGearEXIFAuxXMPMetadata format )
@@ -48,7 +48,7 @@ namespace ImageGear.Formats.XMP.EXIFAux
             if( format != null && format.Node.Name != name )
                 ImGearException.ThrowError( ImGearErrorCodes.UnsupportedType, "the input format has invalid name" );
 
-            // Removal comes first so that at most one "exifEX" child remains.
+            // Removal comes first so that at most one "aux" child remains.
             treeNode.Children.Remove( name );
 
             if( format != null )
