@@ -621,8 +621,8 @@ namespace ImageGear.Formats.XMP {
 		
     ///<summary>Gets or sets the russian(moldova) value.</summary>
 		public string RussianMoldova {
-			get { return GetValue("ru-de"); }
-			set { SetValue("ru-de", value); }
+			get { return GetValue("ru-mo"); }
+			set { SetValue("ru-mo", value); }
 		}
 		
     ///<summary>Gets or sets the sanskrit value.</summary>
