@@ -569,7 +569,7 @@ namespace ImageGear.Formats.XMP {
                                     // follow the fraction.
                                     if (ZoneOffsetHour != null) {
                                         string sign = (ZoneOffsetHour.Value < 0) ? StringTable.Get(77) : StringTable.Get(109);
-                                        a += sign + string.Format(StringTable.Get(80), ZoneOffsetHour.Value);
+                                        a += sign + string.Format(StringTable.Get(80), Math.Abs(ZoneOffsetHour.Value));
                                         if (ZoneOffsetMinute != null) {
                                             a += StringTable.Get(96) + string.Format(StringTable.Get(80), ZoneOffsetMinute.Value);
                                         }
