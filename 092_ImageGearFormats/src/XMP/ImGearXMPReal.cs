@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using ImageGear.Core;
 
@@ -39,9 +40,9 @@ namespace ImageGear.Formats.XMP {
             ImGearXMPReal result = null;
 
             try {
-                // Double.Parse uses the current culture, so the decimal separator depends on
-                // culture. Overflow and FormatException are both turned into a null result.
-                result = new ImGearXMPReal(Double.Parse(text));
+                // Double.Parse uses the invariant culture, so the decimal separator is always
+                // a point. Overflow and FormatException are both turned into a null result.
+                result = new ImGearXMPReal(Double.Parse(text, CultureInfo.InvariantCulture));
             } catch (FormatException) {
                 result = null;
             }

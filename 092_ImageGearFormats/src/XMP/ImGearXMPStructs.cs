@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -206,16 +207,16 @@ namespace ImageGear.Formats.XMP {
                 list.Add(new XmpDescriptor(StringTable.Get(142), m_Type.Value.ToString()));
 
             if (m_Cyan != null)
-                list.Add(new XmpDescriptor(StringTable.Get(151), m_Cyan.Value.ToString()));
+                list.Add(new XmpDescriptor(StringTable.Get(151), m_Cyan.Value.ToString(CultureInfo.InvariantCulture)));
 
             if (m_Magenta != null)
-                list.Add(new XmpDescriptor(StringTable.Get(160), m_Magenta.Value.ToString()));
+                list.Add(new XmpDescriptor(StringTable.Get(160), m_Magenta.Value.ToString(CultureInfo.InvariantCulture)));
 
             if (m_Yellow != null)
-                list.Add(new XmpDescriptor(StringTable.Get(175), m_Yellow.Value.ToString()));
+                list.Add(new XmpDescriptor(StringTable.Get(175), m_Yellow.Value.ToString(CultureInfo.InvariantCulture)));
 
             if (m_Black != null)
-                list.Add(new XmpDescriptor(StringTable.Get(188), m_Black.Value.ToString()));
+                list.Add(new XmpDescriptor(StringTable.Get(188), m_Black.Value.ToString(CultureInfo.InvariantCulture)));
 
             if (m_Red != null)
                 list.Add(new XmpDescriptor(StringTable.Get(199), m_Red.Value.ToString()));
@@ -227,7 +228,7 @@ namespace ImageGear.Formats.XMP {
                 list.Add(new XmpDescriptor(StringTable.Get(217), m_Blue.Value.ToString()));
 
             if (m_L != null)
-                list.Add(new XmpDescriptor(StringTable.Get(226), m_L.Value.ToString()));
+                list.Add(new XmpDescriptor(StringTable.Get(226), m_L.Value.ToString(CultureInfo.InvariantCulture)));
 
             if (m_A != null)
                 list.Add(new XmpDescriptor(StringTable.Get(229), m_A.Value.ToString()));
@@ -327,10 +328,10 @@ namespace ImageGear.Formats.XMP {
             List<XmpDescriptor> list = new List<XmpDescriptor>();
 
             if (m_Width != null)
-                list.Add(new XmpDescriptor(StringTable.Get(235), m_Width.Value.ToString()));
+                list.Add(new XmpDescriptor(StringTable.Get(235), m_Width.Value.ToString(CultureInfo.InvariantCulture)));
 
             if (m_Height != null)
-                list.Add(new XmpDescriptor(StringTable.Get(238), m_Height.Value.ToString()));
+                list.Add(new XmpDescriptor(StringTable.Get(238), m_Height.Value.ToString(CultureInfo.InvariantCulture)));
 
             if (m_Unit != null)
                 list.Add(new XmpDescriptor(StringTable.Get(241), m_Unit.Value.ToString()));

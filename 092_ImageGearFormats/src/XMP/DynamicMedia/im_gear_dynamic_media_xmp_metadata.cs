@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using ImageGear.Core;
 using A;
 
@@ -215,8 +216,8 @@ namespace ImageGear.Formats.XMP.DynamicMedia {
 			List<DVC> temp = new List<DVC>();
 			if (quality != null) { temp.Add(new DVC("xmpDM:quality", quality.Value.ToString())); }
 			// Must use the same capitalized name that SD accepts.
-			if (frameSize != null) { temp.Add(new DVC("xmpDM:FrameSize", frameSize.Value.ToString())); }
-			if (frameOverlappingPercentage != null) { temp.Add(new DVC("xmpDM:FrameOverlappingPercentage", frameOverlappingPercentage.Value.ToString())); }
+			if (frameSize != null) { temp.Add(new DVC("xmpDM:FrameSize", frameSize.Value.ToString(CultureInfo.InvariantCulture))); }
+			if (frameOverlappingPercentage != null) { temp.Add(new DVC("xmpDM:FrameOverlappingPercentage", frameOverlappingPercentage.Value.ToString(CultureInfo.InvariantCulture))); }
 			// Returns null when no field is set.
 			if (temp.Count > 0) { return temp.ToArray(); }
 			return null;
@@ -266,7 +267,7 @@ namespace ImageGear.Formats.XMP.DynamicMedia {
 		internal override DVC[] TD() {
 			List<DVC> temp = new List<DVC>();
 			if (useFileBeatsMarker != null) { temp.Add(new DVC("xmpDM:useFileBeatsMarker", useFileBeatsMarker.Value.ToString())); }
-			if (riseInDecibel != null) { temp.Add(new DVC("xmpDM:riseInDecibel", riseInDecibel.Value.ToString())); }
+			if (riseInDecibel != null) { temp.Add(new DVC("xmpDM:riseInDecibel", riseInDecibel.Value.ToString(CultureInfo.InvariantCulture))); }
 			if (riseInTimeDuration != null) { temp.Add(new DVC("xmpDM:riseInTimeDuration", riseInTimeDuration.Value.ToString())); }
 			// Returns null when no field is set.
 			if (temp.Count > 0) { return temp.ToArray(); }
