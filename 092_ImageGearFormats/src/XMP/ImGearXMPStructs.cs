@@ -414,7 +414,7 @@ namespace ImageGear.Formats.XMP {
     public class ImGearXMPFont : ImGearXMPStructure {
 
         ///<exclude/>
-        internal const string FontNamespace = "http:ns.adobe.com/xap/1.0/sType/Font#";
+        internal const string FontNamespace = "http://ns.adobe.com/xap/1.0/sType/Font#";
         internal const string Font = "stFnt";
 
         //////////////////////////////////////////////////
