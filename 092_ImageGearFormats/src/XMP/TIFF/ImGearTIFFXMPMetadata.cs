@@ -338,10 +338,10 @@ namespace ImageGear.Formats.XMP.TIFF
             }
         }
         /// <summary>
-        /// The name string is spelled the same as the property; it is the lookup key for this
+        /// The name string uses the schema tag spelling; it is the lookup key for this
         /// value.
         /// </summary>
-        private const string PN_PRIMARYCROMATICITIES = "PrimaryCromaticities";
+        private const string PN_PRIMARYCROMATICITIES = "PrimaryChromaticities";
 
         public ImGearXMPSeq<ImGearXMPRational> YCbCrCoefficients
         {
@@ -452,9 +452,9 @@ namespace ImageGear.Formats.XMP.TIFF
             }
         }
         /// <summary>
-        /// This key is lowercase "artist", unlike the other names in this class.
+        /// This key matches the schema tag name "Artist".
         /// </summary>
-        private const string PN_ARTIST = "artist";
+        private const string PN_ARTIST = "Artist";
 
         public ImGearXMPLangAlt Copyright
         {
