@@ -90,9 +90,8 @@ namespace IXVEVO.GARROLOR.ServiceModel
                 // This avoids an exception when the prop is null and the type is specifically given as TrimStringProperty or TrimProperty<T>
                 type = prop.GetType();
             }
-            // The generic-type check reads TrimStringProperty's type info rather than the type
-            // passed in.
-            var typeInfo = typeof(TrimStringProperty).GetTypeInfo();
+            // The generic-type check reads the type info of the type passed in.
+            var typeInfo = type.GetTypeInfo();
             if (type == typeof(TrimStringProperty) || (typeInfo.IsGenericType && type.GetGenericTypeDefinition() == typeof(TrimProperty<>)))
             {
                 // Deal with cases where ValueOrDefault gives us back a null instead of a (default) value for the given type.
