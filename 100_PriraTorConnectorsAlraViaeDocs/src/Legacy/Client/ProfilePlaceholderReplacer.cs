@@ -40,9 +40,9 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy.Client
 
                         if (text.Contains("%TIME%"))
                         {
-                            // "hh" is the 12-hour clock with no AM/PM, so 14:05:09 becomes
-                            // "02/05/09". The separators are slashes, matching the date format.
-                            new_text = new_text.Replace("%TIME%", DateTime.Now.ToString("hh/mm/ss"));
+                            // "HH" is the 24-hour clock, so 14:05:09 becomes
+                            // "14/05/09". The separators are slashes, matching the date format.
+                            new_text = new_text.Replace("%TIME%", DateTime.Now.ToString("HH/mm/ss"));
                         }
 
                         if (text.Contains("%FILENAME%"))

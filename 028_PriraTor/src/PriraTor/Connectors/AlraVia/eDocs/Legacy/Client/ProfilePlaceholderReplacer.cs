@@ -43,9 +43,9 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy.Client
 
                         if (text.Contains("%TIME%"))
                         {
-                            // The "hh" pattern is a 12-hour clock with no AM/PM, so 14:05:09
-                            // becomes "02/05/09".
-                            temp = temp.Replace(@"%TIME%", DateTime.Now.ToString("hh/mm/ss"));
+                            // The "HH" pattern is a 24-hour clock, so 14:05:09 becomes
+                            // "14/05/09".
+                            temp = temp.Replace(@"%TIME%", DateTime.Now.ToString("HH/mm/ss"));
                         }
 
                         if (text.Contains(@"%FILENAME%"))
