@@ -1761,7 +1761,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 _logger.LogDebugMessage(LogLevel.Information, $"Profile Form return value = {formResult}");
 
                 // Save profile only when user selects OK
-                if ((formResult & DOCSObjectsV5.FormsResults.FR_OK) == DOCSObjectsV5.FormsResults.FR_OK)
+                if ((int)formResult > 0 && (formResult & DOCSObjectsV5.FormsResults.FR_OK) == DOCSObjectsV5.FormsResults.FR_OK)
                 {
                     _logger.LogDebugMessage(LogLevel.Information, "Saving Profile");
 

@@ -1423,9 +1423,9 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 divisionProfile.Columns[PROPERTY_ITEM_TYPE].Value = DOCUMENT_TYPE;
 
                 _logger.LogDebugMessage(LogLevel.Debug, $"Profile Form return value = {formResult}");
-                // The form result is tested as a bit flag, so any result that has the FR_OK bit
-                // set is treated as accepted, not only an exact FR_OK value.
-                if ((formResult & FormsResults.FR_OK) == FormsResults.FR_OK)
+                // The form result is tested as a bit flag, so FR_OK with other flags set is
+                // accepted; a negative error code is not.
+                if ((int)formResult > 0 && (formResult & FormsResults.FR_OK) == FormsResults.FR_OK)
                 {
                     _logger.LogDebugMessage(LogLevel.Debug, "Saving Profile");
                     if (!divisionProfile.Save())

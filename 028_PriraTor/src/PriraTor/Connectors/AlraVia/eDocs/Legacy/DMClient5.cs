@@ -1683,8 +1683,9 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 }
                 _logger.LogInformation($"Profile Form return value = {result}");
                 // When the form is hidden, the result is FR_OK, so it always saves. The FR_OK flag
-                // is tested with a bitwise AND rather than equality.
-                if ((result & Interop.DOCSObjectsV5.FormsResults.FR_OK) == Interop.DOCSObjectsV5.FormsResults.FR_OK)
+                // is tested with a bitwise AND rather than equality, on a result that is not a
+                // negative error code.
+                if ((int)result > 0 && (result & Interop.DOCSObjectsV5.FormsResults.FR_OK) == Interop.DOCSObjectsV5.FormsResults.FR_OK)
                 {
                     _logger.LogInformation("Saving Profile");
                     // A false from Save with SV_PutAway is reported as a cancel, not an error.

@@ -1729,7 +1729,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 _logger.LogInformation($"Profile Form return value = {profile_form_results}");
 
                 //check user didnt cancel the profile form
-                if ((profile_form_results & FormsResults.FR_OK) == FormsResults.FR_OK)
+                if ((int)profile_form_results > 0 && (profile_form_results & FormsResults.FR_OK) == FormsResults.FR_OK)
                 {
                     _logger.LogInformation("Saving Profile");
                     // A false Save is reported as a cancel, not an error.
