@@ -144,6 +144,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
 						_lastLibrary = login.GetLoginLibrary();
 						_lastUserID = username;
 						_lastUserPassword = password;
+						_isConnected = true;
 						result = true;
 					}
 					else
