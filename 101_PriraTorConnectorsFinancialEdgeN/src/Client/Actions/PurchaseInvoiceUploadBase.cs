@@ -92,7 +92,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Client.Actions
             upload_field_set.AddField("Name", "", false, STRING_FIELD_TYPES, IntegrationDataTypes.STRING, 0, 0, ValueRequiredTypes.None, false);
             upload_field_set.AddField("Type", "", false, STRING_FIELD_TYPES, IntegrationDataTypes.STRING, 0, 0, ValueRequiredTypes.None, true);
             upload_field_set.AddField("Link URL", "", false, STRING_FIELD_TYPES, IntegrationDataTypes.STRING, 0, 0, ValueRequiredTypes.None, false);
-            upload_field_set.AddField("Media Type", "", false, INTEGER_FIELD_TYPES, IntegrationDataTypes.INTEGER, 0, 0, ValueRequiredTypes.None, true);
+            upload_field_set.AddField("Media Type", "", false, STRING_FIELD_TYPES, IntegrationDataTypes.STRING, 0, 0, ValueRequiredTypes.None, true);
         }
 
         /// <summary>

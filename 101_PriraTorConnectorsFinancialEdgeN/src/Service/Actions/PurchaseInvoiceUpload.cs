@@ -62,7 +62,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Service.Actions
             attachment_fields.AddField("Name", string.Empty, false, STRING_FIELD_TYPES, STRING, default, default, ValueRequiredTypes.NotRequired);
             attachment_fields.AddField("Type", string.Empty, false, STRING_FIELD_TYPES, STRING, default, default, ValueRequiredTypes.NotRequired);
             attachment_fields.AddField("Link URL", string.Empty, false, STRING_FIELD_TYPES, STRING, default, default, ValueRequiredTypes.NotRequired);
-            attachment_fields.AddField("Media Type", string.Empty, false, INTEGER_FIELD_TYPES, INTEGER, default, default, ValueRequiredTypes.NotRequired);
+            attachment_fields.AddField("Media Type", string.Empty, false, STRING_FIELD_TYPES, STRING, default, default, ValueRequiredTypes.NotRequired);
 
             // Custom Fields
             var custom_fields = upload_field_set.AddFieldSet("Custom Fields", ALL_FIELD_TYPES, true, ValueRequiredTypes.NotRequired);
