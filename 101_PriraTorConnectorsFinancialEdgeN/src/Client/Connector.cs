@@ -181,8 +181,9 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Client
 
       SessionData session_data;
 
-      // Dictionary is not locked, so concurrent first calls with a new key can both try to add and
-      // the second Add throws.
+      // Dictionary is locked, so concurrent first calls with a new key share one SessionData.
+      lock (_sessions)
+      {
       if (_sessions.TryGetValue(sessionkey, out session_data))
       {
         context.LogDebugMessage(LogLevel.Plugin, $"Found existing session data: Key='{sessionkey}'");
@@ -192,6 +193,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Client
         context.LogDebugMessage(LogLevel.Plugin, $"Creating new session data: Key='{sessionkey}'");
         session_data = new SessionData(oauth_client);
         _sessions.Add(sessionkey, session_data);
+      }
       }
 
       IAuthorizationProvider authorisation_provider = AuthorisationProviderFactory(context, auth_type);
