@@ -63,8 +63,8 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Forms
 
 			var statuses = new List<ComboBoxItem>();
 			statuses.Add(new ComboBoxItem("Active", CreateVendorVendorStatus.Active));
-			statuses.Add(new ComboBoxItem("Inactive", CreateVendorVendorStatus.Active));
-			statuses.Add(new ComboBoxItem("On hold", CreateVendorVendorStatus.Active));
+			statuses.Add(new ComboBoxItem("Inactive", CreateVendorVendorStatus.Inactive));
+			statuses.Add(new ComboBoxItem("On hold", CreateVendorVendorStatus.OnHold));
 			Status_ComboBox.DisplayMember = nameof(ComboBoxItem.Name);
 			Status_ComboBox.DataSource = statuses;
 			Status_ComboBox.SelectedItem = statuses[0];
