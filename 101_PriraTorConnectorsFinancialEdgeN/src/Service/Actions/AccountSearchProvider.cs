@@ -49,7 +49,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Service.Actions
         {
         }
 
-        protected override Task<IEnumerable<AccountSummary>> SearchItemsAsync(IContext context,
+        protected override async Task<IEnumerable<AccountSummary>> SearchItemsAsync(IContext context,
             ISettings connection_settings, ClientAuthorisation client_authorisation, string search_text,
             int max_results)
         {
@@ -59,7 +59,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Service.Actions
             {
                 // Pages are fetched by offset and limit until the results run out or max_results
                 // is reached.
-                return CollectionUtil.GetAllAsync<AccountSummary>(async (offset, limit) =>
+                return await CollectionUtil.GetAllAsync<AccountSummary>(async (offset, limit) =>
                 {
                     var result = await client.SearchAccountAsync(offset, limit, search_text).ConfigureAwait(false);
                     // Count is passed with the page's items so paging can tell when the results
