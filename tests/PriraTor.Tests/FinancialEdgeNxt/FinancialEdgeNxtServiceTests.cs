@@ -43,13 +43,13 @@ namespace PriraTor.Tests.FinancialEdgeNxt
         }
 
         /// <summary>Runs the action of that id behind the licence check, with the app's connection and the stand-in's token.</summary>
-        private Task<T> Run<TAction, T>(string action_id, Func<TAction, ServiceContext, ConnectorSettings, ClientAuthorisation, Task<T>> run)
+        private Task<T> Run<TAction, T>(string action_id, Func<TAction, ServiceContext, ConnectorSettings, ClientAuthorisation, Task<T>> run, string access_token = null)
             where TAction : class, IActionProvider
         {
             var token = _sky.Token();
             var authorisation = new ClientAuthorisation
             {
-                Type = InteractiveAuthorisationTypes.OAuth2, OAuth = new OAuth2ClientAuthorisation { AccessToken = token.AccessToken, ExpiresAt = token.ExpiresAt.UtcDateTime }
+                Type = InteractiveAuthorisationTypes.OAuth2, OAuth = new OAuth2ClientAuthorisation { AccessToken = access_token ?? token.AccessToken, ExpiresAt = token.ExpiresAt.UtcDateTime }
             };
             return IntegrationServer.BehindLicenceCheck<TAction, T>(_connector, action_id, (operation, action, context) =>
             {
@@ -78,7 +78,7 @@ namespace PriraTor.Tests.FinancialEdgeNxt
         }
 
         /// <summary>Uploads invoice.pdf as invoice INV-42 of the vendor (as the client sends it, "id | name"), attached as a physical file.</summary>
-        private Task<(ActionResult Result, PriraTor.Connectors.Sdk.Core.IDocumentReferenceCollection References)> UploadInvoice(string vendor)
+        private Task<(ActionResult Result, PriraTor.Connectors.Sdk.Core.IDocumentReferenceCollection References)> UploadInvoice(string vendor, string access_token = null)
         {
             var pdf = Path.Combine(_server.Root, "invoice.pdf");
             File.WriteAllBytes(pdf, Pdf);
@@ -99,7 +99,7 @@ namespace PriraTor.Tests.FinancialEdgeNxt
                 ((TargetField)attachment.Fields["Media Type"]).Value = "Invoice";
                 var references = DocumentReferenceMapper.Map(Array.Empty<DocumentReference>());
                 return (await upload.UploadDocumentAsync(context, connection, authorisation, settings, fields, pdf, null, references, CancellationToken.None), references);
-            });
+            }, access_token);
         }
 
         [Fact]
@@ -125,9 +125,20 @@ namespace PriraTor.Tests.FinancialEdgeNxt
 
             var (result, _) = await UploadInvoice("99 | Nobody");
 
-            Assert.Equal((StatusCodes.IndexDataError, "UploadDocumentAsync Ex: One or more errors occurred. (Returned when the request is not in the correct format.)"), (result.Status, result.Errors.Single()));
+            Assert.Equal((StatusCodes.IndexDataError, "UploadDocumentAsync Ex: Returned when the request is not in the correct format."), (result.Status, result.Errors.Single()));
             Assert.DoesNotContain(_sky.Store["invoices"].AsArray(), invoice => (int)invoice["vendor_id"] == 99);
             Assert.Equal(attachments, _sky.Store["attachments"].AsArray().Count);
+        }
+
+        [Fact]
+        public async Task PurchaseInvoiceUpload_WithATokenTheApiRefuses_EndsWithSessionExpired_AndHoldsNothing()
+        {
+            var invoices = _sky.Store["invoices"].AsArray().Count;
+
+            var (result, _) = await UploadInvoice("31 | Acme Supplies", "not-issued");
+
+            Assert.Equal(StatusCodes.SessionExpired, result.Status);
+            Assert.Equal(invoices, _sky.Store["invoices"].AsArray().Count);
         }
 
         public void Dispose()

@@ -151,7 +151,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Service.Actions
                 }
 
                 // Splits[]
-                if (current_field_set.Name == "Splits" && current_field_set.Parent.Definition.TemplateName == "Split")
+                if (current_field_set.Name == "Splits" && current_field_set.Parent.Definition.TemplateName == "Distribution")
                 {
                     var split_field_set = custom_fields.Templates.FieldSets["Split"];
                     var field_set_name = $"Split[{current_field_set.Count + 1}]";
@@ -231,11 +231,9 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Service.Actions
 
                     // Post the invoice
                     context.LogDebugMessage(LogLevel.Trace, $"Creating invoice");
-                    // Blocks on the task rather than awaiting it; any HTTP failure surfaces
-                    // wrapped in an AggregateException, so the 401 and 403 filters below, which
-                    // match HttpClientException, only see errors thrown by the awaited attachment
-                    // call.
-                    var response = client.CreateInvoiceAsync(create_invoice).Result;
+                    // Awaits the task so that HTTP failures reach the 401 and 403 filters below,
+                    // which match HttpClientException.
+                    var response = await client.CreateInvoiceAsync(create_invoice).ConfigureAwait(false);
 
                     // Invoice Attachment
                     var attachment = upload_field_set.FieldSets["Attachment"];
