@@ -195,7 +195,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Service.Actions
                             return Convert.ToDateTime(obj_value).ToString("yyyy-MM-dd");
 
                         case NodePropertyTypes.DateTime:
-                            return Convert.ToDateTime(obj_value).ToString("yyyy-MM-ddThh:mm:ss");
+                            return Convert.ToDateTime(obj_value).ToString("yyyy-MM-ddTHH:mm:ss");
 
                         case NodePropertyTypes.Decimal:
                         case NodePropertyTypes.Text:
