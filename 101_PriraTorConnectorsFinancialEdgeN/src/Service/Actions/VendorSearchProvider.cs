@@ -45,7 +45,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Service.Actions
         {
         }
 
-        protected override Task<IEnumerable<VendorSummary>> SearchItemsAsync(IContext context,
+        protected override async Task<IEnumerable<VendorSummary>> SearchItemsAsync(IContext context,
             ISettings connection_settings, ClientAuthorisation client_authorisation, string search_text,
             int max_results)
         {
@@ -55,7 +55,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Service.Actions
             {
                 // Pages are fetched by offset and limit until the results run out or max_results
                 // is reached.
-                return CollectionUtil.GetAllAsync<VendorSummary>(async (offset, limit) =>
+                return await CollectionUtil.GetAllAsync<VendorSummary>(async (offset, limit) =>
                 {
                     var result = await client.VendorListAsync(offset, limit, search_text)
                         .ConfigureAwait(false);
@@ -63,7 +63,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Service.Actions
                     // Count is passed with the page's items so paging can tell when the results
                     // are exhausted.
                     return new PageResult<VendorSummary>(result.Count, result.Value);
-                }, max_results);
+                }, max_results).ConfigureAwait(false);
             }
         }
     }
