@@ -86,7 +86,11 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.SkyApi
 				{
 					var token = await Session.GetTokenAsync().ConfigureAwait(false);
 
-					var message = response.RequestMessage;
+					var original = response.RequestMessage;
+					var message = new HttpRequestMessage(original.Method, original.RequestUri);
+					message.Content = original.Content;
+					foreach(var header in original.Headers)
+						message.Headers.TryAddWithoutValidation(header.Key, header.Value);
 					// The old header is removed first because Authorization allows a single value.
 					message.Headers.Remove("Authorization");
 					message.Headers.TryAddWithoutValidation("Authorization", $"Bearer {token}");
