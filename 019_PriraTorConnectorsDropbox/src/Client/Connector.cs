@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Extensions.DependencyInjection;
 using PriraTor.Connectors.Dropbox.Client.Actions;
@@ -19,7 +20,7 @@ namespace PriraTor.Connectors.Dropbox.Client
     /// </summary>
     public class Connector : IConnector
     {
-        private SessionData _store;
+        private readonly Dictionary<string, SessionData> _stores = new Dictionary<string, SessionData>();
         /// <summary>
         /// Unique identifier for this connector
         /// </summary>
@@ -134,17 +135,23 @@ namespace PriraTor.Connectors.Dropbox.Client
                     RedirectUri = settings.RedirectUri
                 };
 
-                // The session data is created once per connector instance and reused by later
-                // clients. A memory token store built on it keeps its tokens across calls until
-                // the connector is dropped.
-                if (_store == null)
+                // The session data is created once per OAuth client and reused by later clients
+                // of it. A memory token store built on it keeps its tokens across calls until the
+                // connector is dropped.
+                var store_key = auth_client.ClientId + "|" + auth_client.RedirectUri;
+                SessionData store;
+                lock (_stores)
                 {
-                    _store = new SessionData(auth_client, null);
+                    if (!_stores.TryGetValue(store_key, out store))
+                    {
+                        store = new SessionData(auth_client, null);
+                        _stores[store_key] = store;
+                    }
                 }
 
                 IAuthorizationProvider authorisation_provider =
                     AuthorisationProviderFactory(context, settings.AuthorisationType);
-                ITokenStore token_store = TokenStoreFactory(context, connection_settings, _store);
+                ITokenStore token_store = TokenStoreFactory(context, connection_settings, store);
 
                 SafeWindowHandle safe_window_handle = null;
                 // A window handle is taken only when the owner is not a Form that needs

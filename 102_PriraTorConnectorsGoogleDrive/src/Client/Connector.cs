@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Extensions.DependencyInjection;
 using PriraTor.Connectors.Sdk.Client;
@@ -16,10 +17,9 @@ namespace PriraTor.Connectors.Google.Drive.Client
     public class Connector : IConnector
     {
         /// <summary>
-        /// Created once from the first OAuth registration seen and reused across CreateClient
-        /// calls, even if the registration setting later changes.
+        /// Session data, one instance kept per OAuth client.
         /// </summary>
-        private SessionData _store;
+        private readonly Dictionary<string, SessionData> _stores = new Dictionary<string, SessionData>();
 
         /// <inheritdoc />
         public string Id { get; } = "Google.Drive";
@@ -170,15 +170,20 @@ namespace PriraTor.Connectors.Google.Drive.Client
                         return false;
                 }
 
-                // Only the first call's client is stored, so a later switch between inbuilt and
-                // custom keeps the old SessionData.
-                if (_store == null)
+                // One SessionData is kept per OAuth client, so registrations do not share it.
+                var store_key = oauth_client.ClientId + "|" + oauth_client.RedirectUri;
+                SessionData store;
+                lock (_stores)
                 {
-                    _store = new SessionData(oauth_client);
+                    if (!_stores.TryGetValue(store_key, out store))
+                    {
+                        store = new SessionData(oauth_client);
+                        _stores[store_key] = store;
+                    }
                 }
                 
                 var provider = AuthorisationProviderFactory(context);
-                var token_store = TokenStoreFactory(context, connection_settings, _store);
+                var token_store = TokenStoreFactory(context, connection_settings, store);
 
                 // Stays null when the owner form needs cross-thread invocation, because reading
                 // the handle from this thread is not allowed.
