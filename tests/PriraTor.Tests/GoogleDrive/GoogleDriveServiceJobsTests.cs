@@ -68,6 +68,17 @@ namespace PriraTor.Tests.GoogleDrive
         }
 
         [Fact]
+        public async Task Browse_OfAnIdTheDriveDoesNotHold_Fails()
+        {
+            var browse = Action<IBrowse>("DocumentAndFolder", out var settings);
+
+            var result = await browse.GetNodeAsync(_context, _connection, _signedIn, settings, "no-such-file", CancellationToken.None);
+
+            Assert.Equal((StatusCodes.Error, "Browse failed"), (result.Status, result.Errors.First()));
+            Assert.Null(result.Node);
+        }
+
+        [Fact]
         public async Task Download_ReturnsTheFilesContentAndName()
         {
             var file = _drive.Put(GoogleDriveStandIn.ROOT, "inv.pdf", "%PDF-1.4 INV");

@@ -108,9 +108,7 @@ namespace PriraTor.Connectors.Google.Drive.Service.Actions
                 else
                 {
                     context.LogDebugMessage(Sdk.Core.LogLevel.Info, "Browse failed - " + result.ErrorMessage);
-                    // status is Successful at this point, so a failed lookup is still returned
-                    // with a Successful status.
-                    return new GetNodeResult(status.Status, new[] { "Browse failed", result.ErrorMessage });
+                    return new GetNodeResult(StatusCodes.Failed, new[] { "Browse failed", result.ErrorMessage });
                 }
 
                 return new GetNodeResult(StatusCodes.Successful, display_properties, path_node);
