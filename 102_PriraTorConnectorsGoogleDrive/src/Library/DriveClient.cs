@@ -443,7 +443,11 @@ namespace PriraTor.Connectors.Google.Drive.Library
         /// </summary>
         private async Task<bool> FileIsInUse(string file_id)
         {
-            var existing_file = await _service.Files.Get(file_id).ExecuteAsync().ConfigureAwait(false);
+            var request = _service.Files.Get(file_id);
+
+            request.Fields = DOCUMENT_FIELDS;
+
+            var existing_file = await request.ExecuteAsync().ConfigureAwait(false);
 
             return await FileIsInUse(existing_file).ConfigureAwait(false);
         }

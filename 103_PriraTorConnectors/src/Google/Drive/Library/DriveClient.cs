@@ -160,8 +160,8 @@ namespace PriraTor.Connectors.Google.Drive.Library
         /// Runs a client operation and turns failures into an error result instead of an exception.
         /// An AggregateException is flattened so the logged message is the first real inner cause.
         /// A DriveClientException is rethrown only when RethrowAuthExceptions is set; otherwise the
-        /// whole operation runs a second time. Any exception from that second run is not caught
-        /// here and reaches the caller.
+        /// whole operation runs a second time. Any exception from that second run is logged and
+        /// returned as an error result.
         /// </summary>
         async Task<DriveClientResult<TResult>> ClientCall<TResult>(ParamsAction<TResult> func)
         {
@@ -186,7 +186,15 @@ namespace PriraTor.Connectors.Google.Drive.Library
 
                 // The operation is retried exactly once. Work it already finished, such as an
                 // upload or a created folder, runs again.
-                return await func().ConfigureAwait(false);
+                try
+                {
+                    return await func().ConfigureAwait(false);
+                }
+                catch (Exception retry_ex)
+                {
+                    LogException(LogLevel.ERROR, retry_ex, true);
+                    return DriveClientResult<TResult>.Error(retry_ex.Message);
+                }
             }
             catch (Exception ex)
             {
@@ -197,7 +205,7 @@ namespace PriraTor.Connectors.Google.Drive.Library
 
         /// <summary>
         /// Same wrapping as the generic overload, for operations that return no value. A
-        /// DriveClientException also leads to a single unguarded retry here.
+        /// DriveClientException also leads to a single retry here.
         /// </summary>
         async Task<DriveClientResult> ClientCall(ParamsAction func)
         {
@@ -219,8 +227,16 @@ namespace PriraTor.Connectors.Google.Drive.Library
                     throw ex;
                 }
 
-                // Only one retry is made, and an exception from it reaches the caller.
-                return await func().ConfigureAwait(false);
+                // Only one retry is made, and an exception from it becomes an error result.
+                try
+                {
+                    return await func().ConfigureAwait(false);
+                }
+                catch (Exception retry_ex)
+                {
+                    LogException(LogLevel.ERROR, retry_ex, true);
+                    return DriveClientResult.Error(retry_ex.Message);
+                }
             }
             catch (Exception ex)
             {
@@ -563,9 +579,11 @@ namespace PriraTor.Connectors.Google.Drive.Library
 
         async Task<bool> FileIsInUse(string file_id)
         {
-            // This fetch uses default fields, and the check depends on modifiedTime being present
-            // in the response.
-            File file = await _service.Files.Get(file_id).ExecuteAsync().ConfigureAwait(false);
+            // This fetch requests document fields, and the check depends on modifiedTime being
+            // present in the response.
+            FilesResource.GetRequest request = _service.Files.Get(file_id);
+            request.Fields = DOCUMENT_FIELDS;
+            File file = await request.ExecuteAsync().ConfigureAwait(false);
             return await FileIsInUse(file).ConfigureAwait(false);
         }
 
