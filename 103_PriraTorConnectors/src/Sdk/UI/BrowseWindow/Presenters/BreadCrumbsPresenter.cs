@@ -83,7 +83,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
 
         /// <summary>
         /// Replaces the whole trail with the given path and makes its last entry current; types
-        /// other than Root and Folder become null crumbs here.
+        /// other than Root, Folder and SearchResults become null crumbs here.
         /// </summary>
         public void ViewerNavigateDeepHandler(PubSubEventArgs<System.Collections.Generic.List<IBrowseObjectBase>> args)
         {
@@ -154,7 +154,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
         }
 
         /// <summary>
-        /// Returns null for types other than Root and Folder, including SearchResults.
+        /// Returns null for types other than Root, Folder and SearchResults.
         /// </summary>
         private IBreadCrumbsButton CreateCrumb(IBrowseObjectBase item)
         {
@@ -165,6 +165,9 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                     { BrowsePathSetCommand = new RelayCommand(x => { PresenterEvents.BreadCrumbsChanged.PublishAsync(item); }) };
                 case BrowseObjectTypes.Folder:
                     return new BreadCrumbsButtonFolder<SelectEnum>((ViewerItemFolder<SelectEnum>)item)
+                    { BrowsePathSetCommand = new RelayCommand(x => { PresenterEvents.BreadCrumbsChanged.PublishAsync(item); }) };
+                case BrowseObjectTypes.SearchResults:
+                    return new BreadCrumbsButtonSearchResults<SelectEnum>((ViewerItemSearch<SelectEnum>)item)
                     { BrowsePathSetCommand = new RelayCommand(x => { PresenterEvents.BreadCrumbsChanged.PublishAsync(item); }) };
                 default:
                     return null;
