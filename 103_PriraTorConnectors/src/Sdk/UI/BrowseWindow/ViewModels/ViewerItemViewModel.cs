@@ -142,10 +142,10 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.ViewModels
 					if (x == null || x.Type == null || y == null || y.Type == null)
 						return 0;
 
-					// Groups by type first; the TypeId then orders items inside one type.
+					// Groups by type first; the Id then orders items inside one type.
 					int id_search = x.Type.CompareTo(y.Type);
 					if (id_search == 0)
-						return string.Compare(x.TypeId, y.TypeId, System.StringComparison.InvariantCultureIgnoreCase);
+						return string.Compare(x.Id, y.Id, System.StringComparison.InvariantCultureIgnoreCase);
 
 					return id_search;
 				case SortTypes.ByType:
