@@ -401,12 +401,12 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
                     // error_message. It may yield a null container when none is required.
                     continue_processing = GetOrCreateUploadContainer(upload_fields, container_record_type, create_missing_containers, out upload_container, out error_message);
 
-                    // A failed container assignment rewrites error_message but leaves
-                    // continue_processing true. In this method the upload therefore carries on
-                    // after that failure, unlike UploadDocument, which stops.
+                    // A failed container assignment rewrites error_message and stops the upload,
+                    // as UploadDocument does.
                     if ((continue_processing && (AssignRecordToContainer(upload_fields, upload_container, record, latest_file_part_when_closed, ref error_message) == false)))
                     {
                         error_message = string.Format("Apply container failed - {0}", error_message);
+                        continue_processing = false;
                     }
                 }
                 
