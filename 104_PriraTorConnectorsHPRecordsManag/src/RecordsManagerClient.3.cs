@@ -496,7 +496,7 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
                         }
 
              
-                        searchSuccessful = true;
+                        searchSuccessful = searchSuccessful && location != null;
                     }
                     else
                     {
