@@ -361,19 +361,28 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
                             _debugLog.LogInfoNormalMessage($"New Field Name: {field_name}");
                         }
 
-                        // Only the first location in the list counts as primary, and only the
-                        // Custom roles use this flag.
-                        var is_primary_contact = location_index == 0;
-                        ApplyLocation_Internal(field_name, record, trim_location, is_primary_contact);
+                        if (string.IsNullOrEmpty(field_name))
+                        {
+                            _debugLog.LogWarnSevereMessage("No contact type found in location string");
+                            error_message = $"No contact type given for location {multi_locations[location_index]}";
+                            output_value = false;
+                        }
+                        else
+                        {
+                            // Only the first location in the list counts as primary, and only the
+                            // Custom roles use this flag.
+                            var is_primary_contact = location_index == 0;
+                            ApplyLocation_Internal(field_name, record, trim_location, is_primary_contact);
+                        }
                     }
                 }
             }
             catch (Exception e)
             {
-                // An exception sets the message but leaves output_value true, so the caller still
-                // gets true.
+                // An exception sets the message and makes the caller get false.
                 _debugLog.LogException(e);
                 error_message = e.Message;
+                output_value = false;
             }
 
             return output_value;
