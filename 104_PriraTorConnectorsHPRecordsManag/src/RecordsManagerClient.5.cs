@@ -627,12 +627,12 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
 
                     Interop.TRIMSDK.RecRenditions renditions = record.RecRenditions;
                     Interop.TRIMSDK.RecRendition existingOcr = null;
-                    // The first rendition whose Type equals btyRecRendition is taken as the
+                    // The first rendition whose rendition type is rtOcr is taken as the
                     // existing one, and the loop stops at that match.
                     for (int i = 0; i < renditions.Count && existingOcr == null; i++)
                     {
                         Interop.TRIMSDK.RecRendition rendition = renditions.Item(i);
-                        if (rendition.Type == Interop.TRIMSDK.btyBaseObjectTypes.btyRecRendition)
+                        if (rendition.TypeOfRendition == Interop.TRIMSDK.rtRenditionType.rtOcr)
                         {
                             _debugLog.LogWarnNormalMessage("Found existing rendition");
                             existingOcr = rendition;

@@ -4,6 +4,7 @@ namespace Interop.TRIMSDK
     public interface RecRendition : IBaseObject
     {
         string Notes { get; set; }
+        rtRenditionType TypeOfRendition { get; }
         void Delete();
     }
 }
