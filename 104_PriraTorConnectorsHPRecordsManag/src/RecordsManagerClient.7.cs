@@ -515,7 +515,10 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
 					for (int i = 0; i < field_names.Length; i++)
 					{
 						_debugLog.LogInfoNormalMessage(string.Format("Adding container search clause for field {0}={1}", field_names[i], field_values[i]));
-						AddRecordSearchClause(search, field_names[i], field_values[i]);
+						if (!AddRecordSearchClause(search, field_names[i], field_values[i]))
+						{
+							return found;
+						}
 						if (i != 0)
 						{
 							search.And();
