@@ -635,7 +635,10 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
 					_debugLog.LogInfoNormalMessage("Saving inherited SDF values");
 					// The record is saved once after the inherited standard fields, before the
 					// user fields and document are applied.
-					new_record.Save();
+					if (success == true)
+					{
+						new_record.Save();
+					}
 				}
 
 				if ((success == true) && (string.IsNullOrWhiteSpace(options.InheritUDFValues) == false) && (parent_record != null))
