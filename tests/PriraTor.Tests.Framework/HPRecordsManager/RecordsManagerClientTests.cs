@@ -1,7 +1,9 @@
 namespace PriraTor.Tests.Framework.HPRecordsManager
 {
     using System;
+    using System.IO;
     using System.Linq;
+    using System.Runtime.Serialization;
     using PriraTor.Connectors.HPRecordsManager.Library;
     using Xunit;
 
@@ -56,6 +58,21 @@ namespace PriraTor.Tests.Framework.HPRecordsManager
             Assert.Equal(databases_error, messages[1].LogMessage);
             Assert.Contains(connect_error, messages[2].LogMessage);
             Assert.Empty(client.GetQueuedLogMessages());
+        }
+
+        [Fact]
+        public void ABrowsedScheduleKeepsItsUriAndNameAcrossTheServiceContract()
+        {
+            var serializer = new DataContractSerializer(typeof(object), new[] { typeof(ScheduleInfo) });
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, new ScheduleInfo { Uri = 7, Name = "Seven years" });
+                stream.Position = 0;
+
+                var schedule = (IScheduleInfo)serializer.ReadObject(stream);
+
+                Assert.Equal((7, "Seven years"), (schedule.Uri, schedule.Name));
+            }
         }
     }
 }
