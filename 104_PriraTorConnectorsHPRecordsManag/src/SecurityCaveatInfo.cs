@@ -5,7 +5,7 @@ using Interop.TRIMSDK;
 namespace PriraTor.Connectors.HPRecordsManager.Library
 {
 	/// <summary>
-	/// Has no DataMember members, so serialization carries no values.
+	/// Security caveat values carried through serialization.
 	/// </summary>
 	[DataContract]
 	public partial class SecurityCaveatInfo : ISecurityCaveatInfo
@@ -18,7 +18,9 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
 
 		#endregion
 
+		[DataMember]
 		public int Uri { get; set; }
+		[DataMember]
 		public string Name { get; set; }
 	}
 }
