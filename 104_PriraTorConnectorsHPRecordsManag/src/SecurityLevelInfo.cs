@@ -5,7 +5,7 @@ using Interop.TRIMSDK;
 namespace PriraTor.Connectors.HPRecordsManager.Library
 {
 	/// <summary>
-	/// Has no DataMember members, so serialization carries no values.
+	/// Uri and Name are DataMember members, so serialization carries their values.
 	/// </summary>
 	[DataContract]
 	public partial class SecurityLevelInfo : ISecurityLevelInfo
@@ -18,7 +18,9 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
 
 		#endregion
 
+		[DataMember]
 		public int Uri { get; set; }
+		[DataMember]
 		public string Name { get; set; }
 	}
 }
