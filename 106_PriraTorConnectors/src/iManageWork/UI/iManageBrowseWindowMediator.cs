@@ -520,13 +520,14 @@ namespace PriraTor.Connectors.iManageWork.UI
                         }
                         else if (search_data.Scope.Contains(BrowseTypes.DOCUMENT))
                         {
-                            // Both ContainerId and Scope take the workspace context id.
+                            // ContainerId takes the folder context id when there is one, else the
+                            // workspace context id. Scope takes the workspace context id.
                             var docparams = new DocumentsQueryParams
                             {
                                 Name = search_data.SearchTerm + "*",
                                 Custom1 = client_contextid,
                                 Custom2 = matter_contextid,
-                                ContainerId = workspace_contextid,
+                                ContainerId = folder_contextid ?? workspace_contextid,
                                 Scope = workspace_contextid
                             };
 
