@@ -47,8 +47,12 @@ namespace PriraTor.PluginUtils.Wpf
         {
             if (_targetCanExecuteMethod != null)
             {
-                // For a value-type T, a null parameter throws on unboxing; WPF may call CanExecute
-                // with null before binding completes.
+                // For a non-nullable value-type T, a null parameter cannot be unboxed; WPF may call
+                // CanExecute with null before binding completes, so report not executable.
+                if (parameter == null && default(T) != null)
+                {
+                    return false;
+                }
                 return _targetCanExecuteMethod((T)parameter);
             }
 
