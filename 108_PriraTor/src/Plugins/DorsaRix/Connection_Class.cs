@@ -232,7 +232,7 @@ namespace PriraTor.Plugins.DorsaRix
                     // disconnect and a new session.
                     if (string.Equals(existingSession.BaseServiceUrl.ToString(), baseUri.ToString(), StringComparison.CurrentCultureIgnoreCase))
                     {
-                        switch (existingSession.AuthenticationType)
+                        switch (authenticationType)
                         {
                             case AuthenticationTypes.Credentials:
                                 if (existingSession.AuthenticationType == AuthenticationTypes.Credentials)
