@@ -158,9 +158,6 @@ namespace PriraTor.Plugins.DorsaRix.Forms
                 Node_Class[] nodes = null;
                 string fullpath = selected_node.FullPath;
 
-                if (!string.IsNullOrEmpty(_properties.RootFolderPath))
-                    fullpath = Path.Combine(_properties.RootFolderPath, selected_node.FullPath);
-
                 if (_ixConnector.GetSubNodes(fullpath, ref nodes))
                 {
                     for (int i = 0; i < nodes.Length; i++)
