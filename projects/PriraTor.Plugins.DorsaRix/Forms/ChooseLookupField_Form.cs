@@ -55,15 +55,15 @@ namespace PriraTor.Plugins.DorsaRix.Forms
                 {
                     foreach (var field in (set.Fields ?? new PropertySetField_Class[0]).Where(f => f.ControlType.Contains("COMBO") || f.ControlType.Contains("LOOKUP")))
                     {
-                        // KFI_Class reads the value as field then set, the order of the upload's field names.
-                        _listView.Items.Add(new ListViewItem(new[] { set.Caption, field.Caption }) { Tag = $"{field.FieldName}::{set.Name}" });
+                        // KFI_Class reads the value as set then field.
+                        _listView.Items.Add(new ListViewItem(new[] { set.Caption, field.Caption }) { Tag = $"{set.Name}::{field.FieldName}" });
                     }
                 }
             }
         }
 
         /// <summary>
-        /// The picked field as "Field::Set".
+        /// The picked field as "Set::Field".
         /// </summary>
         internal string Value => _listView.SelectedItems.Count > 0 ? (string)_listView.SelectedItems[0].Tag : "";
     }

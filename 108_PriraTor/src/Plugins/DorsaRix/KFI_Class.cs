@@ -195,7 +195,7 @@ namespace PriraTor.Plugins.DorsaRix
                         }
                         string property_set_name = parts[0];
                         string property_name = parts[1];
-                        return (int)BrowsePropertySetFieldOptions(property_name, property_set_name, return_all_columns, return_as_list, ref values_out, ref hidden_values_out);
+                        return (int)BrowsePropertySetFieldOptions(property_set_name, property_name, return_all_columns, return_as_list, ref values_out, ref hidden_values_out);
                     }
 
                 case BROWSE_TYPE_OPTION_WORKFLOW:
