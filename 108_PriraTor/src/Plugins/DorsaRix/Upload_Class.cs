@@ -677,13 +677,12 @@ namespace PriraTor.Plugins.DorsaRix
 				#endregion
 
 				#region Apply Associations
-				// Associations use the path as built above, before any renaming reported by the
-				// server is applied below.
+				// Associations use the path under the name reported by the server, if any.
 				if (!string.IsNullOrEmpty(uploadProperties.DocumentAssociations))
 				{
 					_connection.PluginLogger.LogInfoNormal("Applying document associations");
 					upload_status.IncrementStatus("Applying Document Associations");
-					AssociateDocuments(wholeUploadPath, uploadProperties.DocumentAssociations);
+					AssociateDocuments(string.IsNullOrEmpty(finalizedDocName) ? wholeUploadPath : System.IO.Path.Combine(uploadPath, finalizedDocName), uploadProperties.DocumentAssociations);
 				}
 				#endregion
 

@@ -118,6 +118,16 @@ namespace PriraTor.Tests.Plugins.DorsaRix
         }
 
         [Fact]
+        public void UploadUnderAFreeNameAssociatesTheDocumentUnderThatName()
+        {
+            Assert.True(Upload("Folder", @"\Sales\Invoices", "Document Name", "March", "Amount::Invoice Props::0", "3",
+                "Document Associations", @"\Sales\Invoices\March.pdf || 1"));
+
+            Assert.Equal(@"\Sales\Invoices\March.pdf", (string)Document("Invoices", "March (2).pdf").Element("association")?.Attribute("Path"));
+            Assert.Null(Document("Invoices", "March.pdf").Element("association"));
+        }
+
+        [Fact]
         public void CustomUploadFieldsAreThePropertiesOfTheSet()
         {
             Assert.True(Connect());
