@@ -293,7 +293,7 @@ namespace PriraTor.Plugins.DorsaRix.Views
 
                 //Update Document Properties
 
-                uploadDocumentProperties.DocumentName = Path.ChangeExtension(Name, Extension);
+                uploadDocumentProperties.DocumentName = Name + Extension;
                 uploadDocumentProperties.Description = Description;
                 uploadDocumentProperties.DocumentTypeID = SelectedDocumentType?.Value?.TypeID;
                 // Completion is all or nothing: 100 when checked, otherwise 0.
