@@ -48,9 +48,8 @@ namespace PriraTor.Plugins.DorsaRix.Views
                     case EditorTypes.List:
                         // Combo and List values must match one of the loaded options exactly; a
                         // typed value not in ListItems fails a required check. If ListItems is
-                        // null because loading failed, this line throws rather than returning
-                        // false.
-                        if (!ListItems.Cast<object>().Contains(Value))
+                        // null because loading failed, the check returns false.
+                        if (ListItems == null || !ListItems.Cast<object>().Contains(Value))
                         {
                             return false;
                         }
