@@ -857,7 +857,7 @@ namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices
         result.ID = attr.ID;
         // Takes the version from the part of the key after the first dot, as in the sample key on
         // this line; a key without a dot throws.
-        result.Version = int.Parse(attr.Key.Split('.')[1]); //Key :: 'KEYTYPE_NONE:9578.4:'
+        result.Version = int.Parse(attr.Key.Split('.')[1].TrimEnd(':')); //Key :: 'KEYTYPE_NONE:9578.4:'
         var atts = attr.Attributes.Length;
         result.Attributes = new AttributeInfo[atts];
 

@@ -876,7 +876,7 @@ namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices
                 info.ID = (int)definition.ID;
                 // The key is expected in the form "id.version", and the part after the first dot
                 // is parsed as the version. A key with no dot throws IndexOutOfRangeException.
-                info.Version = int.Parse(definition.Key.Split(new[] { '.' })[1]);
+                info.Version = int.Parse(definition.Key.Split(new[] { '.' })[1].TrimEnd(':'));
 
                 int num_attributes = definition.Attributes.Length;
                 info.Attributes = new AttributeInfo[num_attributes];
