@@ -578,9 +578,8 @@ namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices
       MemberServiceV100.Member member = _memberServiceHandler.GetMemberById(ref _memberServiceToken, user_id);
 
       string department = "";
-      // An exact type check, so subclasses of User would not get a department lookup. Groups get
-      // an empty department.
-      if (member.GetType() == typeof(MemberServiceV100.User))
+      // Users, subclasses included, get a department lookup. Groups get an empty department.
+      if (member is MemberServiceV100.User)
       {
         MemberServiceV100.User user = member as MemberServiceV100.User;
         department = _memberServiceHandler.GetMemberById(ref _memberServiceToken, user.DepartmentGroupID).Name;

@@ -604,7 +604,7 @@ namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices
             string dept_name = "";
 
             // if it own type of user, then we need to get the department name
-            if (member.GetType() == typeof(MemberServiceV105.User))
+            if (member is MemberServiceV105.User)
             {
                 var user = member as MemberServiceV105.User;
                 var dept = _memberServiceHandler.GetMemberById(ref _memberServiceToken, user.DepartmentGroupID);
