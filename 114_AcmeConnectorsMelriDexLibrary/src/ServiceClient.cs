@@ -640,6 +640,8 @@ namespace Acme.Connectors.MelriDex.Library
 
         public async System.Threading.Tasks.Task<ClientResult<UploadFileResult>> UploadFileAsync(Stream content, string remote_file_path, string version_comments, bool allow_version_control)
         {
+            DocumentInfo document_info = null;
+            bool document_locked = false;
             try
             {
                 // The path must contain a backslash that is neither the first nor the last
@@ -663,8 +665,6 @@ namespace Acme.Connectors.MelriDex.Library
                         return ClientResult.Error<UploadFileResult>(string.Format("Unable to create folder path '{0}'. Error = {1}", remote_folder, create_folder_result.ErrorMessage));
                     }
                 }
-
-                DocumentInfo document_info = null;
 
                 // With version control, an existing document is first force-unlocked if someone
                 // has it checked out, and then locked, so the new upload becomes a new version.
@@ -693,6 +693,7 @@ namespace Acme.Connectors.MelriDex.Library
                             }
                         }
                         await LockDocumentAsync(document_info.Id).ConfigureAwait(false);
+                        document_locked = true;
                     }
                 }
 
@@ -782,11 +783,12 @@ namespace Acme.Connectors.MelriDex.Library
                     }
 
                     // The document is unlocked only when this method locked it, meaning version
-                    // control was on and the document already existed. If the upload fails, the
-                    // method returns early and the document is left locked.
+                    // control was on and the document already existed. If the upload fails or
+                    // throws, the document is unlocked in the outer finally block.
                     if (allow_version_control && document_info != null)
                     {
                         await UnlockDocumentAsync(document_info.Id).ConfigureAwait(false);
+                        document_locked = false;
                     }
                     return upload_file_result;
                 }
@@ -808,17 +810,26 @@ namespace Acme.Connectors.MelriDex.Library
                 Logger.LogException(LogLevel.Error, ex);
                 return ClientResult.Error<UploadFileResult>("Upload file failed. Error = " + ex.Message);
             }
+            finally
+            {
+                if (document_locked)
+                {
+                    await UnlockDocumentAsync(document_info.Id).ConfigureAwait(false);
+                }
+            }
         }
 
 
 
         public async System.Threading.Tasks.Task<ClientResult<UploadFileResult>> UploadFileByIdAsync(Stream content, int document_id, string version_comments)
         {
+            bool document_locked = false;
             try
             {
                 // The document is locked before the upload, and the lock result is ignored. It is
-                // unlocked only after a successful upload, so a failure leaves it locked.
+                // unlocked after the upload, and also when the upload fails or throws.
                 await LockDocumentAsync(document_id).ConfigureAwait(false);
+                document_locked = true;
 
                 Logger.LogDebugMessage(LogLevel.Info1, "Creating upload handler");
 
@@ -887,6 +898,7 @@ namespace Acme.Connectors.MelriDex.Library
                     else
                     {
                         await UnlockDocumentAsync(document_id).ConfigureAwait(false);
+                        document_locked = false;
                         return upload_file_result;
                     }
                 }
@@ -907,6 +919,13 @@ namespace Acme.Connectors.MelriDex.Library
             {
                 Logger.LogException(LogLevel.Error, ex);
                 return ClientResult.Error<UploadFileResult>("Upload file by id failed. Error = " + ex.Message);
+            }
+            finally
+            {
+                if (document_locked)
+                {
+                    await UnlockDocumentAsync(document_id).ConfigureAwait(false);
+                }
             }
         }
 

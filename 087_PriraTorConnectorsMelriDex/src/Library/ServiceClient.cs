@@ -490,6 +490,8 @@ namespace PriraTor.Connectors.MelriDex.Library {
         }
 
         public async Task<ClientResult<UploadFileResult>> UploadFileAsync(Stream content, string remote_file_path, string version_comments, bool allow_version_control) {
+            DocumentInfo document_info = null;
+            bool document_locked = false;
             try {
                 var folder_separator_index = remote_file_path.LastIndexOf('\\');
 
@@ -513,8 +515,6 @@ namespace PriraTor.Connectors.MelriDex.Library {
                         return ClientResult.Error<UploadFileResult>($"Unable to create folder path '{remote_folder}'. Error = {result.ErrorMessage}");
                 }
 
-                DocumentInfo document_info = null;
-
                 if( allow_version_control ) {
                     if( (await DocumentExistsAsync(remote_file_path).ConfigureAwait(false)).Success ) {
                         var document_info_result = await GetDocumentAsync(remote_file_path).ConfigureAwait(false);
@@ -533,6 +533,7 @@ namespace PriraTor.Connectors.MelriDex.Library {
 
                         // The lock result is ignored; the upload goes ahead even if locking fails.
                         await LockDocumentAsync(document_info.Id).ConfigureAwait(false);
+                        document_locked = true;
                     }
                 }
 
@@ -606,10 +607,12 @@ namespace PriraTor.Connectors.MelriDex.Library {
                             remote_file_path = Path.Combine(remote_folder, result_filename);
                         }
 
-                        // The unlock only runs after a successful upload; on failure the document
-                        // stays locked.
-                        if( allow_version_control && document_info != null )
+                        // The unlock runs after a successful upload; on a failure the finally
+                        // below unlocks the document.
+                        if( allow_version_control && document_info != null ) {
                             await UnlockDocumentAsync(document_info.Id).ConfigureAwait(false);
+                            document_locked = false;
+                        }
 
                         return upload_file_result;
                     }
@@ -623,14 +626,19 @@ namespace PriraTor.Connectors.MelriDex.Library {
             } catch( Exception ex ) {
                 Logger.LogWarning(ex, ex.ToString());
                 return ClientResult.Error<UploadFileResult>("Upload file failed. Error = " + ex.Message);
+            } finally {
+                if( document_locked )
+                    await UnlockDocumentAsync(document_info.Id).ConfigureAwait(false);
             }
         }
 
         public async Task<ClientResult<UploadFileResult>> UploadFileByIdAsync(Stream content, int document_id, string version_comments) {
+            bool document_locked = false;
             try {
-                // The lock result is ignored. The unlock below only runs after a successful
-                // upload.
+                // The lock result is ignored. The unlock below runs after a successful upload,
+                // and the finally unlocks the document on a failure.
                 await LockDocumentAsync(document_id).ConfigureAwait(false);
+                document_locked = true;
 
                 Logger.LogInformation($"Creating upload handler");
 
@@ -683,6 +691,7 @@ namespace PriraTor.Connectors.MelriDex.Library {
                         return ClientResult.Error<UploadFileResult>("Upload document with handler failed. Error = " + upload_file_result.ErrorMessage);
                     } else {
                         await UnlockDocumentAsync(document_id).ConfigureAwait(false);
+                        document_locked = false;
                         return upload_file_result;
                     }
                 } finally {
@@ -695,6 +704,9 @@ namespace PriraTor.Connectors.MelriDex.Library {
             } catch( Exception ex ) {
                 Logger.LogWarning(ex, ex.ToString());
                 return ClientResult.Error<UploadFileResult>("Upload file by id failed. Error = " + ex.Message);
+            } finally {
+                if( document_locked )
+                    await UnlockDocumentAsync(document_id).ConfigureAwait(false);
             }
         }
 
