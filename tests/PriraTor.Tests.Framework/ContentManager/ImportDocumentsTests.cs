@@ -81,6 +81,19 @@ namespace PriraTor.Tests.Framework.ContentManager
         }
 
         [Fact]
+        public void JobImport_WhoseDocumentsCannotBeWritten_Fails()
+        {
+            var import = Import<IJobImportDocuments>(out var context, out var connection, out var settings);
+            settings["Query"].Value = "electronic";
+            settings["Checkout"].Value = "false";
+
+            var result = import.ImportDocuments(context, connection, settings, new string[0], new string[0], Path.Combine(_target, "missing"), out _, DocumentReferenceMapper.Map(new DocumentReference[0]));
+
+            Assert.Equal(ActionResult.Failed, result);
+            Assert.False(Directory.Exists(Path.Combine(_target, "missing")));
+        }
+
+        [Fact]
         public void BlankQuery_IsRefusedWithItsMessage()
         {
             var import = Import<IJobImportDocuments>(out var context, out var connection, out var settings);

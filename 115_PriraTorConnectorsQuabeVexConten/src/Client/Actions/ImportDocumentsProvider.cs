@@ -100,10 +100,9 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Client.Actions
                         }
                     }
 
-                    // The import result only decides whether search variables are saved. This
-                    // method returns Success whatever the importer returned, and only an exception
-                    // or an empty query yields -1.
-                    return ActionResult.Success;
+                    // The import result decides whether search variables are saved, and is
+                    // returned to the caller. An exception or an empty query yields -1.
+                    return result;
                 }
             }
             catch (Exception ex)
