@@ -394,6 +394,24 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Client.Actions
 
                 switch (custom_field.SelectedType)
                 {
+                    case BOOLEAN_FIELD_TYPE:
+                        if (string.IsNullOrEmpty(custom_field.Value))
+                        {
+                            trim_property = new TrimProperty<bool> { Value = null };
+                            break;
+                        }
+
+                        if (bool.TryParse(custom_field.Value, out var result_boolean_value))
+                        {
+                            trim_property = new TrimProperty<bool> { Value = result_boolean_value };
+                        }
+                        else
+                        {
+                            context.LogDebugMessage(LogLevel.Error, $"Could not parse Boolean value '{custom_field.Value}'");
+                            continue;
+                        }
+                        break;
+
                     case DATE_FIELD_TYPE:
                         // Null or empty clears both the date and the time on the server, rather
                         // than leaving the field unchanged.
