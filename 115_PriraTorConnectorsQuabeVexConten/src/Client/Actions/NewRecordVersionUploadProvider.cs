@@ -249,7 +249,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Client.Actions
                             // Expects an invariant calendar date with no time part, for example
                             // "2024-03-05", which is read as local midnight.
                             if (DateTime.TryParseExact(field.Value, "yyyy'-'MM'-'dd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal, out DateTime value))
-                                trim_value = new TrimDateTime() { IsClear = true, IsTimeClear = false, DateTime = value };
+                                trim_value = new TrimDateTime() { IsClear = false, IsTimeClear = false, DateTime = value };
                             else
                             {
                                 context.LogDebugMessage(LogLevel.Warning, "Could not parse Date value '" + field.Value + "'");
