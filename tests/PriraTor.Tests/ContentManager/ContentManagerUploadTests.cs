@@ -118,6 +118,18 @@ namespace PriraTor.Tests.ContentManager
         }
 
         [Fact]
+        public void NewVersionAndUpdateRecordMetadata_SetTheDateFieldToItsValue()
+        {
+            var version = Upload("NewRecordVersion", Document("invoice-41-signed.pdf", "%PDF-1.4 Invoice 41 signed"), out _,
+                ("Record", "REC-2", "Record Number"), ("Comments", null, "String"), ("Finalise", null, "Boolean"), ("DueDate", "2024-03-05", "Date"));
+            var update = Upload("UpdateRecordMetadata", Document("scan.pdf", "%PDF-1.4"), out _,
+                ("Record", "REC-3", "Record Number"), ("Undo Checkout", null, "Boolean"), ("Undo Checkout Comments", null, "String"), ("Finalise", null, "Boolean"), ("DueDate", "2024-04-30", "Date"));
+
+            Assert.Equal((ActionResult.Success, ActionResult.Success), (version, update));
+            Assert.Equal(("2024-03-05", "2024-04-30"), ((string)_standIn.Record("REC-2")["Fields"]["DueDate"], (string)_standIn.Record("REC-3")["Fields"]["DueDate"]));
+        }
+
+        [Fact]
         public void UnknownRecordType_FailsWithItsMessage_AndStoresNothing()
         {
             var result = NewRecord(out _, "Memo");

@@ -401,7 +401,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Client.Actions
                         {
                             value = new TrimDateTime
                             {
-                                IsClear = true,
+                                IsClear = false,
                                 IsTimeClear = false,
                                 DateTime = dateDate
                             };
