@@ -65,9 +65,9 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Library
 		/// </summary>
 		public async Task<RecordsResponse> GetRecordAsync(string uri_or_number, IEnumerable<string> properties = null, string property_sets = null, string property_value = "Both", CancellationToken cancellation_token = default)
 		{
-			// The identifier is appended without escaping, so it must already be valid in a URL
-			// path.
-			var url = new StringBuilder("/Record/" + uri_or_number);
+			// The identifier is escaped, so a number containing '/', '?' or '&' stays within its
+			// path segment.
+			var url = new StringBuilder("/Record/" + Uri.EscapeDataString(uri_or_number ?? string.Empty));
 
 			var query_parameters = new List<string>();
 			if (properties != null)

@@ -46,9 +46,9 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Library
 		}
 		public async Task<RecordsResponse> GetRecordAsync(string uri_or_number, IEnumerable<string> properties = null, string property_sets = null, string property_value = "Both")
 		{
-			// The value is appended unescaped, so a number containing '/', '?' or '&' changes the
-			// path or query.
-			var relative_path	= new StringBuilder("/Record/" + uri_or_number);
+			// The value is escaped, so a number containing '/', '?' or '&' stays within its path
+			// segment.
+			var relative_path	= new StringBuilder("/Record/" + Uri.EscapeDataString(uri_or_number ?? String.Empty));
 			var query_params	= new List<string>();
 			if (properties != null) query_params.Add("properties=" + String.Join(",", properties));
 			if (property_sets != null) query_params.Add("propertySets=" + property_sets);
