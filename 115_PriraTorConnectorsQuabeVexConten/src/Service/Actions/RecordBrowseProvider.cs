@@ -87,12 +87,12 @@ new NodeProperty("RecordNumber", "Record Number", NodePropertyTypes.Editable)
 
         private static BrowseNode CreateBrowseNodeFromRecordInfo(Record record)
         {
-            // Both the node id and the RecordNumber property hold the record number. GetNodeAsync
+            // The node id holds the record URI and the RecordNumber property holds the record number. GetNodeAsync
             // and GetChildrenAsync parse incoming ids as longs, so whatever id comes back must
             // parse that way.
             var test = new BrowseNode
             {
-                Id = record.Number,
+                Id = record.Uri.ToString(),
                 Name = record.Title,
                 CanSelect = true,
                 IsContainer = record.IsContainer,
