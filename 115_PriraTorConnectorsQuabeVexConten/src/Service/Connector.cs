@@ -179,9 +179,9 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Service
 
                 context.LogDebug($"Checking client authentication");
 
-                // Blocks on the version call; any failure it raises surfaces as an
-                // AggregateException and lands in the general catch below.
-                var version = client.GetVersionAsync().Result;
+                // Blocks on the version call; any failure it raises surfaces unwrapped and is
+                // handled by the catches below.
+                var version = client.GetVersionAsync().GetAwaiter().GetResult();
 
                 context.LogDebug($"Service API Version = " + version.SoftwareVersion);
 

@@ -59,12 +59,11 @@ namespace PriraTor.Tests.ContentManager
         }
 
         [Fact]
-        public void CheckUserAuth_WithAWrongPassword_IsRemoteServiceError()
+        public void CheckUserAuth_WithAWrongPassword_IsAccessDenied()
         {
             Action<IActionProvider>(null, out _, "wrong");
 
-            // The version call's .Result wraps the 401 in an AggregateException, which the general catch takes.
-            Assert.Equal(StatusCodes.RemoteServiceError, _operation.CheckUserAuth(_context, _connection, null).Status);
+            Assert.Equal(StatusCodes.AccessDenied, _operation.CheckUserAuth(_context, _connection, null).Status);
             _connection["Password"].Value = "scan";
             Assert.Equal(StatusCodes.OK, _operation.CheckUserAuth(_context, _connection, null).Status);
         }
