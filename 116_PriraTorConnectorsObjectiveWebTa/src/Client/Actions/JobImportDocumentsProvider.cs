@@ -128,7 +128,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Client.Actions
 
 
                 // Import any documents in Objective WebTalk which match the import search 
-                if (Import.DocumentImporter.ImportDocuments(
+                result = Import.DocumentImporter.ImportDocuments(
                     context,
                     session,
                     target_folder,
@@ -137,7 +137,8 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Client.Actions
                     max,
                     search_variables,
                     catalogue_fields,
-                    catalogue_fields_on_error) == ActionResult.Success)
+                    catalogue_fields_on_error);
+                if (result == ActionResult.Success)
                 {
                     // Runs only after a successful import. Variables not marked SaveOnCompletion
                     // get their configured text back, so their placeholders are resolved again
@@ -157,7 +158,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Client.Actions
                     }
                 }
 
-                return ActionResult.Success;
+                return result;
             }
             catch (Exception ex)
             {
