@@ -132,9 +132,9 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Client.Actions
                     }
                 }
 
-                // Success is returned whatever the importer returned; a non-success result only
-                // skips saving the search variables.
-                return ActionResult.Success;
+                // The importer's result is returned; a non-success result also skips saving the
+                // search variables.
+                return result;
             }
             catch (Exception error)
             {
