@@ -268,9 +268,9 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Import
 						{
 							context.LogDebugMessage(LogLevel.DEBUG, $"Updating metadata on failed document. Id={document_info.Id}");
 
-							// The return value shows whether the on-error update worked. The
-							// download already failed, so any exception here is only logged.
-							success = client.UpdateMetadata(context, document_info.Id, update_catalogue_fields_on_error);
+							// The download already failed, so the document stays a failure
+							// whatever the on-error update returns, and any exception here is only logged.
+							client.UpdateMetadata(context, document_info.Id, update_catalogue_fields_on_error);
 						}
 						catch (Exception ex)
 						{
