@@ -272,11 +272,16 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Library
 
                     case TokenTypes.QuotedValue:
                     case TokenTypes.UnquotedValue:
-                        // The operator is read like any value, so it must begin with a letter or
-                        // quote; "=" or "!=" is classed Unknown and throws unless quoted.
+                        // The operator is read like any value; "=" or "!=" is classed Unknown and
+                        // is read in the default case below.
                         return ReadValue(text_reader).ToString();
 
                     default:
+                        var operator_char = (char) text_reader.Peek();
+                        if (next_token == TokenTypes.Unknown && (operator_char == '=' || operator_char == '!'))
+                        {
+                            return ReadValue(text_reader);
+                        }
                         // Read consumes the offending character so the message can show it.
                         throw new Exception(String.Format("Expected condition operator, but found {0} token", (char)text_reader.Read()));
                 }
@@ -412,9 +417,10 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Library
                         }
                         break;
                     }
-                    // Brackets are not stop characters, so in "(a = b)" the value read is "b)" and
-                    // the close bracket is swallowed.
+                    // Outside quotes a close bracket ends the value and is left unread, so in
+                    // "(a = b)" the value read is "b" and the bracket closes the group.
                     case ' ':
+                    case ')':
                         if (in_quotes)
                         {
                             buffer.Append(ch);

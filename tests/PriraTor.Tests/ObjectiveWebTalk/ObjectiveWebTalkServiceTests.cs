@@ -111,5 +111,27 @@ namespace PriraTor.Tests.ObjectiveWebTalk
             Assert.True(result.Status == PriraTor.Connectors.Sdk.Service.StatusCodes.Success, string.Join("; ", result.Errors ?? Array.Empty<string>()));
             Assert.Equal(("Invoice 100 - Acme invoice 100", "Acme invoice 100"), result.Values.Select(v => (v.Name, v.Value)).Single());
         }
+
+        [Fact]
+        public async Task Lookup_WithAnUnquotedEqualsOperator_FindsTheObject()
+        {
+            var result = await Run<ILookup, PriraTor.Connectors.Sdk.Service.Actions.Lookup.LookupValuesResult>("LookupObjectProperties",
+                Values("MetadataQuery", "fA6 = Acme AND fA5 = New", "DisplayFormat", "{name}", "ValueFormat", "{cA1:Title}"),
+                (lookup, context, connection, settings) => lookup.LookupValuesAsync(context, connection, ((ClientAuthorisation)null).ConvertToClientAuthorisationNonNull(), settings, CancellationToken.None));
+
+            Assert.True(result.Status == PriraTor.Connectors.Sdk.Service.StatusCodes.Success, string.Join("; ", result.Errors ?? Array.Empty<string>()));
+            Assert.Equal(("Invoice 100", "Acme invoice 100"), result.Values.Select(v => (v.Name, v.Value)).Single());
+        }
+
+        [Fact]
+        public async Task Lookup_WithABracketedGroup_EndsTheLastValueAtTheCloseBracket()
+        {
+            var result = await Run<ILookup, PriraTor.Connectors.Sdk.Service.Actions.Lookup.LookupValuesResult>("LookupObjectProperties",
+                Values("MetadataQuery", "(fA6 \"is exactly\" Acme) AND fA5 \"is exactly\" New", "DisplayFormat", "{name}", "ValueFormat", "{cA1:Title}"),
+                (lookup, context, connection, settings) => lookup.LookupValuesAsync(context, connection, ((ClientAuthorisation)null).ConvertToClientAuthorisationNonNull(), settings, CancellationToken.None));
+
+            Assert.True(result.Status == PriraTor.Connectors.Sdk.Service.StatusCodes.Success, string.Join("; ", result.Errors ?? Array.Empty<string>()));
+            Assert.Equal(("Invoice 100", "Acme invoice 100"), result.Values.Select(v => (v.Name, v.Value)).Single());
+        }
     }
 }
