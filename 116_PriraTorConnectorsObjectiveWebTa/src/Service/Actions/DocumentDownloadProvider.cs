@@ -84,6 +84,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Service.Actions
                     if ( client.DownloadDocument( node_id, version_info.Version.Label, version_info.Version.FileSize, local_file ) )
                     {
                         dispose_file = false;
+                        local_file.Seek( 0, SeekOrigin.Begin );
                         // Length is read after the download has written into the stream, so it
                         // reflects the bytes actually received.
                         return new GetContentStreamResult( StatusCodes.Success, "" )
