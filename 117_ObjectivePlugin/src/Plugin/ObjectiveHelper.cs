@@ -1052,7 +1052,7 @@ namespace ObjectivePlugin.Plugin
                     if (dlgResult == DialogResult.OK)
                     {
                         // Build the return string
-                        value_out = BuildKeywordIDString(selected_object_id_path, selected_object_id);
+                        value_out = BuildKeywordIDString(selected_object_name_path, selected_object_id_path);
                     }
 
                     return DialogResultToReturnCode(dlgResult);
@@ -1156,7 +1156,7 @@ namespace ObjectivePlugin.Plugin
                 if (dlgResult == DialogResult.OK)
                 {
                     // Build the return string
-                    value_out = BuildWorkflowString(display_workflow_id, slip_owner, user_workgroup_name, slip_title_prefix);
+                    value_out = BuildWorkflowString(display_workflow_id, slip_owner, slip_title_prefix, slip_comment);
                 }
 
                 return DialogResultToReturnCode(dlgResult);
