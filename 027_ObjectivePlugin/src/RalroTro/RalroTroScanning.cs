@@ -268,6 +268,7 @@ namespace ObjectivePlugin.RalroTro
                         stringBuilder = new StringBuilder(new string('\0', NAME_BUFFER_10000));
                         if (ObjectiveAPI.ObjPBGetObjTypeIdByName(WORKGROUP_TYPE_NAME,stringBuilder,stringBuilder.Capacity)==0)
                         {
+                            var workgroupTypeId = stringBuilder.ToString();
                             handle = ObjectiveAPI.ObjPBGetObjectHdl(businessUnitId);
                             if (handle != 0)
                             {
@@ -275,8 +276,8 @@ namespace ObjectivePlugin.RalroTro
                                 if (ObjectiveAPI.ObjPBGetObjectAttr(handle, "id_type_definition", stringBuilder, stringBuilder.Capacity)==0)
                                 {
                                     // The business unit is added as a workgroup too, but only when
-                                    // its type definition equals its own id.
-                                    if (stringBuilder.ToString() == businessUnitId)
+                                    // its type definition is the Workgroup type.
+                                    if (stringBuilder.ToString() == workgroupTypeId)
                                     {
                                         var workgroupName = GetWorkgroupName(businessUnitId);
                                         if (!string.IsNullOrEmpty(workgroupName))
@@ -1078,8 +1079,7 @@ namespace ObjectivePlugin.RalroTro
                                 // An id starting with the wanted prefix is non-empty, so this
                                 // assignment writes back the same value.
                                 childrenIds.SetValue(childrenIds.GetValue(item) ?? "", item);
-                                // The handle is overwritten on each matching child and only the
-                                // last one is freed in the finally block.
+                                ObjectiveHelper.FreeObjectHandle(ref handle);
                                 handle = ObjectiveAPI.ObjPBGetObjectHdl(childrenIds.GetValue(item).ToString());
                                 var childName = new StringBuilder(new string('\0', FIELD_BUFFER_255));
                                 ObjectiveAPI.ObjPBGetObjectAttr(handle, "name", childName, childName.Capacity);
@@ -1173,9 +1173,9 @@ namespace ObjectivePlugin.RalroTro
                 // IndexOutOfRange; the catch below turns that into "".
                 if (fileNumberParts[1] != "1")
                 {
-                    // A second part that already contains "//" is taken as is, without stripping
+                    // A second part that contains "/" is taken as is, without stripping
                     // zeros.
-                    if (fileNumberParts[1].Contains("//"))
+                    if (fileNumberParts[1].Contains("/"))
                         file_number = fileNumberParts[1];
                     else
                         file_number = System.Text.RegularExpressions.Regex.Replace(fileNumberParts[1], "^0+", "");
@@ -1763,8 +1763,7 @@ namespace ObjectivePlugin.RalroTro
                             if (childrenIDs.GetValue(item).ToString().StartsWith("f") || childrenIDs.GetValue(item).ToString().StartsWith("q"))
                             {
                                 childrenIDs.SetValue(childrenIDs.GetValue(item) ?? "", item);
-                                // The handle is replaced for each candidate and only the last is
-                                // freed in the finally block.
+                                ObjectiveHelper.FreeObjectHandle(ref handle);
                                 handle = ObjectiveAPI.ObjPBGetObjectHdl(childrenIDs.GetValue(item).ToString().Trim());
                                 childNameBuffer = new StringBuilder(new string('\0', childNameSize));
 

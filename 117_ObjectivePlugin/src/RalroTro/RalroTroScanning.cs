@@ -324,21 +324,21 @@ namespace ObjectivePlugin.RalroTro
                         // type. 
 
                         StringBuilder folder_type = new StringBuilder(new string('\0', NAME_BUFFER_10000));
-                        // A result greater than 0 counts as success here, unlike the "== 0" checks
+                        // A result of 0 counts as success here, matching the "== 0" checks
                         // used elsewhere for ObjPBGetObjectAttr.
-                        if (ObjectiveAPI.ObjPBGetObjTypeIdByName(WORKGROUP_TYPE_NAME, folder_type, folder_type.Capacity) > 0)
+                        if (ObjectiveAPI.ObjPBGetObjTypeIdByName(WORKGROUP_TYPE_NAME, folder_type, folder_type.Capacity) == 0)
                         {
                             string folder_type_name = folder_type.ToString();
                             tmp_handle = ObjectiveAPI.ObjPBGetObjectHdl(managed_by_value);
                             if (tmp_handle > 0)
                             {
                                 folder_type = new StringBuilder(new string('\0', NAME_BUFFER_10000));
-                                if (ObjectiveAPI.ObjPBGetObjectAttr(tmp_handle, "id_type_definition", folder_type, folder_type.Capacity) > 0)
+                                if (ObjectiveAPI.ObjPBGetObjectAttr(tmp_handle, "id_type_definition", folder_type, folder_type.Capacity) == 0)
                                 {
                                     // The Managed By group itself is added only when its type
-                                    // definition equals its own id, the case the search above does
-                                    // not return.
-                                    if (folder_type.ToString() == managed_by_value)
+                                    // definition is the Workgroup type, the case the search above
+                                    // does not return.
+                                    if (folder_type.ToString() == folder_type_name)
                                     {
                                         string name = GetWorkgroupName(managed_by_value);
                                         if (!string.IsNullOrEmpty(name))
@@ -1376,6 +1376,7 @@ namespace ObjectivePlugin.RalroTro
                             if (ids[i].Substring(0, 1) == object_type)
                             {
                                 ids[i] = ids[i] ?? "";
+                                ObjectiveHelper.FreeObjectHandle(ref child_handle);
                                 child_handle = ObjectiveAPI.ObjPBGetObjectHdl(ids[i]);
                                 child_name_buffer = new StringBuilder(new string('\0', FIELD_BUFFER_255));
                                 ObjectiveAPI.ObjPBGetObjectAttr(child_handle, "name", child_name_buffer, child_name_buffer.Capacity);
@@ -1477,7 +1478,7 @@ namespace ObjectivePlugin.RalroTro
                 if (extracted_string[1] != "1")
                 {
                     // if the string contains a forwde slash, we don't remove leading 0's
-                    if (extracted_string[1].Contains(@"//"))
+                    if (extracted_string[1].Contains("/"))
                     {
                         file_number = extracted_string[1];
                     }
@@ -2123,6 +2124,7 @@ namespace ObjectivePlugin.RalroTro
                             if (ids[i].StartsWith("f") || ids[i].StartsWith("q"))
                             {
                                 ids[i] = ids[i] ?? "";
+                                ObjectiveHelper.FreeObjectHandle(ref child_handle);
                                 child_handle = ObjectiveAPI.ObjPBGetObjectHdl(ids[i].Trim());
                                 child_name_buffer = new StringBuilder(new string('\0', buffer_length));
                                 return_code = ObjectiveAPI.ObjPBGetObjectAttr(child_handle, "name", child_name_buffer, child_name_buffer.Capacity);

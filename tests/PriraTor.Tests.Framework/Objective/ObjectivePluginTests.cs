@@ -222,5 +222,21 @@ namespace PriraTor.Tests.Framework.Objective
             Assert.Equal(new[] { "Accounts Payable" }, shown);
             Assert.Equal("Accounts Payable", value);
         }
+
+        [Fact]
+        public void Kfi_RalroTroWorkgroups_AlsoOffersTheManagingGroupWhenItIsAWorkgroup()
+        {
+            var objects = Path.Combine(_store, "objects");
+            File.WriteAllText(Path.Combine(objects, "gA33"), "name=Claims Unit\nid_parent=gA30\nid_type_definition=dotdA202\n");
+            File.WriteAllText(Path.Combine(objects, "gA34"), "name=Claims Intake\nid_parent=gA33\nid_type_definition=dotdA202\ncat.cA12.Is Disabled=N\ncat.cA12.Work to be Allocated=fA3\n");
+            File.WriteAllText(Path.Combine(objects, "gA20"), File.ReadAllText(Path.Combine(objects, "gA20")).Replace("Managed By=gA30", "Managed By=gA33"));
+            Connect();
+            var shown = new List<string>();
+            ChooseInList("RalroTroWorkgroupsBrowse_Form", "Claims Intake", shown);
+            var value = "";
+
+            Assert.Equal(1, Browse("RALROTRO Workgroups", ref value, "RALROTRO Scanner Batch", "Mailroom Batch"));
+            Assert.Equal(new[] { "Claims Intake", "Claims Unit" }, shown.OrderBy(name => name));
+        }
     }
 }
