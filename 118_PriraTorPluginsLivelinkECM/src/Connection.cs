@@ -346,9 +346,10 @@ namespace PriraTor.Plugins.LivelinkECM
               && connectionInfo.UseSecurityClearance == this.ConnectionInfo.UseSecurityClearance)
           {
             // A blank configured username after an earlier prompted login reuses the session
-            // without asking again, since the configured values cannot be compared against the
-            // typed credentials.
-            if (string.IsNullOrEmpty(connectionInfo.Username) && this.ConnectionInfo.PromptedForLogin)
+            // without asking again when the impersonated user matches, since the configured values
+            // cannot be compared against the typed credentials.
+            if (string.IsNullOrEmpty(connectionInfo.Username) && this.ConnectionInfo.PromptedForLogin
+                && string.Equals(connectionInfo.ImpersonateUser, this.ConnectionInfo.ImpersonateUser, StringComparison.CurrentCultureIgnoreCase))
             {
               this.Logger.LogInfoNormal("Using existing connection with server " + this.ConnectionInfo.Host + " (prompted credentials)");
               return true;
