@@ -79,7 +79,7 @@ namespace PriraTor.Plugins.LivelinkECM
             node.Name = Path.ChangeExtension(node.Name, node.FileType);
           }
 
-          returned_document_path = Path.Combine(import_folder, node.Name);
+          returned_document_path = Path.Combine(import_folder, Path.GetFileName(node.Name));
 
           _connection.Logger.LogInfoNormal("ImportFilePath = " + returned_document_path);
 

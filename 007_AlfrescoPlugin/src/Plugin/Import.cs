@@ -49,7 +49,7 @@ namespace AlfrescoPlugin.Plugin
                         // throws and is reported as a plugin error.
                         var repositoryId = _connection.AlfrescoProxy.GetRepositoryIds()[0];
 
-                        returned_document_path = Path.Combine(import_folder, doc.Name);
+                        returned_document_path = Path.Combine(import_folder, Path.GetFileName(doc.Name));
 
                         // Document names without an extension get one from the MIME type, so the
                         // host can recognise the file type.
