@@ -250,7 +250,7 @@ namespace PriraTor.Plugins.LivelinkECM
 
         /// <summary>
         /// Gives each sub-folder the categories built from fields whose names start with
-        /// "[SubFolderN]". The prefix is removed before parsing as "ID::Version::Name".
+        /// "[SubFolderN]" or "[CompoundDocumentN]". The prefix is removed before parsing as "ID::Version::Name".
         /// </summary>
         private void ProcessSubFolderAttributeFields(UploadTargetField[] fields)
         {
@@ -264,17 +264,16 @@ namespace PriraTor.Plugins.LivelinkECM
                     for (var j = 0; j < fields.Length; j++)
                     {
                         UploadTargetField field = fields[j];
-                        // Only the exact-case "[SubFolderN]" prefix is matched here.
-                        // "[CompoundDocumentN]" attributes and differently cased prefixes are
-                        // accepted upstream but are never assigned to any folder.
-                        var folder_name = $"[SubFolder{i + 1}]";
+                        // The "[SubFolderN]" or "[CompoundDocumentN]" prefix is matched in any
+                        // letter case, and N is compared as a number.
+                        var folder_name = Regex.Match(field.FieldName, @"^\[(SubFolder|CompoundDocument)([0-9]{1,2})\]", RegexOptions.IgnoreCase);
 
-                        if (field.FieldName.StartsWith(folder_name))
+                        if (folder_name.Success && int.Parse(folder_name.Groups[2].Value) == i + 1)
                         {
                             // This changes the shared UploadTargetField object, so the caller's
                             // field name loses its prefix too. A second prefix later in the name
                             // would also be removed.
-                            field.FieldName = field.FieldName.Replace(folder_name, "");
+                            field.FieldName = field.FieldName.Replace(folder_name.Value, "");
                             sub_fields.Add(field);
                         }
                     }
