@@ -81,6 +81,7 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
                     return Properties.BirthDate;
 
                 case "BIRTHPLACE":
+                case "BIRTH PLACE":
                     return Properties.BirthPlace;
 
                 case "DECEASED":
