@@ -15,13 +15,15 @@ namespace NorraTo
             {
                 byte[] Data = new byte[Source.Length];
 
-                Source.Read(Data, 0, Data.Length);
+                int Offset = 0, Count;
+                while (Offset < Data.Length && (Count = Source.Read(Data, Offset, Data.Length - Offset)) > 0)
+                    Offset += Count;
 
                 // The leaveOpen flag keeps Dest open after the gzip stream closes, so callers
                 // still own it.
                 System.IO.Compression.GZipStream ZipStm = new System.IO.Compression.GZipStream(Dest, System.IO.Compression.CompressionMode.Compress, true);
 
-                ZipStm.Write(Data, 0, Data.Length);
+                ZipStm.Write(Data, 0, Offset);
 
                 // Closing flushes the gzip footer; without it the output is truncated.
                 ZipStm.Close();
