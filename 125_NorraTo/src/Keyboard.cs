@@ -10,6 +10,9 @@ namespace NorraTo
     [DllImport("user32.dll", CharSet = CharSet.Auto, ExactSpelling = true)]
     private static extern short GetAsyncKeyState(int keyCode);
 
+    [DllImport("user32.dll", CharSet = CharSet.Auto, ExactSpelling = true, EntryPoint = "GetKeyState")]
+    private static extern short GetKeyStateNative(int keyCode);
+
     public static KeyStates GetKeyState(Keys Key)
     {
       KeyStates state = KeyStates.None;
@@ -23,7 +26,7 @@ namespace NorraTo
         state |= KeyStates.Down;
 
       //If the low-order bit is 1, the key is toggled.
-      if ((retVal & 1) == 1)
+      if ((GetKeyStateNative((int)Key) & 1) == 1)
         state |= KeyStates.Toggled;
 
       return state;
