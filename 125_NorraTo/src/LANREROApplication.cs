@@ -188,8 +188,8 @@ namespace NorraTo {
                 Key.SetValue(Name, Value);
             }
             else {
-                // Persists to the exe's .config and also updates the in-memory AppSettings, so
-                // later GetConfigSetting calls see the new value without reloading.
+                // Persists to the exe's .config and then refreshes the cached appSettings section,
+                // so later GetConfigSetting calls see the new value.
                 Configuration Config = ConfigurationManager.OpenExeConfiguration(LANREROApplication.ApplicationFilename);
                 if (Config.AppSettings.Settings[Name] == null) {
                     Config.AppSettings.Settings.Add(Name, Value);
@@ -198,7 +198,7 @@ namespace NorraTo {
                     Config.AppSettings.Settings[Name].Value = Value;
                 }
                 Config.Save();
-                ConfigurationManager.AppSettings[Name] = Value;
+                ConfigurationManager.RefreshSection("appSettings");
             }
         }
 
