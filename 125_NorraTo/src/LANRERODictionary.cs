@@ -183,7 +183,7 @@ namespace NorraTo
         {
             StringList Result = new StringList();
             foreach (KeyValuePair<KeyType, ValueType> pair in this)
-                Result.Add(pair.Key.ToString() + ValueSeperator + pair.Value.ToString());
+                Result.Add(pair.Key.ToString() + ValueSeperator + (pair.Value == null ? "" : pair.Value.ToString()));
             return Result;
         }
 
@@ -191,7 +191,7 @@ namespace NorraTo
         {
             StringList Result = new StringList();
             foreach (KeyValuePair<KeyType, ValueType> pair in this)
-                Result.Add(pair.Value.ToString());
+                Result.Add(pair.Value == null ? "" : pair.Value.ToString());
             return Result;
         }
 
