@@ -369,8 +369,8 @@ namespace NorraTo
         /// </summary>
         private static int CompareTypesByPluralName(Type Type1, Type Type2)
         {
-            TypeAttribute attribute1 = TypeAttribute(Type1);
-            TypeAttribute attribute2 = TypeAttribute(Type2);
+            TypeAttribute attribute1 = GetTypeAttribute<TypeAttribute>(Type1);
+            TypeAttribute attribute2 = GetTypeAttribute<TypeAttribute>(Type2);
             if ((attribute1 != null) && (attribute2 != null))
             {
                 return attribute1.PluralName.CompareTo(attribute2.PluralName);
