@@ -4,12 +4,13 @@ namespace NorraTo
 {
     public static class Misc
     {
+        private static readonly Random R = new Random();
+
         public static bool RandomBool()
         {
-            // A new Random on each call seeds from the clock, so rapid calls can repeat results;
-            // Next(3) - 1 equals zero for one value in three.
-            Random R = new Random();
-            return R.Next(3) - 1 == 0;
+            // One shared Random is seeded once, so rapid calls do not repeat results;
+            // Next(2) equals zero for one value in two.
+            return R.Next(2) == 0;
         }
     }
 }
