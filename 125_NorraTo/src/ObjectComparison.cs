@@ -31,7 +31,10 @@ namespace NorraTo
       if (Object1 is String)
         return ((String)Object1).CompareTo((String)Object2);
 
-      // Other types of the same type compare by their ToString text.
+      // Other comparable types use their own ordering; the rest compare by their ToString text.
+      if (Object1 is IComparable)
+        return ((IComparable)Object1).CompareTo(Object2);
+
       return Object1.ToString().CompareTo(Object2.ToString());
     }
   }
