@@ -100,7 +100,9 @@ namespace NorraTo {
                 }
                 catch { }
                 try {
-                    P.Kill();
+                    if (!P.HasExited) {
+                        P.Kill();
+                    }
                 }
                 catch {
                     // Stops at the first process that cannot be killed, leaving any later matches
