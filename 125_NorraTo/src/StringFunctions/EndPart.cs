@@ -44,12 +44,12 @@ namespace NorraTo.StringFunctions
 					return null;
 				}
 
-				// FullStart counts back from the end. For "Hello" with Start 2 it is 5 - 1 = 4,
-				// giving "o".
-				int FullStart = StringIn.Length - Start;
+				// FullStart counts back from the end. For "Hello" with Start 2 it is 5 - 1 - 1 = 3,
+				// giving "lo".
+				int FullStart = StringIn.Length - 1 - Start;
 				
 				// When Start reaches past the beginning, the part before index 0 is taken off
-				// Length. For "Hello" with Start 7 and Length 3, FullStart is -1, so only "He" is
+				// Length. For "Hello" with Start 7 and Length 3, FullStart is -2, so only "H" is
 				// returned.
 				if (FullStart < 0)
 				{
