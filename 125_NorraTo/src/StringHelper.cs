@@ -156,7 +156,7 @@ namespace NorraTo
                 public static string LimitLength(this string S, int StartPos, int MaxLength, string LimitedSuffix)
                 {
                     int End = StartPos + MaxLength - 1;
-                    if (End < S.Length)
+                    if (End < S.Length - 1)
                     {
                         return S.Substring(StartPos, MaxLength) + LimitedSuffix;
                     }
@@ -391,7 +391,7 @@ namespace NorraTo
 					do
 					{
 						int Pos = Text.IndexOf(FindText, LastPos, ComparisonType);
-						if (Pos >= 0)
+						if (Pos >= 0 && FindText.Length > 0)
 						{
 							Result += Text.Substring(LastPos, Pos-LastPos);
 
