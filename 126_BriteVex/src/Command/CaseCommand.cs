@@ -97,13 +97,16 @@ namespace BriteVex.Command
         {
             List<MatterType> matterTypes = new List<MatterType>();
 
-            // This does not call connection.Connect before reading, unlike the other lookups, so
-            // it relies on the connection already being open.
+            // Like the other lookups, this calls connection.Connect before reading.
             lock (lockObj)
             {
-                // The factory result is used directly, so an ID the back end does not know would
-                // fail on the next line rather than return an empty list.
+                connection.Connect();
+                // An ID the back end does not know returns an empty list.
                 PropertyType rpmPropType = PropertyTypeFactory.Static.GetInstance(MatterType.ID);
+                if (rpmPropType == null)
+                {
+                    return matterTypes;
+                }
 
                 List<PropertyType> jointRpmPropTypes = rpmPropType.GetPropertyTypesWhichCanBeJoinedWith(false);
 
