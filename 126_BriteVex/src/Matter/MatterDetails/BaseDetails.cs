@@ -515,7 +515,10 @@ namespace BriteVex.Matter.MatterDetails
                 PartyCommand lPartyCommand = new PartyCommand(connection);
 
                 ConveyanceLink.Core.PropertyDetails.Probate.Builder lBuilder = (ConveyanceLink.Core.PropertyDetails.Probate.Builder)rpmPropertyBuilder;
-                lBuilder.DeceasedID = this.Deceased.ID;
+                if (this.Deceased != null)
+                {
+                    lBuilder.DeceasedID = this.Deceased.ID;
+                }
             }
         }
         #endregion
