@@ -17,11 +17,11 @@ namespace BriteVex.Matter
         }
 
         /// <summary>
-        /// Matches by ID alone. It throws if obj is null or is not a MatterType.
+        /// Matches by ID alone. It returns false if obj is null or is not a MatterType.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return ID.Equals(((MatterType)obj).ID);
+            return obj is MatterType && ID.Equals(((MatterType)obj).ID);
         }
     }
 }

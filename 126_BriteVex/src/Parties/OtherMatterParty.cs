@@ -106,12 +106,12 @@ namespace BriteVex.Parties
         }
 
         /// <summary>
-        /// Equal when both the party ID and the relationship ID match. It throws if obj is null or
+        /// Equal when both the party ID and the relationship ID match. It returns false if obj is null or
         /// of another type.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return (Party.ID == ((OtherMatterParty)obj).Party.ID && Relationship.ID == ((OtherMatterParty)obj).Relationship.ID);
+            return obj is OtherMatterParty && (Party.ID == ((OtherMatterParty)obj).Party.ID && Relationship.ID == ((OtherMatterParty)obj).Relationship.ID);
         }
         /// <summary>
         /// Hashes the party ID alone. That is consistent with Equals, since equal objects always

@@ -63,7 +63,7 @@ namespace BriteVex.CustomFields.CustomFieldValues
         /// </summary>
         public override bool Equals(object obj)
         {
-            return ((SelectionValueOption)obj).ID == this.ID;
+            return obj is SelectionValueOption && ((SelectionValueOption)obj).ID == this.ID;
         }
     }
 }
