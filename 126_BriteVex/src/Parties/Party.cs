@@ -351,6 +351,7 @@ namespace BriteVex.Parties
                 rpmOrganisation.Phone = ContactDetails.Phone;
                 rpmOrganisation.Fax = ContactDetails.Fax;
                 rpmOrganisation.Email = ContactDetails.Email;
+                rpmOrganisation.AgentIDForRegistration = AgentDetails.AgentID;
                 rpmOrganisation.BranchName = BankDetails.BranchName;
                 rpmOrganisation.SortCode = BankDetails.SortCode;
                 rpmOrganisation.DateOfBirth = IndividualDetails.DateOfBirth;
@@ -447,6 +448,7 @@ namespace BriteVex.Parties
                 AddPartyType(party.GetPartyType(rpmRole));
                 ObjectTypeIDs.Add(rpmRole.CustomPropertiesObjectOwnerTypeID);
             }
+            TypesChanged = false;
             if (!ignoreCustomFields)
             {
                 RefreshCustomFields(connection);
