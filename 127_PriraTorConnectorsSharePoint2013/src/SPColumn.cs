@@ -516,9 +516,9 @@ namespace PriraTor.Connectors.SharePoint2013.Library
                     }
                     for (int i = 0; i < selected_names.Length; ++i )
                     {
-                        // ids ["1","2"] and names ["A","B"] give "1;#A;#2;#B;#", with a separator
-                        // after every part.
-                        packed_value = packed_value + selected_ids[i] + SPColumn.VALUE_SEPARATOR + selected_names[i] + SPColumn.VALUE_SEPARATOR;
+                        // ids ["1","2"] and names ["A","B"] give "1;#A;#2;#B", with a separator
+                        // between parts only.
+                        packed_value = packed_value + ((i > 0) ? SPColumn.VALUE_SEPARATOR : "") + selected_ids[i] + SPColumn.VALUE_SEPARATOR + selected_names[i];
                     }
                     break;
 
