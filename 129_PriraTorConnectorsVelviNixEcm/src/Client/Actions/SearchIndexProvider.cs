@@ -273,11 +273,9 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Client.Actions
             
             if (view_search_settings.Fields?.Any() == true)
             {
-                var first_field_setting = view_search_settings.Fields[0];
-                
-                // Only the view name and its first field name are written, so a view with fields
-                // Number and Date is written as "Invoices|Number".
-                formatted_string += "|" + first_field_setting.FieldName;
+                // The view name is followed by all its field names joined with commas, so a view
+                // with fields Number and Date is written as "Invoices|Number,Date".
+                formatted_string += "|" + string.Join(",", view_search_settings.Fields.Select(field => field.FieldName));
             }
             
             return formatted_string;
