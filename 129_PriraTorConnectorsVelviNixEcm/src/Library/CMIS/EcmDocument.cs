@@ -144,9 +144,9 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Library.CMIS
             // nothing, and a negative value throws when the array is allocated.
             var chunk = new byte[upload_chunk_size];
             var overwrite_file = true;
-            // An int total limits uploads to int.MaxValue bytes; a larger file overflows the
-            // running length and fails the server size check.
-            var file_length = 0;
+            // A long total keeps the running length correct for files larger than
+            // int.MaxValue bytes.
+            var file_length = 0L;
             var bytes_read = 0;
 
             var stream = content_stream.Stream;
@@ -216,7 +216,7 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Library.CMIS
             }
         }
 
-        private void AppendDocumentRequest(string document_id, string file_name, byte[] buffer, int new_content_length, bool is_last_chunk, bool overwrite_file)
+        private void AppendDocumentRequest(string document_id, string file_name, byte[] buffer, long new_content_length, bool is_last_chunk, bool overwrite_file)
         {
             if (string.IsNullOrEmpty(file_name))
             {
