@@ -292,9 +292,19 @@ namespace ThereforePlugin
                             ICategory category = null;
                             if (!string.IsNullOrEmpty(categoryValue))
                             {
-                                // The stored Category value is passed to GetCategory as is here,
-                                // without splitting the reference as BrowseField does.
-                                category = Connection.Server.GetCategory(categoryValue);
+                                // A stored reference is split as BrowseField does, so only its
+                                // name is passed to GetCategory.
+                                if (ObjectReferenceUtil.IsReference(categoryValue))
+                                {
+                                    string name;
+                                    int number;
+                                    ObjectReferenceUtil.Split(categoryValue, out name, out number);
+                                    category = Connection.Server.GetCategory(name);
+                                }
+                                else
+                                {
+                                    category = Connection.Server.GetCategory(categoryValue);
+                                }
                             }
                             else if (!string.IsNullOrEmpty(caseDefValue))
                             {
