@@ -159,6 +159,19 @@ namespace PriraTor.Tests.Xero
         }
 
         [Fact]
+        public async Task BankTransaction_WithALineThatHasNoTrackingCategoriesSet_IsKept()
+        {
+            var line = Set("Line Item 1", new[] { F("Account Code", "429"), F("Description", "Stamps"), F("Quantity", "4"), F("Unit Amount", "1.20"), F("Tax Rate", "INPUT") });
+            var fields = Set("Root", new[] { F("Transaction Type", "SPEND"), F("Contact ID", Acme), F("Bank Account", "090"), F("Date", "2024-03-08"), F("Attach Document", "Yes") },
+                Set("Line Items", new TargetField[0], line));
+
+            var (result, _) = await Upload("BankTransaction", fields);
+
+            Assert.Equal(ActionResult.Success, result);
+            Assert.Equal("Stamps", (string)Created("BankTransactions")["LineItems"][0]["Description"]);
+        }
+
+        [Fact]
         public async Task BasicInvoice_FromItsLineFields_IsKeptWithThePdfAttached()
         {
             var fields = Set("Root", new[] { F("Invoice Type", "ACCREC"), F("Status Code", "DRAFT"), F("Contact ID", Acme), F("Invoice Date", "2024-03-09"), F("Attach Document", "Yes"),

@@ -371,10 +371,10 @@ namespace PriraTor.Connectors.Xero.Client.Actions
                 }
             }
 
-            // Tracking categories are used only when the field set is not ignored. Each field
+            // Tracking categories are used only when the field set exists and is not ignored. Each field
             // becomes one tracking entry, with the field name as the category and the field value
             // as the option. An empty value is still added.
-            if (!field_set[LineFields.TrackingCategories].IsIgnored)
+            if (field_set.FieldSets.Contains(LineFields.TrackingCategories) && !field_set[LineFields.TrackingCategories].IsIgnored)
             {
                 foreach (var tracking_category in field_set.FieldSets[LineFields.TrackingCategories].Fields)
                 {
