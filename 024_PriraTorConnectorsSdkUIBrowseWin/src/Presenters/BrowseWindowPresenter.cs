@@ -240,10 +240,12 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
             catch (AggregateException aggregateException)
             {
                 PresenterEvents.UnhandledException.PublishAsync(aggregateException.Flatten().InnerException);
+                PresenterEvents.WindowSetNormal.PublishAsync();
             }
             catch (Exception exception)
             {
                 PresenterEvents.UnhandledException.PublishAsync(exception);
+                PresenterEvents.WindowSetNormal.PublishAsync();
             }
         }
 
@@ -262,10 +264,12 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
             catch (AggregateException aggregateException)
             {
                 PresenterEvents.UnhandledException.PublishAsync(aggregateException.Flatten().InnerException);
+                PresenterEvents.WindowSetNormal.PublishAsync();
             }
             catch (Exception exception)
             {
                 PresenterEvents.UnhandledException.PublishAsync(exception);
+                PresenterEvents.WindowSetNormal.PublishAsync();
             }
         }
 

@@ -246,10 +246,12 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
             catch (AggregateException ex)
             {
                 PresenterEvents.UnhandledException.PublishAsync(ex.Flatten().InnerException);
+                PresenterEvents.WindowSetNormal.PublishAsync(null);
             }
             catch (Exception ex)
             {
                 PresenterEvents.UnhandledException.PublishAsync(ex);
+                PresenterEvents.WindowSetNormal.PublishAsync(null);
             }
         }
 
@@ -266,10 +268,12 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
             catch (AggregateException ex)
             {
                 PresenterEvents.UnhandledException.PublishAsync(ex.Flatten().InnerException);
+                PresenterEvents.WindowSetNormal.PublishAsync(null);
             }
             catch (Exception ex)
             {
                 PresenterEvents.UnhandledException.PublishAsync(ex);
+                PresenterEvents.WindowSetNormal.PublishAsync(null);
             }
         }
 
