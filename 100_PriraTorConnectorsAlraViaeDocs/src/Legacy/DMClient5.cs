@@ -1671,7 +1671,20 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 {
                     _logger.LogDebugMessage(LogLevel.Information, "Creating Profile");
 
-                    sessionDocumentProfile = _currentLibrary.CreateProfile(profile_form);
+                    if (string.IsNullOrEmpty(profile_form))
+                    {
+                        sessionDocumentProfile = _currentLibrary.SelectProfileForm(4, application_id);
+                    }
+                    else
+                    {
+                        sessionDocumentProfile = _currentLibrary.CreateProfile(profile_form);
+                    }
+
+                    if (sessionDocumentProfile == null)
+                    {
+                        LogUserErrorMessage("Profile Form was not selected. Please ensure the PROFILE_NAME and APP_ID parameters have valid values.");
+                        return EdocsResult.Error;
+                    }
 
                     _logger.LogDebugMessage(LogLevel.Information,"Creating a project (i.e.Folder) object for Folder ID = {0}", parent_id);
 

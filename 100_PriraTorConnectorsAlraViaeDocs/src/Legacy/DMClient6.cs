@@ -1335,15 +1335,24 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 else
                 {
                     _logger.LogDebugMessage(LogLevel.Debug, "Creating Profile");
-                    // With a parent folder, CreateProfile is always used, even when profile_form
-                    // is empty.
-                    divisionProfile = _currentLibrary.CreateProfile(profile_form);
+                    if (string.IsNullOrEmpty(profile_form))
+                    {
+                        divisionProfile = _currentLibrary.SelectProfileForm((short)ScanProfileForms.SPF_ELEC_DOCUMENT, application_id);
+                    }
+                    else
+                    {
+                        divisionProfile = _currentLibrary.CreateProfile(profile_form);
+                    }
+
+                    if (divisionProfile == null)
+                    {
+                        LogUserErrorMessage("Profile Form was not selected. Please ensure the PROFILE_NAME and APP_ID parameters have valid values.");
+                        return EdocsResult.Error;
+                    }
                     _logger.LogDebugMessage(LogLevel.Debug, 
                         "Creating a project (i.e.Folder) object for Folder ID = {0}", parent_id);
                     IProject divisionFolder = _currentLibrary.GetProject(int.Parse(parent_id));
                     _logger.LogDebugMessage(LogLevel.Debug, "Setting parent project/folder. Name = {0}", divisionFolder.Name);
-                    // If CreateProfile returned null, this line throws before the null check
-                    // below.
                     divisionProfile.ParentProjects.Add(divisionFolder);
                 }
 

@@ -1602,7 +1602,20 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 {
                     _logger.LogInformation("Creating Profile");
                     // Instantiate the document profile object
-                    profile = _currentLibrary.CreateProfile(profile_form);
+                    if (string.IsNullOrEmpty(profile_form))
+                    {
+                        profile = _currentLibrary.SelectProfileForm((int)Interop.DOCSObjectsV5.ProfileFormSelector.PF_SEL_New, application_id);
+                    }
+                    else
+                    {
+                        profile = _currentLibrary.CreateProfile(profile_form);
+                    }
+
+                    if (profile == null)
+                    {
+                        LogUserErrorMessage("Profile Form was not selected. Please ensure the PROFILE_NAME and APP_ID parameters have valid values.");
+                        return EdocsResult.Error;
+                    }
 
                     _logger.LogInformation("Creating a project (i.e.Folder) object for Folder ID = {0}", parent_id);
                     // Instantiate project (i.e. folder) object into document profile associated project

@@ -1615,9 +1615,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
 
                 IProfile document_profile = null;
 
-                // With no parent, an empty profile_form falls back to choosing the form by
-                // application ID. With a parent, CreateProfile is used even when profile_form is
-                // empty.
+                // An empty profile_form falls back to choosing the form by application ID.
                 if (string.IsNullOrEmpty(parent_id))
                 {
                     // If no parent is specified then allow the use to specify a location
@@ -1639,7 +1637,20 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
 
                     //if parent_id exists, do file upload, no envelope
                     _logger.LogInformation("Creating Profile");
-                    document_profile = _currentLibrary.CreateProfile(profile_form);
+                    if (string.IsNullOrEmpty(profile_form))
+                    {
+                        document_profile = _currentLibrary.SelectProfileForm(SELECT_PROFILE_FORM_NEW_PROFILE, application_id);
+                    }
+                    else
+                    {
+                        document_profile = _currentLibrary.CreateProfile(profile_form);
+                    }
+
+                    if (document_profile == null)
+                    {
+                        LogUserErrorMessage("Profile Form was not selected. Please ensure the PROFILE_NAME and APP_ID parameters have valid values.");
+                        return EdocsResult.Error;
+                    }
 
                     //create a project folder object to use as the parent folder for the document
                     _logger.LogInformation("Creating a project (i.e.Folder) object for Folder ID = {folderId}", parent_id);
@@ -1647,9 +1658,6 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
 
                     //set the parent folder
                     _logger.LogInformation("Setting parent project/folder. Name = {folderName}", project_folder.Name);
-                    // document_profile is used here before the null check below, so a bad
-                    // profile_form with a parent throws and returns Error instead of giving the
-                    // profile-form message.
                     document_profile.ParentProjects.Add(project_folder);
                 }
 
