@@ -158,6 +158,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                         _lastLibrary = loginObject.GetLoginLibrary();
                         _lastUserID = username;
                         _lastUserPassword = password;
+                        _isConnected = true;
                         returnValue = true;
                     }
                     else
