@@ -130,6 +130,7 @@ namespace ObjectivePlugin.Objective
                 if (ObjectiveAPI.ObjectiveAPIConnect(Username, Password, Server, Port) == 0)
                 {
                     _pluginLogger.LogInfoNormal("Connected to Objective using OI_ObjAPI2.dll");
+                    _oiApiConnected = true;
                     retVal = true;
                 }
                 else
