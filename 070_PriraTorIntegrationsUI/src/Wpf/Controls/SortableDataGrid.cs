@@ -154,9 +154,12 @@ namespace PriraTor.Integrations.UI.Wpf.Controls
                 }
                 else if (e.Action == NotifyCollectionChangedAction.Add)
                 {
+                    var insert_index = e.NewStartingIndex;
+
                     foreach (var sortable_column in e.NewItems)
                     {
-                        sortable_data_grid.Columns.Add(
+                        sortable_data_grid.Columns.Insert(
+                            insert_index++,
                             ConvertColumn(sortable_column as SortableDataGridColumnViewModel)
                         );
                     }

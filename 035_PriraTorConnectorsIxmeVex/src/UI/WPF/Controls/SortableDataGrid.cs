@@ -153,9 +153,11 @@ namespace PriraTor.Connectors.IxmeVex.UI.WPF.Controls
                 }
                 else if (e.Action == NotifyCollectionChangedAction.Add)
                 {
+                    var insert_index = e.NewStartingIndex;
+
                     foreach (DisplayMember display_member in e.NewItems)
                     {
-                        grid.Columns.Add(ConvertColumn(display_member));
+                        grid.Columns.Insert(insert_index++, ConvertColumn(display_member));
                     }
                 }
                 else if (e.Action == NotifyCollectionChangedAction.Move)
