@@ -258,6 +258,10 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Import
                         // The XML sits beside the document with the same base name, so the
                         // generated unique name carries over to it.
                         var xml_file_path = Path.ChangeExtension(file_path, ".xml");
+                        if (string.Equals(xml_file_path, file_path, StringComparison.OrdinalIgnoreCase))
+                        {
+                            xml_file_path = file_path + ".xml";
+                        }
                         // Create, not CreateNew, overwrites a leftover XML whose document name was
                         // freed.
                         using (var document_fields_stream = new FileStream(xml_file_path, FileMode.Create, FileSystemRights.Read | FileSystemRights.Write | FileSystemRights.Delete, FileShare.None, DEFAULT_BUFFER_SIZE, FileOptions.None))

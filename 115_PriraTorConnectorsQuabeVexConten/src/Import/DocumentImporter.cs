@@ -454,6 +454,10 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Import
                         // *** Document metadata XML ***
 
                         string doc_meta_file_path = Path.ChangeExtension(file_path, ".xml");
+                        if (string.Equals(doc_meta_file_path, file_path, StringComparison.OrdinalIgnoreCase))
+                        {
+                            doc_meta_file_path = file_path + ".xml";
+                        }
 
                         // FileMode.Create overwrites an existing XML file of the same name, unlike
                         // the document stream, which uses CreateNew.
