@@ -1650,42 +1650,29 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 DOCSObjectsV5.IProfile sessionDocumentProfile = null;
 
                 // Create from profile form specified
-                if (string.IsNullOrEmpty(parent_id))
+                if (string.IsNullOrEmpty(profile_form))
                 {
-                    if (string.IsNullOrEmpty(profile_form))
-                    {
-                        // Select the profile form
-                        _logger.LogDebugMessage(LogLevel.Information, "Selecting Profile Form for DOCS Application_ID = {0}", application_id);
+                    // Select the profile form
+                    _logger.LogDebugMessage(LogLevel.Information, "Selecting Profile Form for DOCS Application_ID = {0}", application_id);
 
-                        sessionDocumentProfile = _currentLibrary.SelectProfileForm(4, application_id);
-                    }
-                    else
-                    {
-                        // Use the profile form specified
-                        _logger.LogDebugMessage(LogLevel.Information, "Creating Profile Form using DOCS Profile_Form = {0}", profile_form);
-
-                        sessionDocumentProfile = _currentLibrary.CreateProfile(profile_form);
-                    }
+                    sessionDocumentProfile = _currentLibrary.SelectProfileForm(4, application_id);
                 }
                 else
                 {
-                    _logger.LogDebugMessage(LogLevel.Information, "Creating Profile");
+                    // Use the profile form specified
+                    _logger.LogDebugMessage(LogLevel.Information, "Creating Profile Form using DOCS Profile_Form = {0}", profile_form);
 
-                    if (string.IsNullOrEmpty(profile_form))
-                    {
-                        sessionDocumentProfile = _currentLibrary.SelectProfileForm(4, application_id);
-                    }
-                    else
-                    {
-                        sessionDocumentProfile = _currentLibrary.CreateProfile(profile_form);
-                    }
+                    sessionDocumentProfile = _currentLibrary.CreateProfile(profile_form);
+                }
 
-                    if (sessionDocumentProfile == null)
-                    {
-                        LogUserErrorMessage("Profile Form was not selected. Please ensure the PROFILE_NAME and APP_ID parameters have valid values.");
-                        return EdocsResult.Error;
-                    }
+                if (sessionDocumentProfile == null)
+                {
+                    LogUserErrorMessage("Profile Form was not selected. Please ensure the PROFILE_NAME and APP_ID parameters have valid values.");
+                    return EdocsResult.Error;
+                }
 
+                if (!string.IsNullOrEmpty(parent_id))
+                {
                     _logger.LogDebugMessage(LogLevel.Information,"Creating a project (i.e.Folder) object for Folder ID = {0}", parent_id);
 
                     DOCSObjectsV5.IProject csProject = _currentLibrary.GetProject(int.Parse(parent_id));
@@ -1693,12 +1680,6 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                     _logger.LogDebugMessage(LogLevel.Information,"Setting parent project/folder. Name = {0}", csProject.Name);
 
                     sessionDocumentProfile.ParentProjects.Add(csProject);
-                }
-
-                if (sessionDocumentProfile == null)
-                {
-                    LogUserErrorMessage("Profile Form was not selected. Please ensure the PROFILE_NAME and APP_ID parameters have valid values.");
-                    return EdocsResult.Error;
                 }
 
                 _logger.LogDebugMessage(LogLevel.Information,"Profile form has been selected okay");

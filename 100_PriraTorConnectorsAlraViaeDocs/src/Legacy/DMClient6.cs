@@ -1317,49 +1317,32 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 }
 
                 IProfile divisionProfile = null;
-                if (string.IsNullOrEmpty(parent_id))
+                if (string.IsNullOrEmpty(profile_form))
                 {
-                    if (string.IsNullOrEmpty(profile_form))
-                    {
-                        _logger.LogDebugMessage(LogLevel.Debug,
-                           "Selecting Profile Form for DOCS Application_ID = {0}", application_id);
-                        divisionProfile = _currentLibrary.SelectProfileForm((short)ScanProfileForms.SPF_ELEC_DOCUMENT, application_id);
-                    }
-                    else
-                    {
-                        _logger.LogDebugMessage(LogLevel.Debug,
-                           "Creating Profile Form using DOCS Profile_Form = {0}", profile_form);
-                        divisionProfile = _currentLibrary.CreateProfile(profile_form);
-                    }
+                    _logger.LogDebugMessage(LogLevel.Debug,
+                       "Selecting Profile Form for DOCS Application_ID = {0}", application_id);
+                    divisionProfile = _currentLibrary.SelectProfileForm((short)ScanProfileForms.SPF_ELEC_DOCUMENT, application_id);
                 }
                 else
                 {
-                    _logger.LogDebugMessage(LogLevel.Debug, "Creating Profile");
-                    if (string.IsNullOrEmpty(profile_form))
-                    {
-                        divisionProfile = _currentLibrary.SelectProfileForm((short)ScanProfileForms.SPF_ELEC_DOCUMENT, application_id);
-                    }
-                    else
-                    {
-                        divisionProfile = _currentLibrary.CreateProfile(profile_form);
-                    }
-
-                    if (divisionProfile == null)
-                    {
-                        LogUserErrorMessage("Profile Form was not selected. Please ensure the PROFILE_NAME and APP_ID parameters have valid values.");
-                        return EdocsResult.Error;
-                    }
-                    _logger.LogDebugMessage(LogLevel.Debug, 
-                        "Creating a project (i.e.Folder) object for Folder ID = {0}", parent_id);
-                    IProject divisionFolder = _currentLibrary.GetProject(int.Parse(parent_id));
-                    _logger.LogDebugMessage(LogLevel.Debug, "Setting parent project/folder. Name = {0}", divisionFolder.Name);
-                    divisionProfile.ParentProjects.Add(divisionFolder);
+                    _logger.LogDebugMessage(LogLevel.Debug,
+                       "Creating Profile Form using DOCS Profile_Form = {0}", profile_form);
+                    divisionProfile = _currentLibrary.CreateProfile(profile_form);
                 }
 
                 if (divisionProfile == null)
                 {
                     LogUserErrorMessage("Profile Form was not selected. Please ensure the PROFILE_NAME and APP_ID parameters have valid values.");
                     return EdocsResult.Error;
+                }
+
+                if (!string.IsNullOrEmpty(parent_id))
+                {
+                    _logger.LogDebugMessage(LogLevel.Debug, 
+                        "Creating a project (i.e.Folder) object for Folder ID = {0}", parent_id);
+                    IProject divisionFolder = _currentLibrary.GetProject(int.Parse(parent_id));
+                    _logger.LogDebugMessage(LogLevel.Debug, "Setting parent project/folder. Name = {0}", divisionFolder.Name);
+                    divisionProfile.ParentProjects.Add(divisionFolder);
                 }
 
                 _logger.LogDebugMessage(LogLevel.Debug, "Profile form has been selected okay");

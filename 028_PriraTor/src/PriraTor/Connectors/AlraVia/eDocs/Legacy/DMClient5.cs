@@ -1586,48 +1586,29 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
 
                 Interop.DOCSObjectsV5.IProfile profile = null;
                 // Create new document profile object and set as pointer there
-                if (string.IsNullOrEmpty(parent_id))
-                {
-                    if (string.IsNullOrEmpty(profile_form)) {
-                        _logger.LogInformation("Selecting Profile Form for DOCS Application_ID = {0}", application_id);
-                        // Instantiate the Item_Types object and choose one from the available list
-                        profile = _currentLibrary.SelectProfileForm((int)Interop.DOCSObjectsV5.ProfileFormSelector.PF_SEL_New, application_id);
-                    } else {
-                        _logger.LogInformation("Creating Profile Form using DOCS Profile_Form = {0}", profile_form);
-                        // Instantiate the document profile object
-                        profile = _currentLibrary.CreateProfile(profile_form);
-                    }
-                }
-                else
-                {
-                    _logger.LogInformation("Creating Profile");
+                if (string.IsNullOrEmpty(profile_form)) {
+                    _logger.LogInformation("Selecting Profile Form for DOCS Application_ID = {0}", application_id);
+                    // Instantiate the Item_Types object and choose one from the available list
+                    profile = _currentLibrary.SelectProfileForm((int)Interop.DOCSObjectsV5.ProfileFormSelector.PF_SEL_New, application_id);
+                } else {
+                    _logger.LogInformation("Creating Profile Form using DOCS Profile_Form = {0}", profile_form);
                     // Instantiate the document profile object
-                    if (string.IsNullOrEmpty(profile_form))
-                    {
-                        profile = _currentLibrary.SelectProfileForm((int)Interop.DOCSObjectsV5.ProfileFormSelector.PF_SEL_New, application_id);
-                    }
-                    else
-                    {
-                        profile = _currentLibrary.CreateProfile(profile_form);
-                    }
-
-                    if (profile == null)
-                    {
-                        LogUserErrorMessage("Profile Form was not selected. Please ensure the PROFILE_NAME and APP_ID parameters have valid values.");
-                        return EdocsResult.Error;
-                    }
-
-                    _logger.LogInformation("Creating a project (i.e.Folder) object for Folder ID = {0}", parent_id);
-                    // Instantiate project (i.e. folder) object into document profile associated project
-                    Interop.DOCSObjectsV5.IProject parent_folder = _currentLibrary.GetProject(int.Parse(parent_id));
-                    _logger.LogInformation("Setting parent project/folder. Name = {0}", parent_folder.Name);
-                    profile.ParentProjects.Add(parent_folder);
+                    profile = _currentLibrary.CreateProfile(profile_form);
                 }
 
                 if (profile == null)
                 {
                     LogUserErrorMessage("Profile Form was not selected. Please ensure the PROFILE_NAME and APP_ID parameters have valid values.");
                     return EdocsResult.Error;
+                }
+
+                if (!string.IsNullOrEmpty(parent_id))
+                {
+                    _logger.LogInformation("Creating a project (i.e.Folder) object for Folder ID = {0}", parent_id);
+                    // Instantiate project (i.e. folder) object into document profile associated project
+                    Interop.DOCSObjectsV5.IProject parent_folder = _currentLibrary.GetProject(int.Parse(parent_id));
+                    _logger.LogInformation("Setting parent project/folder. Name = {0}", parent_folder.Name);
+                    profile.ParentProjects.Add(parent_folder);
                 }
                 _logger.LogInformation("Profile form has been selected okay");
 

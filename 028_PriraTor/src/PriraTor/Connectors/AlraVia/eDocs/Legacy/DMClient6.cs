@@ -1616,42 +1616,29 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 IProfile document_profile = null;
 
                 // An empty profile_form falls back to choosing the form by application ID.
-                if (string.IsNullOrEmpty(parent_id))
+                if (string.IsNullOrEmpty(profile_form))
                 {
-                    // If no parent is specified then allow the use to specify a location
-                    if (string.IsNullOrEmpty(profile_form))
-                    {
-                        _logger.LogInformation("Selecting Profile Form for DOCS Application_ID = {application}", application_id);
-                        // when the type of profile form needed is specified using the app_id, a generic profile is created with no indication of where it should be placed
-                        document_profile = _currentLibrary.SelectProfileForm(SELECT_PROFILE_FORM_NEW_PROFILE, application_id);
-                    }
-                    else
-                    {
-                        _logger.LogInformation("Creating Profile Form using DOCS Profile_Form = {form}", profile_form);
-                        document_profile = _currentLibrary.CreateProfile(profile_form);
-                    }
+                    _logger.LogInformation("Selecting Profile Form for DOCS Application_ID = {application}", application_id);
+                    // when the type of profile form needed is specified using the app_id, a generic profile is created with no indication of where it should be placed
+                    document_profile = _currentLibrary.SelectProfileForm(SELECT_PROFILE_FORM_NEW_PROFILE, application_id);
                 }
                 else
+                {
+                    _logger.LogInformation("Creating Profile Form using DOCS Profile_Form = {form}", profile_form);
+                    document_profile = _currentLibrary.CreateProfile(profile_form);
+                }
+
+                if (document_profile == null)
+                {
+                    LogUserErrorMessage("Profile Form was not selected. Please ensure the PROFILE_NAME and APP_ID parameters have valid values.");
+                    return EdocsResult.Error;
+                }
+
+                if (!string.IsNullOrEmpty(parent_id))
                 {
                     // Upload the file and assign the parent folder selected but user, the user for now is not allowed to change the parent.
 
                     //if parent_id exists, do file upload, no envelope
-                    _logger.LogInformation("Creating Profile");
-                    if (string.IsNullOrEmpty(profile_form))
-                    {
-                        document_profile = _currentLibrary.SelectProfileForm(SELECT_PROFILE_FORM_NEW_PROFILE, application_id);
-                    }
-                    else
-                    {
-                        document_profile = _currentLibrary.CreateProfile(profile_form);
-                    }
-
-                    if (document_profile == null)
-                    {
-                        LogUserErrorMessage("Profile Form was not selected. Please ensure the PROFILE_NAME and APP_ID parameters have valid values.");
-                        return EdocsResult.Error;
-                    }
-
                     //create a project folder object to use as the parent folder for the document
                     _logger.LogInformation("Creating a project (i.e.Folder) object for Folder ID = {folderId}", parent_id);
                     var project_folder = _currentLibrary.GetProject(int.Parse(parent_id));
@@ -1659,12 +1646,6 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                     //set the parent folder
                     _logger.LogInformation("Setting parent project/folder. Name = {folderName}", project_folder.Name);
                     document_profile.ParentProjects.Add(project_folder);
-                }
-
-                if (document_profile == null)
-                {
-                    LogUserErrorMessage("Profile Form was not selected. Please ensure the PROFILE_NAME and APP_ID parameters have valid values.");
-                    return EdocsResult.Error;
                 }
 
                 _logger.LogInformation("Profile form has been selected okay");
