@@ -450,8 +450,8 @@ namespace PriraTor.Connectors.Xero.Client.Actions
 					return result;
 				}
 			case PAYMENT_FIELD_PREFIX + PaymentFieldNames.AccountCode:
-			// Both payment account fields are filled with the account's ID, not its code, even
-			// when the Account Code field is browsed.
+			// The Account Code field is filled with the account's code, and the Account Id field
+			// with its ID.
 			case PAYMENT_FIELD_PREFIX + PaymentFieldNames.AccountId:
 				{
 					// This limits the list to bank accounts and accounts that allow payments,
@@ -466,7 +466,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
 					{
 						var account = accounts.ElementAt(selected_indexes.First());
 						// The default GUID format has no braces, unlike the contact ID above.
-						field_value = account.AccountID.Value.ToString();
+						field_value = field_name == PAYMENT_FIELD_PREFIX + PaymentFieldNames.AccountCode ? account.Code : account.AccountID.Value.ToString();
 					}
 
 					return result;
