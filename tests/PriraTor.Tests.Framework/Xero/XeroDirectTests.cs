@@ -113,21 +113,24 @@ namespace PriraTor.Tests.Framework.Xero
             Assert.Equal(new[] { "00000002-0000-4000-8000-000000000001" }, hidden_values);
         }
 
-        [Fact]
-        public void InvoicePaymentAccountBrowse_OffersTheBankAccountsAndThoseTakingPayments()
+        [Theory]
+        [InlineData("Invoice", "Payment 1", "Account Id", "00001880-0000-4000-8000-000000000880")]
+        [InlineData("Invoice", "Payment 1", "Account Code", "880")]
+        [InlineData("InvoiceBasic", null, "Payment: Account Code", "880")]
+        public void InvoicePaymentAccountBrowse_OffersTheBankAccountsAndThoseTakingPayments(string action, string payment, string field, string expected)
         {
             var context = Context("880 - Owner A Drawings");
-            var upload = Action<IUploadDocument>("Invoice");
+            var upload = Action<IUploadDocument>(action);
             var definition = FieldSetDefinitionMapper.Map(new FieldSetDefinition());
             upload.GetBuiltinUploadFields(context, _connection, Settings(upload, context), definition);
-            var payments = FieldSetMapper.Map(new FieldSet { Name = "Root", FieldSets = new List<FieldSet> { new FieldSet { Name = "Payments" } } }, definition, "Payments");
+            var payments = FieldSetMapper.Map(new FieldSet { Name = "Root", FieldSets = new List<FieldSet> { new FieldSet { Name = "Payments", FieldSets = new List<FieldSet> { new FieldSet { Name = "Payment 1" } } } } }, definition, payment);
             var value = "";
 
-            var result = upload.BrowseStaticFieldValue(context, _connection, new SettingCollection(), payments, "Account Id", ref value);
+            var result = upload.BrowseStaticFieldValue(context, _connection, new SettingCollection(), payments, field, ref value);
 
             Assert.Equal(ActionResult.Success, result);
             Assert.Equal(new[] { "090 - Business Bank Account", "880 - Owner A Drawings" }, ((ListUser)context.FormTools).Offered);
-            Assert.Equal("00001880-0000-4000-8000-000000000880", value);
+            Assert.Equal(expected, value);
         }
 
         [Fact]

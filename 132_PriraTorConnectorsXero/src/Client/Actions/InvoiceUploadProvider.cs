@@ -225,13 +225,13 @@ namespace PriraTor.Connectors.Xero.Client.Actions
 
 			// Handle payments fields
 
-			else if (current_field_set.Name == HeaderFields.Payments)
+			else if (current_field_set.Definition.TemplateName == Templates.Payment)
 			{
 				if (field_name == PaymentFields.AccountCode || field_name == PaymentFields.AccountId)
 				{
 					// Only bank accounts or accounts that accept payments are offered. Both
-					// Account Code and Account Id are filled from this list, and both receive the
-					// account GUID in "D" form.
+					// Account Code and Account Id are filled from this list; Account Code receives
+					// the account code and Account Id the account GUID in "D" form.
 					var accounts = client.GetAccountsAsync("Type == \"BANK\" OR EnablePaymentsToAccount == true", 0, summary_only: true).GetAwaiter().GetResult().OrderBy(i => i.Code);
 
 					var source_list = accounts.Select(i => i.Code + " - " + i.Name);
@@ -239,13 +239,13 @@ namespace PriraTor.Connectors.Xero.Client.Actions
 					if (result == ActionResult.Success)
 					{
 						var item = accounts.ElementAt(indicies.First());
-						field_value = item.AccountID.Value.ToString("D");
+						field_value = field_name == PaymentFields.AccountCode ? item.Code : item.AccountID.Value.ToString("D");
 					}
 					return result;
 				}
 			}
 
-			// Fields that have no picker, and payment sets whose name is not Payments, fall
+			// Fields that have no picker, and sets not derived from a known template, fall
 			// through to here.
 			return ActionResult.NotImplemented;
 		}
