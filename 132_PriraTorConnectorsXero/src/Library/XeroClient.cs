@@ -615,8 +615,8 @@ namespace PriraTor.Connectors.Xero.Library
             // Caching path. The cache always holds the full, unfiltered list, filled by calling
             // the query with an empty where clause and 0 (all items), so one cached list can
             // answer any later filter. The where clause is then applied in memory with
-            // System.Linq.Dynamic rather than sent to Xero. max_results is ignored on this path:
-            // every item that matches the filter is returned.
+            // System.Linq.Dynamic rather than sent to Xero. max_results then limits the matching
+            // items, with 0 or a negative number meaning all.
             if (use_cache)
             {
                 // Get the cache to use
@@ -645,7 +645,7 @@ namespace PriraTor.Connectors.Xero.Library
                 // Get all the items in the cache
                 var items = session_cache.GetItems<T>(cache_name);
 
-                // With a null or empty where clause, the whole cached list is returned as it is.
+                // With a null or empty where clause, the whole cached list is used as it is.
                 if (!string.IsNullOrEmpty(linq_where_clause))
                 {
                     _logger.LogDebugMessage(LogLevel.Information, "Where clause = {0}", linq_where_clause);
@@ -655,6 +655,12 @@ namespace PriraTor.Connectors.Xero.Library
                         .AsQueryable()
                         .Where(XeroUtility.FindMembers, linq_where_clause)
                         .ToList();
+                }
+
+                // 0 or a negative number means no limit.
+                if (max_results > 0)
+                {
+                    items = items?.Take(max_results).ToList();
                 }
 
                 return items;
