@@ -600,7 +600,6 @@ namespace Bribevik.xfnlnet
                 else if (typeof(byte) == fieldType)
                 {
                     char[] ca = valstr.ToCharArray();
-                    checkNegative(ref valstr);
                     // A byte value is the code of the first character, not a parsed number.
                     o_val = Convert.ToByte(ca[0]);
                 }

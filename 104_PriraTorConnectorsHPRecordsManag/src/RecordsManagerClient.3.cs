@@ -496,7 +496,6 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
                         }
 
              
-                        searchSuccessful = searchSuccessful && location != null;
                     }
                     else
                     {

@@ -130,19 +130,7 @@ namespace ThereforePlugin
                             // definition is only consulted when Category is empty.
                             if (!string.IsNullOrEmpty(categoryValue))
                             {
-                                if (ObjectReferenceUtil.IsReference(categoryValue))
-                                {
-                                    string name;
-                                    int number;
-                                    // Only the name part of the reference is used for the lookup;
-                                    // the number is discarded.
-                                    ObjectReferenceUtil.Split(categoryValue, out name, out number);
-                                    category = Connection.Server.GetCategory(name);
-                                }
-                                else
-                                {
-                                    category = Connection.Server.GetCategory(categoryValue);
-                                }
+                                category = GetCategory(categoryValue);
                             }
                             else if (!string.IsNullOrEmpty(caseDefValue))
                             {
@@ -292,19 +280,7 @@ namespace ThereforePlugin
                             ICategory category = null;
                             if (!string.IsNullOrEmpty(categoryValue))
                             {
-                                // A stored reference is split as BrowseField does, so only its
-                                // name is passed to GetCategory.
-                                if (ObjectReferenceUtil.IsReference(categoryValue))
-                                {
-                                    string name;
-                                    int number;
-                                    ObjectReferenceUtil.Split(categoryValue, out name, out number);
-                                    category = Connection.Server.GetCategory(name);
-                                }
-                                else
-                                {
-                                    category = Connection.Server.GetCategory(categoryValue);
-                                }
+                                category = GetCategory(categoryValue);
                             }
                             else if (!string.IsNullOrEmpty(caseDefValue))
                             {
@@ -408,6 +384,23 @@ namespace ThereforePlugin
                 return 0;
             }
             return 1;
+        }
+
+        /// <summary>
+        /// The category a stored Category value names: a reference or a plain name.
+        /// </summary>
+        private static ICategory GetCategory(string category_value)
+        {
+            if (ObjectReferenceUtil.IsReference(category_value))
+            {
+                string name;
+                int number;
+                // Only the name part of the reference is used for the lookup;
+                // the number is discarded.
+                ObjectReferenceUtil.Split(category_value, out name, out number);
+                return Connection.Server.GetCategory(name);
+            }
+            return Connection.Server.GetCategory(category_value);
         }
     }
 }

@@ -235,16 +235,17 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                 PresenterEvents.WindowSetBusy.PublishAsync();
                 List<IViewerItem> data = await SearchMediator.SearchAsync(item);
                 PresenterEvents.WindowDataResponse.PublishAsync(data);
-                PresenterEvents.WindowSetNormal.PublishAsync();
             }
             catch (AggregateException aggregateException)
             {
                 PresenterEvents.UnhandledException.PublishAsync(aggregateException.Flatten().InnerException);
-                PresenterEvents.WindowSetNormal.PublishAsync();
             }
             catch (Exception exception)
             {
                 PresenterEvents.UnhandledException.PublishAsync(exception);
+            }
+            finally
+            {
                 PresenterEvents.WindowSetNormal.PublishAsync();
             }
         }
@@ -259,16 +260,17 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                 PresenterEvents.WindowSetBusy.PublishAsync();
                 BrowseObjectDefinitions scope = await SearchMediator.GetSearchScopeAsync(context);
                 PresenterEvents.SearchBarSetScope.PublishAsync(scope);
-                PresenterEvents.WindowSetNormal.PublishAsync();
             }
             catch (AggregateException aggregateException)
             {
                 PresenterEvents.UnhandledException.PublishAsync(aggregateException.Flatten().InnerException);
-                PresenterEvents.WindowSetNormal.PublishAsync();
             }
             catch (Exception exception)
             {
                 PresenterEvents.UnhandledException.PublishAsync(exception);
+            }
+            finally
+            {
                 PresenterEvents.WindowSetNormal.PublishAsync();
             }
         }

@@ -159,7 +159,7 @@ namespace A
                                     newArray[0] = 0x78;
                                     newArray[1] = 0x9C;
                                     compressedArray.CopyTo(newArray, 2);
-                                    uint adler = Adler32(byteArray);
+                                    uint adler = WoffFontConverter.Adler32(byteArray, 0, byteArray.Length);
                                     newArray[newArray.Length - 4] = (byte)(adler >> 24);
                                     newArray[newArray.Length - 3] = (byte)(adler >> 16);
                                     newArray[newArray.Length - 2] = (byte)(adler >> 8);
@@ -255,17 +255,6 @@ namespace A
             }
             fillColor.Value = new ImGearPDEColorValue(inte);
             return fillColor;
-        }
-
-        private static uint Adler32(byte[] data)
-        {
-            uint a = 1, b = 0;
-            foreach (byte d in data)
-            {
-                a = (a + d) % 65521;
-                b = (b + a) % 65521;
-            }
-            return (b << 16) | a;
         }
 
         private static byte[] Compress(byte[] byteArrayToCompress)

@@ -222,7 +222,7 @@ namespace A {
 			}
 		}
 
-		private static uint Adler32(byte[] data, int offset, int count)
+		internal static uint Adler32(byte[] data, int offset, int count)
 		{
 			uint a = 1, b = 0;
 			for (int i = offset; i < offset + count; i++)

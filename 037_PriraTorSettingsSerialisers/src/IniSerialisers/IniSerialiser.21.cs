@@ -44,8 +44,6 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
                     System.Text.RegularExpressions.Match match = matches[0];
                     String object_type = match.Groups[1].Value;
                     String object_uri  = match.Groups[2].Value;
-                    // Group 3 is the field name, used by the replacement below, so we don't need it here
-                    _ = match.Groups[3].Value;
                     // Lookup format is Type/Property/Name: a Record is looked up by Number, a
                     // Location by Uri.
                     if ( String.Equals(object_type, "RECORD", StringComparison.InvariantCultureIgnoreCase))

@@ -88,17 +88,14 @@ namespace A
 			{
 				right = dib.Width - 2;
 			}
-			int columnPhase = 0;
-			int rowPhase = 0;
 			for (int y = top; y <= bottom; y++)
 			{
 				int sourceIndex = sourceStride * y + left;
 				int targetIndex = targetStride * (y - rowShift) + columnShift * channels;
 				for (int x = left; x <= right; x++)
 				{
-					// Row and column phase pick the neighbourhood that matches this pixel's place
-					// in the repeating tile.
-					int[][] offsets = neighborhoods[((y + rowPhase) % patternRows), ((x + columnPhase) % patternColumns)].Offsets;
+					// The pixel's place in the repeating tile picks its neighbourhood.
+					int[][] offsets = neighborhoods[(y % patternRows), (x % patternColumns)].Offsets;
 					for (int channel = 0; channel < channels; channel++)
 					{
 						int sum = 0;

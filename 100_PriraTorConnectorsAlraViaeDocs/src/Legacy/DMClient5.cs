@@ -639,8 +639,6 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
 
                                 if (newVersion != null)
                                 {
-                                    int originalVersionCount = parentProfile.Versions.Count;
-
                                     // Each pass looks only at the first version (the collection is
                                     // 1-based). Any version other than the one just created is
                                     // deleted, which shrinks the collection. The loop ends when
@@ -649,7 +647,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                                     // deleted and C remains.
                                     while (parentProfile.Versions.Count > 1)
                                     {
-                                        originalVersionCount = parentProfile.Versions.Count;
+                                        int originalVersionCount = parentProfile.Versions.Count;
                                         int Ver_ID = parentProfile.Versions[1].VersionID;
                                         string Ver_label = parentProfile.Versions[1].VersionLabel;
 

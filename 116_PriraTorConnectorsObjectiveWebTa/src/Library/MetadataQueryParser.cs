@@ -278,7 +278,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Library
 
                     default:
                         var operator_char = (char) text_reader.Peek();
-                        if (next_token == TokenTypes.Unknown && (operator_char == '=' || operator_char == '!'))
+                        if (operator_char == '=' || operator_char == '!')
                         {
                             return ReadValue(text_reader);
                         }

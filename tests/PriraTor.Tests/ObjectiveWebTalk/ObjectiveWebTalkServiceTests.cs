@@ -112,22 +112,14 @@ namespace PriraTor.Tests.ObjectiveWebTalk
             Assert.Equal(("Invoice 100 - Acme invoice 100", "Acme invoice 100"), result.Values.Select(v => (v.Name, v.Value)).Single());
         }
 
-        [Fact]
-        public async Task Lookup_WithAnUnquotedEqualsOperator_FindsTheObject()
+        /// <summary>An unquoted "=" operator, and a bracketed group whose last value ends at the close bracket.</summary>
+        [Theory]
+        [InlineData("fA6 = Acme AND fA5 = New")]
+        [InlineData("(fA6 \"is exactly\" Acme) AND fA5 \"is exactly\" New")]
+        public async Task Lookup_WithAnUnquotedOperatorOrABracketedGroup_FindsTheObject(string query)
         {
             var result = await Run<ILookup, PriraTor.Connectors.Sdk.Service.Actions.Lookup.LookupValuesResult>("LookupObjectProperties",
-                Values("MetadataQuery", "fA6 = Acme AND fA5 = New", "DisplayFormat", "{name}", "ValueFormat", "{cA1:Title}"),
-                (lookup, context, connection, settings) => lookup.LookupValuesAsync(context, connection, ((ClientAuthorisation)null).ConvertToClientAuthorisationNonNull(), settings, CancellationToken.None));
-
-            Assert.True(result.Status == PriraTor.Connectors.Sdk.Service.StatusCodes.Success, string.Join("; ", result.Errors ?? Array.Empty<string>()));
-            Assert.Equal(("Invoice 100", "Acme invoice 100"), result.Values.Select(v => (v.Name, v.Value)).Single());
-        }
-
-        [Fact]
-        public async Task Lookup_WithABracketedGroup_EndsTheLastValueAtTheCloseBracket()
-        {
-            var result = await Run<ILookup, PriraTor.Connectors.Sdk.Service.Actions.Lookup.LookupValuesResult>("LookupObjectProperties",
-                Values("MetadataQuery", "(fA6 \"is exactly\" Acme) AND fA5 \"is exactly\" New", "DisplayFormat", "{name}", "ValueFormat", "{cA1:Title}"),
+                Values("MetadataQuery", query, "DisplayFormat", "{name}", "ValueFormat", "{cA1:Title}"),
                 (lookup, context, connection, settings) => lookup.LookupValuesAsync(context, connection, ((ClientAuthorisation)null).ConvertToClientAuthorisationNonNull(), settings, CancellationToken.None));
 
             Assert.True(result.Status == PriraTor.Connectors.Sdk.Service.StatusCodes.Success, string.Join("; ", result.Errors ?? Array.Empty<string>()));

@@ -801,10 +801,10 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                 // is entered.
                 // ProcessBatchFields either finds a batch by number or creates one, and returns
                 // its record id.
-                if (!upload_field_set.FieldSets[HeaderFields.BATCH].IsIgnored  == true
-                    && !string.IsNullOrWhiteSpace(upload_field_set.FieldSets[HeaderFields.BATCH].BuiltinFields[BatchFields.BATCH_NUMBER].Value))
+                IFieldSet batch_field_set = upload_field_set.FieldSets[HeaderFields.BATCH];
+                if (!batch_field_set.IsIgnored  == true
+                    && !string.IsNullOrWhiteSpace(batch_field_set.BuiltinFields[BatchFields.BATCH_NUMBER].Value))
                 {
-                    IFieldSet batch_field_set = upload_field_set.FieldSets[HeaderFields.BATCH];
                     string gift_batch_record_id = await ProcessBatchFields(context.Logger, batch_field_set, api_client_factory).ConfigureAwait(false);
                     batch_record_id = gift_batch_record_id;
                 }

@@ -107,7 +107,7 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Lookups
                 {
                     // Comparison ignores case under the current culture, so "Gift" matches "GIFT";
                     // a null field only equals a null value.
-                    if (string.Equals (attribute[field] is DateTime fieldDate ? fieldDate.ToShortDateString () : attribute[field] as string, value.Value, StringComparison.CurrentCultureIgnoreCase))
+                    if (string.Equals (attribute[field] switch { DateTime fieldDate => fieldDate.ToShortDateString (), var other => other as string }, value.Value, StringComparison.CurrentCultureIgnoreCase))
                     {
                         return ProcessMatch(attribute, query);
                     }

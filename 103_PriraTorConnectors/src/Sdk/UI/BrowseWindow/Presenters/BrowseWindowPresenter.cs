@@ -241,16 +241,17 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                 var task = Task.Run(() => SearchMediator.SearchAsync(args.Value));
                 var results = task.Result;
                 PresenterEvents.WindowDataResponse.PublishAsync(results);
-                PresenterEvents.WindowSetNormal.PublishAsync(null);
             }
             catch (AggregateException ex)
             {
                 PresenterEvents.UnhandledException.PublishAsync(ex.Flatten().InnerException);
-                PresenterEvents.WindowSetNormal.PublishAsync(null);
             }
             catch (Exception ex)
             {
                 PresenterEvents.UnhandledException.PublishAsync(ex);
+            }
+            finally
+            {
                 PresenterEvents.WindowSetNormal.PublishAsync(null);
             }
         }
@@ -263,16 +264,17 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                 var task = Task.Run(() => SearchMediator.GetSearchContextAsync(args.Value));
                 var results = task.Result;
                 PresenterEvents.SearchBarSetContext.PublishAsync(results);
-                PresenterEvents.WindowSetNormal.PublishAsync(null);
             }
             catch (AggregateException ex)
             {
                 PresenterEvents.UnhandledException.PublishAsync(ex.Flatten().InnerException);
-                PresenterEvents.WindowSetNormal.PublishAsync(null);
             }
             catch (Exception ex)
             {
                 PresenterEvents.UnhandledException.PublishAsync(ex);
+            }
+            finally
+            {
                 PresenterEvents.WindowSetNormal.PublishAsync(null);
             }
         }

@@ -674,16 +674,14 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                             doc_ver = ediDocProfile.CreateVersionFromFile(CREATE_VERSION_FILE_AS_LATEST, document_path, author_id, typeist_id, "", version_comments);
                             if (doc_ver != null)
                             {
-                                // The version count is taken again before each pass's deletion so a
-                                // pass that removes nothing can be told apart from one that does.
-                                var currVerCount = ediDocProfile.Versions.Count;
-
                                 // Versions[1] is read on every pass, so each pass works on
                                 // whatever version is first in the collection at that moment, and
                                 // the loop keeps going until only one version is left.
                                 while (ediDocProfile.Versions.Count > 1)
                                 {
-                                    currVerCount = ediDocProfile.Versions.Count;
+                                    // The version count is taken before each pass's deletion, so a pass
+                                    // that removes nothing can be told apart from one that does.
+                                    var currVerCount = ediDocProfile.Versions.Count;
                                     var currVerID = ediDocProfile.Versions[1].VersionID;
                                     var currVerLabel = ediDocProfile.Versions[1].VersionLabel;
                                     if (currVerID != doc_ver.VersionID)

@@ -316,7 +316,7 @@ namespace PriraTor.Connectors.Bellerio.PEPPOL.ApiClients
         public Task<TResponse> PutAsync<TRequest, TResponse>(string path, TRequest request, CancellationToken cancellation_token = default(CancellationToken))
         {
             // Serialised with SerialiserSettings, which gives ISO UTC dates and enum names.
-            var request_content = new StringContent(JsonConvert.SerializeObject(request, this.SerialiserSettings), Encoding.UTF8, "application/json");
+            var request_content = new StringContent(SerialiseObject<TRequest>(request), Encoding.UTF8, "application/json");
 
             return PutAsync<TResponse>(path, request_content, cancellation_token);
         }

@@ -1509,26 +1509,27 @@ namespace PriraTor.Connectors.VelviNix.Ecm.Library.DAS
             {
                 string url_path = "";
                 string postData = "";
+                string login_name = Uri.EscapeDataString(_loginUsername ?? "");
+                string login_password = Uri.EscapeDataString(_loginPassword ?? "");
                 switch (web_form_type)
                 {
                     case IndexBrowseModes.AddChild:
                         url_path = string.Format("{0}/views/{1}/info_form", this._dasSession.Server.URL, view_name_or_index_url);
-                        postData = string.Format("addChild={0}&__ac_name={1}&__ac_password={2}", child_index_level, Uri.EscapeDataString(_loginUsername ?? ""), Uri.EscapeDataString(_loginPassword ?? ""));
+                        postData = string.Format("addChild={0}&__ac_name={1}&__ac_password={2}", child_index_level, login_name, login_password);
                         break;
                     case IndexBrowseModes.InfoForm:
                         url_path = string.Format("{0}/views/{1}/info_form", this._dasSession.Server.URL, view_name_or_index_url);
-                        postData = string.Format("__ac_name={1}&__ac_password={2}", child_index_level, Uri.EscapeDataString(_loginUsername ?? ""), Uri.EscapeDataString(_loginPassword ?? ""));
+                        postData = string.Format("__ac_name={1}&__ac_password={2}", child_index_level, login_name, login_password);
                         break;
                     case IndexBrowseModes.LinksForm:
                         url_path = string.Format("{0}/views/{1}/links_form", this._dasSession.Server.URL, view_name_or_index_url);
-                        postData = string.Format("__ac_name={1}&__ac_password={2}", child_index_level, Uri.EscapeDataString(_loginUsername ?? ""), Uri.EscapeDataString(_loginPassword ?? ""));
+                        postData = string.Format("__ac_name={1}&__ac_password={2}", child_index_level, login_name, login_password);
                         break;
                 }
 
                 UTF8Encoding encoding = new UTF8Encoding();
-                // Spaces are written as '+' in form encoding. No other characters are escaped
-                // here.
-                byte[] postDataBytes = encoding.GetBytes(postData.Replace(" ", "+"));
+                // The login values were escaped above, so the form data holds no spaces.
+                byte[] postDataBytes = encoding.GetBytes(postData);
 
                 using (WebBrowser wb = new WebBrowser())
                 {
