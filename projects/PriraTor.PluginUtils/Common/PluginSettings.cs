@@ -139,7 +139,10 @@ namespace PriraTor.PluginUtils.Common
 
             var path = StorePath(store);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            document.Save(path);
+            // Written beside the store and moved into place, so that a form loading the store never reads it half written.
+            document.Save(path + ".tmp");
+            File.Delete(path);
+            File.Move(path + ".tmp", path);
         }
 
         private static string FormKey(Form form)
