@@ -286,7 +286,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 _eDocsBCSession.LogonEx();
 
                 //Validate successful login and acquisition of the library object
-                if (_eDocsApplication.ErrCode != 0)
+                if (_eDocsApplication.ErrCode != ERROR_CODE_SUCCESS)
                 {
                     _logger.LogInformation("Logging in to Application Failed");
                     error_message = _eDocsApplication.ErrText;
@@ -643,7 +643,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                                 new_version = document_profile.CreateVersionFromFile(1, document_path, author_id, typeist_id, "", version_comments);
                             }
 
-                            if (document_profile.ErrCode != 0)
+                            if (document_profile.ErrCode != ERROR_CODE_SUCCESS)
                             {
                                 error_message = document_profile.ErrText;
                             }
@@ -778,7 +778,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                     // Only the first row is examined; the return exits the loop. An empty result
                     // falls through to false. The finally block still releases the results when
                     // returning from inside the loop.
-                    while (fetch_obj.NextRow() == 1)
+                    while (fetch_obj.NextRow() == RETURN_CODE_SUCCESS)
                     {
                         var value = fetch_obj.GetPropertyValue(RecordsManagementUtil.DOBJ_PROPERTY_ACTIVE_STATUS);
 
@@ -1535,7 +1535,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                     _logger.LogInformation("Create version from file successful");
                     return EdocsResult.Success;
                 }
-                else if (profile.ErrCode != 0)
+                else if (profile.ErrCode != ERROR_CODE_SUCCESS)
                 {
                     LogUserErrorMessage("Create new version from file failed! Error = ", profile.ErrText);
                     return EdocsResult.Error;
@@ -2019,7 +2019,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 _logger.LogInformation($"Form Return Value = {form_result}");
                 // A zero result means the access form was cancelled. Any other value goes on to
                 // read the trustees.
-                if (form_result == 0)
+                if (form_result == RETURN_CODE_CANCEL)
                 {
                     _logger.LogInformation("ShowAccessForm cancelled");
                     return EdocsResult.Cancelled;

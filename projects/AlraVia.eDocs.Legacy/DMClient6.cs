@@ -752,7 +752,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
 
                 // A non-zero result means the library has no file-part profile type. The part is
                 // then treated as not closed, so uploads are allowed.
-                if (res != 0)
+                if (res != ERROR_CODE_SUCCESS)
                 {
                     _logger.LogDebug("Skipping file part closed check, object type 'PD_FILE_PART_PROF' does not exist");   
                     return false;
@@ -798,7 +798,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 pcdSearch.SetDST(_currentLibrary.Application.DST);
                 var res = pcdSearch.SetSearchObject("RMSEARCH");
 
-                if (res != 0)
+                if (res != ERROR_CODE_SUCCESS)
                 {
                     _logger.LogDebug("Skipping file part closed check, object type 'RMSEARCH' does not exist");
                     return false;
@@ -827,7 +827,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 try
                 {
                     // Get the propeties - there should just be one result
-                    while (pcdSearch.NextRow() == 1)
+                    while (pcdSearch.NextRow() == RETURN_CODE_SUCCESS)
                     {
                         var propertyVal = pcdSearch.GetPropertyValue("PD_ACTIVE_STATUS");
                         _logger.LogInformation("{property} = '{value}'", "PD_ACTIVE_STATUS", propertyVal);
@@ -1412,17 +1412,17 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 var quickRetrieve = new QuickRetrieve();
 
                 _logger.LogInformation("Displaying Quick Retrieve form");
-                var sfRetdog = (FormsResults)quickRetrieve.DisplayModal((short)CompoundSelectionTypes.CS_DEFAULT_MODE);
+                var result = (FormsResults)quickRetrieve.DisplayModal((short)CompoundSelectionTypes.CS_DEFAULT_MODE);
 
                 // Zero is checked before FR_OK, so a cancelled dialog is told apart from other
                 // non-OK results, which are reported as errors.
-                if ((int)sfRetdog == 0)
+                if (result == FormsResults.FR_CANCELLED)
                 {
                     _logger.LogInformation("Quick retrieve form cancelled");
                     return EdocsResult.Cancelled;
                 }
 
-                if (sfRetdog == FormsResults.FR_OK)
+                if (result == FormsResults.FR_OK)
                 {
                     if (quickRetrieve.SelectedDocuments.Count > 0)
                     {
@@ -1774,7 +1774,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
 
                     return EdocsResult.Success;
                 }
-                else if ((int)profile_form_results == 0)
+                else if (profile_form_results == FormsResults.FR_CANCELLED)
                 {
                     _logger.LogInformation("User cancelled profile form");
                     return EdocsResult.Cancelled;
@@ -1862,9 +1862,9 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
 
                 // COI_LOOKUP_CAN_TYPE lets the user type into the lookup. A null context means the
                 // column has no lookup.
-                var bcCoreCtx = profile_form.Columns[column_name].DoLookup((int)ColumnLookupFlags.COI_LOOKUP_CAN_TYPE, 0);
+                var lookup = profile_form.Columns[column_name].DoLookup((int)ColumnLookupFlags.COI_LOOKUP_CAN_TYPE, 0);
 
-                if (bcCoreCtx == null)
+                if (lookup == null)
                 {
                     _logger.LogInformation("No lookup available for column '{column}'", column_name);
                     return EdocsResult.Cancelled;
@@ -1872,7 +1872,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
 
                 // The chosen value is read back from the context under the column's own name.
                 // Empty means the user cancelled.
-                var returnValue = (string)bcCoreCtx.GetVariantParam(column_name);
+                var returnValue = (string)lookup.GetVariantParam(column_name);
 
                 if (!string.IsNullOrEmpty(returnValue))
                 {
@@ -1881,9 +1881,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 }
 
                 //User cancelled lookup
-                var waNga = EdocsResult.Cancelled;
-
-                return waNga;
+                return EdocsResult.Cancelled;
             }
             catch (Exception ex)
             {
@@ -1913,10 +1911,10 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                     var columns = field_details?.Where(f => !f.ColumnReadOnly).Select(f => f.ColumnName).ToList() ?? new List<string>();
 
                     _logger.LogInformation("Showing Choose From List Form");
-                    var svdog = context.GetService<IFormTools>().ShowChooseFromListForm("Choose Profile Form Column", "", columns, "", out selected_text, "", owner_handle);
+                    var result = context.GetService<IFormTools>().ShowChooseFromListForm("Choose Profile Form Column", "", columns, "", out selected_text, "", owner_handle);
                     _logger.LogInformation("Choose From List Form closed");
 
-                    if (svdog == ActionResult.OK)
+                    if (result == ActionResult.OK)
                     {
                         _logger.LogInformation("User selected item: '" + selected_text + "'");
                         return EdocsResult.Success;
@@ -2078,12 +2076,12 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 profile_form.Columns[PROPERTY_ITEM_TYPE].Value = DOCUMENT_TYPE;
 
                 _logger.LogInformation("Displaying Access Form");
-                short aims = profile_form.ShowAccessForm(true);
+                short form_result = profile_form.ShowAccessForm(true);
 
-                _logger.LogInformation("Form Return Value = {value}", aims);
+                _logger.LogInformation("Form Return Value = {value}", form_result);
 
                 //check if user has set trustees, if so, get trustees properties that will show on ps output
-                if (aims == 0)
+                if (form_result == RETURN_CODE_CANCEL)
                 {
                     _logger.LogInformation("ShowAccessForm cancelled");
                     return EdocsResult.Cancelled;
@@ -2110,7 +2108,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                         // view-profile. This assumes every privilege value is a distinct bit, so
                         // the sum matches the number that SetDocumentTrustees passes to AddPerson
                         // or AddGroup.
-                        int dove = 0;
+                        int rights = 0;
 
                         string trustee_name = trustees_col[index].Name;
                         string trustee_type = trustees_col[index].IsGroup ? GROUP_TYPE_ID : PERSON_TYPE_ID;
@@ -2120,56 +2118,56 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                         if (trustees_col[index].CanControlAccess)
                         {
                             _logger.LogInformation("Can Control Access = Y");
-                            dove += (int)PrivilegesTypes.PRIVILEGE_ADMINISTER;
+                            rights += (int)PrivilegesTypes.PRIVILEGE_ADMINISTER;
                         }
 
                         if (trustees_col[index].CanCopy)
                         {
                             _logger.LogInformation("Can Copy = Y");
 
-                            dove += (int)PrivilegesTypes.PRIVILEGE_COPY;
+                            rights += (int)PrivilegesTypes.PRIVILEGE_COPY;
                         }
 
                         if (trustees_col[index].CanDelete)
                         {
                             _logger.LogInformation("Can Delete = Y");
-                            dove += (int)PrivilegesTypes.PRIVILEGE_DELETE;
+                            rights += (int)PrivilegesTypes.PRIVILEGE_DELETE;
                         }
 
                         if (trustees_col[index].CanEditDocument)
                         {
                             _logger.LogInformation("Can Edit Document = Y");
-                            dove += (int)PrivilegesTypes.PRIVILEGE_EDIT_DOCUMENT;
+                            rights += (int)PrivilegesTypes.PRIVILEGE_EDIT_DOCUMENT;
                         }
 
                         if (trustees_col[index].CanEditProfile)
                         {
                             _logger.LogInformation("Can Edit Profile = Y");
-                            dove += (int)PrivilegesTypes.PRIVILEGE_EDIT_PROFILE;
+                            rights += (int)PrivilegesTypes.PRIVILEGE_EDIT_PROFILE;
                         }
 
                         if (trustees_col[index].CanRetrieve)
                         {
                             _logger.LogInformation("Can Retrieve = Y");
-                            dove += (int)PrivilegesTypes.PRIVILEGE_RETRIEVE;
+                            rights += (int)PrivilegesTypes.PRIVILEGE_RETRIEVE;
                         }
 
                         if (trustees_col[index].CanViewDocument)
                         {
                             _logger.LogInformation("Can View Document = Y");
-                            dove += (int)PrivilegesTypes.PRIVILEGE_VIEW_DOCUMENT;
+                            rights += (int)PrivilegesTypes.PRIVILEGE_VIEW_DOCUMENT;
                         }
 
                         if (trustees_col[index].CanViewProfile)
                         {
                             _logger.LogInformation("Can View Profile = Y");
-                            dove += (int)PrivilegesTypes.PRIVILEGE_VIEW_PROFILE;
+                            rights += (int)PrivilegesTypes.PRIVILEGE_VIEW_PROFILE;
                         }
 
                         // The output uses the same "name||type||rights" entries joined by "|||"
                         // that SetDocumentTrustees reads. Each caller splits its input into the
                         // individual entries before passing them in.
-                        trustees.Add(string.Format("{0}||{1}||{2}", trustee_name, trustee_type, dove));
+                        trustees.Add(string.Format("{0}||{1}||{2}", trustee_name, trustee_type, rights));
                     }
 
                     document_security = string.Join("|||", trustees.ToArray());
@@ -2199,8 +2197,8 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 // The current selection is offered as the default, and the out parameter replaces
                 // it even on cancel.
                 var document_profile_forms = GetProfileFormNames("") ?? Array.Empty<string>();
-                var svdog = context.GetService<IFormTools>().ShowChooseFromListForm("Choose Profile Form", "", document_profile_forms, selected_text, out selected_text, "", owner_handle);
-                if (svdog == ActionResult.OK)
+                var result = context.GetService<IFormTools>().ShowChooseFromListForm("Choose Profile Form", "", document_profile_forms, selected_text, out selected_text, "", owner_handle);
+                if (result == ActionResult.OK)
                 {
                     _logger.LogInformation("User selected text = '" + selected_text + "'");
                     return EdocsResult.Success;

@@ -463,7 +463,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
                 {
                     // Only the first matching row is examined. With no rows, the loop ends and the
                     // method returns false.
-                    while (search.NextRow() == 1)
+                    while (search.NextRow() == RETURN_CODE_SUCCESS)
                     {
                         object status = search.GetPropertyValue("PD_ACTIVE_STATUS");
                         _logger.LogInformation(String.Format("{0} = '{1}'", "PD_ACTIVE_STATUS", status));
@@ -684,7 +684,7 @@ namespace PriraTor.Connectors.AlraVia.eDocs.Legacy
             }
         }
 
-        // DCRISP-3311 - Cannot modify linked list via creator/native profile form - so either use post-create update, or use custom object and pass via the custom document action.
+        // Cannot modify linked list via creator/native profile form - so either use post-create update, or use custom object and pass via the custom document action.
         public void SetProfileColumnsAfterSave(string profile_form, int doc_number, IEnumerable<ProfileColumnValue> profile_columns)
         {
             _logger.LogInformation("Setting profile columns after save");

@@ -265,7 +265,7 @@ namespace AuthorityPlugin
                     string program_key_value = "";
                     string program_description = "";
                     _connection.Logger.LogInfoDetail("Showing Name And Address Register module");
-                    bool story_successful = false;
+                    bool show_successful = false;
                     if (!string.IsNullOrEmpty(nar_details))
                     {
                         _connection.Logger.LogInfoDetail($"Extracting NAR fields");
@@ -296,13 +296,13 @@ namespace AuthorityPlugin
                         }
 
                         _connection.Logger.LogInfoDetail($"Showing Authority module");
-                        story_successful = _connection.Authority.ShowModuleXml(
+                        show_successful = _connection.Authority.ShowModuleXml(
                             NAR_PROGRAM_ALIAS,
                             CommonFunctions.ReplaceRegEx(key_field, @"([\[\]])", "", true),
                             formatted_fields,
                             out program_key_value,
                             out program_description);
-                        _connection.Logger.LogInfoNormal($"ShowModuleXml detailed success = {story_successful}");
+                        _connection.Logger.LogInfoNormal($"ShowModuleXml detailed success = {show_successful}");
 
                         // Remove any blank responses
                         program_description = RemoveEmptyFields(program_description, NAR_FIELD_PAIR_DELIMITER);
@@ -328,10 +328,10 @@ namespace AuthorityPlugin
                         // Without configured location details, the fixed NAR_NUM key and
                         // NAR_DESCRIPTION_FORMAT are used, and no empty-field or type processing
                         // is applied.
-                        story_successful = _connection.Authority.ShowModuleXml(NAR_PROGRAM_ALIAS, NAR_DATA_FIELD, NAR_DESCRIPTION_FORMAT, out program_key_value, out program_description);
-                        _connection.Logger.LogInfoNormal($"ShowModuleXml success = {story_successful}");
+                        show_successful = _connection.Authority.ShowModuleXml(NAR_PROGRAM_ALIAS, NAR_DATA_FIELD, NAR_DESCRIPTION_FORMAT, out program_key_value, out program_description);
+                        _connection.Logger.LogInfoNormal($"ShowModuleXml success = {show_successful}");
                     }
-                    if (story_successful)
+                    if (show_successful)
                     {
                         _connection.Logger.LogInfoNormal($"Processing selection");
                         if (program_description != null && program_key_value != null)

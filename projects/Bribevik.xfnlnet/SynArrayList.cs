@@ -84,8 +84,7 @@ namespace Bribevik.xfnlnet
                // keep their values.
                chars[idx] = (char)inba[idx];
            }
-           string tmp = new string(chars);
-           return tmp;
+           return new string(chars);
         }
 
 		public void parseData()
@@ -534,15 +533,15 @@ namespace Bribevik.xfnlnet
             {
                 char chr='0';
                 if (os_endian == 1)
-                    chr = (char)msg[i];
+                    chr = msg[i];
                 else
-                    chr = (char)msg[leng-i-1];
+                    chr = msg[leng-i-1];
 
                 // Builds the value one byte at a time with the character code, so a field longer
                 // than four characters overflows the int. Example with os_endian 1: bytes 0x01
                 // 0x02 give 258.
                 if ((int)chr != 0)
-                    val = (val << 8) | ((char)chr & 0xff);
+                    val = (val << 8) | (chr & 0xff);
                 else
                     val = (val << 8);
                 
@@ -566,14 +565,14 @@ namespace Bribevik.xfnlnet
             {
                 char chr='0';
                 if (os_endian == 1)
-                    chr = (char)msg[i];
+                    chr = msg[i];
                 else
-                    chr = (char)msg[leng-i-1];
+                    chr = msg[leng-i-1];
     
                 if ((int)chr != 0)
                 {
                     // Only the low byte of each char is used; a long holds at most eight bytes.
-                    long tmpval=(long)(long)((char)chr & 0xff);
+                    long tmpval=(long)(chr & 0xff);
                     val = (val << 8) | tmpval;
                 }
                 else

@@ -47,7 +47,7 @@ namespace Bribevik.xfnlnet
         {
             // if we are sharing the same "connection" ignore the request
             // this should take care of some cleanup issues.
-            if ((XFConnect)this != (XFConnect)newOne)
+            if (this != newOne)
             {
                 this.disconnect();
 

@@ -1089,8 +1089,7 @@ namespace Bribevik.xfnlnet
             }
             tc.Append("^");
 
-            String struct1 = "ST[" + fieldset.Length + "]" + sd.m_structAttr.size + "%" + tc.Length + "#" + tc.ToString() + ";";
-            return struct1;
+            return "ST[" + fieldset.Length + "]" + sd.m_structAttr.size + "%" + tc.Length + "#" + tc.ToString() + ";";
         }
 
         private static String structToWire2(Object param1)

@@ -19,8 +19,7 @@ namespace Bribevik.xfnlnet
         }
         public Socket GetSocket()
         {
-            Socket sock = Client;
-            return sock;
+            return Client;
         }
         public IPAddress GetIPAddress()
         {

@@ -24,9 +24,7 @@ namespace AlfrescoPlugin.Plugin
 
         public int EditCustomParameter(string parameter_id, ref UserConfigurableParameter[] import_parameters, ref string value_out)
         {
-            var status = (int)IPluginStatus.Plugin_FALSE;
-
-            return status;
+            return (int)IPluginStatus.Plugin_FALSE;
         }
 
         public int ImportDocument(string import_folder, ref UserConfigurableParameter[] import_parameters, ref string returned_document_path)

@@ -92,9 +92,7 @@ namespace AlfrescoPlugin.Plugin
 
         public int EditCustomParameter(string parameter_id, ref UserConfigurableParameter[] field_parameters, ref string value_out)
         {
-            var status = (int)IPluginStatus.Plugin_FALSE;
-
-            return status;
+            return (int)IPluginStatus.Plugin_FALSE;
         }
 
         /// <summary>

@@ -1222,7 +1222,7 @@ namespace PriraTor.Connectors.DocuShare.Library
                 {
                     // This checks for 207 as a string too. PROPPATCH reports success as
                     // Multi-Status.
-                    if (((int)webResponse.StatusCode).ToString() != "207")
+                    if (((int)webResponse.StatusCode).ToString() != Constants.HTTP_RESONSE_MULTI_STATUS)
                     {
                         throw new ApiException(webResponse.StatusCode, "Failed to update properties");
                     }
@@ -1255,7 +1255,7 @@ namespace PriraTor.Connectors.DocuShare.Library
 
                 using (var webResponse = HttpRequest("POST", "PROPPATCH/" + version_handle, null, propertyRequest))
                 {
-                    if (((int)webResponse.StatusCode).ToString() != "207")
+                    if (((int)webResponse.StatusCode).ToString() != Constants.HTTP_RESONSE_MULTI_STATUS)
                     {
                         throw new ApiException(webResponse.StatusCode, "Failed to update version comments");
                     }
@@ -1292,7 +1292,7 @@ namespace PriraTor.Connectors.DocuShare.Library
                 using (var webResponse = HttpRequest("POST", "PROPFIND/Server", headers, findRequest))
                 {
                     // The status is compared as its number's digits, "207" (Multi-Status).
-                    if (((int)webResponse.StatusCode).ToString() == "207")
+                    if (((int)webResponse.StatusCode).ToString() == Constants.HTTP_RESONSE_MULTI_STATUS)
                     {
                         using (var reader = new StreamReader(webResponse.GetResponseStream()))
                         {
@@ -1437,7 +1437,7 @@ namespace PriraTor.Connectors.DocuShare.Library
 
                 using (var webResponse = HttpRequest("POST", endpointUrl, headers, findRequest))
                 {
-                    if (((int)webResponse.StatusCode).ToString() == "207")
+                    if (((int)webResponse.StatusCode).ToString() == Constants.HTTP_RESONSE_MULTI_STATUS)
                     {
                         using (var reader = new StreamReader(webResponse.GetResponseStream()))
                         {
@@ -1500,7 +1500,7 @@ namespace PriraTor.Connectors.DocuShare.Library
 
                 using (var webResponse = HttpRequest("POST", endpointUrl, headers, findRequest))
                 {
-                    if (((int)webResponse.StatusCode).ToString() == "207")
+                    if (((int)webResponse.StatusCode).ToString() == Constants.HTTP_RESONSE_MULTI_STATUS)
                     {
                         using (var reader = new StreamReader(webResponse.GetResponseStream()))
                         {

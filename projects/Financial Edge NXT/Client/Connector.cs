@@ -99,7 +99,7 @@ namespace PriraTor.Connectors.FinancialEdgeNxt.Client
           // The handle is taken here on the calling thread, before the sign-in work moves to the
           // thread pool.
           var owner_window = SafeWindowHandle.FromWindow(e.Context.OwnerWindow);
-          // E2017-1231 - Run this Async so we can use the Form Width/Height
+          // Run this Async so we can use the Form Width/Height
           Token token = Task.Run(() =>
           {
             return OAuthUtil.ShowLoginWindowAndGetAccessTokenAsync(e.Context, oauth_client, authorisation_provider, owner_window, form_position);
