@@ -86,19 +86,19 @@ namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices
             switch (value.GetType().Name)
             {
                 case "BooleanValue":
-                    ((DocumentManagementV100.BooleanValue)value).Values = ((System.Collections.IEnumerable)attribute.Values).Cast<bool?>().ToArray();
+                    ((DocumentManagementV100.BooleanValue)value).Values = attribute.Values.Cast<bool?>().ToArray();
                     break;
                 case "DateValue":
-                    ((DocumentManagementV100.DateValue)value).Values = ((System.Collections.IEnumerable)attribute.Values).Cast<DateTime?>().ToArray();
+                    ((DocumentManagementV100.DateValue)value).Values = attribute.Values.Cast<DateTime?>().ToArray();
                     break;
                 case "IntegerValue":
                     ((DocumentManagementV100.IntegerValue)value).Values = attribute.Values.Select(i => (int?)i).ToArray();
                     break;
                 case "RealValue":
-                    ((DocumentManagementV100.RealValue)value).Values = ((System.Collections.IEnumerable)attribute.Values).Cast<double?>().ToArray();
+                    ((DocumentManagementV100.RealValue)value).Values = attribute.Values.Cast<double?>().ToArray();
                     break;
                 case "StringValue":
-                    ((DocumentManagementV100.StringValue)value).Values = ((System.Collections.IEnumerable)attribute.Values).Cast<string>().ToArray();
+                    ((DocumentManagementV100.StringValue)value).Values = attribute.Values.Cast<string>().ToArray();
                     break;
             }
         }

@@ -828,8 +828,7 @@ namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices
     /// </summary>
     public NodeInfo GetNode(int node_volume_id, int node_id)
     {
-      var old_led = _documentManagementHandler.GetNode(ref _documentManagementToken, node_id);
-      return ConvertNode(old_led);
+      return ConvertNode(_documentManagementHandler.GetNode(ref _documentManagementToken, node_id));
     }
 
     /// <summary>

@@ -99,7 +99,7 @@ namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices
 
         private static ClassificationInfo Convert(RM.RMClassDefInfo info)
         {
-            return new ClassificationInfo { ID = (int)info.NodeID, Name = info.Name, HasChildren = info.HasChildren == true };
+            return new ClassificationInfo { ID = info.NodeID, Name = info.Name, HasChildren = info.HasChildren == true };
         }
     }
 }

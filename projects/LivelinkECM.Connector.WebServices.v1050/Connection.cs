@@ -612,8 +612,7 @@ namespace PriraTor.Plugins.LivelinkECM.Connectors.WebServices
             }
 
             // convert to our own member info format
-            MemberInfo memberInfo = ConvertMember(member, dept_name);
-            return memberInfo;
+            return ConvertMember(member, dept_name);
         }
 
         public MemberInfo[] SearchMembers(int group_id, SearchColumns search_column, string starts_with, bool search_groups)

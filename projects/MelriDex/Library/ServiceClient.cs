@@ -568,7 +568,7 @@ namespace PriraTor.Connectors.MelriDex.Library {
                         // bytes sent. The checksum is sent as uppercase hex, for example 255
                         // becomes "FF".
                         var crc = EncryptionUtil.Crc32(0, buffer, 0, bytes_read);
-                        var checksum_string = Convert.ToString((long)crc, 16).ToUpper();
+                        var checksum_string = Convert.ToString(crc, 16).ToUpper();
 
                         Logger.LogInformation($"Uploading file chunk: ChunkSize={bytes_read} LastChunk={last_chunk} UploadHandler='{upload_handler.UploadHandler}'");
 
@@ -664,7 +664,7 @@ namespace PriraTor.Connectors.MelriDex.Library {
                         last_chunk = content.Position == content.Length;
 
                         var crc = EncryptionUtil.Crc32(0, buffer, 0, bytes_read);
-                        var checksum_string = Convert.ToString((long)crc, 16).ToUpper();
+                        var checksum_string = Convert.ToString(crc, 16).ToUpper();
 
                         Logger.LogInformation($"Uploading file chunk: ChunkSize={bytes_read} LastChunk={last_chunk} UploadHandler='{upload_handler.UploadHandler}'");
 

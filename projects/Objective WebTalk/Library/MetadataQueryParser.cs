@@ -320,15 +320,13 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Library
         private static TokenTypes ReadToken(TextReader text_reader)
         {
             var ch = text_reader.Read();
-            var token = GetTokenType(ch);
-            return token;
+            return GetTokenType(ch);
         }
 
         private static TokenTypes PeekToken(TextReader text_reader)
         {
             var ch = text_reader.Peek();
-            var token = GetTokenType(ch);
-            return token;
+            return GetTokenType(ch);
         }
         private static TokenTypes GetTokenType(int value)
         {

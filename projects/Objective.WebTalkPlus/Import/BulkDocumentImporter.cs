@@ -60,8 +60,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Import
                 builder.SetMetadataQuery(metadata_query);
             }
 
-            var request = await builder.BuildAsync().ConfigureAwait(false);
-            return request;
+            return await builder.BuildAsync().ConfigureAwait(false);
         }
 
         /// <summary>

@@ -433,7 +433,7 @@ namespace ObjectivePlugin.Objective
                 // A zero handle means the field was not found. The attribute reads below do not
                 // check their result codes, so int.Parse throws on an empty or non-numeric length,
                 // and the catch then returns false.
-                if (obj_handle != 0)
+                if (obj_handle != ObjectiveConstants.INVALID_OBJECT_HANDLE)
                 {
                     field_buffer = new StringBuilder(new string('\0', ObjectiveConstants.DEFAULT_STRING_BUFFER_SIZE));
 
@@ -583,7 +583,7 @@ namespace ObjectivePlugin.Objective
             {
                 obj_handle = ObjectiveAPI.ObjPBGetObjectHdl(object_id);
 
-                if (obj_handle == 0)
+                if (obj_handle == ObjectiveConstants.INVALID_OBJECT_HANDLE)
                 {
                     if (log_errors)
                         _pluginLogger.LogErrorSevere("Unable to retrieve Object Name: {0}", ObjectiveHelper.GetApiErrorMessage());
@@ -662,7 +662,7 @@ namespace ObjectivePlugin.Objective
                 // Get the handle of the object type ID passed in
                 obj_handle = ObjectiveAPI.ObjPBGetObjectHdl(object_type_id);
 
-                if (obj_handle != 0)
+                if (obj_handle != ObjectiveConstants.INVALID_OBJECT_HANDLE)
                 {
                     // Get the ID of the supertype of this object type
                     ObjectiveAPI.ObjPBGetObjectAttr(obj_handle, "id_supertype", super_type_buffer, super_type_buffer.Capacity);
@@ -708,7 +708,7 @@ namespace ObjectivePlugin.Objective
                 // Get the handle of the object passed in
                 obj_handle = ObjectiveAPI.ObjPBGetObjectHdl(object_id);
 
-                if (obj_handle != 0)
+                if (obj_handle != ObjectiveConstants.INVALID_OBJECT_HANDLE)
                 {
                     ObjectiveAPI.ObjPBGetObjectAttr(obj_handle, "id_type_catalogue", catalogue_buffer, catalogue_buffer.Capacity);
 
@@ -746,7 +746,7 @@ namespace ObjectivePlugin.Objective
 
                 obj_handle = ObjectiveAPI.ObjPBGetObjectHdl(object_id);
 
-                if (obj_handle != 0)
+                if (obj_handle != ObjectiveConstants.INVALID_OBJECT_HANDLE)
                 {
                     ObjectiveAPI.ObjPBGetObjectAttr(obj_handle, "id_parent", label_buffer, label_buffer.Capacity);
 
@@ -805,7 +805,7 @@ namespace ObjectivePlugin.Objective
                     // Get the field value from the record
                     StringBuilder value_buffer = new StringBuilder(new string('\0', 255));
 
-                    if (ObjectiveAPI.ObjPBGetCatFieldValue(obj_cat_handle, field_name, value_buffer, value_buffer.Capacity) == 0)
+                    if (ObjectiveAPI.ObjPBGetCatFieldValue(obj_cat_handle, field_name, value_buffer, value_buffer.Capacity) == ObjectiveConstants.RC_SUCCESS)
                     {
                         out_field_value = value_buffer.ToString();
 
@@ -1047,7 +1047,7 @@ namespace ObjectivePlugin.Objective
                             // Get a handle to the object
                             obj_handle = ObjectiveAPI.ObjPBGetObjectHdl(sub_folder_id);
 
-                            if (obj_handle != 0)
+                            if (obj_handle != ObjectiveConstants.INVALID_OBJECT_HANDLE)
                             {
                                 // Get the object type ID
                                 StringBuilder object_type_id_buffer = new StringBuilder(new string('\0', ObjectiveConstants.DEFAULT_STRING_BUFFER_SIZE));
@@ -1428,7 +1428,7 @@ namespace ObjectivePlugin.Objective
 
                 obj_handle = ObjectiveAPI.ObjPBGetObjectHdl(document_id);
 
-                if (obj_handle != 0)
+                if (obj_handle != ObjectiveConstants.INVALID_OBJECT_HANDLE)
                 {
                     if (ObjectiveAPI.ObjPBSetObjectComment(obj_handle, comment) == ObjectiveConstants.RC_SUCCESS)
                     {
@@ -1571,7 +1571,7 @@ namespace ObjectivePlugin.Objective
                 _pluginLogger.LogInfoDetail("Getting handle for object id " + document_id);
                 obj_handle = ObjectiveAPI.ObjPBGetObjectHdl(document_id);
 
-                if (obj_handle != 0)
+                if (obj_handle != ObjectiveConstants.INVALID_OBJECT_HANDLE)
                 {
                     _pluginLogger.LogInfoNormal("Setting corporate value flag = '{0}'", corporate_value);
                     if (ObjectiveAPI.ObjPBChangeCorporateValue(obj_handle, corporate_value) != ObjectiveConstants.RC_SUCCESS)
@@ -1938,7 +1938,7 @@ namespace ObjectivePlugin.Objective
 
                 int result = ObjectiveAPI.ObjPBLinkObjects(source_object_id, source_version_number, target_object_ids, link_id);
 
-                if (result == 0)
+                if (result == ObjectiveConstants.RC_SUCCESS)
                 {
                     _pluginLogger.LogInfoDetail("Successfully linked object '{0}' to target object(s) '{1}' using link type '{2}'", source_object_id, target_object_ids, link_id);
                     return true;
@@ -2146,7 +2146,7 @@ namespace ObjectivePlugin.Objective
                             obj_pb_err = ObjectiveAPI.ObjPBSetCatFieldValue(catalogue_handle, field_name, field_value);
                         }
 
-                        if (obj_pb_err != 0)
+                        if (obj_pb_err != ObjectiveConstants.RC_SUCCESS)
                         {
                             string error = ObjectiveHelper.GetApiErrorMessage();
                             _pluginLogger.LogWarnNormal("Failed to update catalogue field '" + field_name + "' with value '" + field_value + "'. CatalogueId='" + catalogue_id + "' Error=" + error);
@@ -2160,7 +2160,7 @@ namespace ObjectivePlugin.Objective
                         // commit data
                         obj_pb_err = ObjectiveAPI.ObjPBCommitCatalogueData(catalogue_handle);
                         
-                        if (obj_pb_err != 0)
+                        if (obj_pb_err != ObjectiveConstants.RC_SUCCESS)
                         {
                             string error = ObjectiveHelper.GetApiErrorMessage();
                             _pluginLogger.LogWarnNormal("Commit catalogue data failed. CatalogueId='" + catalogue_id + "' Error='" + error + "'");
@@ -2330,7 +2330,7 @@ namespace ObjectivePlugin.Objective
 
             int object_handle = ObjectiveAPI.ObjPBGetObjectHdl(object_type_id);
 
-            if (object_handle == 0)
+            if (object_handle == ObjectiveConstants.INVALID_OBJECT_HANDLE)
             {
                 _pluginLogger.LogWarnSevere("Unable to object type handle by id {0}. Error={1}", object_type_id, ObjectiveHelper.GetApiErrorMessage());
                 object_type = null;
@@ -2383,7 +2383,7 @@ namespace ObjectivePlugin.Objective
                 // Get the handle of the field
                 obj_handle = ObjectiveAPI.ObjPBGetObjectHdl(field_id);
 
-                if (obj_handle != 0)
+                if (obj_handle != ObjectiveConstants.INVALID_OBJECT_HANDLE)
                 {
                     // Get the validation policy ID
                     StringBuilder field_buffer = new StringBuilder(new string('\0', ObjectiveConstants.DEFAULT_STRING_BUFFER_SIZE));
@@ -2445,7 +2445,7 @@ namespace ObjectivePlugin.Objective
                     // Get the handle of the document id passed in
                     obj_handle = ObjectiveAPI.ObjPBGetObjectHdl(document_id);
 
-                    if (obj_handle != 0)
+                    if (obj_handle != ObjectiveConstants.INVALID_OBJECT_HANDLE)
                     {
                         // Get the current version number
                         StringBuilder version_buffer = new StringBuilder(new string('\0', ObjectiveConstants.DEFAULT_BUFFER_SIZE));
@@ -2496,7 +2496,7 @@ namespace ObjectivePlugin.Objective
             int obj_handle = 0;
             // This method throws, unlike most in this class, when the document cannot be opened.
             obj_handle = ObjectiveAPI.ObjPBGetObjectHdl(document_id);
-            if (obj_handle == 0)
+            if (obj_handle == ObjectiveConstants.INVALID_OBJECT_HANDLE)
                 throw new Exception("Get current version no for document " + document_id + " failed: " + ObjectiveHelper.GetApiErrorMessage());
 
             // Get the current version number for the document
@@ -2533,7 +2533,7 @@ namespace ObjectivePlugin.Objective
                 // Get the handle of the object id passed in
                 obj_handle = ObjectiveAPI.ObjPBGetObjectHdl(object_id);
 
-                if (obj_handle != 0)
+                if (obj_handle != ObjectiveConstants.INVALID_OBJECT_HANDLE)
                 {
                     // Get the name attribute
                     StringBuilder object_name_buffer = new StringBuilder(new string('\0', ObjectiveConstants.DEFAULT_BUFFER_SIZE));
@@ -2589,7 +2589,7 @@ namespace ObjectivePlugin.Objective
                 // Get the handle of the object id passed in
                 obj_handle = ObjectiveAPI.ObjPBGetObjectHdl(folder_id);
 
-                if (obj_handle != 0)
+                if (obj_handle != ObjectiveConstants.INVALID_OBJECT_HANDLE)
                 {
                     // Get the child count attribute
                     StringBuilder object_name_buffer = new StringBuilder(new string('\0', ObjectiveConstants.DEFAULT_STRING_BUFFER_SIZE));
@@ -2667,7 +2667,7 @@ namespace ObjectivePlugin.Objective
                             child_names[result_count] = object_name_buffer.ToString();
 
                             // Clean up the object handle
-                            if (obj_handle != 0)
+                            if (obj_handle != ObjectiveConstants.INVALID_OBJECT_HANDLE)
                                 Plugin.ObjectiveHelper.FreeObjectHandle(ref obj_handle);
                         }
                     }

@@ -401,8 +401,7 @@ namespace ObjectivePlugin.Plugin
 
                 Logger.LogInfoDetail("Checking for RALROTRO file: {0}", filename);
 
-                bool exists = System.IO.File.Exists(filename);
-                return exists;
+                return System.IO.File.Exists(filename);
             }
             catch (Exception ex)
             {

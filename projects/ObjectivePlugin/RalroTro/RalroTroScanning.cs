@@ -891,8 +891,7 @@ namespace ObjectivePlugin.RalroTro
                 {
                     if (ObjectiveAPI.ObjPBGetObjectAttr(handle, "id_type_catalogue", nameBuilder, nameBuilder.Capacity) == 0)
                     {
-                        var catalogId = nameBuilder.ToString();
-                        return catalogId;
+                        return nameBuilder.ToString();
                     }
                     else
                     {
@@ -1822,9 +1821,9 @@ namespace ObjectivePlugin.RalroTro
 
                 // Data Check
                 currentParent = parent_id;
-                for (int path = 0; path < paths.Length; path++)
+                for (int path_index = 0; path_index < paths.Length; path_index++)
                 {
-                    currentParent = GetChildFolderId(currentParent, paths[path]);
+                    currentParent = GetChildFolderId(currentParent, paths[path_index]);
 
                     // Stops at the first missing level and returns "", so a partly matched path
                     // never yields an intermediate folder.

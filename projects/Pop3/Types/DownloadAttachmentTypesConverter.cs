@@ -52,8 +52,7 @@ namespace Pop3Connector.Types
         /// </summary>
         internal static string[] GetNames()
         {
-            var enumerator = Enum.GetValues(typeof(DownloadAttachmentTypes));
-            return enumerator.Cast<DownloadAttachmentTypes>().Select(ToName).ToArray();
+            return Enum.GetValues(typeof(DownloadAttachmentTypes)).Cast<DownloadAttachmentTypes>().Select(ToName).ToArray();
         }
 
         #endregion

@@ -54,8 +54,7 @@ namespace Pop3Connector.Types
         /// </summary>
         internal static IEnumerable<string> GetNames()
         {
-            var enumerator = Enum.GetValues(typeof(SecurityTypes));
-            return enumerator.Cast<SecurityTypes>().Select(ToName);
+            return Enum.GetValues(typeof(SecurityTypes)).Cast<SecurityTypes>().Select(ToName);
         }
         #endregion
     }

@@ -108,15 +108,15 @@ namespace PriraTor.Connectors.AustralianBusinessRegister.Service
                 var response = Task.Run(() => client.SearchByABNv201408Async("60 120 605 389", "N", authentication_guid).GetAwaiter().GetResult()).Result;
                 // The payload item is either an exception record or a business entity; only those
                 // two types are told apart here.
-                var response2 = response.ABRPayloadSearchResults.response.Item;
+                var payload_item = response.ABRPayloadSearchResults.response.Item;
 
-                if (response2 is ResponseException exception)
+                if (payload_item is ResponseException exception)
                 {
                     // Return error message...
                     return new ActionResult(StatusCodes.Failed_Item, exception.exceptionDescription);
                 }
 
-                if (response2 is ResponseBusinessEntity201408)
+                if (payload_item is ResponseBusinessEntity201408)
                 {
                     // We got a valid response, so we have correct authentication...
                     return new ActionResult(StatusCodes.Success, (string)null);

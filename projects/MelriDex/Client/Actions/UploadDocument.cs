@@ -481,15 +481,15 @@ namespace PriraTor.Connectors.MelriDex.Client.Actions
 								{
 									case "no retention":
 									case "0":
-										upload_properties.RetentionStatus = 0;
+										upload_properties.RetentionStatus = Constants.IX_DOCUMENT_RETENTION_NONE;
 										break;
 									case "forever":
 									case "1":
-										upload_properties.RetentionStatus = 1;
+										upload_properties.RetentionStatus = Constants.IX_DOCUMENT_RETENTION_FOREVER;
 										break;
 									case "until the specified date":
 									case "2":
-										upload_properties.RetentionStatus = 2;
+										upload_properties.RetentionStatus = Constants.IX_DOCUMENT_RETENTION_SPECIFIED;
 										break;
 								}
 								break;

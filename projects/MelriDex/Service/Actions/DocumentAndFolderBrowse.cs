@@ -209,7 +209,7 @@ namespace PriraTor.Connectors.MelriDex.Service.Actions
                                 browse_nodes.Add(virtual_node);
                             }
 
-                            return new GetChildrenResult(StatusCodes.Ok, CreateDisplayProperties(), (System.Collections.Generic.IEnumerable<IBrowseNode>)browse_nodes);
+                            return new GetChildrenResult(StatusCodes.Ok, CreateDisplayProperties(), browse_nodes);
                         }
                     case NodeTypes.DomainsTab:
                         {
@@ -220,7 +220,7 @@ namespace PriraTor.Connectors.MelriDex.Service.Actions
                                 return new GetChildrenResult(StatusCodes.Failed, result.ErrorMessage);
                             }
                             var libraries = result.Value.Select(domain => ConvertNodeToBrowseNode(domain, selectable_types)).ToList();
-                            return new GetChildrenResult(StatusCodes.Ok, CreateDisplayProperties(), (System.Collections.Generic.IEnumerable<IBrowseNode>)libraries);
+                            return new GetChildrenResult(StatusCodes.Ok, CreateDisplayProperties(), libraries);
                         }
                     case NodeTypes.FavouritesTab:
                         {
@@ -231,7 +231,7 @@ namespace PriraTor.Connectors.MelriDex.Service.Actions
                                 return new GetChildrenResult(StatusCodes.Failed, result.ErrorMessage);
                             }
                             var favourites = result.Value.Select(domain => ConvertNodeToBrowseNode(domain, selectable_types)).ToList();
-                            return new GetChildrenResult(StatusCodes.Ok, CreateDisplayProperties(), (System.Collections.Generic.IEnumerable<IBrowseNode>)favourites);
+                            return new GetChildrenResult(StatusCodes.Ok, CreateDisplayProperties(), favourites);
                         }
                     case NodeTypes.Domain:
                     case NodeTypes.Folder:
@@ -247,7 +247,7 @@ namespace PriraTor.Connectors.MelriDex.Service.Actions
                             // be selected, while domains and folders always stay so the user can
                             // still navigate through them.
                             var nodes = result.Value.Where(child => child.Type != Library.NodeTypes.Document || selectable_types.Contains(NodeTypes.Document)).Select(child => ConvertNodeToBrowseNode(child, selectable_types)).ToList();
-                            return new GetChildrenResult(StatusCodes.Ok, CreateDisplayProperties(), (System.Collections.Generic.IEnumerable<IBrowseNode>)nodes);
+                            return new GetChildrenResult(StatusCodes.Ok, CreateDisplayProperties(), nodes);
                         }
                     // Documents and any other leaf types have no children, so this is reported as
                     // a failure rather than as an empty list.

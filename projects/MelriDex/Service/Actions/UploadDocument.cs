@@ -538,15 +538,15 @@ namespace PriraTor.Connectors.MelriDex.Service.Actions
                                 {
                                     case "0":
                                     case "no retention":
-                                        document_upload_info.RetentionStatus = 0;
+                                        document_upload_info.RetentionStatus = Constants.IX_DOCUMENT_RETENTION_NONE;
                                         break;
                                     case "1":
                                     case "forever":
-                                        document_upload_info.RetentionStatus = 1;
+                                        document_upload_info.RetentionStatus = Constants.IX_DOCUMENT_RETENTION_FOREVER;
                                         break;
                                     case "2":
                                     case "until the specified date":
-                                        document_upload_info.RetentionStatus = 2;
+                                        document_upload_info.RetentionStatus = Constants.IX_DOCUMENT_RETENTION_SPECIFIED;
                                         break;
                                 }
                                 break;

@@ -1448,8 +1448,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Client.Actions
 
                         document_id = matched_item.Id;
                         var existing_doc = await objective_client.GetDocumentsByIdAsync(document_id, new ExpandOptions("definition")).ConfigureAwait(false);
-                        var msg = existing_doc?.Definition?.Id;
-                        document_type_id = msg;
+                        document_type_id = existing_doc?.Definition?.Id;
                         var current_document_type = await objective_client.GetDefinitionsByIdAsync(document_type_id, new ExpandOptions("superType")).ConfigureAwait(false);
 
                         var root_type_id = current_document_type?.SuperType?.Id;
@@ -1520,8 +1519,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.Client.Actions
                 // already have been replaced by the matched item's definition.
                 var type_definition = await GetTypeDefinitionByIdOrName(type_definition_repository, document_type_id, document_type_name).ConfigureAwait(false);
                 var type_definition_id = type_definition.Id;
-                var root_type = type_definition.Name;
-                document_type_name = root_type;
+                document_type_name = type_definition.Name;
                 document_type_id = type_definition_id;
                 // A type with no root definition counts as its own root; the root id picks between
                 // a document with content and an electronic object with no content.

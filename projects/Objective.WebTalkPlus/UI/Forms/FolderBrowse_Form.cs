@@ -307,8 +307,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalkPlus.UI.Forms
                     {
                         child_file_type = t.Extension;
                     }
-                    TreeNode child_node = AddNode(parent_node, child_id, child_hierarchy_object.Name, child_file_type);
-                    return child_node;
+                    return AddNode(parent_node, child_id, child_hierarchy_object.Name, child_file_type);
                 }
             }
             catch (Exception ex)
