@@ -269,7 +269,7 @@ public class Startup
 		{
 			builder.Run(async context =>
 			{
-				context.Response.StatusCode = 500;
+				context.Response.StatusCode = StatusCodes.Status500InternalServerError;
 				context.Response.ContentType = "application/text";
 
 				await context.Response.WriteAsync("Oops! Something went wrong.");

@@ -549,8 +549,7 @@ namespace PriraTor.Plugins.DorsaRix
         {
             // Interpolating the argument turns null into an empty string. CR, LF and tab each
             // become a single space, so "a\r\nb" becomes "a  b".
-            var output = Regex.Replace($"{text_string}", @"[\r\n\t]", " ");
-            return output;
+            return Regex.Replace($"{text_string}", @"[\r\n\t]", " ");
         }
 
         /// <summary>

@@ -101,8 +101,7 @@ internal class UploadTaskRepository : IDisposable
         command.CommandType = CommandType.Text;
         command.CommandText = "PRAGMA user_version;";
         // A missing scalar is treated as version 0, the same value a newly created file reports.
-        var version = Convert.ToInt32(command.ExecuteScalar() ?? 0);
-        return version;
+        return Convert.ToInt32(command.ExecuteScalar() ?? 0);
     }
 
     private SqliteConnection CreateConnection()

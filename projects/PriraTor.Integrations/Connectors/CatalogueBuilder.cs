@@ -200,8 +200,7 @@ internal class CatalogueBuilder : MarshalByRefObject
                 var hostProxy = connectorHostService.Create<IConnectorHostService>();
                 var manifest_result = hostProxy.GenerateManifest();
                 manifest_result.ThrowIfFailed();
-                var manifest = new ConnectorManifestMapper().FromGrpc(manifest_result.Value);
-                return manifest;
+                return new ConnectorManifestMapper().FromGrpc(manifest_result.Value);
             }
             finally
             {

@@ -189,11 +189,11 @@ namespace PriraTor.IntegrationServices.Controllers.V1
                 // reads 0.
                 var length = (int)Math.Min(request.Length, Math.Max(0, stream.Length - request.Position));
                 var data = stream.ReadStream(request.Position, length);
-                var reposne = new ReadContentStreamChunkResponse
+                var response = new ReadContentStreamChunkResponse
                 {
                     Content = data
                 };
-                return Ok(reposne);
+                return Ok(response);
             }
             catch (KeyNotFoundException ex)
             {

@@ -54,8 +54,7 @@ internal class LookupController : IntegrationControllerBase
                     Description = descriptor.Description
                 });
 
-            Task<IActionResult> result = Task.FromResult<IActionResult>(Ok(descriptors));
-            return result;
+            return Task.FromResult<IActionResult>(Ok(descriptors));
         }
 
         return ExecuteRequestAsync(id, connector_request);
@@ -84,8 +83,7 @@ internal class LookupController : IntegrationControllerBase
                 // Base64Decode, so the two transforms must stay paired.
                 var settings_models = connection_settings.ToSettingsModels(IntegrationPasswordTransform.Base64Encode);
 
-                Task<IActionResult> result = Task.FromResult<IActionResult>(Ok(settings_models));
-                return result;
+                return Task.FromResult<IActionResult>(Ok(settings_models));
             });
     }
 

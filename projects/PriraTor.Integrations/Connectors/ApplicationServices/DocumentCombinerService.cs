@@ -33,8 +33,7 @@ public sealed class DocumentCombinerService : IDocumentCombinerService
         {
             var merge_action = ConvertMergeAction(request);
             var document_combiner = _documentCombinerFactory.Create();
-            var result = document_combiner.MergeDocuments(request.SourceFile, request.TargetFile, merge_action);
-            return result;
+            return document_combiner.MergeDocuments(request.SourceFile, request.TargetFile, merge_action);
         }
         catch (Exception ex)
         {

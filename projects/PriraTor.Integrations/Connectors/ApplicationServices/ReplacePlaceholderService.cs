@@ -33,8 +33,7 @@ internal sealed class ReplacePlaceholderService : IReplacePlaceholderService
             {
                 IncludeSecurePlaceholders = request.IncludeSecurePlaceholders
             };
-            var result = request_scope.ConnectorContext.ReplacePlaceholders(request.InputText, options);
-            return result;
+            return request_scope.ConnectorContext.ReplacePlaceholders(request.InputText, options);
         }
         catch (Exception ex)
         {

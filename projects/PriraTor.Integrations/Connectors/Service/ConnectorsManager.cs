@@ -286,7 +286,7 @@ namespace PriraTor.Integrations.Connectors.Service
                     {
                         try
                         {
-                            ((IDisposable?)connector)?.Dispose();
+                            connector?.Dispose();
                         }
                         catch (Exception ex)
                         {

@@ -24,8 +24,7 @@ public sealed class DocumentCombinerService : IDocumentCombinerService
         try
         {
             var action = ConvertMergeAction(request);
-            var result = _documentCombinerFactory.Create().MergeDocuments(request.SourceFile, request.TargetFile, action);
-            return result;
+            return _documentCombinerFactory.Create().MergeDocuments(request.SourceFile, request.TargetFile, action);
         }
         catch (Exception ex)
         {

@@ -45,8 +45,7 @@ internal sealed class ReplacePlaceholderService : IReplacePlaceholderService
         try
         {
             // Use the plugin context supplied by the host
-            var result = _pluginContextAccessor.PluginContext.ReplacePlaceholders(request.InputText, request.IncludeSecurePlaceholders);
-            return result;
+            return _pluginContextAccessor.PluginContext.ReplacePlaceholders(request.InputText, request.IncludeSecurePlaceholders);
         }
         catch (Exception ex)
         {
