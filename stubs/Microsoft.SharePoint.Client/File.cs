@@ -75,7 +75,7 @@ namespace Microsoft.SharePoint.Client
         internal FileCollection(ClientContext context, string folder) : base(context) { _folder = folder; }
 
         protected override IEnumerable<File> FetchItems()
-            => Ctx.Call("GET", "children", Q("path", _folder)).Where(i => (int)i["FileSystemObjectType"] == 0)
+            => Ctx.Call("GET", "children", Q("path", _folder)).Where(i => (int)i["FileSystemObjectType"] == (int)FileSystemObjectType.File)
                 .Select(i => new File(Ctx, (string)i["Fields"]["FileRef"], (JObject)i));
 
         public File Add(FileCreationInformation information)
@@ -109,7 +109,7 @@ namespace Microsoft.SharePoint.Client
         internal FolderCollection(ClientContext context, string folder) : base(context) { _folder = folder; }
 
         protected override IEnumerable<Folder> FetchItems()
-            => Ctx.Call("GET", "children", Q("path", _folder)).Where(i => (int)i["FileSystemObjectType"] == 1)
+            => Ctx.Call("GET", "children", Q("path", _folder)).Where(i => (int)i["FileSystemObjectType"] == (int)FileSystemObjectType.Folder)
                 .Select(i => new Folder(Ctx, (string)i["Fields"]["FileRef"], null, (JObject)i));
     }
 
