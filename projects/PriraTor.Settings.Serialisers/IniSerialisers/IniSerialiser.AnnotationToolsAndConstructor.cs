@@ -328,7 +328,7 @@ public partial class IniSerialiser
 
 
         // Annotation Upgrade.
-        //  Change the sizes of fonts that are too big (bug 4019).
+        //  Change the sizes of fonts that are too big.
         #region 3253
         if (parent_meta.BuildVersion < 3253)
         {

@@ -428,7 +428,6 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
             // ReSharper disable once StringLiteralTypo
             if (kfi.Meta.BuildVersion < 3182)
             {
-                // TRIM - EzeMet #620
                 var globalSettings = _config.GetSetting(section_name, "PluginUseGlobalConnection", false);
                 // This depends on the pre-3178 step having already renamed TRIM types to
                 // RECORDS_MANAGER_CONNECTOR_ID and written DatabaseId. It forces the global

@@ -84,9 +84,9 @@ namespace PriraTor.Settings.Serialisers.IniSerialisers
                     // "CORP" and user "jane\x".
                     if (string.IsNullOrEmpty(docushare_domain) && docushare_username.Contains(@"\"))
                     {
-                        var tmp = docushare_username.Split(new char[] { '\\' }, 2);
-                        docushare_domain = tmp[0];
-                        docushare_username = tmp[1];
+                        var domain_and_user = docushare_username.Split(new char[] { '\\' }, 2);
+                        docushare_domain = domain_and_user[0];
+                        docushare_username = domain_and_user[1];
                     }
 
                     // The id is normalised to this exact casing so that the DocuShare step below

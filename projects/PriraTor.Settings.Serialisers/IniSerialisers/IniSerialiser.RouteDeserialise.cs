@@ -45,8 +45,8 @@ public partial class IniSerialiser
             _config.GetSetting(section_name, "BarcodeMaskStartingColumn", _defaultRoute.BarcodeMaskStartingColumn);
         route.BarcodeMaximumLength = _config.GetSetting(section_name, "BarcodeMaximumLength", _defaultRoute.BarcodeMaximumLength);
         route.BarcodeMinimumLength = _config.GetSetting(section_name, "BarcodeMinimumLength", _defaultRoute.BarcodeMinimumLength);
-        route.BarcodeModuloValue = (int)_config.GetSetting(section_name, "BarcodeModuloValue", _defaultRoute.BarcodeModuloValue);
-        route.BarcodeModuloWeightingMask = (int)_config.GetSetting(section_name, "BarcodeModuloWeightingMask", _defaultRoute.BarcodeModuloWeightingMask);
+        route.BarcodeModuloValue = _config.GetSetting(section_name, "BarcodeModuloValue", _defaultRoute.BarcodeModuloValue);
+        route.BarcodeModuloWeightingMask = _config.GetSetting(section_name, "BarcodeModuloWeightingMask", _defaultRoute.BarcodeModuloWeightingMask);
         route.BarcodeRouteExceptions = _config.GetSetting(section_name, "BarcodeRouteExceptions", _defaultRoute.BarcodeRouteExceptions);
         route.BarcodeRouteExceptionsDirectory = _config.GetPathSetting(section_name, "BarcodeRouteExceptionsDirectory", _defaultRoute.BarcodeRouteExceptionsDirectory,
             _logger);
@@ -104,7 +104,7 @@ public partial class IniSerialiser
         route.GeneralExceptionsRule = _config.GetSetting(section_name, "GeneralExceptionsRule", _defaultRoute.GeneralExceptionsRule);
         route.HaltOnError = _config.GetSetting(section_name, "HaltOnError", _defaultRoute.HaltOnError);
 
-        route.ImportFileTextDelimiter = (string)_config.GetSetting(section_name, "ImportFileTextDelimiter",
+        route.ImportFileTextDelimiter = _config.GetSetting(section_name, "ImportFileTextDelimiter",
                 _defaultRoute.ImportFileTextDelimiter);
             // Each list is created fresh before filling, so a reused RouteConfiguration never
             // keeps entries from an earlier read.
@@ -169,7 +169,7 @@ public partial class IniSerialiser
             route.CurrentRuleName = _config.GetSetting(section_name, "LastRoutingRule", _defaultRoute.CurrentRuleName);
             route.LastSubDirectory = _config.GetPathSetting(section_name, "LastSubDirectory", _defaultRoute.LastSubDirectory, _logger);
             route.MaintainCreatedDate = _config.GetSetting(section_name, "MaintainCreatedDate", _defaultRoute.MaintainCreatedDate);
-            route.MaximumFolderImportDepth = (int)_config.GetSetting(
+            route.MaximumFolderImportDepth = _config.GetSetting(
                 section_name,
                 "MaximumFolderImportDepth",
                 _defaultRoute.MaximumFolderImportDepth

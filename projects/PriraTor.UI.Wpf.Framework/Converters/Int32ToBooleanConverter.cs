@@ -14,6 +14,6 @@ namespace PriraTor.UI.Wpf.Framework.Converters
         /// <summary>
         /// Unchecking leaves the source unchanged.
         /// </summary>
-        public object ConvertBack(object value, Type target_type, object parameter, CultureInfo culture) => value.Equals(false) ? Binding.DoNothing : ((object)parameter);
+        public object ConvertBack(object value, Type target_type, object parameter, CultureInfo culture) => value.Equals(false) ? Binding.DoNothing : parameter;
     }
 }

@@ -30,8 +30,7 @@ namespace PriraTor.UI.Wpf.Framework.Converters
             {
                 double dips = (double)value;
                 // This is the inverse of 4/3, so 16 DIPs gives back 12 points.
-                double points = dips * 0.75;
-                return points;
+                return dips * 0.75;
             }
 
             // Non-double values give UnsetValue so the binding falls back rather than using a

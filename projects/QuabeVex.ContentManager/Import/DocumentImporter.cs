@@ -111,8 +111,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Import
             // modifier to run now rather than being deferred.
             search_variables.ToList().ForEach(i => i.ApplyModifier(context, ModifierTypes.BeforeSearch));
 
-            var query = new BulkImportQuery(ReplaceQueryPlaceholders(context, query_text, search_variables));
-            return query;
+            return new BulkImportQuery(ReplaceQueryPlaceholders(context, query_text, search_variables));
         }
 
         public static async Task<RecordsResponse> SearchForImportDocumentsAsync(IContext context, TrimClientHelper client, BulkImportQuery import_query, int start, int page_size)

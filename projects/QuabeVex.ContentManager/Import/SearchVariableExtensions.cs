@@ -75,20 +75,17 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Import
 
 				if (variableModifier.Groups["days"].Success)
 				{
-					var tmp = int.Parse(variableModifier.Groups["days"].Value);
-					delta = delta.Add(TimeSpan.FromDays(tmp));
+					delta = delta.Add(TimeSpan.FromDays(int.Parse(variableModifier.Groups["days"].Value)));
 				}
 
 				if (variableModifier.Groups["hours"].Success)
 				{
-					var tmp = int.Parse(variableModifier.Groups["hours"].Value);
-					delta = delta.Add(TimeSpan.FromHours(tmp));
+					delta = delta.Add(TimeSpan.FromHours(int.Parse(variableModifier.Groups["hours"].Value)));
 				}
 
 				if (variableModifier.Groups["minutes"].Success)
 				{
-					var tmp = int.Parse(variableModifier.Groups["minutes"].Value);
-					delta = delta.Add(TimeSpan.FromMinutes(tmp));
+					delta = delta.Add(TimeSpan.FromMinutes(int.Parse(variableModifier.Groups["minutes"].Value)));
 				}
 
 				// Date and DateTime values must match the exact invariant format here, or

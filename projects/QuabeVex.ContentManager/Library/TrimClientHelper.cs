@@ -26,8 +26,7 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Library
 			var path = $"/Version";
 			// The logged text names /Record although the request goes to /Version.
 			Context.LogDebugMessage(LogLevel.TraceApi, $"Executing GET /Record");
-			var response = await Client.ServiceClient.GetAsync<IXVEVO.GARROLOR.ServiceModel.VersionResponse>(path).ConfigureAwait(continueOnCapturedContext: false);
-			return response;
+			return await Client.ServiceClient.GetAsync<IXVEVO.GARROLOR.ServiceModel.VersionResponse>(path).ConfigureAwait(continueOnCapturedContext: false);
 		}
 		/// <summary>
 		/// Returns null for null input so callers can pass it on to the string overload unchanged;

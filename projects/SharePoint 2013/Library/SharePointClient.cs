@@ -65,8 +65,7 @@ namespace PriraTor.Connectors.SharePoint2013.Library
         {
             // Use Query Client context to retrieve web url from client context and page url  
             _logger.LogDebugMessage(LogLevel.Tracking, $"Getting web url from page url: {page_uri}");
-            var web_url = new WebUrl(Web.WebUrlFromPageUrlDirect(client_context, page_uri), page_uri, _logger);
-            return web_url;
+            return new WebUrl(Web.WebUrlFromPageUrlDirect(client_context, page_uri), page_uri, _logger);
         }
 
         /// <summary>

@@ -283,8 +283,7 @@ namespace PriraTor.Connectors.iManageWork.UI
 
         public List<ViewerContextMenuViewModel> GetViewerItemContextMenu(IViewerItem browse_item)
         {
-            var items = new List<ViewerContextMenuViewModel>();
-            return items;
+            return new List<ViewerContextMenuViewModel>();
         }
 
         public void UpdateBackPermitted(bool permitted)

@@ -70,7 +70,7 @@ namespace PriraTor.Tests.SharePoint2013
             Assert.Equal((StatusCodes.Success, StatusCodes.Success), (first.Status, second.Status));
             var item = _site.Item("/Shared Documents/Invoices/march.pdf");
             Assert.Equal(("March invoice", "Invoice", "0x0101009A", false), ((string)item["Fields"]["Title"], (string)item["Fields"]["Category"], (string)item["Fields"]["ContentTypeId"], (bool)item["CheckedOut"]));
-            Assert.Equal((string)item["Id"].ToString(), references["DOCID"].InternalValue);
+            Assert.Equal(item["Id"].ToString(), references["DOCID"].InternalValue);
             Assert.Equal(new[] { SharePointStandIn.Pdf, new byte[] { 1, 2, 3 } }, _site.Versions("/Shared Documents/Invoices/march.pdf"));
         }
 

@@ -345,7 +345,6 @@ public class QueuesController : ControllerBase
         // JSON binding, which fails on these payloads as described above.
         using var json_reader = new JsonTextReader(stream_reader);
         var serializer = new JsonSerializer();
-        var item = serializer.Deserialize<CreateDocumentQueueItemRequest>(json_reader);
-        return item;
+        return serializer.Deserialize<CreateDocumentQueueItemRequest>(json_reader);
     }
 }

@@ -19,7 +19,7 @@ namespace PriraTor.Windows.WinForms.Extensions
             cbInfo.cbSize = Marshal.SizeOf(cbInfo);
             if (UnsafeNativeMethods.GetComboBoxInfo(combobox.Handle, ref cbInfo) && cbInfo.hwndItem != IntPtr.Zero)
             {
-                int windowStyle = UnsafeNativeMethods.GetWindowLong(new HandleRef(null, cbInfo.hwndItem), (int)NativeMethods.GWL_STYLE).ToInt32();
+                int windowStyle = UnsafeNativeMethods.GetWindowLong(new HandleRef(null, cbInfo.hwndItem), NativeMethods.GWL_STYLE).ToInt32();
                 const uint ES_READONLY = 2048;
                 return ((windowStyle & ES_READONLY) == ES_READONLY);
             }

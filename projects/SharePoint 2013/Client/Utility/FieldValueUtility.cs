@@ -16,8 +16,7 @@ namespace PriraTor.Connectors.SharePoint2013.Client.Utility
 			// gives 3.
 			var regex_val = Regex.Match(key, @"\[\d+\]").Value;
 			var regex_val_clean = regex_val.Trim(new []{'[', ']' });
-			var key_number = StringConverter.ForceConvertToInteger(regex_val_clean);
-			return key_number;
+			return StringConverter.ForceConvertToInteger(regex_val_clean);
 		}
 
 		/// <summary>
@@ -28,8 +27,7 @@ namespace PriraTor.Connectors.SharePoint2013.Client.Utility
 		{
 			// Takes leading letters and spaces only, so 'Cat[45]' gives 'Cat' and a key starting
 			// with a digit or symbol gives an empty string.
-			var name = Regex.Match(key, @"^[A-Z ]+", RegexOptions.IgnoreCase).Value;
-			return name;
+			return Regex.Match(key, @"^[A-Z ]+", RegexOptions.IgnoreCase).Value;
 		}
 	}
 }

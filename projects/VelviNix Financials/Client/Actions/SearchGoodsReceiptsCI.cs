@@ -105,8 +105,7 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
                 request_params.ApiEndpointSuffix = search_params.ApiEndpointSuffix;
             }
 
-            var results = client.SearchGoodsReceiptListCIAsync(search_elements, request_params, cancellation_token);
-            return results;
+            return client.SearchGoodsReceiptListCIAsync(search_elements, request_params, cancellation_token);
         }
 
         /// <summary>

@@ -123,8 +123,7 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
             // endpoint.
             var request_params = new RequestOptions(page_size);
 
-            var results = client.SearchPurchaseInvoiceListAsync(search_elements, request_params, cancellation_token);
-            return results;
+            return client.SearchPurchaseInvoiceListAsync(search_elements, request_params, cancellation_token);
         }
 
         /// <summary>

@@ -98,8 +98,7 @@ namespace PriraTor.Connectors.VelviNix.Financials.Client.Actions
 
             var request_params = new RequestOptions(page_size);
 
-            var results = client.SearchPurchaseOrderDissectionListAsync(search_elements, request_params, cancellation_token);
-            return results;
+            return client.SearchPurchaseOrderDissectionListAsync(search_elements, request_params, cancellation_token);
         }
 
         /// <summary>

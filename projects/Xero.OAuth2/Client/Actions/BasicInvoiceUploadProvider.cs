@@ -517,8 +517,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
 				// This blocks on the async upload because the interface is synchronous. Any
 				// exception, including parse failures from field values, is logged and becomes
 				// Error here.
-				var result = UploadDocumentAsync(context, connection_settings, upload_field_set, document_path).GetAwaiter().GetResult();
-				return result;
+				return UploadDocumentAsync(context, connection_settings, upload_field_set, document_path).GetAwaiter().GetResult();
 			}
 			catch(Exception ex)
 			{
@@ -1021,7 +1020,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
 						payment.Date = (DateTime?)StringConverter.ConvertToDate(target_field.Value);
 						break;
 					case PaymentFieldNames.IsReconciled:
-						payment.IsReconciled = (bool?)StringConverter.ConvertToBoolean(target_field.Value);
+						payment.IsReconciled = StringConverter.ConvertToBoolean(target_field.Value);
 						break;
 					case PaymentFieldNames.Reference:
 						payment.Reference = target_field.Value;

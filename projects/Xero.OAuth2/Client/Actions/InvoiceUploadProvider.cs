@@ -164,8 +164,7 @@ namespace PriraTor.Connectors.Xero.Client.Actions
 							var source_list = currencies.Select(c => c.Code.ToString());
 							// Passes the current value as the preselection and writes the chosen
 							// code straight back, unlike the index-based lists.
-							ActionResult result = context.FormTools.ShowChooseFromListForm("Select Currency", "", source_list, field_value, out field_value, owner: context.OwnerWindow);
-							return result;
+							return context.FormTools.ShowChooseFromListForm("Select Currency", "", source_list, field_value, out field_value, owner: context.OwnerWindow);
 						}
 				}
 			}

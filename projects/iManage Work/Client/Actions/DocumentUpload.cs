@@ -484,8 +484,7 @@ namespace PriraTor.Connectors.iManageWork.Client.Actions
             };
 
             var builder = new DocumentSecurityBuilder(logger, client, builder_options);
-            var trustees = await builder.BuildAsync(default);
-            return trustees;
+            return await builder.BuildAsync(default);
         }
 
         private async Task<Document> CreateDocumentAsync(ILogger logger, IRestClient client, DocumentUploadFields fields, UploadDocumentModifiers modifiers, RestFile upload_file, IShortcut parent_container)
