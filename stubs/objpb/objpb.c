@@ -426,7 +426,8 @@ int ObjPBGetObjectAttr(int h, const char *name, char *buffer, int size)
     if (!strcmp(name, "num_child_count")) {
         char count_text[16];
         int count;
-        free_ids(collect(child_filter, x->id, NULL, &count), count);
+        char **ids = collect(child_filter, x->id, NULL, &count);
+        free_ids(ids, count);
         snprintf(count_text, sizeof count_text, "%d", count);
         value = strdup(count_text);
     } else value = attr(x->id, name);
