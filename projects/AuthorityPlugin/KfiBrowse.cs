@@ -319,7 +319,7 @@ namespace AuthorityPlugin
                         else
                         {
                             _connection.Logger.LogInfoNormal($"Found Person Type");
-                            program_description += $"{NAR_FIELD_PAIR_DELIMITER}{NAR_FIELD_TYPE}{NAR_FIELD_PAIR_DELIMITER}{NAR_ABBR_PERSON}";
+                            program_description += $"{(string.IsNullOrEmpty(program_description) ? "" : NAR_FIELD_PAIR_DELIMITER)}{NAR_FIELD_TYPE}{NAR_FIELD_PAIR_DELIMITER}{NAR_ABBR_PERSON}";
                             program_description = RemoveInvalidFields(program_description, NAR_FIELD_PAIR_DELIMITER, false);
                         }
                     }

@@ -6,7 +6,7 @@ namespace IXVEVO.GARROLOR.Service.Client
 {
     /// <summary>
     /// Holds the names sent to the service; each selector becomes its property name or its field
-    /// name.
+    /// name, followed by the names of any additional property ids it was given.
     /// </summary>
     public class PropertyList : List<string>
     {
@@ -15,6 +15,10 @@ namespace IXVEVO.GARROLOR.Service.Client
             foreach (PropertySelector property in propertyList)
             {
                 Add(property.ToString());
+                foreach (PropertyIds propertyId in property.AdditionalProperties)
+                {
+                    Add(propertyId);
+                }
             }
         }
 
@@ -50,6 +54,19 @@ namespace IXVEVO.GARROLOR.Service.Client
 
         private string _fieldName;
 
+        private PropertyIds[] _propertyIds = new PropertyIds[0];
+
+        /// <summary>
+        /// Additional property ids requested with this selector.
+        /// </summary>
+        public PropertyIds[] AdditionalProperties
+        {
+            get
+            {
+                return _propertyIds;
+            }
+        }
+
         /// <summary>
         /// Returned field name.
         /// </summary>
@@ -81,6 +98,7 @@ namespace IXVEVO.GARROLOR.Service.Client
         public PropertySelector(PropertyIds propertyId, params PropertyIds[] propertyIds)
         {
             _propertyId = propertyId;
+            _propertyIds = propertyIds;
         }
 
         /// <summary>
@@ -126,6 +144,7 @@ namespace IXVEVO.GARROLOR.Service.Client
         public PropertySelector(string fieldName, params PropertyIds[] propertyIds)
         {
             _fieldName = fieldName;
+            _propertyIds = propertyIds;
         }
 
         /// <summary>

@@ -55,16 +55,16 @@ namespace AconexServer
             _store.Elements("RegisterSchema").FirstOrDefault(s => (string)s.Attribute("projectId") == project_id)
             ?? throw new ApiException(404, "PROJECT_NOT_FOUND", "Project cannot be found");
 
-        /// <summary>The project's current documents that match every term of the query (name:"phrase" or name:value with * and ?), by number.</summary>
+        /// <summary>The project's current documents that match every term of the query, or any term when they are joined by OR (name:"phrase" or name:value with * and ?), by number.</summary>
         public XElement Search(string project_id, string query, string return_fields, int size)
         {
             var schema = Schema(project_id);
             query ??= "";
-            if (Term.Replace(query, "").Replace(" AND ", "").Trim().Length > 0)
+            if (Term.Replace(query, "").Replace(" AND ", "").Replace(" OR ", "").Trim().Length > 0)
                 throw new ApiException(400, "INVALID_PARAMETER_VALUE", $"Unsupported search query '{query}'");
             var terms = Term.Matches(query).Select(m => (Field: Field(m.Groups["name"].Value), Match: Matcher(m.Groups["value"].Value))).ToList();
             var returned = (return_fields ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries).Select(Field).ToList();
-            var found = Documents(project_id).Where(d => terms.All(t => t.Match(Text(schema, d, t.Field.Field))))
+            var found = Documents(project_id).Where(d => query.Contains(" OR ") ? terms.Any(t => t.Match(Text(schema, d, t.Field.Field))) : terms.All(t => t.Match(Text(schema, d, t.Field.Field))))
                 .OrderBy(d => (string)d.Element("DocumentNumber"), StringComparer.OrdinalIgnoreCase).ToList();
             var page = found.Take(size).Select(d => new XElement("Document", new XAttribute("DocumentId", (string)d.Attribute("DocumentId")),
                 returned.Select(f => new XElement(f.Element, Text(schema, d, f.Field))))).ToList();

@@ -4,6 +4,7 @@
 //   GET  /oauth2/authorization        signs the one user in at once: redirects to redirect_uri with a code;
 //   POST /oauth2/token                grant_type authorization_code (the code once) or refresh_token;
 //   constituent/v1: constituents (GET one, list by constituent_id, search, POST), constituents/{id}/phones, phones (POST),
+//                   constituents/{id}/addresses,
 //                   constituents/attachments, documents;
 //   fundraising/v1: appeals, campaigns, funds, packages (GET one, list);
 //   gift/v1: gifts (GET one, list by constituent_id, POST), gifts/attachments (POST) and gifts/{id}/attachments,
@@ -71,6 +72,7 @@ namespace RaisersEdgeNxtServer
                 Json(Store.Page(_store.All("constituents").Where(c => constituent_id == null || constituent_id.Split(',').Contains((string)c["id"])), offset, limit)));
             app.MapPost("/constituent/v1/constituents", async (HttpRequest request) => Json(_store.Add("constituents", await Body(request)), 201));
             app.MapGet("/constituent/v1/constituents/{id}/phones", (string id) => Json(Store.Page(_store.All("phones").Where(p => (string)p["constituent_id"] == id), null, null)));
+            app.MapGet("/constituent/v1/constituents/{id}/addresses", (string id) => Json(Store.Page(_store.All("addresses").Where(a => (string)a["constituent_id"] == id), null, null)));
             app.MapPost("/constituent/v1/phones", async (HttpRequest request) => Json(_store.Add("phones", await Body(request)), 201));
             app.MapPost("/constituent/v1/constituents/attachments", async (HttpRequest request) => Json(_store.Attach("constituents", await Body(request)), 201));
 

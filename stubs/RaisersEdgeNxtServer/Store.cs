@@ -1,7 +1,8 @@
 // Part of the stand-in for the SKY API: the one environment's records, kept in the data folder. store.json holds the
-// constituents, their phones, appeals, campaigns, funds, packages, gifts, the gifts' custom fields, gift batches (with the
-// gifts added to them), attachments, documents, the lists of values under "lists" ("constituent/v1/titles": [...]) and
-// the tokens issued; content/<file id> holds each uploaded document. Every change is saved at once.
+// constituents, their phones and addresses, appeals, campaigns, funds, packages, gifts, the gifts' custom fields, gift
+// batches (with the gifts added to them), attachments, documents, the lists of values under "lists"
+// ("constituent/v1/titles": [...]) and the tokens issued; content/<file id> holds each uploaded document. Every change
+// is saved at once.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -14,7 +15,7 @@ namespace RaisersEdgeNxtServer
 {
     sealed class Store
     {
-        static readonly string[] Collections = { "constituents", "phones", "appeals", "campaigns", "funds", "packages", "gifts", "giftcustomfields", "batches", "attachments", "documents", "tokens" };
+        static readonly string[] Collections = { "constituents", "phones", "addresses", "appeals", "campaigns", "funds", "packages", "gifts", "giftcustomfields", "batches", "attachments", "documents", "tokens" };
 
         readonly string _path;
         readonly string _content;

@@ -403,9 +403,9 @@ namespace PriraTor.Connectors.DocuShare.Library
                 }
                 else if (search_target == SearchTarget.Collection)
                 {
-                    // The Collection target ANDs entitytype=Collection with the OR group of custom
-                    // collection classes. An empty OR group is still added.
-                    search_op.Children.Add(new SearchCondition("eq", "entitytype", "Collection"));
+                    // The Collection target puts entitytype=Collection in one OR group with the custom
+                    // collection classes, so any of them matches.
+                    type_object_op.Children.Add(new SearchCondition("eq", "entitytype", "Collection"));
                     foreach (var type_name in GetCustomClassNames("Collection"))
                     {
                         LogMessage(LogLevel.Debug, "Adding type to search: " + type_name);
@@ -415,7 +415,7 @@ namespace PriraTor.Connectors.DocuShare.Library
                 }
                 else if (search_target == SearchTarget.Document)
                 {
-                    search_op.Children.Add(new SearchCondition("eq", "entitytype", "Document"));
+                    type_object_op.Children.Add(new SearchCondition("eq", "entitytype", "Document"));
                     foreach (var type_name in GetCustomClassNames())
                     {
                         LogMessage(LogLevel.Debug, "Adding type to search: " + type_name);

@@ -24,7 +24,7 @@ namespace PriraTor.Connectors.Dropbox.UI
             Name = document.Name;
             var properties = new Dictionary<string, object>
             {
-                {"Size", CommonFunctions.FormatFileSize((int)document.Size)}
+                {"Size", CommonFunctions.FormatFileSize((long)document.Size)}
             };
             // Only documents carry properties, and size is the only one set.
             Properties = properties;

@@ -100,6 +100,18 @@ namespace PriraTor.Tests.Framework.Aconex
         }
 
         [Fact]
+        public void Search_WithTheOrOperator_FindsDocumentsMatchingAnyFilter()
+        {
+            var host = Host();
+            var query = new SearchQuery("Documents", LogicalOperators.Or, new[] { new SearchFilter("docno", default(FilterOperators), "HBU-DWG-0001"), new SearchFilter("title", default(FilterOperators), "Geotechnical report") });
+
+            var found = Action<ISearch>(host.Actions, "Search for Documents", out var search, "ProjectId", "1879048400")
+                .SearchNodesAsync(_context, host.Connection, null, search, query, null, CancellationToken.None).Result;
+
+            Assert.Equal(new[] { "271341877549070001", "271341877549070002" }, found.Nodes.Select(n => n.Id));
+        }
+
+        [Fact]
         public void CheckUserAuth_AcceptsTheRightPassword_AndReportsAWrongOneAsNotAuthenticated()
         {
             var right = Host();

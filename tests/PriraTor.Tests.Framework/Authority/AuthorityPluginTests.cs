@@ -150,6 +150,17 @@ namespace PriraTor.Tests.Framework.Authority
         }
 
         [Fact]
+        public void ChooseNarLinkWithLocationDetailsTheRecordPickedLeavesBlank_IsCancelled()
+        {
+            AsUser(PickInEnquiry(1));
+            string value = "IdNumber||101", hidden = "NR101";
+
+            Assert.Equal(0, Browse(ref value, ref hidden, "EnquiryFunction", "Choose NAR Link For HP TRIM", "NarDetails", "Surname || [NAM_FAM]"));
+
+            Assert.Equal("NR101", hidden);
+        }
+
+        [Fact]
         public void ChooseLinksAddsTheRecordPickedInAModuleToTheFieldsLinks()
         {
             AsUser((f => f is ChooseLinks_Form, f => Click(f, "&Add")),

@@ -47,6 +47,14 @@ namespace PriraTor.Tests.Framework.ContentManager
         }
 
         [Fact]
+        public void PropertyList_HoldsASelectorsAdditionalPropertyIdsAfterItsFirst()
+        {
+            var list = new PropertyList(new PropertySelector(PropertyIds.RecordTitle, PropertyIds.RecordNumber, PropertyIds.RecordDateCreated));
+
+            Assert.Equal(new[] { "RecordTitle", "RecordNumber", "RecordDateCreated" }, list);
+        }
+
+        [Fact]
         public void GetDocument_SavesTheDocument_AndALaterRequestAnsweredInPlainTextSavesNothing()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);

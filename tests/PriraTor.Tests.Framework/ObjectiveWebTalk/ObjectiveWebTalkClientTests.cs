@@ -77,6 +77,16 @@ namespace PriraTor.Tests.Framework.ObjectiveWebTalk
         }
 
         [Fact]
+        public void BulkImport_StoppedByTheConsecutiveErrorLimit_IsAnError()
+        {
+            var job = BulkImport("scanner", "MetadataQuery", "fA5 \"is exactly\" New", "SearchVariables", "[]", "ConsecutiveErrorLimit", "1");
+
+            var result = job.Import.ImportDocumentsAsync(job.Context, job.Connection, job.Settings, null, null, Path.Combine(TestPaths.NewFolder(), "missing")).Result;
+
+            Assert.Equal(ActionProviderResult.Error, result.Result);
+        }
+
+        [Fact]
         public void JobImport_DownloadsTheDocumentPickedInTheSearchForm_WithItsMetadataBeside()
         {
             var host = Host("scanner");

@@ -49,6 +49,15 @@ namespace PriraTor.Tests.Framework.iManageWork
         }
 
         [Fact]
+        public void AValueOfTheList_WhoseSearchFindsAnotherValueFirst_IsValid()
+        {
+            var (result, valid, errors) = Validate("1", "ACM");
+
+            Assert.Equal((ActionResult.Success, true), (result, valid));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
         public void AValueNotInTheList_IsInvalid_WithTheReason()
         {
             var (result, valid, errors) = Validate("1", "ACME", "NOPE");

@@ -98,6 +98,18 @@ namespace PriraTor.Tests.ContentManager
         }
 
         [Fact]
+        public async Task SearchRecords_ByATitleWithASpace_FindsThatRecord()
+        {
+            var search = Action<ISearch>("RecordSearchProvider", out var settings);
+            var title = new SearchQuery("Record", LogicalOperators.And, new[] { new SearchFilter("typedTitle", FilterOperators.Containing, "Invoice 42") });
+
+            var result = await search.SearchNodesAsync(_context, _connection, null, settings, title, null, CancellationToken.None);
+
+            Assert.Equal(StatusCodes.Success, result.Status);
+            Assert.Equal(new[] { "REC-3" }, result.Nodes.Select(n => n.Id));
+        }
+
+        [Fact]
         public async Task SearchLocations_FindsTheLocationByName()
         {
             var search = Action<ISearch>("SearchLocations", out var settings);

@@ -22,6 +22,7 @@ namespace PriraTor.Tests.DocuShare
     using PriraTor.IntegrationServices.Connectors;
     using PriraTor.Tests.DocuWare;
     using PriraTor.Tests.Integrations;
+    using PriraTor.Tests.IntegrationServices;
     using Xunit;
 
     /// <summary>
@@ -111,6 +112,26 @@ namespace PriraTor.Tests.DocuShare
 
             Assert.Equal(StatusCodes.OK, result.Status);
             Assert.Equal(("File-3", "Supply Contract", "Collection-2"), result.Nodes.Select(x => (x.Id, x.Name, x.Properties["ParentHandle"])).Single());
+        }
+
+        [Fact]
+        public async Task Search_OnAServerWithACustomCollectionClass_FindsTheCollectionAndTheDocument()
+        {
+            var search = Action<ISearch>("DocumentAndCollection", out var settings);
+            // A second stand-in on the sample with a custom class based on Collection added.
+            string store = Path.Combine(_standIn.Data, "docushare.xml");
+            File.WriteAllText(store, File.ReadAllText(store).Replace("</schemata>", "<class name=\"Project\" custom=\"true\" base=\"Collection\" /></schemata>"));
+            using var server = new StandInServer("DocuShareServer", _standIn.Data);
+            _connection["Server"].Value = server.Url;
+            var query = new SearchQuery("Collection", LogicalOperators.And, new[] { new SearchFilter("displayname", FilterOperators.Contains, "contract") });
+
+            var result = await search.SearchNodesAsync(_context, _connection, null, settings, query, null, CancellationToken.None);
+
+            Assert.Equal(StatusCodes.OK, result.Status);
+            Assert.Equal(("Collection-2", "Contracts"), result.Nodes.Select(x => (x.Id, x.Name)).Single());
+            query = new SearchQuery("Document", LogicalOperators.And, query.Filters);
+            result = await search.SearchNodesAsync(_context, _connection, null, settings, query, null, CancellationToken.None);
+            Assert.Equal(("File-3", "Supply Contract"), result.Nodes.Select(x => (x.Id, x.Name)).Single());
         }
 
         [Fact]

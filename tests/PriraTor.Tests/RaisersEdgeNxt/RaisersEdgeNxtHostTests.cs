@@ -127,6 +127,23 @@ namespace PriraTor.Tests.RaisersEdgeNxt
         }
 
         [Fact]
+        public void LookupValue_FindsAConstituentsAddressById()
+        {
+            SignIn();
+            var display = new List<string>();
+            var browse = _operation.GetActionProviderById<IAsyncKfiBrowse>("LookupValue");
+            var settings = new SettingCollection();
+            browse.SettingDefinitions(_context, settings);
+            settings["LookupQuery"].Value = "Constituent/Id/Equals/280/Addresses/Id/Equals/501";
+            settings["DisplayValueFormat"].Value = "{City}";
+
+            var result = ((Task<ActionResult>)browse.GetType().GetMethod("GetFieldValuesAsync").Invoke(browse, new object[] { _context, _connection, settings, display, new List<string>(), CancellationToken.None })).Result;
+
+            Assert.True(result == ActionResult.Success, string.Join(" ", _context.UserErrorMessages));
+            Assert.Equal(new[] { "", "Springfield" }, display);
+        }
+
+        [Fact]
         public void GiftAttachment_UploadsTheDocumentAndAttachesItToTheGift()
         {
             SignIn();

@@ -13,8 +13,8 @@ namespace PriraTor.Tests.RaisersEdgeNxt
     /// <summary>
     /// The SKY API stand-in (stubs/RaisersEdgeNxtServer) on a free port, made the connectors' SKY API by
     /// SKYAPI_SERVER_URL, holding its sample: the titles Mr, Mrs, Ms and Dr, the gift subtypes, constituent 280 (Ann
-    /// Lee), fund 7 (General) and gift 123 of constituent 280. Token signs in at its OAuth 2 endpoints as the runtime's
-    /// authorisation flow does.
+    /// Lee) with its Home address 501 in Springfield, fund 7 (General) and gift 123 of constituent 280. Token signs in at
+    /// its OAuth 2 endpoints as the runtime's authorisation flow does.
     /// </summary>
     public sealed class SkyApiStandIn : IDisposable
     {

@@ -50,6 +50,7 @@ namespace PriraTor.Tests.SharedCore
         {
             Assert.Equal(new[] { "a<|b", "c" }, Parse("a<|b<|>c", "<|>").Single());
             Assert.Equal(new[] { "a|b" }, Parse("a|b", "||").Single());
+            Assert.Equal(new[] { "a<", "b" }, Parse("a<<<<|b", "<<<|").Single());
 
             var lines = Parse("1,\"x,\r\ny\"\r\n2,z", ",");
             Assert.Equal(new[] { "1", "\"x," + Environment.NewLine + "y\"" }, lines[0]);

@@ -164,9 +164,7 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Client.Actions
                 {
                     case ActionResult.Complete:
                         // Search variables are written back only when the importer reports
-                        // Complete and at least one variable asks to be saved; any other importer
-                        // result still reaches Accept below, but leaves the stored setting
-                        // untouched.
+                        // Complete and at least one variable asks to be saved.
                         if (search_variables.Any(i => i.SaveOnCompletion))
                         {
                             // Relies on search_variables and original_search_variable_values
@@ -185,10 +183,14 @@ namespace PriraTor.Connectors.ObjectiveWebTalk.Client.Actions
                         }
 
                         break;
+
+                    case ActionResult.Error:
+                        return ImportedDocumentsResult.Error("Bulk import documents failed");
+
+                    case ActionResult.Cancel:
+                        return ImportedDocumentsResult.Cancel();
                 }
 
-                // Accept is returned for every importer result, not only Complete, so a cancelled
-                // or errored bulk import is not reported as an error here.
                 return ImportedDocumentsResult.Accept();
             }
             catch (Exception ex)

@@ -122,16 +122,14 @@ namespace PriraTor.Connectors.Aconex.Service.Actions
 
                         // Format with optional wildcards (leading and/or trailing asterisk)
                         var formattedValue = LuceneUtil.FormatValueWithOptionalWildcards(filter.Value);
-                        // Each filter becomes a field:value part. With docno = ABC* and title =
-                        // Pump, the query is docno:ABC* AND title:Pump.
+                        // Each filter becomes a field:value part. With docno = ABC*, title = Pump
+                        // and the AND operator, the query is docno:ABC* AND title:Pump.
                         queryParts.Add(filter.FieldId, formattedValue);
                     }
 
-                    // Combine multiple filters with AND
+                    // Combine multiple filters with the query's operator, AND or OR
                     var luceneOperator = search_query.Operator;
-                    // Parts are always joined with AND; the query's own operator is read above but
-                    // has no effect on the joined string.
-                    query = string.Join(" AND ", queryParts.Select(kvp => kvp.Key + ":" + kvp.Value));
+                    query = string.Join(luceneOperator == LogicalOperators.Or ? " OR " : " AND ", queryParts.Select(kvp => kvp.Key + ":" + kvp.Value));
                 }
 
                 // Add fields to return

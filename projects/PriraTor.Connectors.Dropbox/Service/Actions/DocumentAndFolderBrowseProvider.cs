@@ -195,8 +195,7 @@ namespace PriraTor.Connectors.Dropbox.Service.Actions
                     type = "Document";
                     id = file.Id;
                     name = file.Name;
-                    // Size is a ulong but is cast to int for formatting, so files larger than
-                    // int.MaxValue bytes wrap to a wrong value.
+                    // Size is a ulong and is cast to long for formatting.
                     size = file.Size;
 
                     return new BrowseNode
@@ -210,7 +209,7 @@ namespace PriraTor.Connectors.Dropbox.Service.Actions
                         {
                             { "Id", id },
                             { "Name", name },
-                            { "Size", CommonFunctions.FormatFileSize( ( int ) size ) },
+                            { "Size", CommonFunctions.FormatFileSize( ( long ) size ) },
                             { "Type", type }
                         }
                     };

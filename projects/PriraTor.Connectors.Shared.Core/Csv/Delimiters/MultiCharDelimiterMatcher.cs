@@ -53,10 +53,10 @@ namespace PriraTor.Connectors.Shared.Core.Csv.Delimiters
 				var peakIsMatch = true;
 				for (var i = 0; i < _remainingDelimiterCodes.Length; i++)
 				{
-					// PeekAhead reads the inner reader directly, so the queued read-aheads are
-					// skipped when comparing.
-					if (_textReader.PeekAhead() == _remainingDelimiterCodes[i])
-						_textReader.ReadAhead();
+					// Chars still queued from an earlier partial match are compared first, in
+					// order, before the inner reader.
+					if (_textReader.PeekAhead(i) == _remainingDelimiterCodes[i])
+						_textReader.ReadAhead(i);
 					else
 					{
 						peakIsMatch = false;

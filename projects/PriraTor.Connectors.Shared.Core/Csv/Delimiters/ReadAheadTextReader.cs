@@ -2,6 +2,7 @@ namespace PriraTor.Connectors.Shared.Core.Csv.Delimiters
 {
 	using System.Collections.Generic;
 	using System.IO;
+	using System.Linq;
 
 	/// <summary>
 	/// The ReadAheadTextReader class.
@@ -38,21 +39,27 @@ namespace PriraTor.Connectors.Shared.Core.Csv.Delimiters
 		}
 
 		/// <summary>
-		/// Peeks at the very next read ahead character.
+		/// Peeks at the read ahead character at the given position, taking queued
+		/// characters before the inner reader.
 		/// </summary>
+		/// <param name="index">The read ahead position, counting queued characters first.</param>
 		/// <returns></returns>
-		public int PeekAhead()
+		public int PeekAhead(int index)
 		{
-			return _textReader.Peek();
+			return index < _readAheadBuffer.Count ? _readAheadBuffer.ElementAt(index) : _textReader.Peek();
 		}
 
 		/// <summary>
 		/// Reads next character ahead and enqueues it for enumeration
-		/// if and when _textReader reaches the char
+		/// if and when _textReader reaches the char; a position already
+		/// queued is not read again.
 		/// </summary>
+		/// <param name="index">The read ahead position, counting queued characters first.</param>
 		/// <returns></returns>
-		public int ReadAhead()
+		public int ReadAhead(int index)
 		{
+			if (index < _readAheadBuffer.Count)
+				return _readAheadBuffer.ElementAt(index);
 			var result = _textReader.Read();
 			_readAheadBuffer.Enqueue(result);
 			return result;

@@ -185,13 +185,13 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Service.Actions
             switch (search_filter.Operator)
             {
                 case FilterOperators.Matches:
-                    trim_filter += search_filter.Value;
+                    trim_filter += "\"" + search_filter.Value + "\"";
                     break;
 
                 case FilterOperators.Containing:
-                    // For example Title containing "plan" gives "typedTitle:*plan*"; an empty
+                    // For example Title containing "plan" gives typedTitle:"*plan*"; an empty
                     // value becomes a bare wildcard.
-                    trim_filter += String.IsNullOrEmpty(search_filter.Value) ? "*" : "*" + search_filter.Value + "*";
+                    trim_filter += String.IsNullOrEmpty(search_filter.Value) ? "*" : "\"*" + search_filter.Value + "*\"";
                     break;
             }
             return trim_filter;

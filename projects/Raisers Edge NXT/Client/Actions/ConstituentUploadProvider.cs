@@ -549,8 +549,8 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Client.Actions
                                 using (var constituent_client = client_factory.CreateConstituentClient())
                                 {
                                     context.Logger.LogInformation("Getting note types");
-                                    var phone_types = Task.Run(() => constituent_client.PhonetypesAsync()).Result;
-                                    return context.GetService<IFormTools>().ShowChooseFromListForm("Note Type", "", phone_types.Value, field_value, out field_value, null, context.OwnerWindowHandle);
+                                    var note_types = Task.Run(() => constituent_client.NotetypesAsync()).Result;
+                                    return context.GetService<IFormTools>().ShowChooseFromListForm("Note Type", "", note_types.Value, field_value, out field_value, null, context.OwnerWindowHandle);
                                 }
                         }
                     }

@@ -32,9 +32,9 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.Library.Lookups
       var property_name = query.QueryParts.Dequeue();
       switch ((property_name ?? string.Empty).ToUpperInvariant())
       {
-        // Only the names Number and Type are accepted, case-insensitively; the original casing is
+        // Only the names Id and Type are accepted, case-insensitively; the original casing is
         // passed on to the property reader.
-        case "NUMBER":
+        case "ID":
           return QueryAddresses(addresses, property_name, query);
 
         case "TYPE":

@@ -289,6 +289,12 @@ namespace PriraTor.Connectors.RaisersEdgeNxt.SkyApi.Constituent
             return DeleteAsync($"notes/{Uri.EscapeDataString(note_id)}", default, cancellation_token);
         }
 
+        /// <summary>Lists the note types.</summary>
+        public Task<ApiCollection<string>> NotetypesAsync(CancellationToken cancellation_token = default)
+        {
+            return GetAsync<ApiCollection<string>>("notetypes", default, cancellation_token);
+        }
+
         /// <summary>Lists the relationships of a constituent.</summary>
         public Task<ApiCollection<RelationshipRead>> RelationshiplistSingleconstituentAsync(string constituent_id, CancellationToken cancellation_token = default)
         {

@@ -166,16 +166,16 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Wrappers
             // CloseDown again.
             if (!_isDisposed)
             {
-                if (_services != null)
-                {
-                    _services.CloseDown();
-                    _services = null;
-                }
-
                 if (_recordFinder != null)
                 {
                     _recordFinder.CloseDown();
                     _recordFinder = null;
+                }
+
+                if (_services != null)
+                {
+                    _services.CloseDown();
+                    _services = null;
                 }
 
                 _isDisposed = true;

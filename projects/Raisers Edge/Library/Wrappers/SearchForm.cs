@@ -396,16 +396,16 @@ namespace PriraTor.Connectors.RaisersEdge.Library.Wrappers
             // Guarded so Dispose and the finalizer together call CloseDown at most once.
             if (!_isDisposed)
             {
-                if (_services != null)
-                {
-                    _services.CloseDown();
-                    _services = null;
-                }
-
                 if (_searchScreen != null)
                 {
                     _searchScreen.CloseDown();
                     _searchScreen = null;
+                }
+
+                if (_services != null)
+                {
+                    _services.CloseDown();
+                    _services = null;
                 }
 
                 _isDisposed = true;

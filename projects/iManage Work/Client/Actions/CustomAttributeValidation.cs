@@ -48,8 +48,8 @@ namespace PriraTor.Connectors.iManageWork.Client.Actions
 			try
 			{
 				CustomAttributeValidationSettings settings = LoadSettings(validation_settings);
-				// The client is created with a result limit of 1.
-				if (!_connector.CreateClient(context, connection_settings, out IRestClient client, 1))
+				// The client is created with no result limit, so the exact Id is among the results.
+				if (!_connector.CreateClient(context, connection_settings, out IRestClient client))
 				{
 					return ActionResult.Error;
 				}
