@@ -58,8 +58,7 @@ namespace ImageGear.Core
 
         /// <summary>
         /// The clone has its own Common tree from the constructor; the source's Common tree is
-        /// copied over it only when a child exists, so a head without a child clones with an empty
-        /// Common tree.
+        /// copied over it whether or not a child exists.
         /// </summary>
         public override ImGearMetadataNode Clone()
         {
@@ -72,10 +71,10 @@ namespace ImageGear.Core
                 // The cloned child comes back unowned, so ownership must be set here or the
                 // clone's child would have no parent.
                 clone.child.SetOwner(clone);
-
-                if (commonTree != null)
-                    clone.commonTree = (ImGearMetadataTree)this.commonTree.Clone();
             }
+
+            if (commonTree != null)
+                clone.commonTree = (ImGearMetadataTree)this.commonTree.Clone();
             return clone;
         }
         /// <summary>

@@ -532,7 +532,7 @@ namespace ImageGear.Formats.PDF
 		/// </summary>
 		/// <param name="clipEnumerationCallback">The callback function.</param>
 		/// <param name="userData">User-defined user data.</param>
-		public static void Enumerate(ImGearPDEClipEnumerate clipEnumerationCallback, object userData)
+		public void Enumerate(ImGearPDEClipEnumerate clipEnumerationCallback, object userData)
 		{
 			try
 			{
@@ -540,10 +540,10 @@ namespace ImageGear.Formats.PDF
 				// wrapper reads them from these fields.
 				_clipEnumerationCallback = clipEnumerationCallback;
 				_clipEnumerationCallbackUserData = userData;
-				// The native call gets IntPtr.Zero as the clip and as the client data. A static
+				// The native call gets this clip and IntPtr.Zero as the client data. A static
 				// delegate field is passed so the delegate stays reachable while native code holds
 				// the function pointer.
-				CPDEClip_FlattenedEnumElems(IntPtr.Zero, _clientClipEnumerateProc, IntPtr.Zero);
+				CPDEClip_FlattenedEnumElems(S, _clientClipEnumerateProc, IntPtr.Zero);
 				// The static fields are cleared only on the normal path. An exception skips this
 				// step and is swallowed, so the fields keep the last callback and data.
 				_clipEnumerationCallback = null;

@@ -686,11 +686,6 @@ internal partial class Module1
 					*(sbyte*)((global::System.IntPtr)self + 68) = 1;
 				}
 				*(int*)((global::System.IntPtr)self + 72) = nBarcodeMaxTime;
-				*(int*)((global::System.IntPtr)self + 48) = 0;
-				*(int*)((global::System.IntPtr)self + 52) = 0;
-				*(int*)((global::System.IntPtr)self + 56) = 0;
-				// The three search slots at 48, 52 and 56 are zero when this returns, whatever aos
-				// wrote earlier.
 				return 0;
 			}
 		}

@@ -52,7 +52,7 @@ namespace A {
                 ImGearRGBQuad[] palette = source.Palette;
                 int depth = result.ChannelDepths[0];
                 // The palette is adapted the same way the pixel values are, matching KeepValues.
-                result.Palette = options.KeepValues ? EDB.N(palette, depth) : EDB.M(palette, depth);
+                result.Palette = options.KeepValues ? EDB.M(palette, depth) : EDB.N(palette, depth);
             }
         }
         public override void Q(ImGearArrayRef source, ImGearArrayRef target, int count) {

@@ -25,11 +25,11 @@ namespace A
             }
             else
             {
-                // The LUT is indexed with the raw signed int sample.
-                M[0] = M[1] = M[2] = (byte)D[(pixels[offset * 1 + 0])];
-                M[3] = (byte)D[(pixels[offset * 1 + 1])];
+                // The LUT is indexed with the sample read as unsigned, as in the branch above.
+                M[0] = M[1] = M[2] = (byte)D[((uint)pixels[offset * 1 + 0])];
+                M[3] = (byte)D[((uint)pixels[offset * 1 + 1])];
                 for (int i = 0; i < N; i++)
-                    M[4 + i] = (byte)D[(pixels[offset * 1 + (2 + i)])];
+                    M[4 + i] = (byte)D[((uint)pixels[offset * 1 + (2 + i)])];
             }
         }
     }

@@ -19,7 +19,7 @@ namespace A
                 if (D == null)
                     M[i] = this.Y((255UL * (uint)pixels[offset++] + (L[i])) / K[i]);
                 else
-                    M[i] = (byte)D[pixels[offset++]];
+                    M[i] = (byte)D[(uint)pixels[offset++]];
             }
         }
     }

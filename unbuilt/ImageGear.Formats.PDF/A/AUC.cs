@@ -261,7 +261,7 @@ namespace A
         private void SaveCompressed(ImGearPage page, MemoryStream stream)
         {
             this.ImageType = BVC.B(29419);
-            ImGearFileFormats.SaveImageToStream(page, stream, 0, ImGearSavingModes.HIGH_QUALITY_SAVING, ImGearSavingFormats.JB2);
+            ImGearFileFormats.SaveImageToStream(page, stream, 0, ImGearSavingModes.HIGH_QUALITY_SAVING, ImGearSavingFormats.JPG);
         }
         
         private void ApplyPositionMask(ImGearPDEImageAttrs attributes)

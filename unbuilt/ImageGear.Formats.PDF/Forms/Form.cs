@@ -571,11 +571,11 @@ namespace ImageGear.Formats.PDF.Forms
 			PushButton result = null;
 			try
 			{
-				// The caption parameter is not passed on here; only the overload taking a page and
-				// rectangle hands a caption to the native call.
+				// The native call takes no caption, so it is set on the widget afterwards.
 				IntPtr handle = CPDFPushButtonAcroformField_CreateWithWidget( 
 					S, fullName, widget.S );
 				result		= _fields.L( handle ) as PushButton;
+				widget.Caption = caption;
 			}
 			catch ( Exception ex )
 			{

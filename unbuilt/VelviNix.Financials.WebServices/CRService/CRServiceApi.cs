@@ -408,7 +408,7 @@ namespace VelviNix.Financials.WebServices.CRService {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayAttribute(Order=2)]
-        [System.Xml.Serialization.XmlArrayItemAttribute("Product")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("InvolvedContact")]
         public InvolvedContactDetails[] InvolvedContacts {
             get {
                 return this.involvedContactsField;

@@ -123,12 +123,12 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Service.Actions
             switch (search_filter.Operator)
             {
                 case FilterOperators.Equals:
-                    field_to_search += search_filter.Value;
+                    field_to_search += "\""+search_filter.Value+"\"";
                     break;
                 case FilterOperators.Contains:
-                    // Contains wraps the value in wildcards. For example, "budget" becomes
-                    // typedTitle:*budget*.
-                    field_to_search += string.IsNullOrEmpty(search_filter.Value) ? "*" : "*"+search_filter.Value+"*";
+                    // Contains wraps the value in wildcards and quotes. For example, "budget" becomes
+                    // typedTitle:"*budget*".
+                    field_to_search += string.IsNullOrEmpty(search_filter.Value) ? "*" : "\"*"+search_filter.Value+"*\"";
                     break;
             }
 

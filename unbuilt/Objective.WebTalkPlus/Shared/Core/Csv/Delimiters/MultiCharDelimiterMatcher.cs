@@ -27,9 +27,9 @@ namespace PriraTor.Connectors.Shared.Core.Csv.Delimiters
                 {
                     // On a mismatch the buffered characters are not discarded and are returned by
                     // the following Read calls as ordinary text.
-                    if (_textReader.PeekAhead() == _remainingDelimiterCodes[i])
+                    if (_textReader.PeekAhead(i) == _remainingDelimiterCodes[i])
                     {
-                        _textReader.ReadAhead();
+                        _textReader.ReadAhead(i);
                     }
                     else
                     {

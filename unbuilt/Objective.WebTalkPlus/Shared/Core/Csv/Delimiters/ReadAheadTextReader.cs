@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace PriraTor.Connectors.Shared.Core.Csv.Delimiters
 {
@@ -24,15 +25,20 @@ namespace PriraTor.Connectors.Shared.Core.Csv.Delimiters
             _readAheadBuffer.Clear();
         }
 
-        public int PeekAhead()
+        public int PeekAhead(int index)
         {
-            // Always peeks the underlying reader and skips the queue, so it only sees characters
-            // that have not been buffered.
-            return _textReader.Peek();
+            // Looks at the buffered characters first, by position, before the underlying reader.
+            return index < _readAheadBuffer.Count ? _readAheadBuffer.ElementAt(index) : _textReader.Peek();
         }
 
-        public int ReadAhead()
+        public int ReadAhead(int index)
         {
+            // A position already buffered is not read again.
+            if (index < _readAheadBuffer.Count)
+            {
+                return _readAheadBuffer.ElementAt(index);
+            }
+
             int code = _textReader.Read();
             _readAheadBuffer.Enqueue(code);
             return code;

@@ -25,11 +25,12 @@ namespace PriraTor.Connectors.Shared.Core.Csv.Delimiters
             {
                 for (var k = 0; k < _remainingDelimiterCodes.Length; k++)
                 {
-                    // Each confirmed character is taken from the underlying reader into the queue.
-                    // It is not consumed from the parser's point of view until it is committed.
-                    if (_textReader.PeekAhead() == _remainingDelimiterCodes[k])
+                    // Characters still queued are compared first; each confirmed character beyond
+                    // them is taken from the underlying reader into the queue. It is not consumed
+                    // from the parser's point of view until it is committed.
+                    if (_textReader.PeekAhead(k) == _remainingDelimiterCodes[k])
                     {
-                        _textReader.ReadAhead();
+                        _textReader.ReadAhead(k);
                     }
                     else
                     {

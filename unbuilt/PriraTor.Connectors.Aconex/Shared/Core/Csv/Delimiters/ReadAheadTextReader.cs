@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace PriraTor.Connectors.Shared.Core.Csv.Delimiters
 {
@@ -21,13 +22,17 @@ namespace PriraTor.Connectors.Shared.Core.Csv.Delimiters
         public void CommitReadAheads() => _readAheadBuffer.Clear();
 
         /// <summary>
-        /// Peeks past the queued characters at the underlying reader, unlike Peek, which returns
-        /// the front of the queue first.
+        /// Peeks at the character at that position, taking the queued characters before the
+        /// underlying reader.
         /// </summary>
-        public int PeekAhead() => _textReader.Peek();
+        public int PeekAhead(int index) => index < _readAheadBuffer.Count ? _readAheadBuffer.ElementAt(index) : _textReader.Peek();
 
-        public int ReadAhead()
+        public int ReadAhead(int index)
         {
+            // A position already queued is not read again.
+            if (index < _readAheadBuffer.Count)
+                return _readAheadBuffer.ElementAt(index);
+
             var item = _textReader.Read();
             _readAheadBuffer.Enqueue(item);
             return item;

@@ -29,11 +29,11 @@ namespace PriraTor.Connectors.Shared.Core.Csv.Delimiters
 				for(int i = 0; i < _remainingDelimiterCodes.Length; ++i)
 				{
 					// On a mismatch the chars already read stay queued and are returned by the
-					// next Read, so nothing is lost.
-					if(_textReader.PeekAhead() == _remainingDelimiterCodes[i])
+					// next Read, so nothing is lost; chars still queued are compared first.
+					if(_textReader.PeekAhead(i) == _remainingDelimiterCodes[i])
 					{
 						// Move on to the next code
-						_textReader.ReadAhead();
+						_textReader.ReadAhead(i);
 					}
 					else
 					{

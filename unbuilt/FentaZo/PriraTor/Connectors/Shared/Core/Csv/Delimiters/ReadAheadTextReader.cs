@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace PriraTor.Connectors.Shared.Core.Csv.Delimiters
 {
@@ -26,15 +27,20 @@ namespace PriraTor.Connectors.Shared.Core.Csv.Delimiters
 			_readAheadBuffer.Clear();
 		}
 
-		public int PeekAhead()
+		public int PeekAhead(int index)
 		{
-			// Looks past the queue at the underlying reader, not at queued chars; this differs
-			// from Peek.
-			return _textReader.Peek();
+			// Queued chars are looked at first, by position, before the underlying reader.
+			return index < _readAheadBuffer.Count ? _readAheadBuffer.ElementAt(index) : _textReader.Peek();
 		}
 
-		public int ReadAhead()
+		public int ReadAhead(int index)
 		{
+			// A position already queued is not read again.
+			if(index < _readAheadBuffer.Count)
+			{
+				return _readAheadBuffer.ElementAt(index);
+			}
+
 			int readAheadCharacter = _textReader.Read();
 
 			// Queued chars come back first from Read and Peek, in the order they were read.
