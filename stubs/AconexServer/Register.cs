@@ -64,7 +64,8 @@ namespace AconexServer
                 throw new ApiException(400, "INVALID_PARAMETER_VALUE", $"Unsupported search query '{query}'");
             var terms = Term.Matches(query).Select(m => (Field: Field(m.Groups["name"].Value), Match: Matcher(m.Groups["value"].Value))).ToList();
             var returned = (return_fields ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries).Select(Field).ToList();
-            var found = Documents(project_id).Where(d => query.Contains(" OR ") ? terms.Any(t => t.Match(Text(schema, d, t.Field.Field))) : terms.All(t => t.Match(Text(schema, d, t.Field.Field))))
+            bool any = query.Contains(" OR ");
+            var found = Documents(project_id).Where(d => any ? terms.Any(t => t.Match(Text(schema, d, t.Field.Field))) : terms.All(t => t.Match(Text(schema, d, t.Field.Field))))
                 .OrderBy(d => (string)d.Element("DocumentNumber"), StringComparer.OrdinalIgnoreCase).ToList();
             var page = found.Take(size).Select(d => new XElement("Document", new XAttribute("DocumentId", (string)d.Attribute("DocumentId")),
                 returned.Select(f => new XElement(f.Element, Text(schema, d, f.Field))))).ToList();
