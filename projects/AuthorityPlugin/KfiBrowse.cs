@@ -367,10 +367,7 @@ namespace AuthorityPlugin
                                 break;
                             case 2: // Cancel
                                 _connection.Logger.LogInfoNormal($"Cancelling");
-                                // Choosing Cancel here clears both values, and the method still
-                                // reports Success.
-                                values_out[0] = "";
-                                hidden_values_out[0] = "";
+                                // Choosing Cancel here leaves both values as they were.
                                 break;
                             }
                         }

@@ -285,12 +285,11 @@ namespace PriraTor.Interfaces
                 //Iterate through the classes interfaces
                 foreach (System.Type i in t.GetInterfaces())
                 {
-                    // The interface is matched by full name rather than by type identity. A plugin
-                    // built against its own copy of this contract assembly still matches.
-                    if (i.FullName == "PriraTor.Interfaces.IConnection")
+                    // The interface is matched by type identity, as LoadDLL casts to it, and only a
+                    // class that can be created (neither abstract nor an interface) matches.
+                    if (i == typeof(IConnection) && !t.IsAbstract)
                     {
-                        // Only the first type that implements the interface is reported. The order
-                        // follows GetTypes.
+                        // Only the first such type is reported. The order follows GetTypes.
                         plugin_name = DLL.GetName().Name;
                         plugin_version = DLL.GetName().Version.ToString();
                         plugin_class = t.FullName;
@@ -322,8 +321,8 @@ namespace PriraTor.Interfaces
                 //Iterate through the classes interfaces
                 foreach (System.Type i in t.GetInterfaces())
                 {
-                    // Matched by name as in CheckDLL, so both methods pick the same first type.
-                    if (i.FullName == "PriraTor.Interfaces.IConnection")
+                    // Matched as in CheckDLL, so both methods pick the same first type.
+                    if (i == typeof(IConnection) && !t.IsAbstract)
                     {
                         // The type must have a public parameterless constructor, otherwise
                         // CreateInstance throws.

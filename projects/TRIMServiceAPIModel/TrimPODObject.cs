@@ -239,7 +239,8 @@ namespace IXVEVO.GARROLOR.ServiceModel
                     && string.Format("{0}", propertyValue) == "0")
                 {
                     // Assumed special case for when this value of 0 should come back as the default non-zero value.
-                    return enumProfile.DefaultValue as T;
+                    typeof(T).GetProperty("Value").SetValue(propertyValue, System.Enum.ToObject(typeof(T).GetGenericArguments()[0], enumProfile.DefaultValue));
+                    return propertyValue;
                 }
             }
 

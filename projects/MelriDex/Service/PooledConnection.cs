@@ -116,7 +116,7 @@ namespace PriraTor.Connectors.MelriDex.Service
             {
                 Close();
             }
-            else
+            else if (IsInUse)
             {
                 _pool.Release(this);
             }

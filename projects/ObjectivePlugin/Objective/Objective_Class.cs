@@ -3028,7 +3028,7 @@ namespace ObjectivePlugin.Objective
 
             try
             {
-                string[] ids = { };
+                string[] ids = keyword_id_path.NonNull().Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
 
                 for (int i = 0; valid_keywords && i < ids.Length; i++)
                 {

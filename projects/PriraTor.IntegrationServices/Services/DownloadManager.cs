@@ -49,6 +49,7 @@ namespace PriraTor.IntegrationServices.Services
             _readTimeout = read_timeout;
             // Id lookups ignore case.
             _downloads = new(StringComparer.CurrentCultureIgnoreCase);
+            StartCleanupTimer(read_timeout);
         }
 
         private void EnsureDirectoryExists()

@@ -241,8 +241,8 @@ namespace PriraTor.Server.DocumentQueues.Services
 			// With nothing released, the transaction is rolled back instead of committed.
 			if (_dbContext.ChangeTracker.HasChanges())
 			{
-				_dbContext.Database.CommitTransaction();
 				_dbContext.SaveChanges();
+				_dbContext.Database.CommitTransaction();
 			}
 			else
 			{

@@ -342,23 +342,23 @@ namespace ThereforePlugin.Therefore
                                         break;
 
                                     case CategoryFieldTypes.MultipleKeyword:
-                                        // Each keyword overwrites FieldValue, so only the last
-                                        // keyword's id reaches the field; with an empty array
-                                        // FieldValue keeps the array itself.
+                                        // The field takes the ids of all its keywords, in order.
+                                        var keyword_ids = new List<int>();
                                         foreach (var keyword_value in field_value.FieldValue as KeywordValue[])
                                         {
                                             if (keyword_value.Id > 0)
                                             {
-                                                field_value.FieldValue = keyword_value.Id;
+                                                keyword_ids.Add(keyword_value.Id);
                                             }
                                             else
                                             {
                                                 Connection.Logger.LogInfoNormal(String.Format("Resolving keyword by name '{0}'", keyword_value.Name));
                                                 var result = CategoryField.GetKeywordByName(_server, category, field, keyword_value.Name, keyword_value.AutoCreate);
 
-                                                field_value.FieldValue = result.Id;
+                                                keyword_ids.Add(result.Id);
                                             }
                                         }
+                                        field_value.FieldValue = keyword_ids.ToArray();
                                         break;
                                 }
                             }

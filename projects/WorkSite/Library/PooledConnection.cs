@@ -120,7 +120,7 @@ namespace PriraTor.Connectors.WorkSite.Library
 
         /// <summary>
         /// Once the pool is disposed there is nothing to return to, so the session is closed
-        /// instead of released.
+        /// instead of released; a session already given back is not released again.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
@@ -130,7 +130,7 @@ namespace PriraTor.Connectors.WorkSite.Library
                 {
                     Close();
                 }
-                else
+                else if (IsInUse)
                 {
                     _pool.Release(this);
                 }

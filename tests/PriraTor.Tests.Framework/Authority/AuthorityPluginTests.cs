@@ -138,6 +138,18 @@ namespace PriraTor.Tests.Framework.Authority
         }
 
         [Fact]
+        public void ChooseNarLinkCancelledAtTheAppendQuestionLeavesTheField()
+        {
+            AsUser(PickInEnquiry(0), (f => f is CustomMessageBox, f => Click(f, "&Cancel")));
+            string value = "IdNumber||202", hidden = "NR202";
+
+            Browse(ref value, ref hidden, "EnquiryFunction", "Choose NAR Link For HP TRIM");
+
+            Assert.Equal("IdNumber||202", value);
+            Assert.Equal("NR202", hidden);
+        }
+
+        [Fact]
         public void CancellingTheEnquiryLeavesTheField()
         {
             AsUser(PickInEnquiry(-1));

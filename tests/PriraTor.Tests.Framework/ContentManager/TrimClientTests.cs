@@ -55,6 +55,14 @@ namespace PriraTor.Tests.Framework.ContentManager
         }
 
         [Fact]
+        public void UsualBehaviourOfZero_ReadsAsItsProfilesDefault()
+        {
+            var record_type = new RecordType { UsualBehaviour = (RecordBehaviour)0 };
+
+            Assert.Equal((RecordBehaviour)1, record_type.UsualBehaviour.Value);
+        }
+
+        [Fact]
         public void GetDocument_SavesTheDocument_AndALaterRequestAnsweredInPlainTextSavesNothing()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);

@@ -1,8 +1,11 @@
 namespace PriraTor.Tests.Framework.Odbc
 {
     using System;
+    using System.Data;
+    using System.Data.Odbc;
     using System.IO;
     using System.Linq;
+    using System.Reflection;
     using System.Threading;
     using Microsoft.Extensions.DependencyInjection;
     using Microsoft.Extensions.Logging.Abstractions;
@@ -139,6 +142,18 @@ namespace PriraTor.Tests.Framework.Odbc
             Assert.Equal("main.Invoices", builder.QuoteTableName("main.Invoices"));
             Assert.Equal("CURRENT_DATE", builder.QuoteColumnName("CURRENT_DATE"));
             Assert.Equal(RowLimitingKeywords.WithoutSelectTop, builder.RowLimitingKeyword);
+        }
+
+        [Fact]
+        public void SearchQueryBuilder_Disposed_ClosesTheConnectionItWasMadeWith()
+        {
+            var host = Host<IDataSourceLookup>();
+            var builder = host.Action.CreateSearchQueryBuilderAsync(host.Context, host.Connection, host.Settings, CancellationToken.None).Result.Value;
+            var connection = (OdbcConnection)typeof(DataSourceSearchQueryBuilder).GetField("_connection", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(builder);
+
+            builder.Dispose();
+
+            Assert.Equal(ConnectionState.Closed, connection.State);
         }
     }
 }

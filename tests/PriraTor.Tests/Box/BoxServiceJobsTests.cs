@@ -16,6 +16,7 @@ namespace PriraTor.Tests.Box
     using PriraTor.Integrations.Connectors.Service.Extensions;
     using PriraTor.Tests.DocuWare;
     using PriraTor.Tests.Integrations;
+    using PriraTor.Tests.IntegrationServices;
     using Xunit;
     using DocumentReference = PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts.DocumentReference;
 
@@ -111,6 +112,30 @@ namespace PriraTor.Tests.Box
             Assert.Equal(StatusCodes.Success, result.Status);
             Assert.Equal(new[] { ("Drawings", true, false), ("plan.pdf", false, true) }, result.Children.Select(c => (c.Name, c.IsContainer, c.CanSelect)));
             Assert.Equal(file, result.Children.Last().Id);
+        }
+
+        [Fact]
+        public async Task Browse_ShowsTheSizeOfAFileOf2GBOrMore()
+        {
+            var folder = _box.Folder("Size " + Guid.NewGuid().ToString("N"));
+            var file = _box.Put(folder, "scan.tif", Pdf);
+            var client_authorisation = SignIn();
+            // A second stand-in on the same account, where the file's size says 3 GB.
+            var store = _box.Store;
+            store["items"].AsArray().Single(x => (string)x["id"] == file)["size"] = 3221225472L;
+            File.WriteAllText(Path.Combine(_box.Data, "store.json"), store.ToJsonString());
+            using var server = new StandInServer("BoxServer", _box.Data);
+            Environment.SetEnvironmentVariable("BOX_SERVER_URL", server.Url + "/");
+            try
+            {
+                var result = await Action<IBrowse>("DocumentAndFolder", out var settings).GetChildrenAsync(_context, _connection, client_authorisation, settings, folder, CancellationToken.None);
+
+                Assert.Equal((file, "3 GB"), result.Children.Select(c => (c.Id, c.Properties["Size"])).Single());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BOX_SERVER_URL", _box.Url);
+            }
         }
 
         [Fact]

@@ -2,6 +2,7 @@ namespace PriraTor.Tests.DocumentQueues
 {
     using System;
     using System.IO;
+    using System.Linq;
     using System.Text;
     using System.Threading.Tasks;
     using Microsoft.AspNetCore.Http;
@@ -25,6 +26,7 @@ namespace PriraTor.Tests.DocumentQueues
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "priratortests", Guid.NewGuid().ToString("N"));
         private readonly ServiceProvider _services;
+        private readonly IntegrationServices.IntegrationServer.LogProvider _log = new();
 
         public DocumentQueueTests()
         {
@@ -35,7 +37,7 @@ namespace PriraTor.Tests.DocumentQueues
                 FileStoreDirectory = Path.Combine(_folder, "files"),
                 ClaimsExpireAfter = TimeSpan.FromMinutes(30)
             };
-            var services = new ServiceCollection().AddLogging();
+            var services = new ServiceCollection().AddLogging(b => b.AddProvider(_log).SetMinimumLevel(Microsoft.Extensions.Logging.LogLevel.Debug));
             services.AddScoped(sp => new QueuesDbContext(configuration.SqliteDatabasePath, sp.GetRequiredService<ILoggerFactory>()));
             services.AddScoped<IQueueFileRepository, QueueFileRepository>(sp => new QueueFileRepository(sp.GetRequiredService<ILogger<QueueFileRepository>>(), configuration.FileStoreDirectory));
             services.AddScoped<IQueueRepository, QueueRepository>();
@@ -113,6 +115,19 @@ namespace PriraTor.Tests.DocumentQueues
 
             Request<QueueItemService, int>(async s => { await s.ReleaseClaimAsync(next.ClaimId); return 0; });
             Assert.Throws<ResourceNotFoundException>(() => Request<QueueItemService, int>(async s => { await s.ReleaseClaimAsync(next.ClaimId); return 0; }));
+        }
+
+        [Fact]
+        public void ExpiredClaimsAreReleasedInsideTheirSerializableTransaction()
+        {
+            var (_, item) = AddQueueWithItem("x");
+            Request<QueueItemService, DocumentQueueItemAndClaim>(s => s.ClaimItemByIdAsync(item.Id));
+            var start = _log.Logger.Messages.Count;
+
+            Request<QueueItemService, int>(async s => { await s.ReleaseExpiredClaimsAsync(TimeSpan.Zero); return 0; });
+
+            var release = _log.Logger.Messages.Skip(start).ToList();
+            Assert.InRange(release.FindIndex(m => m.Contains("DELETE FROM")), 0, release.FindIndex(m => m.StartsWith("Committed transaction")));
         }
     }
 }

@@ -13,6 +13,7 @@ namespace PriraTor.Tests.GoogleDrive
     using PriraTor.Integrations.Connectors.Service.Extensions;
     using PriraTor.Tests.DocuWare;
     using PriraTor.Tests.Integrations;
+    using PriraTor.Tests.IntegrationServices;
     using Xunit;
     using DocumentReference = PriraTor.ConnectorHost.Shared.ConnectorHostServices.Contracts.DocumentReference;
 
@@ -65,6 +66,22 @@ namespace PriraTor.Tests.GoogleDrive
             Assert.Equal((StatusCodes.Success, "My Drive"), (root.Status, root.Node.Name));
             Assert.Equal((folder, "Invoices", true), folders.Children.Select(n => (n.Id, n.Name, n.IsContainer)).Single());
             Assert.Equal((file, "inv.pdf", true), files.Children.Select(n => (n.Id, n.Name, n.CanSelect)).Single());
+        }
+
+        [Fact]
+        public async Task Browse_ShowsTheSizeOfAFileOf2GBOrMore()
+        {
+            var file = _drive.Put(GoogleDriveStandIn.ROOT, "scan.tif", "TIFF!");
+            // A second stand-in on the same drive, where the file's size says 3 GB.
+            string store = Path.Combine(_drive.Data, "store.json");
+            File.WriteAllText(store, File.ReadAllText(store).Replace("\"size\": \"5\"", "\"size\": \"3221225472\""));
+            using var server = new StandInServer("GoogleDriveServer", _drive.Data, GoogleDriveStandIn.TOKEN);
+            Environment.SetEnvironmentVariable("GOOGLE_DRIVE_URL", server.Url + "/");
+            var browse = Action<IBrowse>("DocumentAndFolder", out var settings);
+
+            var files = await browse.GetChildrenAsync(_context, _connection, _signedIn, settings, GoogleDriveStandIn.ROOT, CancellationToken.None);
+
+            Assert.Equal((file, "3 GB"), files.Children.Select(n => (n.Id, n.Properties["Size"])).Single());
         }
 
         [Fact]

@@ -55,6 +55,26 @@ namespace PriraTor.Tests.Hosts
             Assert.Contains("holds files but no archive", context.UserErrorMessages.Single());
         }
 
+        [Fact]
+        public void COMWrapper_ChecksAndLoadsTheFirstIConnectionClassItCanCreate()
+        {
+            var path = typeof(PluginHostTests).Assembly.Location;
+            string name = null, version = null, type_name = null;
+
+            Assert.True(new COMWrapper().CheckDLL(path, ref name, ref version, ref type_name));
+            Assert.Equal(typeof(WrappedConnection).FullName, type_name);
+            Assert.True(new COMWrapper().LoadDLL(path));
+        }
+
+        /// <summary>Types of this assembly that implement IConnection: first one that can't be created, then one that can.</summary>
+        private interface IHostedConnection : IConnection
+        {
+        }
+
+        private sealed class WrappedConnection : COMWrapper
+        {
+        }
+
         /// <summary>The application's side of the plugin's requests: it keeps their user error messages.</summary>
         private sealed class JobContext : IPluginContext
         {

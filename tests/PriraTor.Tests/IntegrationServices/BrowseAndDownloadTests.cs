@@ -110,5 +110,19 @@ namespace PriraTor.Tests.IntegrationServices
             Assert.Empty(Directory.GetFiles(folder));
             Directory.Delete(folder);
         }
+
+        [Fact]
+        public void AnIdleDownload_IsClosedByTheCleanupTimer_WithinAMinuteAndAHalf()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "downloads-" + Guid.NewGuid().ToString("N"));
+            using var manager = new DownloadManager(new ListLogger(), new PriraTor.WebServices.Core.FileSystemUtil(), folder, TimeSpan.Zero);
+            manager.Add("scan.pdf", new MemoryStream(Encoding.UTF8.GetBytes("pages")));
+
+            for (var waited = 0; Directory.GetFiles(folder).Length > 0 && waited < 90; waited++)
+                Thread.Sleep(1000);
+
+            Assert.Empty(Directory.GetFiles(folder));
+            Directory.Delete(folder);
+        }
     }
 }

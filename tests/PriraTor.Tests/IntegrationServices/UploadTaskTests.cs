@@ -156,5 +156,16 @@ namespace PriraTor.Tests.IntegrationServices
             Assert.Equal("Cancelled", (string)queued_cancelled["statusCode"]);
             Assert.Empty(stand_in.Documents);
         }
+
+        [Fact]
+        public void CustomFieldSet_KeepsTheFieldTypesAndArbitraryNameEntryItIsAddedWith()
+        {
+            var custom_fields = new PriraTor.IntegrationServices.Connectors.Upload.CustomFields([], new([]));
+
+            var field_set = custom_fields.AddFieldSet("Lines", new[] { "Text", "Number" }, true, PriraTor.Connectors.Sdk.Service.Actions.Upload.ValueRequiredTypes.UserOptional);
+
+            Assert.Equal(new[] { "Text", "Number" }, field_set.AvailableFieldTypes);
+            Assert.True(field_set.AllowArbitraryFieldNameEntry);
+        }
     }
 }

@@ -4,6 +4,7 @@ namespace PriraTor.Tests.WorkSite
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
+    using System.Reflection;
     using System.Threading;
     using System.Threading.Tasks;
     using Microsoft.Extensions.DependencyInjection;
@@ -167,6 +168,22 @@ namespace PriraTor.Tests.WorkSite
 
             Assert.Equal(new[] { "Accounts Payable Invoice=INV", "Correspondence=CORR", "Document=DOC" }, await Classes(""));
             Assert.Equal(new[] { "Letter=LTR" }, await Classes("CORR"));
+        }
+
+        [Fact]
+        public async Task ASessionDisposedTwice_IsGivenBackToThePoolOnce()
+        {
+            var second = await Run<ILookup, Exception>("DocumentClassLookup", (action, context, connection, settings) =>
+            {
+                var connector = action.GetType().GetField("_connector", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(action);
+                var arguments = new object[] { context, connection, null, null };
+                connector.GetType().GetMethod("CreateConnection").Invoke(connector, arguments);
+                var session = (IDisposable)arguments[2];
+                session.Dispose();
+                return Task.FromResult(Record.Exception(session.Dispose));
+            });
+
+            Assert.Null(second);
         }
 
         public void Dispose()

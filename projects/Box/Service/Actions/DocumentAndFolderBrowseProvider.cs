@@ -216,8 +216,7 @@ namespace PriraTor.Connectors.Box.Service.Actions
         {
             switch (metadata)
             {
-                // Size is a long; the cast to int wraps for files of 2 GiB or more before
-                // formatting. An unknown size is shown as null.
+                // Size is a long and is formatted as one. An unknown size is shown as null.
                 case BoxSdk.Models.BoxFile file:
                     {
                         var file_size = file.Size;
@@ -233,7 +232,7 @@ namespace PriraTor.Connectors.Box.Service.Actions
                             {
                                 { "Id", file.Id },
                                 { "Name", file.Name },
-                                { "Size", !file_size.HasValue ? null : CommonFunctions.FormatFileSize((int)file_size.Value) },
+                                { "Size", !file_size.HasValue ? null : CommonFunctions.FormatFileSize(file_size.Value) },
                                 { "Type", "Document" }
                             }
                         };

@@ -60,5 +60,7 @@ namespace PriraTor.Connectors.Odbc.Client.Actions
 		}
 
 		public RowLimitingKeywords RowLimitingKeyword => RowLimitingKeywords.WithoutSelectTop;
+
+		public void Dispose() => _connection.Dispose();
 	}
 }

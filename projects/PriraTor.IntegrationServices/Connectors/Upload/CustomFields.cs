@@ -81,6 +81,8 @@ internal class CustomFields : ICustomFields
             Name = name,
             TemplateName = null,
             IsUserCustom = true,
+            AvailableFieldTypes = field_types?.ToList() ?? [],
+            AllowArbitraryFieldNameEntry = allow_arbitrary_field_name_entry,
             ValueRequired = value_required_default,
             ValueRequiredDefault = value_required_default
         };

@@ -124,6 +124,18 @@ namespace PriraTor.Tests.Plugins.Objective
         }
 
         [Fact]
+        public void Upload_AKeywordFieldWhosePathHoldsAKeywordThatDoesNotExistFailsTheUpload()
+        {
+            var objects = Path.Combine(_store, "objects");
+            File.WriteAllText(Path.Combine(objects, "tA15"), "name=Subject\nid_type=dotdA64\n");
+            File.WriteAllText(Path.Combine(objects, "cA1"), File.ReadAllText(Path.Combine(objects, "cA1")).Replace("tA1,tA2,tA3", "tA1,tA2,tA3,tA15"));
+
+            Assert.False(Upload("memo", "Parent Folder", "fA3", "Name", "Memo", "Document Type", "Report", "Invoice Details||Subject", "kA1/kA9"));
+
+            Assert.Contains("Subject field validation failed: Unable to find keyword with id kA9", _host.UserErrorMessages);
+        }
+
+        [Fact]
         public void GetCustomUploadFields_GivesTheFieldsOfTheDocumentTypesCatalogues()
         {
             Assert.True(Connect());
