@@ -200,17 +200,17 @@ namespace BriteVex
         /// <param name="connection"></param>
         protected void SaveRPMStoredObject(StoredObject rpmStoredObject, Connection connection)
         {
-            // The save is told whether the object is new before ID is assigned below; moving the
-            // ID assignment earlier would make IsNew false and the object would be saved as
-            // existing.
-            SaveRPMStoredObject(rpmStoredObject, IsNew, connection, forceSave);
-
-            // The deletion flag is copied onto the stored object after the save call, and only
+            // The deletion flag is copied onto the stored object before the save call, and only
             // when it differs.
             if (rpmStoredObject.IsDeleted != IsDeleted)
             {
                 rpmStoredObject.IsDeleted = IsDeleted;
             }
+
+            // The save is told whether the object is new before ID is assigned below; moving the
+            // ID assignment earlier would make IsNew false and the object would be saved as
+            // existing.
+            SaveRPMStoredObject(rpmStoredObject, IsNew, connection, forceSave);
 
             // After the first save the object takes NewID as its ID, which makes IsNew false for
             // every later save.

@@ -509,10 +509,9 @@ namespace ImageGear.Formats.PDF
             {
                 using (ImGearPDEGraphicState gs = _image.GetGState())
                 {
-                    // The check is on StrokeColorSpec, but FillColorSpec is the one converted; the
-                    // result is expected to be a "#RRGGBB"-style string, with hex pairs starting
-                    // at index 1.
-                    if (gs.StrokeColorSpec != null)
+                    // The check and the conversion are both on FillColorSpec; the result is
+                    // expected to be a "#RRGGBB"-style string, with hex pairs starting at index 1.
+                    if (gs.FillColorSpec != null)
                     {
                         string value = _extendedExecutionConversionInfo.L(gs.FillColorSpec);
                         color.Red = byte.Parse(value.Substring(1, 2), System.Globalization.NumberStyles.HexNumber);

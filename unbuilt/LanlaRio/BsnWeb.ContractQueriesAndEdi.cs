@@ -91,9 +91,9 @@ namespace LanlaRio
 		}
 
 		[XFAttr(type=XFAttr.xftype.INT,size=4)]
-		public int qr_co_get_opc_colour([XFAttr(dir=XFAttr.xfdir.I)] ref Xf_authticket xf_authticket, [XFAttr(type=XFAttr.xftype.DEC,size=3)] string a_opc, [XFAttr(type=XFAttr.xftype.INTEGER,size=4)] int a_red, [XFAttr(type=XFAttr.xftype.INTEGER,size=4,dir=XFAttr.xfdir.IO)] ref int a_green, [XFAttr(type=XFAttr.xftype.INTEGER,size=4,dir=XFAttr.xfdir.IO)] ref int a_blue, [XFAttr(type=XFAttr.xftype.DEC,size=255,dir=XFAttr.xfdir.IO)] ref string a_errmsg) 
+		public int qr_co_get_opc_colour([XFAttr(dir=XFAttr.xfdir.I)] ref Xf_authticket xf_authticket, [XFAttr(type=XFAttr.xftype.DEC,size=3)] string a_opc, [XFAttr(type=XFAttr.xftype.INTEGER,size=4,dir=XFAttr.xfdir.IO)] ref int a_red, [XFAttr(type=XFAttr.xftype.INTEGER,size=4,dir=XFAttr.xfdir.IO)] ref int a_green, [XFAttr(type=XFAttr.xftype.INTEGER,size=4,dir=XFAttr.xfdir.IO)] ref int a_blue, [XFAttr(type=XFAttr.xftype.DEC,size=255,dir=XFAttr.xfdir.IO)] ref string a_errmsg) 
 		{
-			// Six slots are used. a_opc and a_red are passed by value, so only slots 3, 4 and 5
+			// Six slots are used. a_opc is passed by value, so only slots 2, 3, 4 and 5
 			// are read back after the call.
 			object[] xf_args=new object[6];
 			xf_args[0]=xf_authticket;
@@ -104,7 +104,8 @@ namespace LanlaRio
 			xf_args[5]=a_errmsg;
 			object xfRetVal=m_xfnet.callUserMethod("qr_co_get_opc_colour", ref xf_args);
 			xf_authticket=(Xf_authticket)xf_args[0];
-			// Slots 1 and 2 are not copied back, because their parameters are not ref.
+			// Slot 1 is not copied back, because its parameter is not ref.
+			a_red=(int)xf_args[2];
 			a_green=(int)xf_args[3];
 			a_blue=(int)xf_args[4];
 			a_errmsg=(string)xf_args[5];

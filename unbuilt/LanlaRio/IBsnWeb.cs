@@ -132,11 +132,7 @@ namespace LanlaRio
 
         int qr_co_get_lookup_tables(ref Xf_authticket xf_authticket, ref String a_result, ref String a_params, ref String a_errmsg);
 
-        /// <summary>
-        /// Here a_red is passed by value while a_green and a_blue are ref. The same call at line 14
-        /// has all three as ref.
-        /// </summary>
-        int qr_co_get_opc_colour(ref Xf_authticket xf_authticket, String a_opc, Int32 a_red, ref Int32 a_green, ref Int32 a_blue, ref String a_errmsg);
+        int qr_co_get_opc_colour(ref Xf_authticket xf_authticket, String a_opc, ref Int32 a_red, ref Int32 a_green, ref Int32 a_blue, ref String a_errmsg);
 
         int qr_co_get_sync_events(Xf_authticket xf_authticket, Int32 a_event, ref String a_columns, ref String a_rows, ref String a_errmsg);
 

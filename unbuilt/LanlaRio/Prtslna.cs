@@ -107,12 +107,12 @@ namespace LanlaRio
             fieldAttributes[18] = new XFAttr(XFAttr.xftype.DECIMAL, 3); //Tsla_wline
             fieldAttributes[19] = new XFAttr(XFAttr.xftype.DECIMAL, 3); //Tsla_wovlin
             fieldAttributes[20] = new XFAttr(XFAttr.xftype.ALPHA, 3); //Tsla_mod_init
-            // Dates use the YYYYMMDD format. The same attribute entry is passed back to
+            // Dates use the YYYYJJJ format. The same attribute entry is passed back to
             // wireToDateTime when reading, so the format here governs both directions.
-            fieldAttributes[21] = new XFAttr(XFAttr.xftype.DATE, (XFAttr.xftype)13, XFAttr.xfformat.YYYYMMDD, 7); //Tsla_mod_date
+            fieldAttributes[21] = new XFAttr(XFAttr.xftype.DATE, (XFAttr.xftype)13, XFAttr.xfformat.YYYYJJJ, 7); //Tsla_mod_date
             fieldAttributes[22] = new XFAttr(XFAttr.xftype.DECIMAL, 6); //Tsla_mod_time
             fieldAttributes[23] = new XFAttr(XFAttr.xftype.DECIMAL, 1); //Tsla_wlvexc
-            fieldAttributes[24] = new XFAttr(XFAttr.xftype.DATE, (XFAttr.xftype)13, XFAttr.xfformat.YYYYMMDD, 7); //Tsla_date
+            fieldAttributes[24] = new XFAttr(XFAttr.xftype.DATE, (XFAttr.xftype)13, XFAttr.xfformat.YYYYJJJ, 7); //Tsla_date
             fieldAttributes[25] = new XFAttr(XFAttr.xftype.DECIMAL, 4); //Tsla_start_time
             // Nine digits allow up to 999,999,999, which is below int.MaxValue (2,147,483,647), so
             // an int is wide enough.

@@ -18,7 +18,7 @@ namespace LanlaRio
             new XFAttr(  XFAttr.xftype.ALPHA, 15 ),           //Rd189b_001, type=ALPHA, size=15
             new XFAttr(  XFAttr.xftype.ALPHA, 100 ),          //Tslb_spec, type=ALPHA, size=100
             new XFAttr(  XFAttr.xftype.ALPHA, 3 ),            //Tslb_aud_init, type=ALPHA, size=3
-            new XFAttr( XFAttr.xftype.DATE, XFAttr.xftype.DATETIME, XFAttr.xfformat.YYYYMMDD, 7), //Tslb_aud_date, type=DATE, size=7
+            new XFAttr( XFAttr.xftype.DATE, XFAttr.xftype.DATETIME, XFAttr.xfformat.YYYYJJJ, 7), //Tslb_aud_date, type=DATE, size=7
             new XFAttr(  XFAttr.xftype.DECIMAL, 6 ),          //Tslb_aud_time, type=DECIMAL, size=6
             new XFAttr(  XFAttr.xftype.ALPHA, 204 ),          //Rd189b_002, type=ALPHA, size=204
         };
@@ -303,7 +303,7 @@ namespace LanlaRio
             f_Rd189b_001 = XFProtocol.wireTostring(reply);
             f_Tslb_spec = XFProtocol.wireTostring(reply);
             f_Tslb_aud_init = XFProtocol.wireTostring(reply);
-            // Only the date read needs its attribute, so the YYYYMMDD format in fieldAttributes[7]
+            // Only the date read needs its attribute, so the YYYYJJJ format in fieldAttributes[7]
             // drives how the 7-character value becomes a DateTime.
             f_Tslb_aud_date = XFProtocol.wireToDateTime(reply, fieldAttributes[7]);
             f_Tslb_aud_time = XFProtocol.wireToint(reply);

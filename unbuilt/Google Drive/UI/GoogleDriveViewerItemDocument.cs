@@ -17,8 +17,8 @@ namespace PriraTor.Connectors.Google.Drive.UI {
             Name = document.Name;
             MimeType = document.MimeType;
             Owner = document.Owners?.FirstOrDefault()?.DisplayName;
-            // A missing size shows as zero. The cast to int overflows for files of 2 GiB or more.
-            Size = Sdk.Common.CommonFunctions.FormatFileSize((int)(document.Size ?? 0));
+            // A missing size shows as zero.
+            Size = Sdk.Common.CommonFunctions.FormatFileSize((long)(document.Size ?? 0));
             TypeId = document.Id;
             SelectionTypes = GoogleDriveObjectTypes.Document;
         }

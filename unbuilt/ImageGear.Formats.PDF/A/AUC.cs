@@ -392,10 +392,10 @@ namespace A
             {
                 using (ImGearPDEGraphicState gState = this.image.GetGState())
                 {
-                    if (gState.StrokeColorSpec != null)
+                    if (gState.FillColorSpec != null)
                     {
                         // The colour writer's text is parsed as "#RRGGBB". With no graphics state,
-                        // or no stroke colour spec, black is returned.
+                        // or no fill colour spec, black is returned.
                         string text = this.colorWriter.L(gState.FillColorSpec);
                         result.Red = byte.Parse(text.Substring(1, 2), NumberStyles.HexNumber);
                         result.Green = byte.Parse(text.Substring(3, 2), NumberStyles.HexNumber);

@@ -2647,7 +2647,7 @@ namespace ObjectivePlugin.Objective
         internal bool KeywordIdExists(string keyword_id_path, ref string invalid_keyword_id)
         {            
             bool valid = true;
-            var keywords = new string[0];
+            var keywords = keyword_id_path.NonNull().Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
             int i = 0;
             
             try

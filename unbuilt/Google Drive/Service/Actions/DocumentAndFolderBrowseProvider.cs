@@ -267,9 +267,8 @@ namespace PriraTor.Connectors.Google.Drive.Service.Actions
             // display column.
             if (!isDirectory)
             {
-                // The size is cast to int, so files of 2 GB or more wrap around and show a wrong
-                // or negative size; a missing size shows as zero.
-                browse_node.Properties.Add("Size", CommonFunctions.FormatFileSize((int)(file?.Size ?? 0)));
+                // A missing size shows as zero.
+                browse_node.Properties.Add("Size", CommonFunctions.FormatFileSize((long)(file?.Size ?? 0)));
             }
 
             return browse_node;
