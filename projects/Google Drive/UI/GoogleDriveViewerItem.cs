@@ -57,7 +57,7 @@ namespace PriraTor.Connectors.Google.Drive.UI
             {
                 { "MimeType", document.MimeType },
                 { "Owner", document.Owners?.FirstOrDefault()?.DisplayName},
-                { "Size", CommonFunctions.FormatFileSize((long)(document.Size ?? 0)) }
+                { "Size", CommonFunctions.FormatFileSize(document.Size ?? 0) }
             };
 
             Tag = BrowseTypes.DOCUMENT;

@@ -18,7 +18,7 @@ namespace PriraTor.Connectors.Google.Drive.UI {
             MimeType = document.MimeType;
             Owner = document.Owners?.FirstOrDefault()?.DisplayName;
             // A missing size shows as zero.
-            Size = Sdk.Common.CommonFunctions.FormatFileSize((long)(document.Size ?? 0));
+            Size = Sdk.Common.CommonFunctions.FormatFileSize(document.Size ?? 0);
             TypeId = document.Id;
             SelectionTypes = GoogleDriveObjectTypes.Document;
         }

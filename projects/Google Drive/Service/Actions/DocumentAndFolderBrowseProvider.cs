@@ -260,7 +260,7 @@ namespace PriraTor.Connectors.Google.Drive.Service.Actions
 
             // Folders get no Size entry, so their size column stays blank.
             if (!is_directory)
-                result.Properties.Add("Size", CommonFunctions.FormatFileSize((long)(file?.Size ?? 0)));
+                result.Properties.Add("Size", CommonFunctions.FormatFileSize(file?.Size ?? 0));
 
             return result;
         }

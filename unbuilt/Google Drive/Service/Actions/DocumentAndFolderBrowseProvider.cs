@@ -268,7 +268,7 @@ namespace PriraTor.Connectors.Google.Drive.Service.Actions
             if (!isDirectory)
             {
                 // A missing size shows as zero.
-                browse_node.Properties.Add("Size", CommonFunctions.FormatFileSize((long)(file?.Size ?? 0)));
+                browse_node.Properties.Add("Size", CommonFunctions.FormatFileSize(file?.Size ?? 0));
             }
 
             return browse_node;
