@@ -414,8 +414,7 @@ namespace PriraTor.Connectors.HPRecordsManager.Library
                 case "Author": return "AuthorLoc";
                 case "Addressee": return "AddresseeLoc";
                 case "Client": return "ClientLoc";
-                // "Current" maps to OtherLoc, not CurrentLoc.
-                case "Current": return "OtherLoc";
+                case "Current": return "CurrentLoc";
                 case "Home": return "HomeLoc";
                 case "Other": return "OtherLoc";
                 case "Owner": return "OwnerLoc";

@@ -486,16 +486,21 @@ namespace PriraTor.Plugins.DorsaRix
 						break;
 					case BUILTIN_UPLOAD_FIELD_DOCUMENT_TYPE:
 						// Types whose value begins with "generic" leave DocumentTypeID unset. Any
-						// other value must be "Name::ID" with an integer ID, or Split or int.Parse
-						// throws out of this method.
+						// other value must be "Name::ID" with an integer ID, or the upload fails.
 						if (wField.Value.StartsWith("generic", StringComparison.CurrentCultureIgnoreCase))
 						{
 							break;
 						}
 						
-						string doctype_id = wField.Value.Split(new string[] { "::" }, StringSplitOptions.None)[1];
+						string[] doctype_parts = wField.Value.Split(new string[] { "::" }, StringSplitOptions.None);
+						int doctype_id;
+						if (doctype_parts.Length < 2 || !int.TryParse(doctype_parts[1], out doctype_id))
+						{
+							_connection.PluginLogger.LogUserErrorMessage(string.Format("Document type value of {0} is invalid!", wField.Value));
+							return false;
+						}
 						
-						uploadProperties.DocumentTypeID = int.Parse(doctype_id);
+						uploadProperties.DocumentTypeID = doctype_id;
 						break;
 					case BUILTIN_UPLOAD_FIELD_VERSION_COMMENTS:
 						uploadProperties.VersionComments = wField.Value;

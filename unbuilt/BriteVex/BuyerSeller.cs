@@ -68,12 +68,17 @@ namespace BriteVex
 
         #region RPM Mapping
 
+        internal override void LoadRPMStoredObject(BaseStoredObject rpmObject, Connection connection, bool ignoreCustomFields)
+        {
+            base.LoadRPMStoredObject(rpmObject, connection, ignoreCustomFields);
+            AccountNumber = ((ConveyanceLink.Core.User)rpmObject).AccountNo;
+        }
+
         protected override void PopulateRPMStoredObject(BaseStoredObject rpmObject, Connection connection)
         {
             base.PopulateRPMStoredObject(rpmObject, connection);
             ConveyanceLink.Core.User rpmUser = (ConveyanceLink.Core.User)rpmObject;
-            // Runs after the User mapping, so only the account number is added; it is not read
-            // back on load.
+            // Runs after the User mapping, so only the account number is added.
             rpmUser.AccountNo = AccountNumber;
         }
 

@@ -157,8 +157,8 @@ namespace BriteVex
                 if (IsNew)
                 {
                     // A new client's IntID is one more than the current highest client ID. It is
-                    // read under lockObj with the record creation, so the read and the assignment
-                    // happen together.
+                    // read under lockObj and the record is saved before the lock is released, so
+                    // no other save in this process can read the same highest ID in between.
                     rpmObject = ClientFactory.Default.Create(false, NewID);
                     rpmObject.IntID = UserFactory.Static.GetMaxClientID() + 1;
                 }
@@ -166,20 +166,20 @@ namespace BriteVex
                 {
                     rpmObject = ClientFactory.Default.GetInstance(this.ID);
                 }
+
+                // Company fields are written even for individuals, taking whatever the Company
+                // object holds.
+                rpmObject.IsCompany = this.IsCompany;
+                rpmObject.CompanyName = this.Company.CompanyName;
+                rpmObject.CompanyAddress = InternalHelper.APIAddressToRPMVisibleAddress(this.Company.CompanyAddress, connection);
+                rpmObject.VATRegistered = this.Company.VatRegistered;
+                rpmObject.VATRegistrationNumber = this.Company.VatNumber;
+                rpmObject.CertificateNumber = this.Company.CertificateNumber;
+                rpmObject.IncorporationDate = this.Company.IncorporationDate;
+                rpmObject.IncorporationCountryName = this.Company.IncorporationCountry;
+
+                SaveRPMStoredObject(rpmObject, connection);
             }
-
-            // Company fields are written even for individuals, taking whatever the Company object
-            // holds.
-            rpmObject.IsCompany = this.IsCompany;
-            rpmObject.CompanyName = this.Company.CompanyName;
-            rpmObject.CompanyAddress = InternalHelper.APIAddressToRPMVisibleAddress(this.Company.CompanyAddress, connection);
-            rpmObject.VATRegistered = this.Company.VatRegistered;
-            rpmObject.VATRegistrationNumber = this.Company.VatNumber;
-            rpmObject.CertificateNumber = this.Company.CertificateNumber;
-            rpmObject.IncorporationDate = this.Company.IncorporationDate;
-            rpmObject.IncorporationCountryName = this.Company.IncorporationCountry;
-
-            SaveRPMStoredObject(rpmObject, connection);
 
             // If it is an individual and we are adding a new client, the first
             // contact added to the company assumes identitiy of company

@@ -167,12 +167,19 @@ namespace BriteVex
         }
         #endregion
 
+        /// <summary>
+        /// NewID while unsaved, which the first save makes the ID, so unsaved contacts differ from
+        /// each other and keep their hash code once saved; otherwise the ID.
+        /// </summary>
+        private Guid EqualityID
+        {
+            get { return IsNew ? NewID : ID; }
+        }
+
         public override bool Equals(object obj)
         {
-            // Equality and the hash code both depend only on ID, so all unsaved contacts (ID
-            // empty) are equal to each other, and ID changes after the first save, which moves the
-            // object in any hash set.
-            if (obj is ClientContact && ((ClientContact)obj).ID == ID)
+            // Equality and the hash code both depend only on EqualityID.
+            if (obj is ClientContact && ((ClientContact)obj).EqualityID == EqualityID)
             {
                 return true;
             }
@@ -184,7 +191,7 @@ namespace BriteVex
 
         public override int GetHashCode()
         {
-            return ID.GetHashCode();
+            return EqualityID.GetHashCode();
         }
     }
 }

@@ -645,8 +645,8 @@ namespace ImageGear.Formats.PDF
             int[] colormask = _image.GetColorMask();
 
             ImGearPage response = page.Clone();
-            ImGearColorSpace ics = new ImGearColorSpace(ImGearColorSpaceIDs.RGB);
-            // The RGB conversion is applied to page; response is an untouched clone that is used
+            ImGearColorSpace ics = new ImGearColorSpace(ImGearColorSpaceIDs.RGBA);
+            // The RGBA conversion is applied to page; response is an untouched clone that is used
             // only for the range test.
             ImGearRasterProcessing.ConvertColorSpace((ImGearRasterPage)page, ics);
 
@@ -687,8 +687,8 @@ namespace ImageGear.Formats.PDF
                                 if (flag)
                                 {
                                     ImGearPixel pixelOriginal = page.DIB.GetPixelCopy(x, i);
-                                    // Index 3 is taken to be alpha after the RGB conversion; keyed
-                                    // pixels become fully transparent.
+                                    // Index 3 is alpha after the RGBA conversion; keyed pixels
+                                    // become fully transparent.
                                     pixelOriginal[3] = 0;
                                     page.DIB.UpdatePixelFrom(x, i, pixelOriginal);
                                 }

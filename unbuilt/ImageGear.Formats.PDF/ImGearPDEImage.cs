@@ -273,7 +273,7 @@ namespace ImageGear.Formats.PDF
 		{
 			try
 			{
-				CPDEImage_SetDecodeArray(_nativeObject, decodeArray, decodeArray.Length * Marshal.SizeOf(typeof(int)));
+				CPDEImage_SetDecodeArray(_nativeObject, decodeArray, decodeArray.Length);
 			}
 			catch (Exception ex)
 			{

@@ -1472,9 +1472,17 @@ namespace ImageGear.Formats.PDF
 				System.Xml.XmlDataDocument xmlDoc;
 				double totalW, totalH;
 
+				// As for the other saves, a count of zero or less means the whole document.
+				if (count <= 0)
+				{
+					startPage = 0;
+					count = Pages.Count;
+				}
+				int endPage = startPage + Math.Min(count, Pages.Count - startPage);
+
 				// A single page, an unregistered SVG filter, or the filter parameter being false
-				// means only page 0 is converted, straight to the output.
-				if (Pages.Count == 1
+				// means only startPage is converted, straight to the output.
+				if (endPage - startPage == 1
 					|| !ImGearFileFormats.Filters.Contains(ImGearFormats.SVG)
 					|| !(bool)ImGearFileFormats.Filters.Get(ImGearFormats.SVG).Parameters.GetByName(StringTable.Get(19884)).Value)
 				{
@@ -1489,7 +1497,7 @@ namespace ImageGear.Formats.PDF
 					convOptions.AnnotationFeatures = (ImGearPDFToSVGAnnotationFeatures)parameters.GetByName(StringTable.Get(19981)).Value;
 					convOptions.AcroformFeatures = (ImGearPDFToSVGAcroformFeatures)parameters.GetByName(StringTable.Get(20024)).Value;
 
-					converter.ConvertPage((ImGearPDFPage)Pages[0], dataStream.Stream, convOptions);
+					converter.ConvertPage((ImGearPDFPage)Pages[startPage], dataStream.Stream, convOptions);
 					return true;
 				}
 
@@ -1499,7 +1507,7 @@ namespace ImageGear.Formats.PDF
 
 				// Pages are converted from last to first. The last page's SVG becomes the host
 				// document, and each earlier page is imported into it as a group.
-				for (int i = Pages.Count - 1; i >= 0; i--)
+				for (int i = endPage - 1; i >= startPage; i--)
 				{
 					PDFPageToSVGConverter converter = new PDFPageToSVGConverter();
 

@@ -11,7 +11,7 @@ namespace NorraTo
         private static List<Assembly> FAllAssemblies;
         private static List<Assembly> FoundReferencesForAssemblieList;
         private static List<Type> FAllTypes;
-        private static LANRERODictionary<Type, List<Type>> FChildTypes;
+        private static LANRERODictionary<Tuple<Type, bool>, List<Type>> FChildTypes;
         public static StringList LoadAssemblyErrors;
         public static StringList LoadAssemblyFileErrorFilenames;
 
@@ -22,7 +22,7 @@ namespace NorraTo
             LoadAssemblyErrors = new StringList();
             FoundReferencesForAssemblieList = new List<Assembly>();
             FAllTypes = null;
-            FChildTypes = new LANRERODictionary<Type, List<Type>>();
+            FChildTypes = new LANRERODictionary<Tuple<Type, bool>, List<Type>>();
             AppDomain currentDomain = AppDomain.CurrentDomain;
             // The same handler serves both resolve events and only answers from FAllAssemblies, so
             // it finds nothing until AllAssemblies has been built; returning null lets normal
@@ -264,15 +264,15 @@ namespace NorraTo
         }
 
         /// <summary>
-        /// The cache is keyed by ParentType alone, so the first call's IncludeAbstracts value
-        /// decides the result for every later call with that parent. Callers get the shared cached
-        /// list, so changing it changes the cache.
+        /// The cache is keyed by ParentType and IncludeAbstracts together. Callers get the shared
+        /// cached list, so changing it changes the cache.
         /// </summary>
         public static List<Type> GetChildTypes(Type ParentType, bool IncludeAbstracts)
         {
-            if (FChildTypes.ContainsKey(ParentType))
+            Tuple<Type, bool> key = Tuple.Create(ParentType, IncludeAbstracts);
+            if (FChildTypes.ContainsKey(key))
             {
-                return FChildTypes[ParentType];
+                return FChildTypes[key];
             }
             List<Type> list = new List<Type>();
             foreach (Type type in AllTypes)
@@ -284,7 +284,7 @@ namespace NorraTo
                     list.Add(type);
                 }
             }
-            FChildTypes[ParentType] = list;
+            FChildTypes[key] = list;
             return list;
         }
 

@@ -999,9 +999,10 @@ namespace NorraTo
 				Text += DecimalPrefix;
                 // Substring(2) drops the leading "0." of the fraction. Example: 12.75 gives Whole
                 // 12 and s "75". With DecimalAsWholeNumber this reads "Seventy-Five", otherwise
-                // "Seven Five".
+                // "Seven Five". As a whole number a single digit counts as tens, so .5 reads
+                // "Fifty" and .05 "Five".
                 string s = ((float)Decimal).ToString().Substring(2);
-				int Dec = int.Parse(s);
+				int Dec = int.Parse(DecimalAsWholeNumber ? s.PadRight(2, '0') : s);
 				if (DecimalAsWholeNumber == true)
 				{
 					Text += NumberToWords(Dec);

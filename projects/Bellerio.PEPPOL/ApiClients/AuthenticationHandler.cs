@@ -75,10 +75,11 @@ public abstract class AuthenticationHandler : IDisposable
             }
 
            // After the single retry a second true result is not retried again and is raised as an
-           // ApiException.
+           // ApiException; when the request hook asked for it, nothing was sent, so it is raised as
+           // unauthorised.
            if (result)
             {                   
-                throw new ApiException(response.StatusCode, response.ReasonPhrase);
+                throw new ApiException(response?.StatusCode ?? System.Net.HttpStatusCode.Unauthorized, response?.ReasonPhrase);
             }                                                          
         }
         finally

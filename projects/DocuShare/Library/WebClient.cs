@@ -204,10 +204,9 @@ namespace PriraTor.Connectors.DocuShare.Library
         {
             try
             {
-                // The first schema returned is used; class_name does not take part in the lookup.
-                // An empty schema list makes First() throw, and that is reported as an error
-                // result.
-                return WebClientResult<List<PropSchema>>.Ok(GetClassSchemas().First()?.PropSchemas.ToList());
+                // The schema of class_name is used. No schema of that name makes First() throw,
+                // and that is reported as an error result.
+                return WebClientResult<List<PropSchema>>.Ok(GetClassSchemas(class_name).First()?.PropSchemas.ToList());
             }
             catch (Exception ex)
             {
@@ -544,13 +543,13 @@ namespace PriraTor.Connectors.DocuShare.Library
         }
 
         /// <summary>
-        /// Returns the names of non-System properties from the first schema returned. These are
+        /// Returns the names of non-System properties from the schema of class_name. These are
         /// appended to the requested property list so custom fields come back in searches and
         /// property reads.
         /// </summary>
         private List<string> GetCustomFields(string class_name)
         {
-            return GetClassSchemas().First().PropSchemas
+            return GetClassSchemas(class_name).First().PropSchemas
                 .Where(x => !x.System)
                 .Select(x => x.Name)
                 .ToList();
@@ -592,7 +591,7 @@ namespace PriraTor.Connectors.DocuShare.Library
         {
             try
             {
-                var custom_classes = GetCustomClassNames();
+                var custom_classes = GetCustomClassNames("User");
                 var custom_fields = GetCustomFields("User");
                 return WebClientResult<List<User>>.Ok(
                     SearchObjects<User>("User", custom_classes, custom_fields, search_params, max_items));
@@ -604,9 +603,9 @@ namespace PriraTor.Connectors.DocuShare.Library
         }
 
         /// <summary>
-        /// Runs a typed SEARCH. The AND group holds the caller's conditions, the exact entity type,
-        /// and an OR group of custom classes. The property list is the model's XML names plus
-        /// custom fields, with duplicates removed.
+        /// Runs a typed SEARCH. The AND group holds the caller's conditions and an OR group of the
+        /// entity type and the custom classes, so any of them matches. The property list is the
+        /// model's XML names plus custom fields, with duplicates removed.
         /// </summary>
         private List<TProp> SearchObjects<TProp>(string search_entity_type, List<string> custom_classes, List<string> custom_fields,
             List<SearchParameter> search_params, int max_items, string root = "")
@@ -622,11 +621,9 @@ namespace PriraTor.Connectors.DocuShare.Library
                     .Where(x => x != null);
                 search_op.Children.AddRange(conditions);
 
-                // Add the entitytype check
-                search_op.Children.Add(new SearchCondition("eq", "entitytype", search_entity_type));
-
-                // Create the OR operator child
+                // Create the OR operator child, starting with the entitytype check
                 var entity_type_search_op = new SearchOperator("or");
+                entity_type_search_op.Children.Add(new SearchCondition("eq", "entitytype", search_entity_type));
                 foreach (var custom_class in custom_classes)
                 {
                     LogMessage(LogLevel.Debug, $"Adding type to search: {custom_class}");
@@ -1207,10 +1204,9 @@ namespace PriraTor.Connectors.DocuShare.Library
                 {
                     foreach (var customProp in update_options.CustomProperties)
                     {
-                        // The formatted value is discarded, so custom properties are added with
-                        // their original PropertyValue. The multipart path in
-                        // CreateCustomPropertyHeaders uses the formatted value instead.
-                        FormatCustomPropertyValue(customProp);
+                        // The value is formatted for its type, as CreateCustomPropertyHeaders does
+                        // on the multipart path.
+                        customProp.PropertyValue = FormatCustomPropertyValue(customProp);
 
                         LogMessage(LogLevel.Debug, $"Settings property '{customProp.PropertyName}' = '{customProp.PropertyValue}'");
 

@@ -147,6 +147,23 @@ namespace PriraTor.Tests.DocuShare
         }
 
         [Fact]
+        public async Task CustomUploadFields_OfACustomClass_AreThatClassesOwnProperties()
+        {
+            var upload = Action<IUpload>("UploadDocument", out var settings);
+            // A second stand-in on the sample with a custom document class added after File and Collection.
+            string store = Path.Combine(_standIn.Data, "docushare.xml");
+            File.WriteAllText(store, File.ReadAllText(store).Replace("</schemata>", "<class name=\"Invoice\" custom=\"true\" base=\"File\"><property name=\"Supplier\" type=\"string\" /></class></schemata>"));
+            using var server = new StandInServer("DocuShareServer", _standIn.Data);
+            _connection["Server"].Value = server.Url;
+            var custom_fields = new CustomFields();
+
+            var result = await upload.GetCustomUploadFieldsAsync(_context, _connection, null, settings, new FieldSet(new[] { new Field("Object Type", "Invoice") }, new Field[0]), custom_fields, CancellationToken.None);
+
+            Assert.Equal(StatusCodes.OK, result.Status);
+            Assert.Equal(new[] { ("Supplier", "String") }, custom_fields.Cast<FieldDefinition>().Select(x => (x.Name, x.Type)));
+        }
+
+        [Fact]
         public async Task Upload_StoresThePdfInTheCollection_WithTitleAuthorAndMenuItemNumber()
         {
             var result = await Upload(new[] { @"\Invoices", "Document", "Invoice 41", "A Supplier" }, new Field("Region", "2. South", "Menu"));
@@ -231,6 +248,18 @@ namespace PriraTor.Tests.DocuShare
             while (tiff.ReadDirectory());
             Assert.Equal(StatusCodes.OK, result.Status);
             Assert.Equal(new[] { (21, (byte)21), (22, (byte)22), (23, (byte)23) }, pages);
+        }
+
+        [Fact]
+        public async Task Replace_WithAMenuValue_StoresItsItemNumber()
+        {
+            await Upload(new[] { @"\Invoices", "Document", "Invoice 41" });
+            var number = ((string)_standIn.Object("Invoice 41").Attribute("handle")).Split('-')[1];
+
+            var result = await Upload(new[] { $"Invoice 41 -rf {number}", "Document", "Invoice 41" }, new Field("Region", "3. West", "Menu"));
+
+            Assert.Equal(StatusCodes.OK, result.Status);
+            Assert.Equal("3", DocuShareStandIn.Property(_standIn.Object("Invoice 41"), "Region"));
         }
 
         [Fact]

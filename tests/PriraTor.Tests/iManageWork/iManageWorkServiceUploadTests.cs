@@ -89,6 +89,15 @@ namespace PriraTor.Tests.iManageWork
         }
 
         [Fact]
+        public void Upload_AsANewVersion_InheritsFromTheFolderTheDocumentIsFiledIn()
+        {
+            var task = Upload(_imanage.Connection(), Array.Empty<(string, string)>(), ("Parent Document New Version", "ACTIVE!20.1"), ("Operator", "INHERIT_FROM_FOLDER"));
+
+            Assert.Equal(StatusCodes.Completed, task.StatusCode);
+            Assert.Equal(("ACTIVE!20.2", "SCANNER"), ((string)_imanage.Documents.Last()["id"], (string)_imanage.Documents.Last()["operator"]));
+        }
+
+        [Fact]
         public void Upload_WithAWrongPassword_FailsWithTheServersRefusal()
         {
             var task = Upload(_imanage.Connection("wrong"), Array.Empty<(string, string)>(), ("Folder", "ACTIVE!10"), ("Class", "DOC"));

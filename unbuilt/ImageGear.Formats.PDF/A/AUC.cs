@@ -323,9 +323,8 @@ namespace A
             int colorComponents = (imGearPDEColorSpace != null) ? imGearPDEColorSpace.ColorComponents : 1;
             int numChannels = colorComponents;
             int bitsPerComponent = attributes.BitsPerComponent;
-            // Single-component data below 8 bits is widened to 8 bits. Only 1-bit data is actually
-            // converted; other depths are returned unchanged but are still labelled as 8-bit.
-            if (bitsPerComponent < 8 && colorComponents == 1)
+            // Single-component 1-bit data is widened to 8 bits; other depths keep their own.
+            if (bitsPerComponent == 1 && colorComponents == 1)
             {
                 data = this.ExpandOneBitData(data, attributes, decode);
                 bitsPerComponent = 8;

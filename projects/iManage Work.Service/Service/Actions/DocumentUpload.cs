@@ -384,13 +384,14 @@ namespace PriraTor.Connectors.iManageWork.Service.Actions
             }
 
             // The parent folder is fetched only when at least one field asked to inherit. In
-            // revise mode no folder id is passed in, so this block depends on no inherit flag
-            // being set on that path.
+            // revise mode no folder id is passed in, so the first folder the existing document is
+            // filed in is used.
             if (UploadDocumentManager.IsInheritMetadataSet(inherit_metadata))
             {
                 // Inherit document profile from parent folder
+                parent_folder_id ??= (await client.GetDocumentFoldersAsync(modifiers.DocumentForIncrement!).ConfigureAwait(false)).Data.First().Id;
 
-                var folder = (await client.GetFolderAsync(parent_folder_id!).ConfigureAwait(false)).Data;
+                var folder = (await client.GetFolderAsync(parent_folder_id).ConfigureAwait(false)).Data;
 
                 if (inherit_metadata.Author)
                 {

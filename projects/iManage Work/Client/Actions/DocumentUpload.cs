@@ -426,9 +426,11 @@ namespace PriraTor.Connectors.iManageWork.Client.Actions
             }
 
             // The parent folder is fetched only when at least one field asked to inherit.
-            // Otherwise no extra request is made.
+            // Otherwise no extra request is made. A revision has no folder id passed in, so the
+            // first folder the existing document is filed in is used.
             if (UploadDocumentManager.IsInheritMetadataSet(inherit_metadata))
             {
+                parent_folder_id ??= (await client.GetDocumentFoldersAsync(modifiers.DocumentForIncrement).ConfigureAwait(false)).Data.First().Id;
                 Folder parent_folder = (await client.GetFolderAsync(parent_folder_id).ConfigureAwait(false)).Data;
 
                 if (inherit_metadata.Author == true)

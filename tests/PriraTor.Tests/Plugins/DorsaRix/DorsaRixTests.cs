@@ -118,6 +118,15 @@ namespace PriraTor.Tests.Plugins.DorsaRix
         }
 
         [Fact]
+        public void UploadWithADocumentTypeTypedWithoutItsIdFailsBeforeSendingTheContent()
+        {
+            Assert.False(Upload("Folder", @"\Sales\Invoices", "Document Name", "April", "Document Type", "Invoice"));
+
+            Assert.Empty(XDocument.Load(Path.Combine(_library, "library.xml")).Descendants("document").Where(d => (string)d.Attribute("Name") == "April.pdf"));
+            Assert.Equal(new[] { "Document type value of Invoice is invalid!" }, _host.UserErrorMessages);
+        }
+
+        [Fact]
         public void UploadUnderAFreeNameAssociatesTheDocumentUnderThatName()
         {
             Assert.True(Upload("Folder", @"\Sales\Invoices", "Document Name", "March", "Amount::Invoice Props::0", "3",

@@ -38,9 +38,13 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Service.Actions
             // Check if they are browsing the favourites
             node_id = GetRootNodeIdIfBlank(context, browse_settings, node_id);
             TrimClientHelper client_helper = new TrimClientHelper(context, connection_settings);
-            // The id is parsed as a long, so an empty parent setting or a non-numeric id throws
-            // here instead of returning a failure status.
-            var records = await client_helper.GetChildren(long.Parse(node_id));
+            // The id is parsed as a long; an empty parent setting or a non-numeric id returns a
+            // failure status.
+            if (!long.TryParse(node_id, out long record_uri))
+            {
+                return new GetChildrenResult(StatusCodes.Error, "GetChildrenAsync: '" + node_id + "' is not a record id");
+            }
+            var records = await client_helper.GetChildren(record_uri);
 
             // The returned list is discarded, so the property keys added per node below are the
             // only place the displayed columns are set.
@@ -55,7 +59,11 @@ namespace PriraTor.Connectors.QuabeVex.ContentManager.Service.Actions
             node_id = GetRootNodeIdIfBlank(context, browse_settings, node_id);
 
             TrimClientHelper client_helper = new TrimClientHelper(context, connection_settings);
-            var record_response = await client_helper.GetRecord(long.Parse(node_id));
+            if (!long.TryParse(node_id, out long record_uri))
+            {
+                return new GetNodeResult(StatusCodes.Error, "GetNodeAsync: '" + node_id + "' is not a record id");
+            }
+            var record_response = await client_helper.GetRecord(record_uri);
 
             // First() throws when the lookup returns no record, so an unknown id surfaces as an
             // exception.

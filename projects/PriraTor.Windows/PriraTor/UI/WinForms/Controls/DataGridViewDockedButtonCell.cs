@@ -131,11 +131,8 @@ public class DataGridViewDockedButtonCell : DataGridViewCell
 
 	protected override void OnMouseClick(DataGridViewCellMouseEventArgs e)
 	{
-		// Needed for the derived DataGridView.CellClick event
-		if (e.RowIndex == RowIndex)
-		{
-			RaiseCellClick(new DataGridViewCellEventArgs(ColumnIndex, RowIndex));
-		}
+		// The grid itself raises DataGridView.CellClick for every click in the cell, so the cell
+		// does not raise it again.
 	}
 
 	protected override void OnMouseUp(DataGridViewCellMouseEventArgs e)

@@ -130,12 +130,9 @@ namespace GalmeVik.UI.WinForms.Controls
 
         protected override void OnMouseClick(DataGridViewCellMouseEventArgs e)
         {
-            // Every click in the row, button or padding, raises CellClick. CellContentClick is
-            // raised only from OnMouseUp and OnKeyUp.
-            if (e.RowIndex == RowIndex)
-            {
-                RaiseCellClick(new DataGridViewCellEventArgs(ColumnIndex, RowIndex));
-            }
+            // The grid itself raises CellClick for every click in the cell, button or padding, so
+            // the cell does not raise it again. CellContentClick is raised only from OnMouseUp and
+            // OnKeyUp.
         }
 
         protected override void OnMouseUp(DataGridViewCellMouseEventArgs e)
